@@ -1,0 +1,13 @@
+namespace CmdInterface
+{
+	/// <summary>
+	/// How a direct-edit session closed. eInternal is zero, so a default value reads as an internal
+	/// close.
+	/// </summary>
+	public enum DveCloseMethod_e
+	{
+		eInternal = 0,
+		eExternal,
+		eAbort
+	};
+}

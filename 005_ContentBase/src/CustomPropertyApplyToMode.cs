@@ -1,0 +1,14 @@
+namespace ContentBase
+{
+    /// <summary>
+    /// eNotSet is 4, not 0, so default(CustomPropertyToApplyMode) is eAnything.
+    /// </summary>
+    public enum CustomPropertyApplyToMode
+    {
+        eAnything = 0,
+        eChecked = 1,
+        eSoftChecked = 2,
+        eCustomValues = 3,
+        eNotSet = 4
+    }
+}

@@ -1,0 +1,64 @@
+using System.Windows;
+using System.Windows.Interop;
+using System.Windows.Controls;
+using CouplingBase ;
+using System.Windows.Threading ;
+using CmdInterface ;
+using CoreInterface ;
+using FeatureUI ;
+using FeatureWPF ;
+
+namespace FeatureCoupling
+{
+    public class DeleteFaceCoupler_c : FeatureCmdCoupler_c
+    {
+        protected override void InitWindow( ResourceCoupler_c resCplr)
+        {
+            Win = new DeleteFaceWin_c(Ui, resCplr); 
+        }
+        public override bool Done() 
+        {
+            destroyOnScreenWnd();
+            return base.Done(); 
+        }
+        public override bool Abort() 
+        {  
+            destroyOnScreenWnd();
+            return base.Abort(); 
+        }
+        /// <summary>
+        /// Only closes the on-screen window and reports success; unlike Done and Abort it does not
+        /// call the base handler.
+        /// </summary>
+        public override bool Cancel() 
+        {
+            destroyOnScreenWnd();
+            return true;
+        }
+        /// <summary>
+        /// Closes the on-screen window at most once; clearing the field makes a second call do
+        /// nothing.
+        /// </summary>
+        public override void destroyOnScreenWnd() 
+        {
+            if (m_onScreenWin != null) 
+            {
+                // The cast throws if the stored window is of any other type.
+                DeleteFaceOnScreenWnd temp = (DeleteFaceOnScreenWnd)m_onScreenWin;
+                temp.Close();
+                m_onScreenWin = null;
+            }
+        }
+
+        /// <summary>
+        /// These overrides do nothing, so this command has no manipulator and never shows or hides
+        /// its window.
+        /// </summary>
+        public override void setOnScreenWndVisibility(bool visible) { }
+        public override void updateManipulatorStrings() { }
+        public override void SetManipulatorCoupler(IManipulatorCoupler manipCoupler) { }
+        public override void OnEditFeatureComments() { base.OnEditFeatureComments(); }
+        public override void OnDeleteFeatureComments() { base.OnDeleteFeatureComments(); }
+        public override bool hasFeatureComments() { return base.hasFeatureComments(); }
+    }
+}

@@ -1,0 +1,11 @@
+namespace cw5UDTDEF
+{
+    /// <summary>
+    /// A name and value pair attached to a component definition.
+    /// </summary>
+    public class clsIDFProperty
+    {
+        public string Name;
+        public string Value;
+    }
+}

@@ -1,0 +1,22 @@
+using CoreInterface;
+using DveSupport;
+using System.Windows;
+using System.Windows.Controls;
+using UiBase;
+using WPFRes;
+
+namespace SketchWPF
+{
+    public partial class SplitLineWin_c : DVEPage_c
+    {
+        /// <summary>
+        /// This panel has only cancel and pin buttons; InitializeComponent must precede InitUi.
+        /// </summary>
+        public SplitLineWin_c(UserInterface_c constructionGeom, IWpfRes iRes)
+            : base(constructionGeom, iRes)
+        {
+            InitializeComponent();
+            InitUi();
+        }
+    }
+}

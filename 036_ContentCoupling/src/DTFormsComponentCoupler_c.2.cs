@@ -1,0 +1,100 @@
+namespace ContentCoupling
+{
+    using CmdInterface;
+    using ContentCPLU.Coupler;
+    using CoreInterface;
+    using CouplingBase;
+    using DComponentsDoc;
+    using propertiesManagerWPF;
+    using propertiesManagerWPF.recursiverunner;
+    using IxreLor;
+    using System.Runtime.InteropServices;
+    using System.Windows;
+
+    public partial class DTFormsComponentCoupler_c : FeatureCmdCoupler_c
+    {
+        public override void Record(DataPacket_c packet)
+        {
+        }
+
+        public override void ReInitUndo()
+        {
+        }
+
+        public override void InitUndo()
+        {
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override bool Run()
+        {
+            base.Run();
+            if (!((FeatureCmdCoupler_c) this).Ui.OperationComplete)
+            {
+                // The window is kept only while the operation is still open. If the UI reports it
+                // complete, m_win keeps its previous value, which may be null.
+                m_win = ((FeatureCmdCoupler_c) this).Win as DTFormsComponentWin_c;
+            }
+            return true;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override bool Done()
+        {
+            this.iDestroyOnScreenWnd();
+            return base.Done();
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override bool Abort()
+        {
+            this.iDestroyOnScreenWnd();
+            return base.Abort();
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override bool Cancel()
+        {
+            this.iDestroyOnScreenWnd();
+            // Only the window is closed here. base.Cancel is not called, and the result is always
+            // true.
+            return true;
+        }
+
+        protected override unsafe void InitWindow(ResourceCoupler_c resCplr)
+        {
+            uiBaseDoc_c* storage = Module1.bzr((undoableItem*) base.CouplingCmdBase);
+            ContentXmlCoupler_c content_c = new ContentXmlCoupler_c();
+            content_c.setStorage(storage);
+            ContentFileCoupler_c content_c2 = null;
+            ContentDTCoupler_c content_c3 = null;
+            CRuleSolverCoupler coupler = null;
+            // Only kCT_MSC gets file, design-table and rule-solver access. Other command types
+            // pass null for all three to the window.
+            if (this.m_commandType == eCommandType.kCT_MSC)
+            {
+                content_c2 = new ContentFileCoupler_c(storage);
+                content_c3 = new ContentDTCoupler_c(storage, false);
+                coupler = new CRuleSolverCoupler((uiModelDoc_c*) storage);
+            }
+            base.Win = new DTFormsComponentWin_c(base.Ui, resCplr as IWpfRes, this.m_commandType, content_c as IContentXml, content_c2 as IContentFile, content_c3 as IContentDT, coupler as IRuleSolver);
+        }
+
+        private void iDestroyOnScreenWnd()
+        {
+            if (this.m_win != null)
+            {
+                // The flag is set before Close so it is already in place while the window handles
+                // its own closing.
+                this.m_win.destroyClose = true;
+                // A window that is already closing is not closed a second time.
+                if (!this.m_win.isClosing)
+                {
+                    this.m_win.Close();
+                }
+                // Clearing the field makes repeated Done, Abort or Cancel calls do nothing.
+                this.m_win = null;
+            }
+        }
+    }
+}

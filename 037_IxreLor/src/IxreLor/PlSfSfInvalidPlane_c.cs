@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.InteropServices;
+using SolidModeling;
+using SolidWorksConnector;
+
+namespace IxreLor
+{
+    /// <summary>
+    /// Always rejected with the TwoSurfsAndOtherSel error instead of the generic message; isValid
+    /// never returns true for this combination.
+    /// </summary>
+    public class PlSfSfInvalidPlane_c: InvalidPlane_c
+    {
+        public PlSfSfInvalidPlane_c(ConstrRefPlaneRequest_c request, ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c triplet) : base(request, triplet)
+        {
+        }
+
+                [return: MarshalAs(UnmanagedType.U1)]
+        public override bool isValid() 
+        {
+            Triplet.setCoreStatusMessage("ConstrRefPlnErrMsg.TwoSurfsAndOtherSel", true);
+            // Keeps this object reachable until the status message has been set on its triplet.
+            GC.KeepAlive(this);
+            return false;
+        }
+    }
+}

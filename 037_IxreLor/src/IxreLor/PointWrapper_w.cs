@@ -1,0 +1,90 @@
+using System;
+using System.Xml.Serialization;
+using System.Xml;
+using System.Xml.Schema;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace IxreLor
+{
+	public abstract partial class PointWrapperBase : CoreWrapper_w, IXmlSerializable, IDisposable
+	{
+		/// <summary>
+		/// Native point reference owned by this wrapper and freed on dispose or finalization.
+		/// </summary>
+		unsafe moPointRef_w* m_ref;
+		bool m_persistentChain;
+		public unsafe PointWrapperBase()
+		{
+			m_ref = (moPointRef_w*)0;
+		}
+
+		/// <summary>
+		/// Frees the native reference if Dispose was never called.
+		/// </summary>
+		~PointWrapperBase()
+		{
+			ReleaseRef();
+		}
+
+		private void ReleaseRef()
+		{
+			brsr();
+		}
+
+		public unsafe moPointRef_w* Ref
+		{
+			get { return m_ref; }
+		}
+
+		public override unsafe moRefWrapper_c* RefWrapper
+		{
+			// Exposed through the common reference type so base-class checks such as IsMissing
+			// work.
+			get { return (moRefWrapper_c*)m_ref; }
+		}
+
+		public virtual unsafe void WriteXml(XmlWriter writer)
+		{
+			WriteWrapper(writer, RefWrapper);
+		}
+
+		public virtual XmlSchema GetSchema()
+		{
+			return null;
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+
+		protected virtual void Dispose([MarshalAs( UnmanagedType.U1 )]bool disposing)
+		{
+			brsr();
+		}
+
+		/// <summary>
+		/// Frees the reference now and suppresses the finalizer to avoid a second release.
+		/// </summary>
+		public void Dispose()
+		{
+			Dispose( true );
+			GC.SuppressFinalize( this );
+			// Keeps this object alive until the release has finished.
+			GC.KeepAlive( this );
+		}
+	}
+
+	/// <summary>
+	/// This wrapper may fetch or represent any vertex or cartesian point.
+	/// </summary>
+	public class PointWrapper_w : PointWrapperBase
+	{
+		public PointWrapper_w()
+		{
+		}
+
+		public unsafe PointWrapper_w( moPointRef_w* _ref )
+			: base( _ref )
+		{
+		}
+	}
+}

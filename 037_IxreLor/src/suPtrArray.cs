@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+using IxreLor;
+using CoreInterface;
+
+/// <summary>
+/// Same 32-byte size as suObArray; the field only fixes alignment.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 32)]
+[CLSCompliant(false)]
+public unsafe struct suPtrArray {
+	Int64 nativeData;
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Runtime.InteropServices;
+
+using IxreLor;
+using CoreInterface;
+
+/// <summary>
+/// Opaque 32-byte placeholder; do not add fields beyond the padding.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 32)]
+[CLSCompliant(false)]
+unsafe struct uoSelectType_c
+{
+	Int64 nativeData;
+}

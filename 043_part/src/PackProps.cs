@@ -1,0 +1,545 @@
+using System;
+using System.Diagnostics;
+using System.Xml;
+using System.Xml.XPath;
+using System.IO;
+using System.IO.Packaging;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+
+internal partial class PackProps : IDisposable
+{
+    public PackProps()
+    {
+        mbOpen = (mbOpenedReadOnly = (mbZeroLength = false));
+        moPackage = null;
+        moPath = null;
+    }
+
+    private void CloseIfOpen()
+    {
+        if (moPackage != null && mbOpen)
+        {
+            mhClose();
+        }
+    }
+
+    private string moPath;
+
+    private bool mbOpen;
+
+    private bool mbOpenedReadOnly;
+
+    private bool mbZeroLength;
+
+    private Package moPackage;
+
+    public unsafe int mhOpen(char* bsPath, bool bReadOnly)
+    {
+        int result;
+        try
+        {
+            string text = new string(bsPath);
+            if (moPackage == null || string.IsNullOrEmpty(moPath) || string.Compare(text, moPath, true) != 0 || mbOpenedReadOnly != bReadOnly || !mbOpen)
+            {
+                moPath = text;
+                if (moPackage != null)
+                {
+                    if (mbOpen)
+                    {
+                        moPackage.Close();
+                        mbOpen = false;
+                        mbOpenedReadOnly = false;
+                        mbZeroLength = false;
+                    }
+                    if (moPackage != null)
+                    {
+                        ((IDisposable)moPackage).Dispose();
+                    }
+                }
+                mbZeroLength = false;
+                Package package = Package.Open(moPath, FileMode.Open, bReadOnly ? FileAccess.Read : FileAccess.ReadWrite, bReadOnly ? FileShare.Read : FileShare.None);
+                moPackage = package;
+                PackageDigitalSignatureManager packageDigitalSignatureManager = new PackageDigitalSignatureManager(package);
+                if (packageDigitalSignatureManager.IsSigned && packageDigitalSignatureManager.VerifySignatures(true) != VerifyResult.Success)
+                {
+                    result = 1;
+                    return result;
+                }
+                mbOpen = true;
+                mbOpenedReadOnly = bReadOnly;
+            }
+        }
+        catch (IOException ex)
+        {
+            ex.Message.ToString();
+            result = -2147467259;
+            return result;
+        }
+        catch (FileFormatException)
+        {
+            mbZeroLength = true;
+            if (moPackage != null)
+            {
+                if (mbOpen)
+                {
+                    moPackage.Close();
+                }
+                if (moPackage != null)
+                {
+                    ((IDisposable)moPackage).Dispose();
+                }
+            }
+            mbOpen = false;
+            mbOpenedReadOnly = false;
+        }
+        catch (SystemException ex2)
+        {
+            ex2.Message.ToString();
+            result = -2147467259;
+            return result;
+        }
+        result = 0;
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    public int mhClose()
+    {
+        int result;
+        try
+        {
+            if (moPackage != null)
+            {
+                moPackage.Close();
+                moPackage = null;
+            }
+            mbOpen = false;
+            mbOpenedReadOnly = false;
+            mbZeroLength = false;
+        }
+        catch (IOException ex)
+        {
+            ex.Message.ToString();
+            result = -2147467259;
+            return result;
+        }
+        catch (SystemException ex2)
+        {
+            ex2.Message.ToString();
+            result = -2147467259;
+            return result;
+        }
+        result = 0;
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    public int mhFlush()
+    {
+        int result;
+        try
+        {
+            if (moPackage != null)
+            {
+                if (!mbOpenedReadOnly)
+                {
+                    moPackage.Flush();
+                }
+                mhClose();
+            }
+        }
+        catch (IOException ex)
+        {
+            ex.Message.ToString();
+            result = -2147467259;
+            return result;
+        }
+        catch (SystemException ex2)
+        {
+            ex2.Message.ToString();
+            result = -2147467259;
+            return result;
+        }
+        result = 0;
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    public unsafe int mhGetPropVal(char* bsBlockName, char* bsAttribName, tagVARIANT* poValue)
+    {
+        if (mbZeroLength)
+        {
+            return 1;
+        }
+        if (moPackage != null && mbOpen)
+        {
+            int result;
+            try
+            {
+                string a = new string(bsBlockName);
+                if (string.Compare(a, "Summary", true) != 0 && string.Compare(a, "Core", true) != 0)
+                {
+                    if (string.Compare(a, "CustomProperty", true) == 0)
+                    {
+                        result = mhGetCustomOrAppPropVal(bsAttribName, poValue, true);
+                    }
+                    else if (string.Compare(a, "DocSummary", true) == 0 || string.Compare(a, "Extended", true) == 0 || string.Compare(a, "App", true) == 0)
+                    {
+                        result = mhGetCustomOrAppPropVal(bsAttribName, poValue, false);
+                    }
+                    else
+                    {
+                        result = 0;
+                        GC.KeepAlive(this);
+                    }
+                }
+                else
+                {
+                    result = mhGetCorePropVal(bsAttribName, poValue);
+                }
+            }
+            catch (IOException ex)
+            {
+                ex.Message.ToString();
+                result = -2147467259;
+                return result;
+            }
+            catch (SystemException ex2)
+            {
+                ex2.Message.ToString();
+                result = -2147467259;
+                return result;
+            }
+            return result;
+        }
+        return -2147467259;
+    }
+
+    public unsafe int mhSetPropVal(char* bsBlockName, char* bsAttribName, tagVARIANT* roValue)
+    {
+        if (mbZeroLength)
+        {
+            return 1;
+        }
+        if (moPackage != null && mbOpen)
+        {
+            int result;
+            try
+            {
+                string a = new string(bsBlockName);
+                if (string.Compare(a, "Summary", true) != 0 && string.Compare(a, "Core", true) != 0)
+                {
+                    if (string.Compare(a, "DocSummary", true) != 0 && string.Compare(a, "Extended", true) != 0 && string.Compare(a, "App", true) != 0)
+                    {
+                        if (string.Compare(a, "CustomProperty", true) != 0)
+                        {
+                            result = 0;
+                            GC.KeepAlive(this);
+                            return result;
+                        }
+                        result = mhSetCustomOrAppPropVal(bsAttribName, roValue, true);
+                    }
+                    else
+                    {
+                        result = mhSetCustomOrAppPropVal(bsAttribName, roValue, false);
+                    }
+                }
+                else
+                {
+                    result = mhSetCorePropVal(bsAttribName, roValue);
+                }
+            }
+            catch (IOException ex)
+            {
+                ex.Message.ToString();
+                result = -2147467259;
+                return result;
+            }
+            catch (SystemException ex2)
+            {
+                ex2.Message.ToString();
+                result = -2147467259;
+                return result;
+            }
+            return result;
+        }
+        return -2147467259;
+    }
+
+    public unsafe int mhGetAllProperties(char* bsBlockName, StringCollection roProperties)
+    {
+        if (mbZeroLength)
+        {
+            return 1;
+        }
+        if (moPackage != null && mbOpen)
+        {
+            int result;
+            try
+            {
+                string a = new string(bsBlockName);
+                if (string.Compare(a, "Summary", true) != 0 && string.Compare(a, "Core", true) != 0)
+                {
+                    if (string.Compare(a, "CustomProperty", true) == 0)
+                    {
+                        result = mhGetAllCustomOrAppProperties(true, roProperties);
+                    }
+                    else if (string.Compare(a, "DocSummary", true) == 0 || string.Compare(a, "Extended", true) == 0 || string.Compare(a, "App", true) == 0)
+                    {
+                        result = mhGetAllCustomOrAppProperties(false, roProperties);
+                    }
+                    else
+                    {
+                        result = 0;
+                        GC.KeepAlive(this);
+                    }
+                }
+                else
+                {
+                    result = -2147467263;
+                }
+            }
+            catch (IOException ex)
+            {
+                ex.Message.ToString();
+                result = -2147467259;
+                return result;
+            }
+            catch (SystemException ex2)
+            {
+                ex2.Message.ToString();
+                result = -2147467259;
+                return result;
+            }
+            return result;
+        }
+        return -2147467259;
+    }
+
+    public int mhGetExternalOleObjectsPaths(StringCollection roPaths, StringCollection roIds)
+    {
+        if (mbZeroLength)
+        {
+            return 0;
+        }
+        int result;
+        try
+        {
+            string relationshipType = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument";
+            PackageRelationshipCollection relationshipsByType = moPackage.GetRelationshipsByType(relationshipType);
+            Uri partUri;
+            PackagePart packagePart = null;
+            Uri uri = new Uri("/", UriKind.Relative);
+            using (IEnumerator<PackageRelationship> enumerator = relationshipsByType.GetEnumerator())
+            {
+                if (enumerator.MoveNext())
+                {
+                    PackageRelationship packageRelationship = enumerator.Current;
+                    partUri = PackUriHelper.ResolvePartUri(uri, packageRelationship.TargetUri);
+                    packagePart = moPackage.GetPart(partUri);
+                }
+            }
+            if (packagePart == null)
+            {
+                result = -2147467259;
+                return result;
+            }
+            string relationshipType2 = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/oleObject";
+            using (IEnumerator<PackageRelationship> enumerator = packagePart.GetRelationshipsByType(relationshipType2).GetEnumerator())
+            {
+                while (enumerator.MoveNext())
+                {
+                    PackageRelationship packageRelationship = enumerator.Current;
+                    if (packageRelationship.TargetMode == TargetMode.External && packageRelationship.TargetUri.IsFile)
+                    {
+                        roPaths.Add(packageRelationship.TargetUri.LocalPath);
+                        roIds.Add(packageRelationship.Id);
+                    }
+                }
+            }
+        }
+        catch (IOException ex)
+        {
+            ex.Message.ToString();
+            result = -2147467259;
+            return result;
+        }
+        catch (SystemException ex2)
+        {
+            ex2.Message.ToString();
+            result = -2147467259;
+            return result;
+        }
+        result = 0;
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    public int mhSetExternalOleObjectsPaths(StringCollection roPaths, StringCollection roIds)
+    {
+        if (mbZeroLength)
+        {
+            return 1;
+        }
+        int result;
+        try
+        {
+            string relationshipType = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument";
+            string relationships = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+            PackageRelationshipCollection relationshipsByType = moPackage.GetRelationshipsByType(relationshipType);
+            Uri partUri;
+            PackagePart packagePart = null;
+            Uri uri = new Uri("/", UriKind.Relative);
+            using (IEnumerator<PackageRelationship> enumerator = relationshipsByType.GetEnumerator())
+            {
+                if (enumerator.MoveNext())
+                {
+                    PackageRelationship packageRelationship = enumerator.Current;
+                    partUri = PackUriHelper.ResolvePartUri(uri, packageRelationship.TargetUri);
+                    packagePart = moPackage.GetPart(partUri);
+                }
+            }
+            if (packagePart == null)
+            {
+                result = -2147467259;
+                return result;
+            }
+            XmlNameTable nameTable = new NameTable();
+            XmlNamespaceManager xmlNamespaceManager = new XmlNamespaceManager(nameTable);
+            xmlNamespaceManager.AddNamespace("r", relationships);
+            string relationshipType2 = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/oleObject";
+            using (IEnumerator<PackageRelationship> enumerator = packagePart.GetRelationshipsByType(relationshipType2).GetEnumerator())
+            {
+                while (enumerator.MoveNext())
+                {
+                    PackageRelationship packageRelationship = enumerator.Current;
+                    if (packageRelationship.TargetMode == TargetMode.External && packageRelationship.TargetUri.IsFile)
+                    {
+                        for (int i = 0; i < roPaths.Count; i++)
+                        {
+                            string relationship = roPaths[i];
+                            string strA = roIds[i];
+                            if (string.Compare(packageRelationship.Id, strA, true) == 0)
+                            {
+                                Uri sourceUri = packageRelationship.SourceUri;
+                                Uri sourcePartUri = PackUriHelper.ResolvePartUri(packagePart.Uri, sourceUri);
+                                PackagePart part = moPackage.GetPart(sourcePartUri);
+                                Uri targetUri = new Uri(relationship, UriKind.Absolute);
+                                XmlDocument xmlDocument = new XmlDocument();
+                                xmlDocument.Load(part.GetStream());
+                                xmlDocument.Attributes["Target"].Value = targetUri.ToString();
+                            }
+                        }
+                    }
+                }
+            }
+        }
+        catch (IOException ex)
+        {
+            ex.Message.ToString();
+            result = -2147467259;
+            return result;
+        }
+        catch (SystemException ex2)
+        {
+            ex2.Message.ToString();
+            result = -2147467259;
+            return result;
+        }
+        result = 0;
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    private int mhGetAllCustomOrAppProperties(bool bGetCustomProp, StringCollection roProperties)
+    {
+        bool flag = true;
+        string relationshipType = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/custom-properties";
+        string namespaceURI = "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties";
+        string namespaceURI2 = "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes";
+        PackageRelationshipCollection relationshipsByType = moPackage.GetRelationshipsByType(relationshipType);
+        Uri partUri;
+        PackagePart packagePart = null;
+        Uri uri = new Uri("/", UriKind.Relative);
+        using (IEnumerator<PackageRelationship> enumerator = relationshipsByType.GetEnumerator())
+        {
+            if (enumerator.MoveNext())
+            {
+                PackageRelationship packageRelationship = enumerator.Current;
+                partUri = PackUriHelper.ResolvePartUri(uri, packageRelationship.TargetUri);
+                packagePart = moPackage.GetPart(partUri);
+            }
+        }
+        int result;
+        if (packagePart != null)
+        {
+            NameTable nameTable = new NameTable();
+            XsltExtensionsContext xsltExtensionsContext = new XsltExtensionsContext(nameTable);
+            xsltExtensionsContext.AddNamespace("d", namespaceURI);
+            if (flag)
+            {
+                xsltExtensionsContext.AddNamespace("vt", namespaceURI2);
+            }
+            XmlDocument xmlDocument = new XmlDocument(nameTable);
+            xmlDocument.Load(packagePart.GetStream());
+            XmlNodeList xmlNodeList;
+            if (flag)
+            {
+                xmlNodeList = xmlDocument.SelectNodes("d:Properties/d:property", xsltExtensionsContext);
+            }
+            else
+            {
+                xmlNodeList = xmlDocument.SelectNodes("/d:Properties/child::node()", xsltExtensionsContext);
+            }
+            if (xmlNodeList != null)
+            {
+                for (int num = 0; num < xmlNodeList.Count; num++)
+                {
+                    XmlNode xmlNode = xmlNodeList[num];
+                    if (xmlNode != null)
+                    {
+                        if (flag)
+                        {
+                            XmlAttribute xmlAttribute = xmlNode.Attributes["name"];
+                            if (xmlAttribute != null)
+                            {
+                                string value = xmlAttribute.Value;
+                                Debug.WriteLine(value);
+                                roProperties.Add(value);
+                            }
+                        }
+                        else
+                        {
+                            string name = xmlNode.Name;
+                            Debug.WriteLine(name);
+                            roProperties.Add(name);
+                        }
+                    }
+                }
+                result = 0;
+                return result;
+            }
+            GC.KeepAlive(this);
+            result = 1;
+            return result;
+        }
+        result = 1;
+        return result;
+    }
+
+    protected virtual void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            CloseIfOpen();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}

@@ -1,0 +1,27 @@
+using System.Runtime.InteropServices;
+
+namespace SolidWorks.Interop.swconst
+{
+    /// <summary>
+    /// Values are implicit, from swMM = 0 up to swUIN = 10.
+    /// </summary>
+    [TypeIdentifier("4687F359-55D0-4CD3-B6CF-2EB42C11F989", "SolidWorks.Interop.swconst.swLengthUnit_e")]
+    [Guid("99284D1F-C3ED-4DAF-8C18-05B2BFF3EDED")]
+    public enum swLengthUnit_e
+    {
+        /// <summary>
+        /// Inserting a member would shift every later value.
+        /// </summary>
+        swMM,
+        swCM,
+        swMETER,
+        swINCHES,
+        swFEET,
+        swFEETINCHES,
+        swANGSTROM,
+        swNANOMETER,
+        swMICRON,
+        swMIL,
+        swUIN
+    }
+}

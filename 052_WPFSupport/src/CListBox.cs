@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using WPFSupport;
+
+/// <summary>
+/// 232 bytes, the same Size as CWnd. Only the first long is declared.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 232)]
+[NativeCppClass]
+internal struct CListBox
+{
+	private long data;
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using WPFSupport;
+
+/// <summary>
+/// Eight bytes, one long wide. The Size and the field agree exactly.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct PWInterface_c
+{
+	private long data;
+}

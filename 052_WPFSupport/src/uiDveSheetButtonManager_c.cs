@@ -1,0 +1,14 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using DveSupport;
+using WPFSupport;
+
+/// <summary>
+/// 584 bytes, which is 73 longs. Only the first long is declared.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 584)]
+[NativeCppClass]
+internal struct uiDveSheetButtonManager_c
+{
+	private long data;
+}
