@@ -4,6 +4,7 @@ namespace cw5UDTDEF
     /// A named loop of line segments with its placement offsets, height, rotation and filter
     /// status.
     /// </summary>
+    [System.Serializable()]
     public class clsCADLoop
     {
         public string Name = null;

@@ -5,6 +5,7 @@ namespace cw5UDTDEF
     /// <summary>
     /// A component definition: package and part names, its outline loops and its properties.
     /// </summary>
+    [Serializable()]
     public class clsIDFComponent
     {
         public string PackageName = null;

@@ -3,6 +3,7 @@ namespace cw5UDTDEF
     /// <summary>
     /// A placed copy of a component on the board, matched to its definition by PackageName.
     /// </summary>
+    [System.Serializable()]
     public class clsIDFComponentInstance
     {
         public string PackageName = null;

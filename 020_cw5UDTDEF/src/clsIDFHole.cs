@@ -5,6 +5,7 @@ namespace cw5UDTDEF
     /// <summary>
     /// A drilled hole with its position, plating style, owner and filter status.
     /// </summary>
+    [Serializable()]
     public class clsIDFHole
     {
         public double Diameter;

@@ -3,6 +3,7 @@ namespace cw5UDTDEF
     /// <summary>
     /// A text note placed on the board, with its text size given by Height and Length.
     /// </summary>
+    [System.Serializable()]
     public class clsIDFNote
     {
         public double Xpos;

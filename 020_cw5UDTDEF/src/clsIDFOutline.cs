@@ -3,6 +3,7 @@ using System;
 namespace cw5UDTDEF
 {
     // Class to hold outline definitions
+    [Serializable()]
     public class clsIDFOutline
     {
         /// <summary>

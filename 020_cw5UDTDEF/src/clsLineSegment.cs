@@ -3,6 +3,7 @@ namespace cw5UDTDEF
     /// <summary>
     /// One straight segment of a loop, stored as start and end points in global axis coordinates.
     /// </summary>
+    [System.Serializable()]
     public class clsLineSegment
     {
         public int id = 0;          // id of the line segment in the loop
