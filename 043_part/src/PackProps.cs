@@ -60,8 +60,10 @@ internal partial class PackProps : IDisposable
                 mbZeroLength = false;
                 Package package = Package.Open(moPath, FileMode.Open, bReadOnly ? FileAccess.Read : FileAccess.ReadWrite, bReadOnly ? FileShare.Read : FileShare.None);
                 moPackage = package;
-                PackageDigitalSignatureManager packageDigitalSignatureManager = new PackageDigitalSignatureManager(package);
-                if (packageDigitalSignatureManager.IsSigned && packageDigitalSignatureManager.VerifySignatures(true) != VerifyResult.Success)
+                // Only a package with a signature origin can be signed, so only such a package needs the
+                // signature manager (which Mono does not implement).
+                PackageDigitalSignatureManager packageDigitalSignatureManager = System.Linq.Enumerable.Any(package.GetRelationshipsByType("http://schemas.openxmlformats.org/package/2006/relationships/digital-signature/origin")) ? new PackageDigitalSignatureManager(package) : null;
+                if (packageDigitalSignatureManager != null && packageDigitalSignatureManager.IsSigned && packageDigitalSignatureManager.VerifySignatures(true) != VerifyResult.Success)
                 {
                     result = 1;
                     return result;
