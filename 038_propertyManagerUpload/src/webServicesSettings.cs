@@ -15,7 +15,7 @@ namespace propertyManagerUpload
         private XmlDocument m_xml;
 
 		private string	m_serviceurl = null;
-		private  string m_SettingURL="http://www.partsportal.example/configurator/SWConfigurator";
+		private  string m_SettingURL=Environment.GetEnvironmentVariable("PROPERTYMANAGERUPLOAD_SETTINGURL") ?? "http://www.partsportal.example/configurator/SWConfigurator";
 
 		public webServiceSettings_c(string swVersion)
 		{
