@@ -37,28 +37,28 @@ namespace customPropsManaged
                                     // Text boxes in Yes/No or Date mode become combo boxes.
                                     if ((nodeIn.Attributes["Mode"] != null) && nodeIn.Attributes["Mode"].Value.Equals("Yes/No"))
                                     {
-                                        Type = (int)ControlType_e.e_ComboBox;
+                                        Type = (int)ControlType_e.ComboBox;
                                         break;
                                     }
                                     if ((nodeIn.Attributes["Mode"] != null) && nodeIn.Attributes["Mode"].Value.Equals("Date"))
                                     {
-                                        Type = (int)ControlType_e.e_ComboBox;
+                                        Type = (int)ControlType_e.ComboBox;
                                         break;
                                     }
-                                    Type = (int)ControlType_e.e_TextBox;
+                                    Type = (int)ControlType_e.TextBox;
  
                                     break;
                                 case "ComboBox":
-                                    Type = (int)ControlType_e.e_ComboBox;
+                                    Type = (int)ControlType_e.ComboBox;
                                     break;
                                 case "NumericCtrl":
-                                    Type = (int)ControlType_e.e_NumericCtrl;
+                                    Type = (int)ControlType_e.NumericCtrl;
                                     break;
                                 case "CheckBox":
-                                    Type = (int)ControlType_e.e_CheckBoxCtrl;
+                                    Type = (int)ControlType_e.CheckBox;
                                     break;
                                 case "RadioButton":
-                                    Type = (int)ControlType_e.e_RadioButton;
+                                    Type = (int)ControlType_e.RadioButton;
                                     break;
                                 default:
                                     break;
@@ -90,9 +90,9 @@ namespace customPropsManaged
                     }
                     // Runs after each attribute, so a Mode attribute read after Type still turns a
                     // Yes/No text box into a combo box.
-                    if ((Type == (int)ControlType_e.e_TextBox) && ctrlMode.Equals("Yes/No"))
+                    if ((Type == (int)ControlType_e.TextBox) && ctrlMode.Equals("Yes/No"))
                     {
-                        Type = (int)ControlType_e.e_ComboBox;
+                        Type = (int)ControlType_e.ComboBox;
                     }
 
                 }

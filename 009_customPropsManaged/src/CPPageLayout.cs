@@ -414,7 +414,7 @@ namespace customPropsManaged
                         }
                         List<string> multiModeVals = new List<string>();
                         bool bAreMultiModeValsDifferent = false;
-                        m_parentSheet.SwSessionInterface.getSWProperties(ctrl.PropName, ctrl.ApplyConfig, (int)PropValueTypes_e.CPCtrlTypeText,
+                        m_parentSheet.SwSessionInterface.getSWProperties(ctrl.PropName, ctrl.ApplyConfig, (int)PropValueTypes_e.Text,
                             multiModeVals, ref bAreMultiModeValsDifferent);
                         if (multiModeVals.Count == 0)
                         {
@@ -487,7 +487,7 @@ namespace customPropsManaged
                             List<string> multiModeVals = new List<string>();
                             bool bAreMultiModeValsDifferent = false;
                             m_parentSheet.SwSessionInterface.getSWProperties(ctrl.PropName, ctrl.ApplyConfig,
-                                (int)PropValueTypes_e.CPCtrlTypeDate, multiModeVals, ref bAreMultiModeValsDifferent);
+                                (int)PropValueTypes_e.Date, multiModeVals, ref bAreMultiModeValsDifferent);
                             if (multiModeVals.Count == 0)
                             {
                                 return;
@@ -589,7 +589,7 @@ namespace customPropsManaged
                     }
                     List<string> multiModeVals = new List<string>();
                     bool bAreMultiModeValsDifferent = false;
-                    m_parentSheet.SwSessionInterface.getSWProperties(ctrl.PropName, ctrl.ApplyConfig, (int)PropValueTypes_e.CPCtrlTypeNumber,
+                    m_parentSheet.SwSessionInterface.getSWProperties(ctrl.PropName, ctrl.ApplyConfig, (int)PropValueTypes_e.Number,
                         multiModeVals, ref bAreMultiModeValsDifferent);
                     if (multiModeVals.Count == 0)
                     {
@@ -645,7 +645,7 @@ namespace customPropsManaged
                     }
                     List<string> multiModeVals = new List<string>();
                     bool bAreMultiModeValsDifferent = false;
-                    m_parentSheet.SwSessionInterface.getSWProperties(ctrl.PropName, ctrl.ApplyConfig, (int)PropValueTypes_e.CPCtrlTypeText,
+                    m_parentSheet.SwSessionInterface.getSWProperties(ctrl.PropName, ctrl.ApplyConfig, (int)PropValueTypes_e.Text,
                         multiModeVals, ref bAreMultiModeValsDifferent);
                     if (multiModeVals.Count == 0)
                     {
@@ -688,7 +688,7 @@ namespace customPropsManaged
                     }
                     List<string> multiModeVals = new List<string>(); //tri-state type -- true, false, or empty list
                     bool bAreMultiModeValsDifferent = false;
-                    m_parentSheet.SwSessionInterface.getSWProperties(ctrl.PropName, ctrl.ApplyConfig, (int)PropValueTypes_e.CPCtrlTypeText,
+                    m_parentSheet.SwSessionInterface.getSWProperties(ctrl.PropName, ctrl.ApplyConfig, (int)PropValueTypes_e.Text,
                         multiModeVals, ref bAreMultiModeValsDifferent);
                     if (multiModeVals.Count == 0)
                     {

@@ -62,23 +62,23 @@ namespace customPropsManaged
                     {
                         wpfCPBaseCtrl ctrl = null;
 
-                        if (c.Type == (int)BaseControlType_e.TextBox)
+                        if (c.Type == (int)ControlType_e.TextBox)
                         {
                             ctrl = initTextBoxCtrl(c);
                         }
-                        else if (c.Type == (int)BaseControlType_e.ComboBox)
+                        else if (c.Type == (int)ControlType_e.ComboBox)
                         {
                             ctrl = initComboBoxCtrl(c);
                         }
-                        else if (c.Type == (int)BaseControlType_e.NumericControl)
+                        else if (c.Type == (int)ControlType_e.NumericCtrl)
                         {
                             ctrl = initNumericControl(c);
                         }
-                        else if (c.Type == (int)BaseControlType_e.RadioButtonsGroup)
+                        else if (c.Type == (int)ControlType_e.RadioButton)
                         {
                             ctrl = initRadioButtonsGroup(c);
                         }
-                        else if (c.Type == (int)BaseControlType_e.CheckBox)
+                        else if (c.Type == (int)ControlType_e.CheckBox)
                         {
                             ctrl = initCheckBoxControl(c);
                         }

@@ -537,7 +537,7 @@ namespace PropertiesManager
                 {
                     Panel insertContainer = null;
                     // Dragging the pane itself never produces a preview.
-                    if (selectedControl.getControlType() == PropertyManagerControl.ControlType.Pane)
+                    if (selectedControl.getControlType() == PropertyManagerControl.ControlType.PMPage)
                     {
                         return;
                     }
@@ -1527,7 +1527,7 @@ namespace PropertiesManager
                             }
                             if (node["Data"] != null)
                             {
-                                XmlNode cmbData = node["Data"];
+                                XmlElement cmbData = node["Data"];
 
                                 string tempSource = "";
                                 bool readItems = true;
@@ -1637,7 +1637,7 @@ namespace PropertiesManager
 
                     case "RadioButton":
                         {
-                            XmlNode radioData = node["Data"];
+                            XmlElement radioData = node["Data"];
                             XmlNodeList radioItems = radioData.GetElementsByTagName("Item");
                             RadioButton radioElt = new RadioButton();
                             RadioControl radioControl = generateControl(radioElt) as RadioControl;
