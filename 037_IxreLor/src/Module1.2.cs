@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Security;
 using std;
-using m;
 using ATL;
 using LanmeNix;
 using IxreLor;

@@ -1,3 +1,5 @@
+using std;
+using ATL;
 internal static unsafe partial class Module1 {
     /// <summary>
     /// Hands aram's address to _atexit_m, so aram runs when the module's exit handlers run.

@@ -9,7 +9,7 @@ using CoreInterface;
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 128)]
 [CLSCompliant(false)]
-public unsafe struct suFileStorage
+public unsafe partial struct suFileStorage
 {
 	Int64 nativeData;
 

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 72)]
 [CLSCompliant(false)]
-public unsafe struct suObList
+public unsafe partial struct suObList
 {
 	Int64 nativeData;
 }

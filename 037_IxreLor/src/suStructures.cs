@@ -34,7 +34,7 @@ unsafe struct su_CObArray
 
 [StructLayout(LayoutKind.Sequential, Size = 56)]
 [CLSCompliant(false)]
-unsafe struct su_CObList
+unsafe partial struct su_CObList
 {
 	Int64 nativeData;
 }

@@ -17,7 +17,7 @@ namespace IxreLor{
     }
 
     /// <remarks/>
-    public class CurvePointWrapper_w : AggregateWrapper_w
+    public partial class CurvePointWrapper_w : AggregateWrapper_w
     {
 
         private CurveWrapper_w m_curve;
@@ -411,7 +411,7 @@ namespace IxreLor{
     }
 
     /// <remarks/>
-    public class GeometryWrapper_w : AggregateWrapper_w
+    public partial class GeometryWrapper_w : AggregateWrapper_w
     {
         /// <summary>
         /// Copies from the first member that is set, in the order point, line, curve, plane,

@@ -15,11 +15,11 @@ namespace IxreLor
         /// Each read builds a new list holding every configuration type. The caller owns the list
         /// and should dispose it.
         /// </summary>
-        public unsafe ConfigList Configs
+        public unsafe ConfigList2 Configs
         {
             get
             {
-                ConfigList retval = new ConfigList();
+                ConfigList2 retval = new ConfigList2();
                 moConfigurationMgr_c *configurationMgr_c = m_configMgr;
                 suObList *obList = retval.ObList;
                 configurationMgr_c->getConfigs(obList, IncludeConfigTypes_e.All, 1);

@@ -366,7 +366,7 @@ public partial class ConstrRefPlaneRequest_c : ModelFeatureRequest2
 
     #endregion
 
-    public abstract class ConstrRefPlaneDataPacket_c : MainDataPacket_c
+    public abstract partial class ConstrRefPlaneDataPacket_c : MainDataPacket_c
     {
         public abstract ConstrRefPlaneDataPacket_c convertToThreeGeoms(ConstrRefPlaneRequest_c request);
 
@@ -532,7 +532,7 @@ public partial class ConstrRefPlaneRequest_c : ModelFeatureRequest2
             request as ConstrRefPlaneRequest_c;
             // Before OK is pressed, warnings are held back so that multi-plane previews do not
             // interrupt the user. Errors are always passed through.
-            if ((constRefPlnReq.isOKClicked == false) && (CoreStatus != null) && (CoreStatus.Severity == CoreInterface.CoreSeverity_e.eWarning ))
+            if ((constRefPlnReq.isOKClicked == false) && (CoreStatus != null) && (CoreStatus.Severity == CoreInterface.CoreSeverity_e.Warning ))
             {
                 GC.KeepAlive(this);
                 return null;
@@ -652,10 +652,10 @@ public partial class ConstrRefPlaneRequest_c : ModelFeatureRequest2
             CoreStatus = null;
             if (isError)
                 CoreStatus =
-                    new CoreInterface.CoreStatus_c(msg, null, CoreInterface.CoreSeverity_e.eError, CoreInterface.CoreDisplayType_e.eDisplayOnce);
+                    new CoreInterface.CoreStatus_c(msg, null, CoreInterface.CoreSeverity_e.Error, CoreInterface.CoreDisplayType_e.MessageBox_Ok);
             else
                 CoreStatus =
-                    new CoreInterface.CoreStatus_c(msg, null, CoreInterface.CoreSeverity_e.eWarning, CoreInterface.CoreDisplayType_e.eDisplayOnce);
+                    new CoreInterface.CoreStatus_c(msg, null, CoreInterface.CoreSeverity_e.Warning, CoreInterface.CoreDisplayType_e.MessageBox_Ok);
         }
         #endregion
 

@@ -8,7 +8,7 @@ namespace IxreLor
 	/// <summary>
 	/// All model fabric wrappers must extend this class.
 	/// </summary>
-	public abstract class CoreWrapper_w
+	public abstract partial class CoreWrapper_w
 	{
 		/// <summary>
 		/// Derived types must expose the MO class that they reference. No other properties may use

@@ -1,5 +1,4 @@
 using IxreLor;
-using IxreLor.TempFileMgr;
 using System;
 
 namespace IxreLor

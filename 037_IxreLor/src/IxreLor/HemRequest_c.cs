@@ -639,33 +639,33 @@ namespace IxreLor
                 switch (errorCode)
                 {
                     case moHemData_c.eHemEdgeSelErrorCode.ENonTangentEdgeSel:
-                        hemPacket.CoreStatus = new CoreInterface.CoreStatus_c("HemDVE_c.NonTangentEdge", null, CoreInterface.CoreSeverity_e.kError, CoreInterface.CoreDisplayType_e.kTipMessage);
+                        hemPacket.CoreStatus = new CoreInterface.CoreStatus_c("HemDVE_c.NonTangentEdge", null, CoreInterface.CoreSeverity_e.Error, CoreInterface.CoreDisplayType_e.ToolTip);
                         break;
                     case moHemData_c.eHemEdgeSelErrorCode.ETangentEdgeOtherSideSel:
-                        hemPacket.CoreStatus = new CoreInterface.CoreStatus_c("HemDVE_c.TangentEdgeOtherSide", null, CoreInterface.CoreSeverity_e.kError, CoreInterface.CoreDisplayType_e.kTipMessage);
+                        hemPacket.CoreStatus = new CoreInterface.CoreStatus_c("HemDVE_c.TangentEdgeOtherSide", null, CoreInterface.CoreSeverity_e.Error, CoreInterface.CoreDisplayType_e.ToolTip);
                         break;
                     case moHemData_c.eHemEdgeSelErrorCode.ENonPlanarFaceSel:
-                        hemPacket.CoreStatus = new CoreInterface.CoreStatus_c("HemDVE_c.EdgeOnNonPlanarFace", null, CoreInterface.CoreSeverity_e.kError, CoreInterface.CoreDisplayType_e.kTipMessage);
+                        hemPacket.CoreStatus = new CoreInterface.CoreStatus_c("HemDVE_c.EdgeOnNonPlanarFace", null, CoreInterface.CoreSeverity_e.Error, CoreInterface.CoreDisplayType_e.ToolTip);
                         break;
                     case moHemData_c.eHemEdgeSelErrorCode.EMultipleBodiesEdgeSel:
-                        hemPacket.CoreStatus = new CoreInterface.CoreStatus_c("HemDVE_c.EdgeOnMultipleBodies", null, CoreInterface.CoreSeverity_e.kError, CoreInterface.CoreDisplayType_e.kTipMessage);
+                        hemPacket.CoreStatus = new CoreInterface.CoreStatus_c("HemDVE_c.EdgeOnMultipleBodies", null, CoreInterface.CoreSeverity_e.Error, CoreInterface.CoreDisplayType_e.ToolTip);
                         break;
                     case moHemData_c.eHemEdgeSelErrorCode.ENonSMBody:
-                        hemPacket.CoreStatus = new CoreInterface.CoreStatus_c("HemDVE_c.EdgeOnNonSHMBody", null, CoreInterface.CoreSeverity_e.kError, CoreInterface.CoreDisplayType_e.kTipMessage);
+                        hemPacket.CoreStatus = new CoreInterface.CoreStatus_c("HemDVE_c.EdgeOnNonSHMBody", null, CoreInterface.CoreSeverity_e.Error, CoreInterface.CoreDisplayType_e.ToolTip);
                         break;
                     case moHemData_c.eHemEdgeSelErrorCode.ESurfBody:
-                        hemPacket.CoreStatus = new CoreInterface.CoreStatus_c("HemDVE_c.EdgeOnSurfBody", null, CoreInterface.CoreSeverity_e.kError, CoreInterface.CoreDisplayType_e.kTipMessage);
+                        hemPacket.CoreStatus = new CoreInterface.CoreStatus_c("HemDVE_c.EdgeOnSurfBody", null, CoreInterface.CoreSeverity_e.Error, CoreInterface.CoreDisplayType_e.ToolTip);
                         break;
                     case moHemData_c.eHemEdgeSelErrorCode.EOnChamfer:
                         break;
                     case moHemData_c.eHemEdgeSelErrorCode.EOnBend:
-                        hemPacket.CoreStatus = new CoreInterface.CoreStatus_c("HemDVE_c.EdgeOnBend", null, CoreInterface.CoreSeverity_e.kError, CoreInterface.CoreDisplayType_e.kTipMessage);
+                        hemPacket.CoreStatus = new CoreInterface.CoreStatus_c("HemDVE_c.EdgeOnBend", null, CoreInterface.CoreSeverity_e.Error, CoreInterface.CoreDisplayType_e.ToolTip);
                         break;
                     case moHemData_c.eHemEdgeSelErrorCode.ECrossBreak:
-                        hemPacket.setCoreStatusMessage("HemDVE_c.NoHemOnCrossBreakFaceMessage", CoreInterface.CoreSeverity_e.kInformation, CoreInterface.CoreDisplayType_e.kPropertyManagerMessage);
+                        hemPacket.setCoreStatusMessage("HemDVE_c.NoHemOnCrossBreakFaceMessage", CoreInterface.CoreSeverity_e.Ok, CoreInterface.CoreDisplayType_e.ModelViewToolTip);
                         break;
                     case moHemData_c.eHemEdgeSelErrorCode.EAdvEdgeFlange:
-                        hemPacket.CoreStatus = new CoreInterface.CoreStatus_c("HemDVE_c.EdgeOnAdvEdgeFlange", null, CoreInterface.CoreSeverity_e.kError, CoreInterface.CoreDisplayType_e.kTipMessage);
+                        hemPacket.CoreStatus = new CoreInterface.CoreStatus_c("HemDVE_c.EdgeOnAdvEdgeFlange", null, CoreInterface.CoreSeverity_e.Error, CoreInterface.CoreDisplayType_e.ToolTip);
                         break;
                     default:
                         break;
@@ -913,6 +913,12 @@ namespace IxreLor
     
         public class IsEdgeSubmittableAttr : IsSubmittableHintAttr
         {
+            [return: MarshalAs(UnmanagedType.U1)]
+            public override bool IsSubmittable(Request_c request, DataPacket_c packet, CoreWrapper_w wrapper)
+            {
+              return wrapper != null && !wrapper.IsMissing;
+            }
+
             public IsEdgeSubmittableAttr()
             {
             }

@@ -5,6 +5,11 @@ namespace IxreLor
     /// </summary>
     public class LnPtCollinear_c : CollinearContraint_c
     {
+        public override unsafe bool IsCollinear()
+        {
+            return m_line != null && m_point != null && CInterface.moIsPointOnLine(m_line.Ref, m_point.Ref);
+        }
+
         //Fields
         private LineWrapper_w m_line;
         private PointWrapper_w m_point;

@@ -1,6 +1,5 @@
 using System;
 
-using moLib;
 
 namespace IxreLor
 {

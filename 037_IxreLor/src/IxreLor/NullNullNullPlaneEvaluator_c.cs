@@ -1,6 +1,4 @@
 using System.Runtime.InteropServices;
-using SolidModeling;
-using SolidWorksConnector;
 
 namespace IxreLor
 {

@@ -1,5 +1,4 @@
 using System;
-using EvdeTix_Core;
 
 
 namespace IxreLor

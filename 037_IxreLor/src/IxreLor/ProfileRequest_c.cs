@@ -279,6 +279,12 @@ namespace IxreLor
     public class ConstructionGeomPacket_c : MultipleSketchEntPacket_c
     {
       [return: MarshalAs(UnmanagedType.U1)]
+      public override bool Validate(Request_c request)
+      {
+        return true;
+      }
+
+      [return: MarshalAs(UnmanagedType.U1)]
       public override unsafe bool Initialize(Request_c request, int index)
       {
         ProfileRequest_c profileRequest = request as ProfileRequest_c;
@@ -448,6 +454,16 @@ namespace IxreLor
 
     public class JogLineSubmittable : IsSubmittableHintAttr
     {
+      [return: MarshalAs(UnmanagedType.U1)]
+      public override bool IsSubmittable(Request_c request, DataPacket_c packet, CoreWrapper_w wrapper)
+      {
+        MultipleSketchEntPacket_c msep = packet as MultipleSketchEntPacket_c;
+        if (msep != null)
+          return msep.IsSubmittable(request, wrapper);
+        SingleSketchEntPacket_c ssep = packet as SingleSketchEntPacket_c;
+        return ssep != null && ssep.IsSubmittable(request, wrapper);
+      }
+
     }
 
     public class JogLinePacket_c : MainProfilePacket_c
@@ -647,6 +663,12 @@ namespace IxreLor
     // SplitEntity (handles Break Here and Break All as well)
     public class SplitEntityPacket_c : SingleSketchEntPacket_c
     {
+      [return: MarshalAs(UnmanagedType.U1)]
+      public override bool Validate(Request_c request)
+      {
+        return true;
+      }
+
       private CorePoint_s m_savedScreenPoint;
       private CorePoint_s m_screenPoint;
       private CorePoint_s m_splitPoint;         // screen point from master_c
@@ -754,6 +776,16 @@ namespace IxreLor
     // Convert Entity Packet
     public class ConvertEntitySubmittable : IsSubmittableHintAttr
     {
+      [return: MarshalAs(UnmanagedType.U1)]
+      public override bool IsSubmittable(Request_c request, DataPacket_c packet, CoreWrapper_w wrapper)
+      {
+        MultipleSketchEntPacket_c msep = packet as MultipleSketchEntPacket_c;
+        if (msep != null)
+          return msep.IsSubmittable(request, wrapper);
+        SingleSketchEntPacket_c ssep = packet as SingleSketchEntPacket_c;
+        return ssep != null && ssep.IsSubmittable(request, wrapper);
+      }
+
     }
 
     public partial class ConvertEntitiesPacket_c : MultipleSketchEntPacket_c

@@ -5,7 +5,6 @@ namespace IxreLor
 	using System.Collections.Generic;
 	using System.Runtime.InteropServices;
 	using CoreInterface;
-	using CoreLibrary;
 	
 	public unsafe partial class SolidToSheetMetalRequest_c : SolidToSheetMetalRequest, IDisposable
 
@@ -2378,7 +2377,7 @@ namespace IxreLor
 						}
 						else
 						{
-							CoreStatus = new CoreStatus_c("ConvertSolidSelectionStatus_e.eContourManyOpen", null, CoreSeverity_e.eWarning, CoreDisplayType_e.eStatus);
+							CoreStatus = new CoreStatus_c("ConvertSolidSelectionStatus_e.eContourManyOpen", null, CoreSeverity_e.Warning, CoreDisplayType_e.ToolTip);
 							return false;
 						}
 					}

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using moLib;
 
 namespace IxreLor
 {

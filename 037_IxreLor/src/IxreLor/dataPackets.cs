@@ -113,8 +113,8 @@ namespace IxreLor
                     CoreStatus =
                       new CoreInterface.CoreStatus_c("DeleteFace_selectFace"
                           , null
-                          , CoreInterface.CoreSeverity_e.CORE_ERROR
-                          , CoreInterface.CoreDisplayType_e.CORE_REPORT);
+                          , CoreInterface.CoreSeverity_e.Error
+                          , CoreInterface.CoreDisplayType_e.MessageBox_Ok);
                     return false;
                 }
 
@@ -256,6 +256,11 @@ namespace IxreLor
             //--------------------------------- Inner Classes
             public class IsFaceSubmittableAttr : IsSubmittableHintAttr
             {
+                public override bool IsSubmittable(Request_c request, DataPacket_c packet, CoreWrapper_w wrapper)
+                {
+                  return wrapper != null && !wrapper.IsMissing;
+                }
+
             }
         }
     }

@@ -1,0 +1,447 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace IxreLor
+{
+public partial class ConstrRefPlaneRequest_c
+{
+    /// <summary>A new feature starts from a container holding an empty geometry triplet.</summary>
+    public override DataPacket_c InitializePacket()
+    {
+        ConstrainedRefPlane_c packet = new ConstrainedRefPlane_c();
+        packet.ActivePacket = new GeometryConstraintTriplet_c();
+        packet.Initialize(this, 0);
+        return packet;
+    }
+
+    public partial class GeometryConstraintTriplet_c
+    {
+        /// <summary>A constraint measured from the axis of a radial (cylindrical, conical) reference.</summary>
+        public abstract class RadialGeom_c : ConstrainedGeom_c
+        {
+        }
+
+        /// <summary>Builds the native plane data from the native data of the three constraints.</summary>
+        protected override unsafe moRefPlnData_c* CreateData(Request_c request, moRefPlane_c* dataOwner, int index)
+        {
+            moRefPlaneGeometry_c** geoms = stackalloc moRefPlaneGeometry_c*[3];
+            for (int i = 0; i < 3; i++)
+            {
+                ConstrainedGeom_c geom = GetConstrainedGeom(i);
+                geoms[i] = geom == null ? null : geom.CreateData();
+            }
+            ConstrRefPlaneRequest_c constrRequest = request as ConstrRefPlaneRequest_c;
+            Type evalType = constrRequest == null ? null : constrRequest.GetCurrentEvaluatorType(this);
+            if (evalType == null)
+                return null;
+            RefPlaneEvaluator_c evaluator = (RefPlaneEvaluator_c)Activator.CreateInstance(evalType, new object[] { constrRequest, this });
+            return evaluator.convertToConstraintGenRefPlane(geoms, dataOwner);
+        }
+
+        /// <summary>Native plane data is rebuilt, not replaced in place.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        protected override unsafe bool ReplaceData(moRefPlnData_c* data)
+        {
+            return false;
+        }
+    }
+
+    public partial class GeometryConstraintTriplet_c
+    {
+        public partial class CoincidentGeom_c
+        {
+            /// <summary>The native constraint data is updated in place from this constraint.</summary>
+            [return: MarshalAs(UnmanagedType.I1)]
+            public override unsafe bool ReplaceData(moRefPlaneGeometry_c* data)
+            {
+                if (data == null)
+                    return false;
+                UpdateData(data);
+                return true;
+            }
+        }
+    }
+
+    public partial class GeometryConstraintTriplet_c
+    {
+        public partial class DistanceGeom_c
+        {
+            public override unsafe void UpdateData(moRefPlaneGeometry_c* data)
+            {
+                Module1.bqqa(data, GeomWrapper == null ? null : GeomWrapper.RefCopy());
+            }
+
+            /// <summary>The native constraint data is updated in place from this constraint.</summary>
+            [return: MarshalAs(UnmanagedType.I1)]
+            public override unsafe bool ReplaceData(moRefPlaneGeometry_c* data)
+            {
+                if (data == null)
+                    return false;
+                UpdateData(data);
+                return true;
+            }
+        }
+    }
+
+    public partial class GeometryConstraintTriplet_c
+    {
+        public partial class AngleGeom_c
+        {
+            public override unsafe void UpdateData(moRefPlaneGeometry_c* data)
+            {
+                Module1.bqqa(data, GeomWrapper == null ? null : GeomWrapper.RefCopy());
+            }
+
+            /// <summary>The native constraint data is updated in place from this constraint.</summary>
+            [return: MarshalAs(UnmanagedType.I1)]
+            public override unsafe bool ReplaceData(moRefPlaneGeometry_c* data)
+            {
+                if (data == null)
+                    return false;
+                UpdateData(data);
+                return true;
+            }
+        }
+    }
+
+    public partial class GeometryConstraintTriplet_c
+    {
+        public partial class ParallelGeom_c
+        {
+            /// <summary>The native constraint data is updated in place from this constraint.</summary>
+            [return: MarshalAs(UnmanagedType.I1)]
+            public override unsafe bool ReplaceData(moRefPlaneGeometry_c* data)
+            {
+                if (data == null)
+                    return false;
+                UpdateData(data);
+                return true;
+            }
+        }
+    }
+
+    public partial class GeometryConstraintTriplet_c
+    {
+        public partial class PerpendicularGeom_c
+        {
+            /// <summary>The native constraint data is updated in place from this constraint.</summary>
+            [return: MarshalAs(UnmanagedType.I1)]
+            public override unsafe bool ReplaceData(moRefPlaneGeometry_c* data)
+            {
+                if (data == null)
+                    return false;
+                UpdateData(data);
+                return true;
+            }
+        }
+    }
+
+    public partial class GeometryConstraintTriplet_c
+    {
+        public partial class TangentGeom_c
+        {
+            public override unsafe void UpdateData(moRefPlaneGeometry_c* data)
+            {
+                Module1.bqqa(data, GeomWrapper == null ? null : GeomWrapper.RefCopy());
+            }
+
+            /// <summary>The native constraint data is updated in place from this constraint.</summary>
+            [return: MarshalAs(UnmanagedType.I1)]
+            public override unsafe bool ReplaceData(moRefPlaneGeometry_c* data)
+            {
+                if (data == null)
+                    return false;
+                UpdateData(data);
+                return true;
+            }
+        }
+    }
+
+    public partial class GeometryConstraintTriplet_c
+    {
+        public partial class ProjectionGeom_c
+        {
+            /// <summary>The native constraint data is updated in place from this constraint.</summary>
+            [return: MarshalAs(UnmanagedType.I1)]
+            public override unsafe bool ReplaceData(moRefPlaneGeometry_c* data)
+            {
+                if (data == null)
+                    return false;
+                UpdateData(data);
+                return true;
+            }
+        }
+    }
+
+    public partial class GeometryConstraintTriplet_c
+    {
+        public partial class ThruAxisGeom_c
+        {
+            /// <summary>The native constraint data is updated in place from this constraint.</summary>
+            [return: MarshalAs(UnmanagedType.I1)]
+            public override unsafe bool ReplaceData(moRefPlaneGeometry_c* data)
+            {
+                if (data == null)
+                    return false;
+                UpdateData(data);
+                return true;
+            }
+        }
+    }
+
+    public partial class GeometryConstraintTriplet_c
+    {
+        public partial class MidPlaneGeom_c
+        {
+            public override unsafe void UpdateData(moRefPlaneGeometry_c* data)
+            {
+                Module1.bqqa(data, GeomWrapper == null ? null : GeomWrapper.RefCopy());
+            }
+
+            /// <summary>The native constraint data is updated in place from this constraint.</summary>
+            [return: MarshalAs(UnmanagedType.I1)]
+            public override unsafe bool ReplaceData(moRefPlaneGeometry_c* data)
+            {
+                if (data == null)
+                    return false;
+                UpdateData(data);
+                return true;
+            }
+        }
+    }
+
+    public partial class GeometryConstraintTriplet_c
+    {
+        public partial class ParallelToScreenGeom_c
+        {
+            /// <summary>The native constraint data is updated in place from this constraint.</summary>
+            [return: MarshalAs(UnmanagedType.I1)]
+            public override unsafe bool ReplaceData(moRefPlaneGeometry_c* data)
+            {
+                if (data == null)
+                    return false;
+                UpdateData(data);
+                return true;
+            }
+        }
+    }
+
+    public partial class PointPointPointConstraint
+    {
+        /// <summary>The older constraint kinds are built through their three-geometry form.</summary>
+        protected override unsafe moRefPlnData_c* CreateData(Request_c request, moRefPlane_c* dataOwner, int index)
+        {
+            ConstrRefPlaneDataPacket_c triplet = convertToThreeGeoms(request as ConstrRefPlaneRequest_c);
+            return triplet == null ? null : triplet.CreateDataFor(request, dataOwner, index);
+        }
+
+        protected override unsafe void UpdateData(moRefPlnData_c* data)
+        {
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        protected override unsafe bool ReplaceData(moRefPlnData_c* data)
+        {
+            return false;
+        }
+    }
+
+    public partial class LinePt_c
+    {
+        /// <summary>The older constraint kinds are built through their three-geometry form.</summary>
+        protected override unsafe moRefPlnData_c* CreateData(Request_c request, moRefPlane_c* dataOwner, int index)
+        {
+            ConstrRefPlaneDataPacket_c triplet = convertToThreeGeoms(request as ConstrRefPlaneRequest_c);
+            return triplet == null ? null : triplet.CreateDataFor(request, dataOwner, index);
+        }
+
+        protected override unsafe void UpdateData(moRefPlnData_c* data)
+        {
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        protected override unsafe bool ReplaceData(moRefPlnData_c* data)
+        {
+            return false;
+        }
+    }
+
+    public partial class Parallel_c
+    {
+        /// <summary>The older constraint kinds are built through their three-geometry form.</summary>
+        protected override unsafe moRefPlnData_c* CreateData(Request_c request, moRefPlane_c* dataOwner, int index)
+        {
+            ConstrRefPlaneDataPacket_c triplet = convertToThreeGeoms(request as ConstrRefPlaneRequest_c);
+            return triplet == null ? null : triplet.CreateDataFor(request, dataOwner, index);
+        }
+
+        protected override unsafe void UpdateData(moRefPlnData_c* data)
+        {
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        protected override unsafe bool ReplaceData(moRefPlnData_c* data)
+        {
+            return false;
+        }
+    }
+
+    public partial class Angle_c
+    {
+        public override ConstrRefPlaneDataPacket_c convertToThreeGeoms(ConstrRefPlaneRequest_c request)
+        {
+            return null;
+        }
+
+        /// <summary>The older constraint kinds are built through their three-geometry form.</summary>
+        protected override unsafe moRefPlnData_c* CreateData(Request_c request, moRefPlane_c* dataOwner, int index)
+        {
+            ConstrRefPlaneDataPacket_c triplet = convertToThreeGeoms(request as ConstrRefPlaneRequest_c);
+            return triplet == null ? null : triplet.CreateDataFor(request, dataOwner, index);
+        }
+
+        protected override unsafe void UpdateData(moRefPlnData_c* data)
+        {
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        protected override unsafe bool ReplaceData(moRefPlnData_c* data)
+        {
+            return false;
+        }
+    }
+
+    public partial class Distance_c
+    {
+        /// <summary>The older constraint kinds are built through their three-geometry form.</summary>
+        protected override unsafe moRefPlnData_c* CreateData(Request_c request, moRefPlane_c* dataOwner, int index)
+        {
+            ConstrRefPlaneDataPacket_c triplet = convertToThreeGeoms(request as ConstrRefPlaneRequest_c);
+            return triplet == null ? null : triplet.CreateDataFor(request, dataOwner, index);
+        }
+
+        protected override unsafe void UpdateData(moRefPlnData_c* data)
+        {
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        protected override unsafe bool ReplaceData(moRefPlnData_c* data)
+        {
+            return false;
+        }
+    }
+
+    public partial class Normal_c
+    {
+        /// <summary>The older constraint kinds are built through their three-geometry form.</summary>
+        protected override unsafe moRefPlnData_c* CreateData(Request_c request, moRefPlane_c* dataOwner, int index)
+        {
+            ConstrRefPlaneDataPacket_c triplet = convertToThreeGeoms(request as ConstrRefPlaneRequest_c);
+            return triplet == null ? null : triplet.CreateDataFor(request, dataOwner, index);
+        }
+
+        protected override unsafe void UpdateData(moRefPlnData_c* data)
+        {
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        protected override unsafe bool ReplaceData(moRefPlnData_c* data)
+        {
+            return false;
+        }
+    }
+
+    public partial class Surface_c
+    {
+        /// <summary>The older constraint kinds are built through their three-geometry form.</summary>
+        protected override unsafe moRefPlnData_c* CreateData(Request_c request, moRefPlane_c* dataOwner, int index)
+        {
+            ConstrRefPlaneDataPacket_c triplet = convertToThreeGeoms(request as ConstrRefPlaneRequest_c);
+            return triplet == null ? null : triplet.CreateDataFor(request, dataOwner, index);
+        }
+
+        protected override unsafe void UpdateData(moRefPlnData_c* data)
+        {
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        protected override unsafe bool ReplaceData(moRefPlnData_c* data)
+        {
+            return false;
+        }
+    }
+
+    public partial class SurfacePlane_c
+    {
+        /// <summary>The older constraint kinds are built through their three-geometry form.</summary>
+        protected override unsafe moRefPlnData_c* CreateData(Request_c request, moRefPlane_c* dataOwner, int index)
+        {
+            ConstrRefPlaneDataPacket_c triplet = convertToThreeGeoms(request as ConstrRefPlaneRequest_c);
+            return triplet == null ? null : triplet.CreateDataFor(request, dataOwner, index);
+        }
+
+        protected override unsafe void UpdateData(moRefPlnData_c* data)
+        {
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        protected override unsafe bool ReplaceData(moRefPlnData_c* data)
+        {
+            return false;
+        }
+    }
+
+    public partial class ConeNormalPlane_c
+    {
+        public override ConstrRefPlaneDataPacket_c convertToThreeGeoms(ConstrRefPlaneRequest_c request)
+        {
+            return null;
+        }
+
+        /// <summary>The older constraint kinds are built through their three-geometry form.</summary>
+        protected override unsafe moRefPlnData_c* CreateData(Request_c request, moRefPlane_c* dataOwner, int index)
+        {
+            ConstrRefPlaneDataPacket_c triplet = convertToThreeGeoms(request as ConstrRefPlaneRequest_c);
+            return triplet == null ? null : triplet.CreateDataFor(request, dataOwner, index);
+        }
+
+        protected override unsafe void UpdateData(moRefPlnData_c* data)
+        {
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        protected override unsafe bool ReplaceData(moRefPlnData_c* data)
+        {
+            return false;
+        }
+    }
+
+    public partial class ParallelToScreen_c
+    {
+        /// <summary>The older constraint kinds are built through their three-geometry form.</summary>
+        protected override unsafe moRefPlnData_c* CreateData(Request_c request, moRefPlane_c* dataOwner, int index)
+        {
+            ConstrRefPlaneDataPacket_c triplet = convertToThreeGeoms(request as ConstrRefPlaneRequest_c);
+            return triplet == null ? null : triplet.CreateDataFor(request, dataOwner, index);
+        }
+
+        protected override unsafe void UpdateData(moRefPlnData_c* data)
+        {
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        protected override unsafe bool ReplaceData(moRefPlnData_c* data)
+        {
+            return false;
+        }
+    }
+
+    public abstract partial class ConstrRefPlaneDataPacket_c
+    {
+        internal unsafe moRefPlnData_c* CreateDataFor(Request_c request, moRefPlane_c* dataOwner, int index)
+        {
+            return CreateData(request, dataOwner, index);
+        }
+    }
+}
+}
