@@ -305,11 +305,12 @@ unsafe partial struct suFileStorage
 public unsafe partial struct CObject
 {
     internal int IsKindOf(CRuntimeClass* type) => 0;
+    internal string getClassName() => null;
 }
 
 public unsafe partial struct ModelContext_c
 {
-    moModel_c* model;
+    internal moModel_c* model;
     internal moModel_c* getModel() => model;
     internal su_CArchive* Archive => null;
     internal void releaseNode() { }
@@ -387,9 +388,30 @@ internal static unsafe class MyCObjectWrapper
 }
 
 /// <summary>Geometry queries of the kernel's C interface.</summary>
-internal static unsafe class CInterface
+internal static unsafe partial class CInterface
 {
     internal static bool moIsPointOnLine(moLineRef_w* line, moPointRef_w* point) => false;
     internal static bool moIsPointOnPlane(moPlaneRef_w* plane, moPointRef_w* point) => false;
     internal static bool moArePointsCollinear(moPointRef_w* p0, moPointRef_w* p1, moPointRef_w* p2) => false;
+}
+
+internal static unsafe partial class CInterface
+{
+    internal static bool moIsConeSurface(moSurfaceRef_w* surface) => false;
+    internal static bool moIsCylinderSurface(moSurfaceRef_w* surface) => false;
+    internal static bool moIsLineOnAxis(moLineRef_w* line, moSurfaceRef_w* surface) => false;
+    internal static bool moIsLineInsideSurface(moLineRef_w* line, moSurfaceRef_w* surface) => false;
+    internal static bool moIsPointOnAxis(moPointRef_w* point, moSurfaceRef_w* surface) => false;
+    internal static bool moIsPointInsideSurface(moPointRef_w* point, moSurfaceRef_w* surface) => false;
+    internal static bool moIsPointOnCurveAxis(moPointRef_w* point, moCurveRef_w* curve) => false;
+    internal static bool moAreLinesCoplanar(moLineRef_w* line0, moLineRef_w* line1) => false;
+    internal static bool moAreLinesCollinear(moLineRef_w* line0, moLineRef_w* line1) => false;
+}
+
+/// <summary>Kinds of body the kernel knows.</summary>
+public enum gcBodyType { gcGeneralType,gcInvalidType,gcMinimumType,gcSheetType,gcSolidType,gcWireType, }
+
+internal static unsafe partial class Module1
+{
+    internal static void delete(void* p, ulong size) => NativeHeap.Free(p);
 }

@@ -16,7 +16,8 @@ namespace IxreLor
 		eFullyDefined,
 		eUnderdefined,
 		eConflicting,
-		eMissingReference
+		eMissingReference,
+		eRedundant
 	}
 
 	public enum ProjectionType_e

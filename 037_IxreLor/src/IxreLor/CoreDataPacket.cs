@@ -434,6 +434,21 @@ namespace IxreLor
     /// </summary>
     public class NativeManagedTypeMap_c
     {
+        /// <summary>
+        /// The managed wrapper for a native object: built by the subclass of t whose constructor
+        /// takes the object's native class. Null when the kernel names no class for the object or
+        /// no subclass takes it.
+        /// </summary>
+        public static unsafe object GetInstance(Type t, CObject* obj)
+        {
+            CollectSubClasses(t);
+            string nativeClass = obj == null ? null : obj->getClassName();
+            ConstructorInfo ctor;
+            if (nativeClass == null || !m_typeDictionary[t].TryGetValue(nativeClass, out ctor))
+                return null;
+            return ctor.Invoke(new object[] { Pointer.Box(obj, ctor.GetParameters()[0].ParameterType) });
+        }
+
         private static Dictionary<Type, Dictionary<string, ConstructorInfo>> m_typeDictionary;
 
         private static void CollectSubClasses(Type t)

@@ -11,6 +11,7 @@ namespace IxreLor
     {
         public unsafe moExtrusion_c* ModelFeature
         {
+            get { return (moExtrusion_c*)Feature.Feature; }
             set
             {
                 this.Feature.Feature = (moFeature_c*)value;
@@ -22,6 +23,7 @@ namespace IxreLor
         [IndexerName("ModelFeatureList")]
         public unsafe moExtrusion_c* this[int index]
         {
+            get { return (moExtrusion_c*)base[index].Feature; }
             set
             {
                 // The index is passed to the base indexer unchecked.

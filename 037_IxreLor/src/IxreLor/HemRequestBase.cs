@@ -11,6 +11,7 @@ namespace IxreLor
         /// </summary>
         public unsafe NativeHem* ModelFeature
         {
+            get { return (NativeHem*)Feature.Feature; }
             set
             {
                 Feature.Feature = (moFeature_c*)value;
@@ -24,6 +25,7 @@ namespace IxreLor
         [IndexerName("ModelFeatureList")]
         public unsafe NativeHem* this[int index]
         {
+            get { return (NativeHem*)base[index].Feature; }
             set
             {
                 base[index].Feature = (moFeature_c*)value;

@@ -9,6 +9,12 @@ namespace IxreLor
 
         private ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ConstrainedGeom_c m_line1;
 
+        public LnLnNullPlaneEvaluator_c(ConstrRefPlaneRequest_c request, ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c triplet) : base(request, triplet)
+        {
+            m_line0 = nthGeom(IsLine, 0);
+            m_line1 = nthGeom(IsLine, 1);
+        }
+
         [return: MarshalAs(UnmanagedType.U1)]
         public override bool hasValidConstraintTypes()
         {

@@ -15,6 +15,7 @@ namespace IxreLor
         /// </summary>
         public unsafe moRefPlane_c *ModelFeature
         {
+            get { return (moRefPlane_c*)Feature.Feature; }
             // The reference-plane pointer is stored through its moFeature_c base type. No check is
             // made on the pointer here, so it must point to a valid moRefPlane_c for as long as
             // the request uses it.
@@ -27,6 +28,7 @@ namespace IxreLor
         [System.Runtime.CompilerServices.IndexerName("ModelFeatureList")]
         public unsafe moRefPlane_c *this[int index]
         {
+            get { return (moRefPlane_c*)base[index].Feature; }
             // Sets the feature slot at this index on the base request; the range of index is left
             // to base[index].
             set { base[index].Feature = (moFeature_c *)value; GC.KeepAlive( this); }

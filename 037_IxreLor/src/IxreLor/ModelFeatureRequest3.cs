@@ -10,6 +10,7 @@ namespace IxreLor
         /// </summary>
         unsafe public moProfileFeature_c* ModelFeature
         {
+            get { return (moProfileFeature_c*)Feature.Feature; }
             set 
             { 
                 Feature.Feature = (moFeature_c*)value;
@@ -24,6 +25,7 @@ namespace IxreLor
         [System.Runtime.CompilerServices.IndexerName("ModelFeatureList")]
         unsafe public moProfileFeature_c* this[int index]
         {
+            get { return (moProfileFeature_c*)base[index].Feature; }
             set
             {
                 base[index].Feature = (moFeature_c*)value;

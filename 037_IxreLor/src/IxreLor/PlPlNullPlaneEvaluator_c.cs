@@ -16,6 +16,12 @@ namespace IxreLor
     private ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ConstrainedGeom_c m_plane0;
     private ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ConstrainedGeom_c m_plane1;
 
+        public PlPlNullPlaneEvaluator_c(ConstrRefPlaneRequest_c request, ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c triplet) : base(request, triplet)
+        {
+            m_plane0 = nthGeom(IsPlane, 0);
+            m_plane1 = nthGeom(IsPlane, 1);
+        }
+
     [return: MarshalAs(UnmanagedType.U1)]
     public override bool hasValidConstraintTypes()
     {

@@ -12,6 +12,12 @@ namespace IxreLor
         private ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ConstrainedGeom_c m_point0;
         private ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ConstrainedGeom_c m_point1;
 
+        public PtPtNullPlaneEvaluator_c(ConstrRefPlaneRequest_c request, ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c triplet) : base(request, triplet)
+        {
+            m_point0 = nthGeom(IsPoint, 0);
+            m_point1 = nthGeom(IsPoint, 1);
+        }
+
                 [return: MarshalAs(UnmanagedType.U1)]
         public override bool hasValidConstraintTypes() 
         {

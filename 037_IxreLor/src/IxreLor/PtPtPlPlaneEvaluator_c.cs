@@ -13,6 +13,13 @@ namespace IxreLor
         private ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ConstrainedGeom_c m_point1;
         private ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ConstrainedGeom_c m_plane;
 
+        public PtPtPlPlaneEvaluator_c(ConstrRefPlaneRequest_c request, ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c triplet) : base(request, triplet)
+        {
+            m_point0 = nthGeom(IsPoint, 0);
+            m_point1 = nthGeom(IsPoint, 1);
+            m_plane = hasOnePlane();
+        }
+
         public override bool hasValidConstraintTypes()
         {
             Type constrTypeForGeom = getConstraintType(m_point0);

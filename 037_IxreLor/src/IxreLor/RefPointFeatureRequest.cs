@@ -11,6 +11,7 @@ namespace IxreLor
     {
         public unsafe moRefPoint_c* ModelFeature
         {
+            get { return (moRefPoint_c*)Feature.Feature; }
             set
             {
                 this.Feature.Feature = (moFeature_c*)value;
@@ -22,6 +23,7 @@ namespace IxreLor
         [IndexerName("ModelFeatureList")]
         public unsafe moRefPoint_c* this[int index]
         {
+            get { return (moRefPoint_c*)base[index].Feature; }
             set
             {
                 // The index is passed to the base indexer unchecked.

@@ -11,6 +11,7 @@ namespace IxreLor
     {
         public unsafe moRevolution_c* ModelFeature
         {
+            get { return (moRevolution_c*)Feature.Feature; }
             set
             {
                 // Stores the native revolution as a feature pointer; only a setter is offered
@@ -27,6 +28,7 @@ namespace IxreLor
         [System.Runtime.CompilerServices.IndexerName("ModelFeatureList")]
         public unsafe moRevolution_c* this[int index]
         {
+            get { return (moRevolution_c*)base[index].Feature; }
             set
             {
                 base[index].Feature = (moFeature_c*)((void*)value);

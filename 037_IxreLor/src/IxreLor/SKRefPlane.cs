@@ -13,6 +13,13 @@ namespace IxreLor
         private ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ConstrainedGeom_c m_plane0;
         private ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ConstrainedGeom_c m_plane1;
 
+        public PtPlPlPlaneEvaluator_c(ConstrRefPlaneRequest_c request, ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c triplet) : base(request, triplet)
+        {
+            m_point = hasOnePoint();
+            m_plane0 = nthGeom(IsPlane, 0);
+            m_plane1 = nthGeom(IsPlane, 1);
+        }
+
         /// <summary>
         /// Checks if the constraint types are valid
         /// <returns>true or false</returns>

@@ -14,6 +14,12 @@ namespace IxreLor
         private ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ConstrainedGeom_c m_surf0;
         private ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ConstrainedGeom_c m_surf1;
 
+        public SfSfNullPlaneEvaluator_c(ConstrRefPlaneRequest_c request, ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c triplet) : base(request, triplet)
+        {
+            m_surf0 = nthGeom(IsSurface, 0);
+            m_surf1 = nthGeom(IsSurface, 1);
+        }
+
         // Methods
         [return: MarshalAs(UnmanagedType.U1)]
         public override bool hasValidConstraintTypes()

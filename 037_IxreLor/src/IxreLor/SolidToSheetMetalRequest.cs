@@ -7,6 +7,7 @@ namespace IxreLor
     {
         public unsafe moSolidToSheetMetal_c* ModelFeature
         {
+            get { return (moSolidToSheetMetal_c*)Feature.Feature; }
             set
             {
                 Feature.Feature = (moFeature_c*)value;
@@ -22,6 +23,7 @@ namespace IxreLor
         [IndexerName("ModelFeatureList")]
         public unsafe moSolidToSheetMetal_c* this[int index]
         {
+            get { return (moSolidToSheetMetal_c*)base[index].Feature; }
             set
             {
                 base[index].Feature = (moFeature_c*)value;
