@@ -28,8 +28,7 @@ namespace IxreLor
         [System.Runtime.CompilerServices.IndexerName("ModelFeatureList")]
         public unsafe moRefPlane_c *this[int index]
         {
-            get { return (moRefPlane_c*)base[index].Feature; }
-            // Sets the feature slot at this index on the base request; the range of index is left
+                    // Sets the feature slot at this index on the base request; the range of index is left
             // to base[index].
             set { base[index].Feature = (moFeature_c *)value; GC.KeepAlive( this); }
         }
