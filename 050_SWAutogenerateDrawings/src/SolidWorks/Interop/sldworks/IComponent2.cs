@@ -9,14 +9,13 @@ namespace SolidWorks.Interop.sldworks
     /// late-bound calls to reach the right member.
     /// </summary>
     [ComImport]
-    [TypeIdentifier]
     [Guid("655D6F2A-5441-45D1-8CBA-D35FB26988E4")]
-    public interface IComponent2
+    public partial interface IComponent2
     {
         [DispId(1)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Struct)]
-        object GetChildren();
+        dynamic GetChildren();
 
         [DispId(161)]
         [MethodImpl(MethodImplOptions.InternalCall)]

@@ -10,11 +10,10 @@ namespace SolidWorks.Interop.sldworks
     /// </summary>
     [Guid("B90793FB-EF3D-4B80-A5C4-99959CDB6CEB")]
     [ComImport]
-    [TypeIdentifier]
-    public interface IModelDoc2
+    public partial interface IModelDoc2
     {
         [DispId(65537)]
-        object SelectionManager
+        dynamic SelectionManager
         {
             [DispId(65537)]
             [MethodImpl(MethodImplOptions.InternalCall)]

@@ -10,8 +10,7 @@ namespace SolidWorks.Interop.sldworks
     /// </summary>
     [Guid("83A33D50-27C5-11CE-BFD4-00400513BB57")]
     [ComImport]
-    [TypeIdentifier]
-    public interface IView
+    public partial interface IView
     {
         /// <summary>
         /// SuppressState, UseSheetScale and Type carry integer codes.
@@ -34,7 +33,7 @@ namespace SolidWorks.Interop.sldworks
         [DispId(3)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Struct)]
-        object GetOutline();
+        dynamic GetOutline();
         [DispId(85)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool ShowExploded([In] bool ShowIt);
@@ -69,7 +68,7 @@ namespace SolidWorks.Interop.sldworks
         /// Position is marshalled as a variant in both directions.
         /// </summary>
         [DispId(114)]
-        object Position
+        dynamic Position
         {
             [DispId(114)]
             [MethodImpl(MethodImplOptions.InternalCall)]
@@ -111,7 +110,7 @@ namespace SolidWorks.Interop.sldworks
         [DispId(207)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
-        object GetBaseView();
+        dynamic GetBaseView();
         [DispId(224)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool GetDisplayEdgesInShadedMode();

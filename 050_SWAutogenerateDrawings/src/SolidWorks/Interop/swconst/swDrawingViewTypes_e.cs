@@ -5,7 +5,6 @@ namespace SolidWorks.Interop.swconst
     /// <summary>
     /// The values are fixed codes that match IView.Type, and 1 is the sheet itself.
     /// </summary>
-    [TypeIdentifier("4687F359-55D0-4CD3-B6CF-2EB42C11F989", "SolidWorks.Interop.swconst.swDrawingViewTypes_e")]
     [Guid("B02EA77B-27E7-4BC6-87BD-25895BC35783")]
     public enum swDrawingViewTypes_e
     {

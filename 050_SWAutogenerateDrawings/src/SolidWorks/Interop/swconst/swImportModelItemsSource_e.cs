@@ -5,7 +5,6 @@ namespace SolidWorks.Interop.swconst
     /// <summary>
     /// Chooses the source of the imported model items. The values are fixed codes that start at 0.
     /// </summary>
-    [TypeIdentifier("4687F359-55D0-4CD3-B6CF-2EB42C11F989", "SolidWorks.Interop.swconst.swImportModelItemsSource_e")]
     [Guid("250DDB99-84A9-4D95-B9BE-55CBDF60B625")]
     public enum swImportModelItemsSource_e
     {

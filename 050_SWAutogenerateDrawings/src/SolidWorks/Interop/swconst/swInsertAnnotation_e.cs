@@ -6,7 +6,6 @@ namespace SolidWorks.Interop.swconst
     /// Bit flags, so values are combined with OR. For example, 8 | 0x40 = 0x48 inserts both
     /// dimensions and notes.
     /// </summary>
-    [TypeIdentifier("4687F359-55D0-4CD3-B6CF-2EB42C11F989", "SolidWorks.Interop.swconst.swInsertAnnotation_e")]
     [Guid("6609A7F9-2A3F-4FA0-82BC-41C707EF811B")]
     public enum swInsertAnnotation_e
     {

@@ -5,7 +5,6 @@ namespace SolidWorks.Interop.swconst
     /// <summary>
     /// Values are implicit, from swMM = 0 up to swUIN = 10.
     /// </summary>
-    [TypeIdentifier("4687F359-55D0-4CD3-B6CF-2EB42C11F989", "SolidWorks.Interop.swconst.swLengthUnit_e")]
     [Guid("99284D1F-C3ED-4DAF-8C18-05B2BFF3EDED")]
     public enum swLengthUnit_e
     {

@@ -5,7 +5,6 @@ namespace SolidWorks.Interop.swconst
     /// <summary>
     /// Implicit values from 0 (General) up to 10 (FamilyTable), so the order must be kept.
     /// </summary>
-    [TypeIdentifier("4687F359-55D0-4CD3-B6CF-2EB42C11F989", "SolidWorks.Interop.swconst.swTableAnnotationType_e")]
     [Guid("2EC9072A-7798-43C4-8CCC-C2BC2D4056DC")]
     public enum swTableAnnotationType_e
     {

@@ -5,7 +5,6 @@ namespace SolidWorks.Interop.swdimxpert
     /// <summary>
     /// Bit flags for feature filters, so values are combined with OR.
     /// </summary>
-    [TypeIdentifier("582D0D5B-FF58-42CD-8968-A8A001A52454", "SolidWorks.Interop.swdimxpert.swDimXpertFeatureFilters_e")]
     [Guid("1BCB40EE-98C7-4AC5-8036-FC143DB681EC")]
     public enum swDimXpertFeatureFilters_e
     {
