@@ -4,6 +4,7 @@ using System.Linq;
 using System.IO;
 using System.Windows;
 using System.ComponentModel;
+using sldtoolboxdata;
 namespace ContentBase
 {
     // Class used to define Toolbox settings that are stored in the registry

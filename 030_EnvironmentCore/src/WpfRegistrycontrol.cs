@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using Microsoft.Win32;
+using sldtoolboxdata;
 
 
 namespace EnvironmentCore
@@ -17,7 +18,7 @@ namespace EnvironmentCore
             _appname = "solidworks";
             // The version key name is "solidworks " plus whatever apputils.GetSolidworksVersion
             // returns, and it must match the key name under the registry exactly.
-            _version = "solidworks " + apputils.GetSolidworksVersion();
+            _version = "solidworks " + AppUtils.GetSolidworksVersion();
             _subkey = sSubKey;
         }
 

@@ -5,6 +5,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
 using System.ComponentModel;
+using sldtoolboxdata;
 
 namespace ToolboxConfiguration
 {

@@ -21,6 +21,7 @@ using System.Xml.Serialization;
 using Microsoft.Win32;
 
 using sldtbapi = sldtoolboxdata;
+using sldtoolboxdata;
 #endregion
 
 namespace ToolboxConfiguration

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Data;
+using sldtoolboxdata;
 
 namespace ToolboxConfiguration
 {

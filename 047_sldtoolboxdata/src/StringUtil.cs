@@ -1,12 +1,12 @@
 using System;
 using System.Text;
 
-namespace ralrovik
+namespace sldtoolboxdata
 {
     #region StringUtil
 
   
-    static class StringUtil
+    public static class StringUtil
     {
         /// <summary>
         /// Return the input string in ALLCAPIAL

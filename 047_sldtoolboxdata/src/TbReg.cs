@@ -5,7 +5,7 @@ using Microsoft.Win32;
 using System.Windows;
 using System.Runtime.InteropServices;
 
-namespace ralrovik
+namespace sldtoolboxdata
 {
     /// <summary>
     /// Reads and writes per-version settings under

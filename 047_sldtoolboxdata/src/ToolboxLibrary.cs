@@ -226,7 +226,7 @@ namespace sldtoolboxdata
         bool iNeedsValidation()
         {
             // There is no need to validate if we are in a PDM Vault
-            if (PDMUtils != null)
+            if (PDMUtils != null && PDMUtils.IsValid())
                 return false;
 
             // Do not validate if the index was written or validated recently

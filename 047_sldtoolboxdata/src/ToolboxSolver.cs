@@ -135,7 +135,7 @@ namespace sldtoolboxdata
             iRulesList.RestoreMode = eRestoreMode;            
             //--solve....
             string sErrMsg = "";
-            eret = iRulesList.SolveAllRules(0, sGridValues, out sErrMsg);
+            eret = iRulesList.SolveAllRules(0, sGridValues, ref sErrMsg);
             if (eret != ErrorEnums.eOk)
             {
                 ErrorMessage = sErrMsg;
@@ -218,7 +218,7 @@ namespace sldtoolboxdata
                 return eret;
             }
             string sErrMsg = string.Empty;
-            eret = iRulesList.SolveAllRules(0, sGridValues, out sErrMsg);
+            eret = iRulesList.SolveAllRules(0, sGridValues, ref sErrMsg);
             if (eret != ErrorEnums.eOk)
             {
                 return eret;
@@ -291,7 +291,7 @@ namespace sldtoolboxdata
                 int nSolveStartID = iRulesList.GetControllerID();
                 while (iRulesList.IncrementController())
                 {
-                    eret = iRulesList.SolveAllRules(nSolveStartID, string.Empty, out sErrMsg);
+                    eret = iRulesList.SolveAllRules(nSolveStartID, string.Empty, ref sErrMsg);
                     if (eret != ErrorEnums.eOk)
                     {
                         ErrorMessage = sErrMsg;
@@ -314,7 +314,7 @@ namespace sldtoolboxdata
                 return ErrorEnums.eFailedToSolveRule;
             }
             string sErrMsg = "";
-            ErrorEnums eret = iRulesList.Resolve(nIdChanged, sNewValue, out sErrMsg);
+            ErrorEnums eret = iRulesList.Resolve(nIdChanged, sNewValue, ref sErrMsg);
             if (eret != ErrorEnums.eOk)
             {
                 ErrorMessage = sErrMsg;
@@ -425,7 +425,7 @@ namespace sldtoolboxdata
                     if (bForward)
                     {
                         //--do before setting values, called only once here
-                        if (ErrorEnums.eOk != ruledef.Solve(out sErrMsg, SolveValueMethod.eUseNone, null, false))
+                        if (ErrorEnums.eOk != ruledef.Solve(ref sErrMsg, SolveValueMethod.eUseNone, null, false))
                         {
                             ErrorMessage = sErrMsg;
                             return ErrorEnums.eFailedToSolveRule;
@@ -731,7 +731,7 @@ namespace sldtoolboxdata
             {
                 iLoadUserConfigs();
                 iLoadCustomPropertyValuesFromPartnumbers();
-                if (!iRulesList.IsValid(out iErrorMessage))
+                if (!iRulesList.IsValid(ref iErrorMessage))
                 {
                     return ErrorEnums.eFailedToLoadRules;
                 }
@@ -746,7 +746,7 @@ namespace sldtoolboxdata
                 string sMessage = "";
                 // A failed validation sets the error code but does not stop user configurations
                 // and custom property values from loading.
-                if (!iRulesList.IsValid(out sMessage))
+                if (!iRulesList.IsValid(ref sMessage))
                 {
                     eret = ErrorEnums.eFailedToLoadRules;
                     ErrorMessage = sMessage;
@@ -925,7 +925,7 @@ namespace sldtoolboxdata
                     if (bForward)
                     {
                         //--do before setting values, called only once here
-                        if (ErrorEnums.eOk != ruledef2.Solve(out iErrorMessage, SolveValueMethod.eUseNone, null, true))
+                        if (ErrorEnums.eOk != ruledef2.Solve(ref iErrorMessage, SolveValueMethod.eUseNone, null, true))
                         {
                             return null;
                         }

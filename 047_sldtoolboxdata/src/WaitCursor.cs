@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace ralrovik
+namespace sldtoolboxdata
 {
     public class WaitCursor : IDisposable
     {

@@ -7,6 +7,7 @@ using System.IO;
 using ralrovik;
 using System.ComponentModel;
 using System.Windows.Input;
+using sldtoolboxdata;
 
 namespace ralrovik
 {
