@@ -1,6 +1,7 @@
 /* Stand-in for the Win32 profile (INI file) functions of kernel32, for Mono on Linux:
    GetPrivateProfileString and GetPrivateProfileSectionNames over a plain text INI file.
-   Section and key names match without regard to case; lines starting with ';' are comments. */
+   Section and key names match without regard to case; lines starting with ';' are comments.
+   Backslashes in the file path are read as '/', since the callers build Windows paths. */
 #include <ctype.h>
 #include <stdio.h>
 #include <string.h>
@@ -13,6 +14,16 @@ static char *trim(char *s)
     end = s + strlen(s);
     while (end > s && isspace((unsigned char)end[-1])) *--end = '\0';
     return s;
+}
+
+static FILE *open_ini(const char *filePath)
+{
+    char path[4096];
+    size_t i;
+    if (filePath == NULL || strlen(filePath) >= sizeof path) return NULL;
+    for (i = 0; filePath[i] != '\0'; i++) path[i] = filePath[i] == '\\' ? '/' : filePath[i];
+    path[i] = '\0';
+    return fopen(path, "r");
 }
 
 /* Copies src into dest (size chars with the terminator) and returns the count copied. */
@@ -31,7 +42,7 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
 {
     char line[4096];
     int inSection = 0;
-    FILE *f = fopen(filePath, "r");
+    FILE *f = open_ini(filePath);
     if (f != NULL)
     {
         while (fgets(line, sizeof line, f) != NULL)
@@ -69,7 +80,7 @@ unsigned int GetPrivateProfileSectionNames(char *buffer, unsigned int size, cons
 {
     char line[4096];
     unsigned int used = 0;
-    FILE *f = fopen(filePath, "r");
+    FILE *f = open_ini(filePath);
     if (f == NULL || size < 2) return 0;
     while (fgets(line, sizeof line, f) != NULL)
     {
