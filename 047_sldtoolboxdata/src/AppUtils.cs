@@ -82,5 +82,13 @@ namespace sldtoolboxdata
             string sFilename = GetBaseToolboxFolder() + "lang\\english\\swbrowser.mdb";
             return sFilename;
         }
+
+        /// <summary>
+        /// The SQLite conversion of the browser database, beside the Access file.
+        /// </summary>
+        public static string GetToolboxSQLiteDatabaseFilename()
+        {
+            return GetBaseToolboxFolder() + "lang\\english\\swbrowser.sldedb";
+        }
     }
 }

@@ -1266,7 +1266,7 @@ namespace sldtoolboxdata
                 // Opens the part through the Document Manager, writes the hidden IsToolboxPart
                 // property, and saves. "1" marks the part, and an empty value unmarks it.
                 ISwDMClassFactory classFactory = new SwDMClassFactoryClass();
-                ISwDMApplication swDMApp = classFactory.GetApplication("YOUR_DOCUMENT_MANAGER_LICENSE_KEY");
+                ISwDMApplication swDMApp = iDocManager ?? classFactory.GetApplication("YOUR_DOCUMENT_MANAGER_LICENSE_KEY");
                 if (swDMApp != null)
                 {
                     SwDmDocumentOpenError nError;
@@ -1492,6 +1492,15 @@ namespace sldtoolboxdata
             {
                 return false; //someday this might be set...
             }
+        }
+
+        /// <summary>
+        /// A Document Manager application that the caller already opened, used instead of one
+        /// opened here.
+        /// </summary>
+        public void setDocManager(ISwDMApplication docManager)
+        {
+            iDocManager = docManager;
         }
 
         public ErrorEnums Save()
@@ -2062,6 +2071,9 @@ namespace sldtoolboxdata
 
         [NonSerialized()]
         private ToolboxSolver iSolver = null;
+
+        [NonSerialized()]
+        private ISwDMApplication iDocManager = null;
 
         [NonSerialized()]
         private bool iRegenRules = false;
