@@ -79,6 +79,9 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>Documents open in this session, in the order they were made or opened.</summary>
         public List<ModelDocument> Documents { get; } = new List<ModelDocument>();
 
+        /// <summary>Documents closed in this session, kept so a run can show what was built.</summary>
+        public List<ModelDocument> Closed { get; } = new List<ModelDocument>();
+
         /// <summary>Every host command asked of this session.</summary>
         public List<CommandCall> Commands { get; } = new List<CommandCall>();
 
@@ -195,12 +198,14 @@ namespace SolidWorks.Interop.sldworks
             if (doc == null)
                 return;
             Documents.Remove(doc);
+            Closed.Add(doc);
             if (activeDoc == doc)
                 activeDoc = Documents.Count > 0 ? Documents[Documents.Count - 1] : null;
         }
 
         public bool CloseAllDocuments(bool includeUnsaved)
         {
+            Closed.AddRange(Documents);
             Documents.Clear();
             activeDoc = null;
             return true;
@@ -210,8 +215,9 @@ namespace SolidWorks.Interop.sldworks
 
         public object Command(int command, object arguments)
         {
+            // An argument array is copied, as callers may fill the same array again for the next command.
             lock (Commands)
-                Commands.Add(new CommandCall { Id = command, Argument = arguments });
+                Commands.Add(new CommandCall { Id = command, Argument = arguments is Array array ? array.Clone() : arguments });
             return CommandAnswers.TryGetValue(command, out Func<object, object> answer) ? answer(arguments) : null;
         }
 
