@@ -132,7 +132,8 @@ internal static unsafe partial class Module1
     internal static CObject* bqdr(su_CObArray* array, int index) => null;
     internal static CRuntimeClass* bqys() => null;
     internal static bool bqpm(moPlaneRef_w* a0, moPlaneRef_w* a1) => false;
-    internal static bool bqsp(moLineRef_w* a0) => false;
+    /// <summary>Whether a line reference is straight: true for the kernel's line references.</summary>
+    internal static bool bqsp(moLineRef_w* line) => line != null && ((CObject*)line)->IsKindOf(RuntimeClasses.Of<moLineRef_w>()) != 0;
     internal static bool bqsq(moCurveRef_w* a0) => false;
     internal static bool bqsr(moPlaneRef_w* a0, moPlaneRef_w* a1) => false;
     internal static bool bqtb(moLineRef_w* a0, moLineRef_w* a1) => false;
@@ -256,7 +257,7 @@ internal static unsafe partial class NativeMethods
     internal static gcSurface_w* gcFace_w_getSurface(gcFace_w* a0) => null;
     internal static int gcAcisProceduralCurve_c__getTypeStaticAll() => default;
     internal static int gcBlendSurface_c__getTypeStaticAll() => default;
-    internal static int gcBody_w_getSubType(gcBody_w* a0) => default;
+    internal static gcBodyType gcBody_w_getSubType(gcBody_w* a0) => gcBodyType.gcInvalidType;
     internal static int gcCircle_c__getTypeStaticAll() => default;
     internal static int gcCone_c__getTypeStaticAll() => default;
     internal static int gcCurve_w_getType(gcCurve_w* a0) => default;
@@ -302,10 +303,58 @@ unsafe partial struct suFileStorage
     internal su_CArchive* GetArchive() => null;
 }
 
+/// <summary>
+/// A kernel object keeps its run-time class in its first word (KernelObjects.New writes it), so
+/// IsKindOf answers for the objects this stand-in hands out; it matches the exact class only.
+/// </summary>
 public unsafe partial struct CObject
 {
-    internal int IsKindOf(CRuntimeClass* type) => 0;
-    internal string getClassName() => null;
+    internal CRuntimeClass* GetRuntimeClass() { fixed (CObject* self = &this) return *(CRuntimeClass**)self; }
+    internal int IsKindOf(CRuntimeClass* type) => type != null && GetRuntimeClass() == type ? 1 : 0;
+    internal string getClassName() => RuntimeClasses.NameOf(GetRuntimeClass());
+}
+
+/// <summary>The kernel's run-time class records: one zero-filled record per class name.</summary>
+internal static unsafe class RuntimeClasses
+{
+    static readonly System.Collections.Generic.Dictionary<string, IntPtr> byName = new System.Collections.Generic.Dictionary<string, IntPtr>();
+
+    internal static CRuntimeClass* Of(string name)
+    {
+        lock (byName)
+        {
+            if (!byName.TryGetValue(name, out IntPtr record))
+                byName[name] = record = (IntPtr)NativeHeap.Alloc(16);
+            return (CRuntimeClass*)record;
+        }
+    }
+
+    internal static CRuntimeClass* Of<T>() where T : unmanaged => Of(typeof(T).Name);
+
+    internal static string NameOf(CRuntimeClass* type)
+    {
+        lock (byName)
+            foreach (var entry in byName)
+                if (entry.Value == (IntPtr)type)
+                    return entry.Key;
+        return null;
+    }
+}
+
+/// <summary>
+/// Allocates kernel objects (references to model geometry and the like) the way the kernel does:
+/// zero-filled, with the class recorded in the first word. The stand-in never fills in geometry.
+/// </summary>
+public static unsafe class KernelObjects
+{
+    public static T* New<T>() where T : unmanaged
+    {
+        void* p = NativeHeap.Alloc((ulong)Math.Max(sizeof(T), 16));
+        *(CRuntimeClass**)p = RuntimeClasses.Of<T>();
+        return (T*)p;
+    }
+
+    public static void Delete(void* p) => NativeHeap.Free(p);
 }
 
 public unsafe partial struct ModelContext_c
@@ -326,6 +375,7 @@ public unsafe partial struct moBaseConfiguration_c
 {
     internal int isActive() => 0;
     internal int isDerived() => 0;
+    internal char* getName() => null;
 }
 
 public unsafe partial struct moComponent_c
@@ -341,6 +391,7 @@ public unsafe partial struct moConfigurationMgr_c
 public unsafe partial struct moDisplayDim_c
 {
     internal moDisplayData_c* GetDisplayData(int index) => null;
+    internal char* getName() => null;
 }
 
 public unsafe partial struct moDisplayData_c
@@ -375,6 +426,8 @@ public unsafe partial struct moRefWrapper_c
 public unsafe partial struct moModel_c
 {
     long nativeData;
+    /// <summary>The model at the top of the assembly tree: a stand-in model has no parent.</summary>
+    internal moModel_c* getTopLevelModel() { fixed (moModel_c* self = &this) return self; }
     internal void getFeatures(suObList* list) { }
     internal void getBodies(suObList* list) { }
     internal void rebuild() { }
@@ -414,4 +467,69 @@ public enum gcBodyType { gcGeneralType,gcInvalidType,gcMinimumType,gcSheetType,g
 internal static unsafe partial class Module1
 {
     internal static void delete(void* p, ulong size) => NativeHeap.Free(p);
+}
+
+/// <summary>Releases a kernel status object.</summary>
+internal static unsafe class StatusWrapperWrapper
+{
+    internal static void earlyReturn(utStatus_c* status) { }
+    internal static void delete(utStatus_c* status) => MyCObjectWrapper.Delete(status);
+}
+
+/// <summary>Sheet-metal bookkeeping of the kernel: refreshes data cached on a sheet-metal feature.</summary>
+internal static unsafe class SMProcessingAide_c
+{
+    internal static void UpdateReferencedData(moSheetMetal_c* sheetMetal) { }
+}
+
+internal static unsafe partial class NativeMethods
+{
+    /// <summary>Makes a copy of a feature in a model through the archive (no kernel work here).</summary>
+    internal static void moSerializedCopy(moFeature_c* feature, moModel_c* model) { }
+    /// <summary>Writes bytes to the host's journal file (no journal is kept here).</summary>
+    internal static void moJournalOut(byte* data, int length) { }
+    /// <summary>Fills a list with the edges of a face's loops (no topology here).</summary>
+    internal static void moGetFaceLoopEdges(moRefWrapper_c* face, suObList* edges) { }
+    /// <summary>Crash points of the host's test builds: location to crash type (none here).</summary>
+    internal static System.Collections.Generic.IDictionary<string, string> suCrash_getCrashPoints() => new System.Collections.Generic.SortedDictionary<string, string>();
+    internal static void suCrash_setCrashPoints(System.Collections.Generic.IDictionary<string, string> crashes) { }
+}
+
+internal static unsafe partial class CInterface
+{
+    internal static bool moIsOnMeshBody(moRefWrapper_c* reference) => false;
+}
+
+public unsafe partial struct ModelContext_c
+{
+    internal int attachNode(char* node) => 0;
+    internal int attachStream(char* stream) => 0;
+}
+
+public unsafe partial struct moFeature_c
+{
+    internal moModel_c* getModel() => null;
+}
+
+public unsafe partial struct moHemData_c
+{
+    internal void setMiterGap(double gap) { }
+    internal void setReverseDirection(bool reverse) { }
+}
+
+public unsafe partial struct moSolidToSheetMetal_c
+{
+    internal double getThickness() => 0.0;
+    internal void setThickness(double thickness) { }
+    internal double getDefaultRadius() => 0.0;
+    internal void setDefaultRadius(double radius) { }
+    internal bool getReverseThickness() => false;
+    internal void setReverseThickness(bool reverse) { }
+    internal double getRipGap() => 0.0;
+    internal void setRipGap(double gap) { }
+    internal double getRipOverlapRatio() => 0.0;
+    internal void setRipOverlapRatio(double ratio) { }
+    internal int getAutoReliefType() => 0;
+    internal void setAutoRelief(int type, double ratio) { }
+    internal double getAutoReliefRatio() => 0.0;
 }

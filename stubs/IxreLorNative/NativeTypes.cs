@@ -215,3 +215,25 @@ public enum swFeatureSuppressionAction_e { }
 public enum swInConfigurationOpts_e { }
 public unsafe partial struct IUnknown { long nativeData; }
 public enum IncludeConfigTypes_e { All }
+
+/// <summary>Bits of a reference-plane solver geometry: the relation, plus sense and sub options.</summary>
+public enum moRefPlaneSolverGeomMask_e
+{
+    moRefPlaneSolverGeomMask_Coincident_c = 0x1,
+    moRefPlaneSolverGeomMask_Tangent_c = 0x2,
+    moRefPlaneSolverGeomMask_Angle_c = 0x4,
+    moRefPlaneSolverGeomMask_Parallel_c = 0x8,
+    moRefPlaneSolverGeomMask_Perpendicular_c = 0x10,
+    moRefPlaneSolverGeomMask_MidPlane_c = 0x20,
+    moRefPlaneSolverGeomMask_Distance_c = 0x40,
+    moRefPlaneSolverGeomMask_Projection_c = 0x80,
+    moRefPlaneSolverGeomMask_ParallelToScreen_c = 0x100,
+    moRefPlaneSolverGeomMask_ReverseSense_c = 0x1000,
+    moRefPlaneSolverGeomMask_SetOriginOnCurve_c = 0x2000,
+    moRefPlaneSolverGeomMask_Projection_OnSurfaceNormal_c = 0x4000,
+    moRefPlaneSolverGeomMask_Projection_OnSketchNormal_c = 0x8000,
+}
+
+/// <summary>Kinds of end condition of a feature.</summary>
+public enum gcEndSpecType_e { gcTOSURFACEENDSPEC_Type, gcSURFOFFSETENDSPEC_Type }
+

@@ -30,11 +30,4 @@ namespace IxreLor
     public class ConceptList_c : List<ConceptBase_c>
     {
     }
-
-    /// <summary>
-    /// A feature that owns native model data (reference plane, ...).
-    /// </summary>
-    public class CoreModelFeature_c : CoreFeature_c
-    {
-    }
 }

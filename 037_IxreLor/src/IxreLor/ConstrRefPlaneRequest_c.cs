@@ -152,10 +152,10 @@ public partial class ConstrRefPlaneRequest_c : ModelFeatureRequest2
         {
             // This returns null when no feature exists at that index, so callers must check for
             // null before they dereference it.
-            CoreFeature_c coreFeat = base[index];
+            CoreFeature_c coreFeat = ((FeatureRequest_c)this)[index];
             if (coreFeat == null)
                 return null;
-            moRefPlnData_c* refData = (Module1.bqne((CoreModelFeature_c)coreFeat));
+            moRefPlnData_c* refData = (Module1.bqne((moRefPlane_c*)coreFeat.Feature));
             GC.KeepAlive(this);
             return refData;
         }

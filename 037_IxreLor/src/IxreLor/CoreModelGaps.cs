@@ -54,6 +54,11 @@ namespace IxreLor
 
     public partial class DocRequest_c
     {
+        /// <summary>A request on a document that is already open in the host.</summary>
+        public DocRequest_c()
+        {
+        }
+
         /// <summary>Opens the document through the kernel; a file the kernel cannot open throws.</summary>
         protected unsafe void Open(string filename)
         {

@@ -13,7 +13,7 @@ namespace IxreLor
     /// The feature list holds one entry per feature index, and entry 0 decides whether the request
     /// creates or edits.
     /// </summary>
-    public abstract class FeatureRequest_c : ModelRequest_c
+    public abstract partial class FeatureRequest_c : ModelRequest_c
     {
         private CoreFeature_c m_coreFeature;
         

@@ -17,6 +17,12 @@ namespace IxreLor
             this.m_plane = null;
         }
 
+        /// <summary>Whether the line is normal to the plane.</summary>
+        public unsafe bool IsNormal()
+        {
+            return m_line != null && m_plane != null && Module1.bqtl(m_line.Ref, m_plane.Ref);
+        }
+
         //Properties
         public LineWrapper_w Line
         {

@@ -143,6 +143,17 @@ namespace IxreLor
             m_component = component;
         }
 
+        public unsafe CoreComponent_c(CObject* component)
+            : this((moComponent_c*)component)
+        {
+        }
+
+        /// <summary>The component that shows the model at the top of its tree.</summary>
+        public unsafe CoreComponent_c(moModel_c* model)
+            : this(Module1.bqbu(model))
+        {
+        }
+
         /// <summary>The model the component shows, or null when it shows none.</summary>
         public unsafe CoreModel_c CoreModel
         {
@@ -173,5 +184,18 @@ namespace IxreLor
         {
             m_component = null;
         }
+    }
+}
+
+namespace IxreLor
+{
+    public partial class BaseConfig_c
+    {
+        public unsafe string Name => new string(m_baseConfig->getName());
+    }
+
+    public partial class CoreDimension_c
+    {
+        public unsafe string Name => new string(m_displayDim->getName());
     }
 }

@@ -4,7 +4,7 @@ namespace IxreLor
     {
     public class ProfileTransferRequest_c : ModelRequest_c
         {
-        public ProfileTransferRequest_c(CoreModel_c coreModel) : base(new CoreComponent_c(coreModel.Model))
+        public unsafe ProfileTransferRequest_c(CoreModel_c coreModel) : base(new CoreComponent_c(coreModel.Model))
             {
             GC.KeepAlive(this);
             }

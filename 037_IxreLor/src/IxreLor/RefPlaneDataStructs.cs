@@ -134,7 +134,7 @@ namespace IxreLor
     [System.Reflection.DefaultMember("Item")]
     public class PlaneGeomSet_c : SortedList<PlaneGeomKey_c, System.Type>
     {
-        public PlaneGeomSet_c(ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c triplet)
+        public unsafe PlaneGeomSet_c(ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c triplet)
             : base(3, new PlaneGeomComparer_c())
         {
             // Only the first three entries of AllGeoms are read.

@@ -794,7 +794,7 @@ namespace IxreLor
 			{
 				// The event arguments are built before the list changes, but they are raised only
 				// after the item has been added and the rips have been made visible.
-				CoreInterface.WrapperEventArgs_c rea = new CoreInterface.WrapperAddedEventArgs_c("EdgeRipsArray", wrapper);
+				WrapperEventArgs_c rea = new WrapperAddedEventArgs_c("EdgeRipsArray", wrapper);
 				m_EdgeRipsArray.Add(wrapper);
 				ShowEdgeRips = true;
 				NotifyPropertyChanged(rea);
@@ -802,7 +802,7 @@ namespace IxreLor
 
 			private void RemoveEdgeRip(EdgeRipWrapper_w wrapper)
 			{
-				CoreInterface.WrapperEventArgs_c rea = new CoreInterface.WrapperRemovedEventArgs_c("EdgeRipsArray", wrapper);
+				WrapperEventArgs_c rea = new WrapperRemovedEventArgs_c("EdgeRipsArray", wrapper);
 				m_EdgeRipsArray.Remove(wrapper);
 				// The rip section stays visible even after a removal, including when the list
 				// becomes empty.
@@ -813,7 +813,7 @@ namespace IxreLor
 			private void RemoveAllEdgeRips()
 			{
 				// The clear event carries no wrapper, because it stands for the whole list.
-				CoreInterface.WrapperEventArgs_c rea = new CoreInterface.ClearWrapperRemovedEventArgs_c("EdgeRipsArray", ((CoreWrapper_w)null));
+				WrapperEventArgs_c rea = new ClearWrapperRemovedEventArgs_c("EdgeRipsArray", ((CoreWrapper_w)null));
 				this.m_EdgeRipsArray.Clear();
 				this.ShowEdgeRips = true;
 				this.NotifyPropertyChanged(rea);
@@ -2406,10 +2406,9 @@ namespace IxreLor
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] Boolean disposing)
 		{
-			// An explicit dispose runs Finalizer. The finalization path delegates to the base
-			// finalizer instead.
+			// An explicit dispose runs Finalizer; on the finalization path the base finalizers run
+			// by themselves.
 			if (disposing)Finalizer();
-			else base.Finalize();
 		}
 
 		public void Dispose()

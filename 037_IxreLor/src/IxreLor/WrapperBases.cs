@@ -267,3 +267,51 @@ namespace IxreLor
         }
     }
 }
+
+namespace IxreLor
+{
+    public partial class GeometryWrapper_w
+    {
+        public GeometryWrapper_w()
+        {
+        }
+
+        /// <summary>Wraps a reference in the member that fits its kernel class.</summary>
+        public unsafe GeometryWrapper_w(moRefWrapper_c* _ref)
+        {
+            CObject* obj = (CObject*)_ref;
+            if (obj == null)
+                return;
+            if (obj->IsKindOf(RuntimeClasses.Of<moPointRef_w>()) != 0)
+                Point = new PointWrapper_w((moPointRef_w*)_ref);
+            else if (obj->IsKindOf(RuntimeClasses.Of<moLineRef_w>()) != 0)
+                Line = new LineWrapper_w((moLineRef_w*)_ref);
+            else if (obj->IsKindOf(RuntimeClasses.Of<moCurveRef_w>()) != 0)
+                Curve = new CurveWrapper_w((moCurveRef_w*)_ref);
+            else if (obj->IsKindOf(RuntimeClasses.Of<moPlaneRef_w>()) != 0)
+                Plane = new PlaneWrapper_w((moPlaneRef_w*)_ref);
+            else if (obj->IsKindOf(RuntimeClasses.Of<moSurfaceRef_w>()) != 0)
+                Surface = new SurfaceWrapper_w((moSurfaceRef_w*)_ref);
+        }
+    }
+
+    public partial class CurvePointWrapper_w
+    {
+        public CurvePointWrapper_w()
+        {
+        }
+
+        public CurvePointWrapper_w(CurveWrapper_w curve)
+        {
+            m_curve = curve;
+        }
+    }
+
+    public partial class ProfileWrapper_w
+    {
+        public unsafe ProfileWrapper_w(moRefWrapper_c* _ref)
+            : base((moProfileRef_w*)_ref)
+        {
+        }
+    }
+}
