@@ -29,6 +29,8 @@ namespace SolidWorks.Interop.sldworks
         bool CloseAllDocuments(bool includeUnsaved);
         string GetActiveConfigurationName(string fileName);
         object Command(int command, object arguments);
+        /// <summary>Raised when another document, or none, becomes the active one.</summary>
+        event EventHandler ActiveDocChanged;
     }
 
     [ComImport]
@@ -94,6 +96,17 @@ namespace SolidWorks.Interop.sldworks
         public bool CommandInProgress { get; set; }
         public bool StatusBarVisible { get; private set; }
         public object ActiveDoc => activeDoc;
+        public event EventHandler ActiveDocChanged;
+        private ModelDocument Active
+        {
+            set
+            {
+                if (activeDoc == value)
+                    return;
+                activeDoc = value;
+                ActiveDocChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
 
         public void DisplayStatusBar(bool onOff)
         {
@@ -165,7 +178,7 @@ namespace SolidWorks.Interop.sldworks
             if (open != null)
             {
                 errors = 0;
-                return activeDoc = open;
+                return Active = open;
             }
             if (!File.Exists(fileName))
             {
@@ -188,7 +201,7 @@ namespace SolidWorks.Interop.sldworks
         {
             ModelDocument doc = Find(name);
             if (doc != null)
-                activeDoc = doc;
+                Active = doc;
             return doc;
         }
 
@@ -200,14 +213,14 @@ namespace SolidWorks.Interop.sldworks
             Documents.Remove(doc);
             Closed.Add(doc);
             if (activeDoc == doc)
-                activeDoc = Documents.Count > 0 ? Documents[Documents.Count - 1] : null;
+                Active = Documents.Count > 0 ? Documents[Documents.Count - 1] : null;
         }
 
         public bool CloseAllDocuments(bool includeUnsaved)
         {
             Closed.AddRange(Documents);
             Documents.Clear();
-            activeDoc = null;
+            Active = null;
             return true;
         }
 
@@ -227,7 +240,7 @@ namespace SolidWorks.Interop.sldworks
         private ModelDocument Add(ModelDocument doc)
         {
             Documents.Add(doc);
-            activeDoc = doc;
+            Active = doc;
             return doc;
         }
 

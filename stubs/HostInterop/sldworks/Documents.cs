@@ -22,6 +22,9 @@ namespace SolidWorks.Interop.sldworks
         bool EditRebuild3();
         int Save2(bool silent);
         int SaveAsSilent(string newName, bool saveAsCopy);
+        string GetTitle();
+        /// <summary>The author recorded in the document's summary information.</summary>
+        string GetAuthor();
     }
 
     public interface ModelDoc2 : IModelDoc2
@@ -79,6 +82,12 @@ namespace SolidWorks.Interop.sldworks
     {
         int GetFeatureCount(bool topLevelOnly);
         object[] GetFeatures(bool topLevelOnly);
+        /// <summary>How many features of the history are not rolled back; the feature count when at the end.</summary>
+        int GetRollbackPosition();
+        /// <summary>Rolls the history back to just after that many features; false for a position outside it.</summary>
+        bool SetRollbackPosition(int position);
+        /// <summary>Raised after the rollback position changed.</summary>
+        event EventHandler RollbackChanged;
     }
 
     public interface IFeature
@@ -91,6 +100,8 @@ namespace SolidWorks.Interop.sldworks
         int GetFaceCount();
         object[] GetFaces();
         bool SetSuppression2(int suppressionState, int configurationOption, object configurationNames);
+        /// <summary>The comment the author left on the feature; empty when there is none.</summary>
+        string GetComment();
     }
 
     public interface Feature : IFeature
@@ -191,11 +202,15 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>Named views shown, in order.</summary>
         public List<string> ViewsShown { get; } = new List<string>();
         public int Rebuilds { get; private set; }
+        public string Author { get; set; } = "";
+        /// <summary>Features not rolled back; null while the history is rolled to its end.</summary>
+        private int? rollbackPosition;
         public int Saves { get; private set; }
 
         public new int GetType() => (int)DocumentType;
         public string GetPathName() => PathName;
         public string GetTitle() => Title;
+        public string GetAuthor() => Author;
 
         public dynamic SelectionManager { get => this; set { } }
         public FeatureManager FeatureManager => this;
@@ -336,6 +351,20 @@ namespace SolidWorks.Interop.sldworks
 
         public int GetFeatureCount(bool topLevelOnly) => Features.Count;
         public object[] GetFeatures(bool topLevelOnly) => Features.Cast<object>().ToArray();
+        public event EventHandler RollbackChanged;
+        public int GetRollbackPosition() => rollbackPosition ?? Features.Count;
+        public bool SetRollbackPosition(int position)
+        {
+            if (position < 0 || position > Features.Count)
+                return false;
+            int? newPosition = position == Features.Count ? (int?)null : position;
+            if (newPosition != rollbackPosition)
+            {
+                rollbackPosition = newPosition;
+                RollbackChanged?.Invoke(this, EventArgs.Empty);
+            }
+            return true;
+        }
 
         /// <summary>The sketch being edited, or null.</summary>
         public SketchItem ActiveSketch => activeSketch;
@@ -545,6 +574,7 @@ namespace SolidWorks.Interop.sldworks
         public string TypeName { get; }
         public int Colour { get; set; }
         public bool Suppressed { get; set; }
+        public string Comment { get; set; } = "";
         /// <summary>The profile of an extrusion or a cut.</summary>
         public SketchItem Sketch { get; set; }
         public double Depth { get; set; }
@@ -555,6 +585,7 @@ namespace SolidWorks.Interop.sldworks
 
         public string GetTypeName() => TypeName;
         public string GetTypeName2() => TypeName;
+        public string GetComment() => Comment;
 
         public object GetNextFeature()
         {

@@ -10,10 +10,11 @@ namespace SolidWorks.Interop.swconst
         swDocWELDMENT = 4
     }
 
+    // The codes 009's PropValueTypes_e names as the host's: both are passed to the same calls.
     public enum swCustomInfoType_e
     {
-        swCustomInfoText = 1,
-        swCustomInfoDate = 2,
+        swCustomInfoText = 30,
+        swCustomInfoDate = 64,
         swCustomInfoNumber = 3
     }
 
