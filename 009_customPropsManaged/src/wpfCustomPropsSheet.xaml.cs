@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.Threading;  
 using System.Globalization;
 using System.Windows.Resources;
+using SolidWorks.Interop.swconst;
 
 namespace customPropsManaged
 {

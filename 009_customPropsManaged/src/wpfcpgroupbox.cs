@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
+using SolidWorks.Interop.swconst;
 
 namespace customPropsManaged
 {
