@@ -20,22 +20,53 @@ internal static unsafe partial class NativeMethods
     internal static CObject** suObList_getAt(suObList* self, __POSITION* pos) => self->getCObjectPPtr(pos);
 
     /// <summary>
-    /// Opens a document: a file that exists gets a new, empty model context (no geometry is
-    /// read); any other path gives null.
+    /// Opens a document: a file that exists gets a model context whose model has its root
+    /// component and one body, none of them read from the file (no geometry); any other path
+    /// gives null.
     /// </summary>
     internal static ModelContext_c* moOpenDocument(char* path)
     {
         if (!System.IO.File.Exists(new string(path)))
             return null;
         ModelContext_c* context = (ModelContext_c*)NativeHeap.Alloc((ulong)sizeof(ModelContext_c));
-        context->model = (moModel_c*)NativeHeap.Alloc((ulong)sizeof(moModel_c));
+        moModel_c* model = context->model = (moModel_c*)NativeHeap.Alloc((ulong)sizeof(moModel_c));
+        model->root = KernelObjects.New<moComponent_c>();
+        model->root->model = model;
+        model->body = KernelObjects.New<gcBody_w>();
         return context;
     }
 
     internal static void moCloseDocument(ModelContext_c* context)
     {
+        NativeHeap.Free(context->model->root);
+        NativeHeap.Free(context->model->body);
         NativeHeap.Free(context->model);
         NativeHeap.Free(context);
+    }
+
+    /// <summary>Sets up an empty tessellation.</summary>
+    internal static gcTessellation_c* gcTessellation_c__ctor(gcTessellation_c* self) => self;
+    /// <summary>Tessellates a body for display: the stand-in has no faces to tessellate.</summary>
+    internal static void gcBody_w_tessellate(gcBody_w* body, gcTessellation_c* tessellation) { }
+    internal static int gcTessellation_c_getPointCount(gcTessellation_c* tessellation) => 0;
+    internal static double* gcTessellation_c_getPoints(gcTessellation_c* tessellation) => null;
+    internal static int gcTessellation_c_getIndexCount(gcTessellation_c* tessellation) => 0;
+    internal static int* gcTessellation_c_getIndices(gcTessellation_c* tessellation) => null;
+    /// <summary>Writes the box (min x, y, z, max x, y, z) of the tessellation: empty, all zero.</summary>
+    internal static void gcTessellation_c_getBox(gcTessellation_c* tessellation, double* box)
+    {
+        for (int i = 0; i < 6; i++)
+            box[i] = 0.0;
+    }
+
+    /// <summary>
+    /// Sweeps a section profile along a path, both given as profile packages, into a body
+    /// package. The stand-in builds no geometry: no body, error id 1.
+    /// </summary>
+    internal static string moSweepFromPackages(moModel_c* model, string sectionPackage, string pathPackage, bool thin, double wallThickness, out int errorID)
+    {
+        errorID = 1;
+        return null;
     }
 }
 
@@ -114,6 +145,22 @@ unsafe partial struct suObList
     internal __POSITION* GetNext(__POSITION* pos) => getNext(pos);
 
     internal CObject** getCObjectPPtr(__POSITION* pos) => items->data + ((long)pos - 1);
+
+    internal void addTail(CObject* obj)
+    {
+        Items* it = items;
+        if (it->count == it->capacity)
+        {
+            int capacity = Math.Max(8, it->capacity * 2);
+            CObject** data = (CObject**)NativeHeap.Alloc((ulong)(capacity * sizeof(CObject*)));
+            for (int i = 0; i < it->count; i++)
+                data[i] = it->data[i];
+            NativeHeap.Free(it->data);
+            it->data = data;
+            it->capacity = capacity;
+        }
+        it->data[it->count++] = obj;
+    }
     internal CObject** GetAt(__POSITION* pos) => getCObjectPPtr(pos);
 }
 
@@ -177,7 +224,8 @@ internal static unsafe partial class Module1
     internal static long aszl(std.gn* a0) => default;
     internal static long avdn(std.gp* a0) => default;
     internal static long axcq(std.gc* a0) => default;
-    internal static moComponent_c* bqbu(moModel_c* model) => null;
+    /// <summary>The root component of a model.</summary>
+    internal static moComponent_c* bqbu(moModel_c* model) => model == null ? null : model->root;
     internal static moConfigurationMgr_c* bqjp(moBaseConfiguration_c* config) => null;
     internal static moDetailDefs_c* bqet(moModel_c* model) => null;
     internal static moModel_c* bqgx(moConfigurationMgr_c* configMgr) => null;
@@ -283,6 +331,7 @@ internal static unsafe partial class NativeMethods
     internal static moCompEdge_c* moCompEdge_c__ctor_gcEdge_moComponent(moCompEdge_c* a0, gcEdge_w* a1, moComponent_c* a2, int a3) => null;
     internal static moCompFace_c* moCompFace_c__ctor_gcFace_moComponent(moCompFace_c* a0, gcFace_w* a1, moComponent_c* a2, int a3) => null;
     internal static moMassProp_c* moMassProp_c__ctor(moMassProp_c* self, void* owner) => null;
+    internal static void Start() { }
     internal static void Stop() { }
     internal static void gcBody_w_getMassProp(gcBody_w* body, gcMassProp_c* massProp, double density, double accuracy, void* transform, void* component) { }
     internal static void* ConfigData() => null;
@@ -380,7 +429,8 @@ public unsafe partial struct moBaseConfiguration_c
 
 public unsafe partial struct moComponent_c
 {
-    internal moModel_c* getModel() => null;
+    internal moModel_c* model;
+    internal moModel_c* getModel() => model;
 }
 
 public unsafe partial struct moConfigurationMgr_c
@@ -429,7 +479,9 @@ public unsafe partial struct moModel_c
     /// <summary>The model at the top of the assembly tree: a stand-in model has no parent.</summary>
     internal moModel_c* getTopLevelModel() { fixed (moModel_c* self = &this) return self; }
     internal void getFeatures(suObList* list) { }
-    internal void getBodies(suObList* list) { }
+    internal moComponent_c* root;
+    internal gcBody_w* body;
+    internal void getBodies(suObList* list) { if (body != null) list->addTail((CObject*)body); }
     internal void rebuild() { }
 }
 
@@ -532,4 +584,9 @@ public unsafe partial struct moSolidToSheetMetal_c
     internal int getAutoReliefType() => 0;
     internal void setAutoRelief(int type, double ratio) { }
     internal double getAutoReliefRatio() => 0.0;
+}
+
+public unsafe partial struct moConcept_c
+{
+    internal char* getName() => null;
 }

@@ -9,9 +9,9 @@ namespace IxreLor
     /// </summary>
     public abstract class ConceptBase_c : IConcept, IDisposable
     {
-        public virtual string Name
+        public abstract string Name
         {
-            get { return string.Empty; }
+            get;
         }
 
         public abstract ConceptList_c ChildConcepts
@@ -21,6 +21,15 @@ namespace IxreLor
 
         public virtual void Dispose()
         {
+        }
+    }
+
+    public abstract partial class CoreConcept_c
+    {
+        /// <summary>The concept's name in the model.</summary>
+        public override unsafe string Name
+        {
+            get { return Concept == null ? string.Empty : new string(Concept->getName()); }
         }
     }
 

@@ -288,9 +288,15 @@ public partial class ConstrRefPlaneRequest_c
 
     public partial class Angle_c
     {
-        public override ConstrRefPlaneDataPacket_c convertToThreeGeoms(ConstrRefPlaneRequest_c request)
+        /// <summary>The plane holds the line and makes the angle with the plane.</summary>
+        public override unsafe ConstrRefPlaneDataPacket_c convertToThreeGeoms(ConstrRefPlaneRequest_c request)
         {
-            return null;
+            GeometryWrapper_w lnWrapper = new GeometryWrapper_w((moRefWrapper_c*)m_line.Ref);
+            GeometryWrapper_w plnWrapper = new GeometryWrapper_w((moRefWrapper_c*)m_plane.Ref);
+            GeometryConstraintTriplet_c retVal = new GeometryConstraintTriplet_c();
+            retVal.SetConstrainedGeom(new GeometryConstraintTriplet_c.CoincidentGeom_c(LineRefIndex, lnWrapper), LineRefIndex);
+            retVal.SetConstrainedGeom(new GeometryConstraintTriplet_c.AngleGeom_c(PlaneRefIndex, plnWrapper, m_angle, m_flip, 1), PlaneRefIndex);
+            return retVal;
         }
 
         /// <summary>The older constraint kinds are built through their three-geometry form.</summary>
@@ -393,9 +399,16 @@ public partial class ConstrRefPlaneRequest_c
 
     public partial class ConeNormalPlane_c
     {
-        public override ConstrRefPlaneDataPacket_c convertToThreeGeoms(ConstrRefPlaneRequest_c request)
+        /// <summary>The plane goes through the axis of the cone and makes the angle with the plane.</summary>
+        public override unsafe ConstrRefPlaneDataPacket_c convertToThreeGeoms(ConstrRefPlaneRequest_c request)
         {
-            return null;
+            int surfRefIndex = 3 - PlaneRefIndex - LineRefIndex;
+            GeometryWrapper_w surfWrapper = new GeometryWrapper_w((moRefWrapper_c*)m_surface.Ref);
+            GeometryWrapper_w plnWrapper = new GeometryWrapper_w((moRefWrapper_c*)m_plane.Ref);
+            GeometryConstraintTriplet_c retVal = new GeometryConstraintTriplet_c();
+            retVal.SetConstrainedGeom(new GeometryConstraintTriplet_c.ThruAxisGeom_c(surfRefIndex, surfWrapper), surfRefIndex);
+            retVal.SetConstrainedGeom(new GeometryConstraintTriplet_c.AngleGeom_c(PlaneRefIndex, plnWrapper, m_angle, false, 1), PlaneRefIndex);
+            return retVal;
         }
 
         /// <summary>The older constraint kinds are built through their three-geometry form.</summary>

@@ -11,7 +11,7 @@ namespace IxreLor
     /// <summary>
     /// This is a base class for all CONCEPT based classes in solidworks. 
     /// </summary>
-    public abstract class CoreConcept_c : ConceptBase_c
+    public abstract partial class CoreConcept_c : ConceptBase_c
     {
         /// <summary>
         /// Built on first access and then reused.

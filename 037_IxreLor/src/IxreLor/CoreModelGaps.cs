@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 
 namespace IxreLor
 {
@@ -79,6 +80,75 @@ namespace IxreLor
                 m_modelContext = null;
             }
             Dispose();
+        }
+    }
+}
+
+namespace IxreLor
+{
+    public partial class MeshRequest_c
+    {
+        public partial class SimpleDisplayMesh_c
+        {
+            /// <summary>
+            /// Tessellates the body through the kernel and keeps the vertex positions (x, y, z
+            /// each), the triangle indices and the box (min x, y, z, max x, y, z).
+            /// </summary>
+            public override unsafe bool Apply(Request_c request, int index)
+            {
+                if (!Validate(request))
+                    return false;
+                ReleaseTessellation();
+                m_tess = NativeMethods.gcTessellation_c__ctor((gcTessellation_c*)Module1.@new(816UL));
+                NativeMethods.gcBody_w_tessellate(m_body.GcBody, m_tess);
+
+                m_points = new double[3 * NativeMethods.gcTessellation_c_getPointCount(m_tess)];
+                if (m_points.Length > 0)
+                    Marshal.Copy((IntPtr)NativeMethods.gcTessellation_c_getPoints(m_tess), m_points, 0, m_points.Length);
+                m_indices = new int[NativeMethods.gcTessellation_c_getIndexCount(m_tess)];
+                if (m_indices.Length > 0)
+                    Marshal.Copy((IntPtr)NativeMethods.gcTessellation_c_getIndices(m_tess), m_indices, 0, m_indices.Length);
+                m_bbox = new double[6];
+                fixed (double* box = m_bbox)
+                {
+                    NativeMethods.gcTessellation_c_getBox(m_tess, box);
+                }
+                return true;
+            }
+        }
+    }
+
+    public partial class CreateSweepRequest_c
+    {
+        public partial class CreateSweepPacket_c
+        {
+            /// <summary>Has the kernel sweep the section along the path and keeps the body package and error id.</summary>
+            public override unsafe bool Apply(Request_c request, int index)
+            {
+                if (!Validate(request))
+                    return false;
+                CoreModel_c model = ((ModelRequest_c)request).CoreModel;
+                int errorID;
+                SweepBodyPackage = NativeMethods.moSweepFromPackages(model == null ? null : model.Model, SectionProfilePackage, PathProfilePackage, CreateThinSweep, WallThickness, out errorID);
+                ErrorID = errorID;
+                return true;
+            }
+        }
+    }
+}
+
+namespace IxreLor
+{
+    public partial class Initialize
+    {
+        /// <summary>Starts the kernel once per process; Dispose stops it.</summary>
+        public Initialize()
+        {
+            if (!m_initialized)
+            {
+                NativeMethods.Start();
+                m_initialized = true;
+            }
         }
     }
 }

@@ -5,7 +5,7 @@ namespace IxreLor;
 /// <summary>
 /// Class CreateSweepRequest_c
 /// </summary>
-public class CreateSweepRequest_c : ModelRequest_c
+public partial class CreateSweepRequest_c : ModelRequest_c
 {
     /// <summary>
     /// CreateSweep Request class constructor
@@ -41,7 +41,7 @@ public class CreateSweepRequest_c : ModelRequest_c
     /// <summary>
     /// Class CreateSweepPacket
     /// </summary>    
-    public class CreateSweepPacket_c : MainDataPacket_c
+    public partial class CreateSweepPacket_c : MainDataPacket_c
     {
         /// <summary>
         /// Class CreateSweepPacket Constructor

@@ -7,7 +7,7 @@ namespace IxreLor
     /// Disposing this class stops the native kernel only if m_initialized is set. The flag is
     /// static, so the first instance disposed does the stop for the whole process.
     /// </summary>
-    public class Initialize : IDisposable
+    public partial class Initialize : IDisposable
     {
         private static bool m_initialized;
         static Initialize()

@@ -5,7 +5,7 @@ namespace IxreLor;
 /// <summary>
 /// MeshRequest_c
 /// </summary>
-public class MeshRequest_c : ModelRequest_c
+public partial class MeshRequest_c : ModelRequest_c
 {
     /// <summary>
     /// Constructor.
@@ -41,7 +41,7 @@ public class MeshRequest_c : ModelRequest_c
     /// <summary>
     /// simple display mesh packet
     /// </summary>
-    public class SimpleDisplayMesh_c : DataPacket_c, IDisposable
+    public partial class SimpleDisplayMesh_c : DataPacket_c, IDisposable
     {
         /// <summary>
         /// Native tessellation owned by this packet; it is freed by ReleaseTessellation or when
