@@ -15,6 +15,7 @@ namespace belnezoPartReviewerDisplay
   using System.Windows.Navigation;
   using System.Threading;
   using System.Globalization;
+  using sldtoolboxdata;
 
   /// <summary>
   /// Interaction logic for belnezoPartReviewerDisplay.xaml
@@ -636,7 +637,7 @@ namespace belnezoPartReviewerDisplay
       int iUseEnglish = 0;
       // If the value cannot be read, iUseEnglish is expected to stay 0, so the user's culture is
       // used.
-      _reg.GetIntValue("Use English language", out iUseEnglish);
+      _reg.GetIntValue("Use English language", ref iUseEnglish);
       if (iUseEnglish != 1)
       {
         string _thisCulture = CultureInfo.CurrentCulture.ThreeLetterISOLanguageName;
