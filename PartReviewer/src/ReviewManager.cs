@@ -9,6 +9,7 @@ namespace PartReviewer
   /// Steps the active part's feature history by moving its rollback position, and reads the
   /// comment of the feature just above it. Position 0 is the root (everything rolled back); the
   /// feature count is the end. Sketch features are steps only when showSketch is asked for.
+  /// Events are raised outside any lock, as their handlers may wait for the UI thread.
   /// </summary>
   public class ReviewManager
   {
@@ -20,6 +21,7 @@ namespace PartReviewer
     public event RollbackChangedEventHandler RollbackEvent;
     /// <summary>Raised when another document becomes active (newDocument) or none is left (destroyed).</summary>
     public event DocumentChangedEventHandler DocumentChangedEvent;
+    /// <summary>For the hosting add-in's task pane; the host stand-in has no task pane that could raise it.</summary>
     public event TaskPaneChangedEventHandler TaskPaneEvent;
 
     private readonly IBelnezoWorks _app;
@@ -120,17 +122,14 @@ namespace PartReviewer
     /// </summary>
     public void StepForward(bool showSketch)
     {
-      lock (_lock)
-      {
-        FeatureManager history = History();
-        if (history == null)
-          return;
-        object[] features = history.GetFeatures(false);
-        int position = history.GetRollbackPosition() + 1;
-        while (position < features.Length && !IsStep(features[position - 1], showSketch))
-          position++;
-        RollTo(Math.Min(position, features.Length));
-      }
+      FeatureManager history = History();
+      if (history == null)
+        return;
+      object[] features = history.GetFeatures(false);
+      int position = history.GetRollbackPosition() + 1;
+      while (position < features.Length && !IsStep(features[position - 1], showSketch))
+        position++;
+      RollTo(Math.Min(position, features.Length));
     }
 
     /// <summary>
@@ -138,17 +137,14 @@ namespace PartReviewer
     /// </summary>
     public void StepBack(bool showSketch)
     {
-      lock (_lock)
-      {
-        FeatureManager history = History();
-        if (history == null)
-          return;
-        object[] features = history.GetFeatures(false);
-        int position = history.GetRollbackPosition() - 1;
-        while (position > 0 && !IsStep(features[position - 1], showSketch))
-          position--;
-        RollTo(Math.Max(position, 0));
-      }
+      FeatureManager history = History();
+      if (history == null)
+        return;
+      object[] features = history.GetFeatures(false);
+      int position = history.GetRollbackPosition() - 1;
+      while (position > 0 && !IsStep(features[position - 1], showSketch))
+        position--;
+      RollTo(Math.Max(position, 0));
     }
 
     /// <summary>
