@@ -6,6 +6,11 @@ namespace CoreInterface
     /// </summary>
     public class CoreStatus_c
     {
+        /// <summary>For reading a status back from a packet's XML copy.</summary>
+        public CoreStatus_c()
+        {
+        }
+
         public CoreStatus_c(string msgKey, object argument, CoreSeverity_e severity)
             : this(msgKey, argument, severity, CoreDisplayType_e.ToolTip)
         {

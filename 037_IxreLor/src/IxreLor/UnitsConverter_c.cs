@@ -149,14 +149,14 @@ namespace IxreLor
         }
 
         /// <summary>
-        /// Splits "25.4mm" into its number and unit name; false when the number does not parse.
+        /// Splits "25.4mm" or "7.85 g/cm^3" into its number and unit name; false when the number does not parse.
         /// </summary>
         private static bool Split(string uiString, out double value, out string unit)
         {
             string text = (uiString ?? "").Trim();
-            int end = text.Length;
-            while (end > 0 && !char.IsDigit(text[end - 1]) && text[end - 1] != '.')
-                end--;
+            int end = 0;
+            while (end < text.Length && (char.IsDigit(text[end]) || text[end] == '.' || text[end] == '-' || text[end] == '+'))
+                end++;
             unit = text.Substring(end).Trim();
             return double.TryParse(text.Substring(0, end), NumberStyles.Float, CultureInfo.InvariantCulture, out value);
         }
