@@ -43,7 +43,7 @@ namespace MSAccessToSQLiteConverter
                 fileName = arguments[i];
             
                 fileNameWithoutExtension = fileName;
-                // Each name must contain a dot and a backslash, because otherwise LastIndexOf
+                // Each name must contain a dot and a folder separator, because otherwise LastIndexOf
                 // returns -1 and Remove throws. For C:\data\parts.mdb the output is
                 // C:\data\parts.sldedb, the report is C:\data\partsReport.txt and its directory is
                 // C:\data.
@@ -55,7 +55,7 @@ namespace MSAccessToSQLiteConverter
                 posLastDot = fileNameWithoutExtension.LastIndexOf('.');
                 fileNameWithoutExtension = fileNameWithoutExtension.Remove(posLastDot);
                 fileNameWithoutExtension = fileNameWithoutExtension + "Report.txt";
-                posLastBack = fileNameWithoutExtension.LastIndexOf('\\');
+                posLastBack = fileNameWithoutExtension.LastIndexOfAny(new char[] { '\\', '/' });
                 String directoryOfFileResultReport = fileNameWithoutExtension.Remove(posLastBack);
                                 
                 // Without the report's directory there is nowhere to record anything, so the file
@@ -199,7 +199,7 @@ namespace MSAccessToSQLiteConverter
             posLastDot = fileNameWithoutExtension.LastIndexOf('.');
             fileNameWithoutExtension = fileNameWithoutExtension.Remove(posLastDot);
             fileNameWithoutExtension = fileNameWithoutExtension + "Report.txt";
-            int posLastBack = fileNameWithoutExtension.LastIndexOf('\\');
+            int posLastBack = fileNameWithoutExtension.LastIndexOfAny(new char[] { '\\', '/' });
             String directoryOfFileResultReport = fileNameWithoutExtension.Remove(posLastBack);
             CMSAccessDBExporter sourceDB;
             CSQLiteDBImpoter destDB;
