@@ -1,8 +1,9 @@
 // Stand-in for the host CAD program's native kernel functions, as called by 037 (IxreLor):
 // the exports reached through NativeMethods / NativeCore and the native module functions
 // (Module1, PInvoke). They do no kernel work: memory is allocated and freed for real, native
-// object lists are kept for real (empty unless something adds to them), and every other
-// function hands back an empty answer (null, zero, false).
+// object lists are kept for real, kernel objects carry their run-time class, an opened document
+// is a model with its root component and one body without geometry, and every other function
+// hands back an empty answer (null, zero, false).
 using System;
 using System.Runtime.InteropServices;
 
