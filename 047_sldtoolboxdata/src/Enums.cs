@@ -49,6 +49,13 @@ namespace sldtoolboxdata
         TBOX_Unit,
         TBOX_IsSmartFastener,
         TBOX_ApplySpecialLengthUI,
+        TBOX_IsModified,
+        TBOX_Standard,
+        TBOX_StandardPrefix,
+        TBOX_Version,
+        TBOX_StackComponent,
+        TBOX_CustomConfigName,
+        TBOX_CustomDesignation,
     }
 
     /// <summary>
@@ -56,9 +63,11 @@ namespace sldtoolboxdata
     /// </summary>
     public enum CustomPropertyType
     {
+        eColor = 0,
         eInput = 1,
         eText = eInput,
         eChoiceList = 2,
+        eDate = 3,
     }
 
     [Flags]
@@ -141,7 +150,24 @@ namespace sldtoolboxdata
         Nut = 20,
         Washer = 30,
         Pin = 70,
+        // the component types of the browser database's categories (see the updater's
+        // ConvertToVer1600.iGetComponentType)
+        Bearings = 40,
+        Oring = 50,
+        RetainingRings = 60,
+        PowerTransmission = 90,
+        Rivets = 110,
+        Keys = 150,
         UserPart = 999,
+        // types of single standards that no browser database category maps to: a part has one
+        // only when its own TBOX_ComponentType says so
+        Hexagon = 1000,
+        Fastener_Screws_and_Bolts_Hexagon_Socket,
+        HexHeadBolt,
+        StructuralBolts,
+        Flat,
+        Seals,
+        Gear,
     }
 
     public enum RuleDependencyType

@@ -1503,6 +1503,11 @@ namespace sldtoolboxdata
             iDocManager = docManager;
         }
 
+        public ISwDMApplication getDocManager()
+        {
+            return iDocManager;
+        }
+
         public ErrorEnums Save()
         {
             return this.Save(null);

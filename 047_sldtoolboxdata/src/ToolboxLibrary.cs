@@ -682,6 +682,33 @@ namespace sldtoolboxdata
             }
         }
 
+        /// <summary>
+        /// A Document Manager application that the caller already opened, used instead of one
+        /// opened here.
+        /// </summary>
+        public void setDocManager(SolidWorks.Interop.swdocumentmgr.ISwDMApplication docManager)
+        {
+            iDocManagerApp = docManager;
+        }
+
+        /// <summary>
+        /// True when the part folder has an index file.
+        /// </summary>
+        public bool CheckIndexFile(string sPartFolder)
+        {
+            return File.Exists(StringUtil.RemoveSequentialSlashes(sPartFolder + "\\ToolboxFiles.index"));
+        }
+
+        /// <summary>
+        /// The library file with that part number id, or null.
+        /// </summary>
+        public ToolboxFile FindToolboxByPartNumberID(string sPartNumberID)
+        {
+            if (!iIsLibraryValid())
+                return null;
+            return iToolboxDirectory.FindToolboxFileByPartNumberID(sPartNumberID);
+        }
+
         public static SolidWorks.Interop.swdocumentmgr.ISwDMApplication DocManagerApp
         {
             get

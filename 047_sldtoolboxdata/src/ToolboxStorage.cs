@@ -136,6 +136,13 @@ namespace sldtoolboxdata
             }
         }
 
+        /// <summary>
+        /// The storage reads the compound file itself and needs no Document Manager.
+        /// </summary>
+        public void setDocManager(SolidWorks.Interop.swdocumentmgr.ISwDMApplication docManager)
+        {
+        }
+
         public void Dispose()
         {
         }

@@ -8,6 +8,7 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Runtime.InteropServices.ComTypes;
 using System.Runtime.InteropServices;
+using sldtoolboxdata;
 
 namespace ralrovik
 {

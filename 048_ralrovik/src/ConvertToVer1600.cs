@@ -982,7 +982,7 @@ namespace ralrovik
                             sTargetFile = updateManager.ToolboxFolder + @"browser\" + pFastSpecs.fileName;
 
                         ToolboxUpdateAssignMetadata tboxUpdateCustomProp = new ToolboxUpdateAssignMetadata(sTargetFile);
-                        tboxUpdateCustomProp.AddMetadataItem(sldtoolboxdata.ToolboxProperties.TBOX_IsToolboxPart, "0");
+                        tboxUpdateCustomProp.AddMetadataItem(sldtoolboxdata.ToolboxProperties.IsToolboxPart, "0");
                     }
                 }
 
@@ -1018,7 +1018,7 @@ namespace ralrovik
 
                     tbStorage.setDocManager(upmgr.getupdateDocManager());
                     sldtoolboxdata.ErrorEnums err = tbStorage.ReadDataset(ref dsTarget);
-                    if (err == sldtoolboxdata.ErrorEnums.eNoErrors && dsTarget != null)
+                    if (err == sldtoolboxdata.ErrorEnums.eOk && dsTarget != null)
                     {
                         if (dsNewDataSet == null)
                             dsNewDataSet = new DataSet();
@@ -2045,7 +2045,7 @@ namespace ralrovik
                                     // This metadata step is created but never added to the update
                                     // file.
                                     ToolboxUpdateAssignMetadata tboxUpdateMeta = new ToolboxUpdateAssignMetadata(file);
-                                    tboxUpdateMeta.AddMetadataItem(sldtoolboxdata.ToolboxProperties.TBOX_IsToolboxPart, "0");
+                                    tboxUpdateMeta.AddMetadataItem(sldtoolboxdata.ToolboxProperties.IsToolboxPart, "0");
                                 }
                             }
                         }
@@ -2347,7 +2347,7 @@ namespace ralrovik
             iAddSpecRecordValues(specsTable, sldtoolboxdata.ToolboxProperties.TBOX_Standard, specs.Standard);
             iAddSpecRecordValues(specsTable, sldtoolboxdata.ToolboxProperties.TBOX_StandardPrefix, specs.StdPrefix);
             iAddSpecRecordValues(specsTable, sldtoolboxdata.ToolboxProperties.TBOX_Version, "16.01");
-            iAddSpecRecordValues(specsTable, sldtoolboxdata.ToolboxProperties.TBOX_Units, specs.Unit);
+            iAddSpecRecordValues(specsTable, sldtoolboxdata.ToolboxProperties.TBOX_Unit, specs.Unit);
             iAddSpecRecordValues(specsTable, sldtoolboxdata.ToolboxProperties.TBOX_IsSmartFastener, specs.IsSmartFastener.ToString());
             iAddSpecRecordValues(specsTable, sldtoolboxdata.ToolboxProperties.TBOX_StackComponent, specs.hasStackComponent.ToString());
             iAddSpecRecordValues(specsTable, sldtoolboxdata.ToolboxProperties.TBOX_ComponentType, specs.ComponentType);
@@ -2387,7 +2387,7 @@ namespace ralrovik
         /// </summary>
         private bool AddAssignMetadataUpdate(ToolboxUpdateAssignMetadata pTBoxCustPropUpdate, FastenerSpecs pFastSpecs)
         {
-            pTBoxCustPropUpdate.AddMetadataItem(sldtoolboxdata.ToolboxProperties.TBOX_IsToolboxPart, "Yes");
+            pTBoxCustPropUpdate.AddMetadataItem(sldtoolboxdata.ToolboxProperties.IsToolboxPart, "Yes");
             pTBoxCustPropUpdate.AddMetadataItem(sldtoolboxdata.ToolboxProperties.TBOX_Enabled, pFastSpecs.Enabled);
             pTBoxCustPropUpdate.AddMetadataItem(sldtoolboxdata.ToolboxProperties.TBOX_IsModified, "False");
             pTBoxCustPropUpdate.AddMetadataItem(sldtoolboxdata.ToolboxProperties.TBOX_Title, pFastSpecs.iTitle);
@@ -2395,7 +2395,7 @@ namespace ralrovik
             pTBoxCustPropUpdate.AddMetadataItem(sldtoolboxdata.ToolboxProperties.TBOX_Standard, pFastSpecs.Standard);
             pTBoxCustPropUpdate.AddMetadataItem(sldtoolboxdata.ToolboxProperties.TBOX_StandardPrefix, pFastSpecs.StdPrefix);
             pTBoxCustPropUpdate.AddMetadataItem(sldtoolboxdata.ToolboxProperties.TBOX_Version, "16.01");
-            pTBoxCustPropUpdate.AddMetadataItem(sldtoolboxdata.ToolboxProperties.TBOX_Units, pFastSpecs.Unit);
+            pTBoxCustPropUpdate.AddMetadataItem(sldtoolboxdata.ToolboxProperties.TBOX_Unit, pFastSpecs.Unit);
             pTBoxCustPropUpdate.AddMetadataItem(sldtoolboxdata.ToolboxProperties.TBOX_IsUserPart, pFastSpecs.IsUserPart);
             pTBoxCustPropUpdate.AddMetadataItem(sldtoolboxdata.ToolboxProperties.TBOX_IsSmartFastener, pFastSpecs.IsSmartFastener ? "True" : "False");
             pTBoxCustPropUpdate.AddMetadataItem(sldtoolboxdata.ToolboxProperties.TBOX_StackComponent, pFastSpecs.hasStackComponent);

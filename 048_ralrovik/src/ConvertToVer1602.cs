@@ -1180,7 +1180,7 @@ namespace ralrovik
                 try
                 {
                     sldtoolboxdata.ToolboxLibrary aToolboxLibrary = new ToolboxLibrary();
-                    if (aToolboxLibrary.Initialize(iToolboxPartFolder) == sldtoolboxdata.ErrorEnums.eSuccess)
+                    if (aToolboxLibrary.Initialize(iToolboxPartFolder) == sldtoolboxdata.ErrorEnums.eOk)
                     {
                         return aToolboxLibrary.FileCount;
                     }
@@ -1245,19 +1245,19 @@ namespace ralrovik
 
                 sldtoolboxdata.ToolboxLibrary aToolboxLibrary = new ToolboxLibrary();
                 aToolboxLibrary.setDocManager(updateManager.getupdateDocManager());
-                if (aToolboxLibrary.Initialize(iToolboxPartFolder) != sldtoolboxdata.ErrorEnums.eSuccess)
+                if (aToolboxLibrary.Initialize(iToolboxPartFolder) != sldtoolboxdata.ErrorEnums.eOk)
                 {
                     LogError("Failed to initialize toolbox library");
                     return false;
                 }
-                sldtoolboxdata.ToolboxFile toolBoxPart = aToolboxLibrary.LoadByPartNumberID("SHCSCREW_AI_BS_PN");
+                sldtoolboxdata.ToolboxFile toolBoxPart = (sldtoolboxdata.ToolboxFile)aToolboxLibrary.LoadByPartNumberID("SHCSCREW_AI_BS_PN");
                 if (toolBoxPart == null)
                 {
-                    toolBoxPart = aToolboxLibrary.LoadByPartNumberID("SHCSCREW912_DIN_BS_PN");
+                    toolBoxPart = (sldtoolboxdata.ToolboxFile)aToolboxLibrary.LoadByPartNumberID("SHCSCREW912_DIN_BS_PN");
                 }
                 if (toolBoxPart == null)
                 {
-                   toolBoxPart =  aToolboxLibrary.LoadByPartNumberID("HNUT4036_ISO_NUTS_PN");
+                   toolBoxPart =  (sldtoolboxdata.ToolboxFile)aToolboxLibrary.LoadByPartNumberID("HNUT4036_ISO_NUTS_PN");
                 }
 
                 
@@ -1443,7 +1443,7 @@ namespace ralrovik
                                                             dupFileSpec aDupFileSpec = getDupFileSpec(pFastSpecs, true);
                                                             if (aDupFileSpec != null)
                                                             {
-                                                                sldtoolboxdata.ToolboxFile aToolboxFile = aToolboxLibrary.LoadByPartNumberID(aDupFileSpec.iMasterPartNumberID);
+                                                                sldtoolboxdata.ToolboxFile aToolboxFile = (sldtoolboxdata.ToolboxFile)aToolboxLibrary.LoadByPartNumberID(aDupFileSpec.iMasterPartNumberID);
                                                                 if (aToolboxFile != null)
                                                                 {
                                                                     ToolboxUpdateCopyFile aUpdate = new ToolboxUpdateCopyFile(aToolboxFile.Filename, destinationFilename);
@@ -1476,7 +1476,7 @@ namespace ralrovik
                                                         {
                                                             string sFeatureName = string.Empty;
                                                             bool isDoubleFilename = false;
-                                                            sldtoolboxdata.ToolboxFile aToolboxFile = aToolboxLibrary.LoadByPartNumberID(pFastSpecs.PartNumberID);
+                                                            sldtoolboxdata.ToolboxFile aToolboxFile = (sldtoolboxdata.ToolboxFile)aToolboxLibrary.LoadByPartNumberID(pFastSpecs.PartNumberID);
                                                             if ((aToolboxFile != null) && ConvertDb.DoesTboxComponentStorageExist(aToolboxFile.Filename, pFastSpecs.PartNumberID, ref isDoubleFilename, ref sFeatureName))
                                                             {
                                                                 isUserPart = true;

@@ -134,7 +134,7 @@ namespace ralrovik
             // The vault branch runs only when PdmUtils is present and reports itself valid.
             if (updateManager.PdmUtils != null && updateManager.PdmUtils.IsValid())
             {
-                ErrorEnums pError = ErrorEnums.NoError;
+                ErrorEnums pError = ErrorEnums.eOk;
                 // The File.Exists checks below read the local copy of the toolbox folder, so the
                 // latest folder is fetched first. A failed fetch stops the step with false before
                 // any update is queued or saved.
@@ -355,7 +355,7 @@ namespace ralrovik
             ErrorEnums result = tl.Initialize(sToolboxFolder);
             // A failed initialization is only logged. ProcessUpdate still saves the read-only
             // updates already queued and returns true, just without any record fixes.
-            if (result != ErrorEnums.NoError)
+            if (result != ErrorEnums.eOk)
             {
                 LogError("Failed to initialize Toolbox library");
             }

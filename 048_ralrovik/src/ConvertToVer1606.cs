@@ -39,7 +39,7 @@ namespace ralrovik
         try
         {
           sldtoolboxdata.ToolboxLibrary lib = new sldtoolboxdata.ToolboxLibrary();
-          if (lib.Initialize(iToolboxPartFolder) == sldtoolboxdata.ErrorEnums.NoError)
+          if (lib.Initialize(iToolboxPartFolder) == sldtoolboxdata.ErrorEnums.eOk)
           {
             return lib.FileCount;
           }
@@ -90,7 +90,7 @@ namespace ralrovik
           string message = "Failed to open database " + this.Filename;
           // A new top-most form is passed as the owner so the message is not hidden behind other
           // installer windows.
-          MessageBox.Show(new Form() { TopMost = true}, message);
+          System.Windows.Forms.MessageBox.Show(new Form() { TopMost = true}, message);
           return false;
         }
 
@@ -98,7 +98,7 @@ namespace ralrovik
         // The document manager has to be set before Initialize, because the library may open part
         // files while it scans.
         MyToolboxLib.setDocManager(updateManager.getupdateDocManager());
-        if (MyToolboxLib.Initialize(iToolboxPartFolder) != sldtoolboxdata.ErrorEnums.NoError)
+        if (MyToolboxLib.Initialize(iToolboxPartFolder) != sldtoolboxdata.ErrorEnums.eOk)
         {
           LogError("Failed to initialize toolbox library");
           return false;
@@ -258,7 +258,7 @@ namespace ralrovik
                               fsSpec.ComponentType = iGetComponentType(ourDatabase, sCfg, rsCategories.Name);
                               fsSpec.OrderBy = sortfield;
 
-                              string sDestFilename = iGetDestinationFilename(fsSpec);
+                              string sDestFilename = iGetDestinationFilename(fsSpec, null);
 
                               // The move, dataset and metadata updates are queued only when the
                               // browser copy of the part actually exists. Otherwise the row adds
@@ -318,7 +318,7 @@ namespace ralrovik
                                   }
 
                                   var assign = new ToolboxUpdateAssignMetadata(fullPath);
-                                  assign.AddMetadataItem(ToolboxProperties.Toolbox, "1");
+                                  assign.AddMetadataItem(ToolboxProperties.IsToolboxPart, "1");
                                   updateFile.AddUpdate(assign);
 
                                   var mdupdate = new ToolboxUpdateAddRecord(fullPath, "properties", "name='IsToolboxPart'", new List<FieldValue>() { new FieldValue("name", "IsToolboxPart"), new FieldValue("value", "true") }, true);

@@ -66,13 +66,13 @@ namespace ralrovik
         {
           LogError("Failed to open database " + this.Filename);
           string message = "Failed to open database " + this.Filename;
-          MessageBox.Show(new Form() { TopMost = true }, message);
+          System.Windows.Forms.MessageBox.Show(new Form() { TopMost = true }, message);
           return false;
         }
 
         var MyToolboxLib = new ToolboxLibrary();
         MyToolboxLib.setDocManager(updateManager.getupdateDocManager());
-        if (MyToolboxLib.Initialize(iToolboxPartFolder) != sldtoolboxdata.ErrorEnums.NoError)
+        if (MyToolboxLib.Initialize(iToolboxPartFolder) != sldtoolboxdata.ErrorEnums.eOk)
         {
           LogError("Failed to initialize toolbox library");
           return false;

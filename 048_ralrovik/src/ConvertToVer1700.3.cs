@@ -202,7 +202,7 @@ namespace ralrovik
                     // When no Size rule exists, the template stays "{<GRID1>" with no second
                     // field. If the Size rule has id 20, the template becomes "{<GRID1> X
                     // <GRID20>}".
-                    RuleDef rd = ts.RulesList.FindByParameterType(ParameterType.Size);
+                    RuleDef rd = ts.RulesList.FindByParameterType(ParameterType.eSize);
                     if (rd != null)
                     {
                         string gridRuleId = rd.RuleId.ToString();
@@ -258,20 +258,20 @@ namespace ralrovik
                     specificationValue = "{[sort_specification_Size]";
                     if (ts != null)
                     {
-                        string gridRuleId = ts.RulesList.FindByParameterType(ParameterType.Size).RuleId.ToString();
+                        string gridRuleId = ts.RulesList.FindByParameterType(ParameterType.eSize).RuleId.ToString();
                         specificationValue = specificationValue + " X <GRID" + gridRuleId + ">";
                     }
                 }
             }
 
-            else if (((tf.ComponentType == ToolboxComponentType.Pins)) ||
+            else if (((tf.ComponentType == ToolboxComponentType.Pin)) ||
                     ((int)tf.ComponentType == 150))
             {
                 if (ts != null)
                 {
                     // For Pins the length rule is used directly. For type 150 the rule may be
                     // missing, and then only "<GRID1>" is kept.
-                    if (tf.ComponentType == ToolboxComponentType.Pins)
+                    if (tf.ComponentType == ToolboxComponentType.Pin)
                     {
                         string gridRuleId = ts.RulesList.GetLengthParameter().RuleId.ToString(); ;
                         specificationValue = specificationValue + " X <GRID" + gridRuleId + ">";
@@ -318,7 +318,7 @@ namespace ralrovik
                     }
                 }
             }
-            else if ((tf.ComponentType == ToolboxComponentType.Nuts))
+            else if ((tf.ComponentType == ToolboxComponentType.Nut))
             {
                 specificationValue = "{[sort_specification_Size]";
             }
@@ -498,7 +498,7 @@ namespace ralrovik
                 // <GRID20> X <GRID30>-<GRID140>}".
                 if (ts != null)
                 {
-                    string gridRuleId = ts.RulesList.FindByParameterType(ParameterType.Size).RuleId.ToString();
+                    string gridRuleId = ts.RulesList.FindByParameterType(ParameterType.eSize).RuleId.ToString();
                     specificationValue = specificationValue + " X <GRID" + gridRuleId + ">";
                 }
                 if (tf.PartNumberID.Contains("AS_BS_HBOLT4016"))
@@ -523,7 +523,7 @@ namespace ralrovik
                     specificationValue = "{<GRID10> X <GRID20>";
                 }
             }
-            else if ((tf.ComponentType == ToolboxComponentType.Nuts))
+            else if ((tf.ComponentType == ToolboxComponentType.Nut))
             {
                 specificationValue = "{<GRID1>";
                 if (tf.PartNumberID.Contains("AS_NUTS_HSNUT1252_PN") ||
@@ -534,7 +534,7 @@ namespace ralrovik
                     specificationValue = "{<GRID1>-<GRID70>";
                 }
             }
-            else if ((tf.ComponentType == ToolboxComponentType.Pins))
+            else if ((tf.ComponentType == ToolboxComponentType.Pin))
             {
                 specificationValue = "{<GRID1>";
                 if (ts != null)
@@ -589,7 +589,7 @@ namespace ralrovik
                 string gridRuleId = "<GRID";
                 if (ts != null)
                 {
-                    RuleDef rd = ts.RulesList.FindByParameterType(ParameterType.Size);
+                    RuleDef rd = ts.RulesList.FindByParameterType(ParameterType.eSize);
                     if (rd != null)
                     {
                         string gridRuleIDString = rd.RuleId.ToString();
@@ -640,7 +640,7 @@ namespace ralrovik
                     specificationValue = "{<GRID10> X <GRID20>";
                 }
             }
-            else if ((tf.ComponentType == ToolboxComponentType.Nuts))
+            else if ((tf.ComponentType == ToolboxComponentType.Nut))
             {
                 specificationValue = "{[sort_specification_Size]";
                 // These nuts use named size and pitch values instead of the sorted size. Example
@@ -660,7 +660,7 @@ namespace ralrovik
             {
                 specificationValue = "{<GRID1> X <GRID30>";
             }
-            else if ((tf.ComponentType == ToolboxComponentType.Pins))
+            else if ((tf.ComponentType == ToolboxComponentType.Pin))
             {
                 // gridRuleId becomes the length rule tag, which the part-number overrides below
                 // reuse as the second field.

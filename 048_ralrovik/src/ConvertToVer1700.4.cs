@@ -36,7 +36,7 @@ namespace ralrovik
                     specification = "{<GRID1>";
                 }
             }
-            else if (tf.ComponentType == ToolboxComponentType.Bolts || tf.ComponentType == ToolboxComponentType.StructuralBolts)
+            else if (tf.ComponentType == ToolboxComponentType.Bolt || tf.ComponentType == ToolboxComponentType.StructuralBolts)
             {
                 // The length grid number comes from the solver's length rule. For example, RuleId
                 // 10 gives "<GRID10>", so the template reads "{<GRID1> X <GRID10>}".
@@ -64,7 +64,7 @@ namespace ralrovik
                     specification = "{<GRID1> X <GRID10>";
                 }
             }
-            else if (tf.ComponentType == ToolboxComponentType.Nuts)
+            else if (tf.ComponentType == ToolboxComponentType.Nut)
             {
                 specification = "{<GRID1>";
 
@@ -85,7 +85,7 @@ namespace ralrovik
                     specification = "{[sort_specification_Size]";
                 }
             }
-            else if (tf.ComponentType == ToolboxComponentType.Pins)
+            else if (tf.ComponentType == ToolboxComponentType.Pin)
             {
                 specification = "{<GRID20> X <GRID16>-<GRID10>";
 
@@ -94,11 +94,11 @@ namespace ralrovik
                     specification = "{<GRID1> X <GRID10>";
                 }
             }
-            else if (tf.ComponentType == ToolboxComponentType.Rings)
+            else if (tf.ComponentType == ToolboxComponentType.RetainingRings)
             {
                 specification = "{<GRID1>";
             }
-            else if (tf.ComponentType == ToolboxComponentType.Washers)
+            else if (tf.ComponentType == ToolboxComponentType.Washer)
             {
                 // Washers default to grid 22, not grid 1. The part-number tests below then switch
                 // specific washers back to grid-1 forms.
@@ -148,7 +148,7 @@ namespace ralrovik
             {
                 specification = "{<GRID1>";
             }
-            else if (tf.ComponentType == ToolboxComponentType.Bolts || tf.ComponentType == ToolboxComponentType.StructuralBolts)
+            else if (tf.ComponentType == ToolboxComponentType.Bolt || tf.ComponentType == ToolboxComponentType.StructuralBolts)
             {
                 string dimensionString = "<GRID";
                 // The length rule is looked up only when the part has a solver and the rule
@@ -204,7 +204,7 @@ namespace ralrovik
                     specification = "{<GRID1> X <GRID14>";
                 }
             }
-            else if (tf.ComponentType == ToolboxComponentType.Nuts)
+            else if (tf.ComponentType == ToolboxComponentType.Nut)
             {
                 specification = "{[sort_specification_Size]";
             }
@@ -220,7 +220,7 @@ namespace ralrovik
                     specification = "{<GRID1> X <GRID30> - G";
                 }
             }
-            else if (tf.ComponentType == ToolboxComponentType.Pins)
+            else if (tf.ComponentType == ToolboxComponentType.Pin)
             {
                 // Here the grid number read from the length rule goes into dimensionString2. The
                 // assignment that follows resets the template to "{<GRID1>" before any part-number
@@ -335,7 +335,7 @@ namespace ralrovik
             {
                 specification = "{<GRID1> X <GRID10>";
             }
-            else if (tf.ComponentType == ToolboxComponentType.Washers)
+            else if (tf.ComponentType == ToolboxComponentType.Washer)
             {
                 // ISO washers default to the named SIZE field. Only the two listed flat washers
                 // use grid columns.
@@ -399,7 +399,7 @@ namespace ralrovik
                     specification = "{<GRID1><GRID100>";
                 }
             }
-            else if (tf.ComponentType == ToolboxComponentType.Bolts)
+            else if (tf.ComponentType == ToolboxComponentType.Bolt)
             {
                 string dimensionString = "<GRID";
                 ToolboxSolver tSolver = tf.Solver;
@@ -437,7 +437,7 @@ namespace ralrovik
                     specification = "{<GRID20> X <GRID30> X <GRID11>";
                 }
             }
-            if (tf.ComponentType == ToolboxComponentType.Nuts)
+            if (tf.ComponentType == ToolboxComponentType.Nut)
             {
                 specification = "{[sort_specification_Size]";
                 if (tf.PartNumberID.Contains("KS_NUTS_DCAPNUT_PN") || tf.PartNumberID.Contains("KS_NUTS_SDCAPNUT_PN"))
@@ -453,7 +453,7 @@ namespace ralrovik
                     specification = "{<GRID2>";
                 }
             }
-            if (tf.ComponentType == ToolboxComponentType.Pins)
+            if (tf.ComponentType == ToolboxComponentType.Pin)
             {
                 specification = "{<GRID1> X <GRID10>";
                 if (tf.PartNumberID.Contains("KS_PINS_SP_PN"))
@@ -477,11 +477,11 @@ namespace ralrovik
                     specification = "{<GRID1>M-<GRID20>-<GRID80><GRID10>-<GRID55>";
                 }
             }
-            if (tf.ComponentType == ToolboxComponentType.Rings)
+            if (tf.ComponentType == ToolboxComponentType.RetainingRings)
             {
                 specification = "{<GRID1>";
             }
-            if (tf.ComponentType == ToolboxComponentType.Washers)
+            if (tf.ComponentType == ToolboxComponentType.Washer)
             {
                 specification = "{<GRID1>";
             }

@@ -86,7 +86,7 @@ namespace ralrovik
                 ToolboxLibrary tbl = new ToolboxLibrary();
                 ErrorEnums ee;
                 ee = tbl.Initialize(iToolboxPartFolder);
-                if (ee != ErrorEnums.TBA_NO_ERROR)
+                if (ee != ErrorEnums.eOk)
                 {
                     LogError("Failed to initialize toolbox library");
                     return false;

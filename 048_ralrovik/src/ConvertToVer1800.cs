@@ -53,7 +53,7 @@ namespace ralrovik
 					if (tdi.CheckIndexFile(iToolboxFolder) == false)
 						return 1;
 
-					if (tdi.Initialize(iToolboxFolder) == ErrorEnums.NONE)
+					if (tdi.Initialize(iToolboxFolder) == ErrorEnums.eOk)
 						return tdi.FileCount;
 				}
 				catch (Exception)
@@ -82,7 +82,7 @@ namespace ralrovik
 
 			ErrorEnums status = tdi.Initialize(iToolboxFolder);
 
-			if (status != ErrorEnums.NONE)
+			if (status != ErrorEnums.eOk)
 			{
 				LogError("Failed to initialize toolbox library, " + status.ToString());
 				return false;

@@ -55,7 +55,7 @@ namespace ralrovik {
                     if (!lb.CheckIndexFile(iToolboxFolder))
                         return 1;
 
-                    if (lb.Initialize(iToolboxFolder) == sldtoolboxdata.ErrorEnums.NO_ERROR) {
+                    if (lb.Initialize(iToolboxFolder) == sldtoolboxdata.ErrorEnums.eOk) {
                         return lb.FileCount;
                     }
                 } catch (Exception ex) {
@@ -88,7 +88,7 @@ namespace ralrovik {
 
             sldtoolboxdata.ToolboxLibrary lb = new sldtoolboxdata.ToolboxLibrary();
             sldtoolboxdata.ErrorEnums iRetError = lb.Initialize(this.iToolboxFolder);
-            if (iRetError != sldtoolboxdata.ErrorEnums.NO_ERROR) {
+            if (iRetError != sldtoolboxdata.ErrorEnums.eOk) {
                 this.LogError("Failed to initialize toolbox library, " + iRetError.ToString());
                 return false;
             }
@@ -431,8 +431,8 @@ namespace ralrovik {
                 // This branch only runs for a null or empty grid string, so the solver is restored
                 // from that empty state.
                 sldtoolboxdata.ErrorEnums eReturn = tf.Solver.Restore(gridValues);
-                if (eReturn == sldtoolboxdata.ErrorEnums.NO_ERROR) {
-                    sldtoolboxdata.SolveItem sCfg = tf.Solver.GetSolve(0);
+                if (eReturn == sldtoolboxdata.ErrorEnums.eOk) {
+                    sldtoolboxdata.IToolboxSolve sCfg = tf.Solver.GetSolve(0);
                     configString = sCfg.ConfigElements.ConfigName;
                 }
             }

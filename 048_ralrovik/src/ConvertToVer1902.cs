@@ -55,7 +55,7 @@ namespace ralrovik
                     }
                     
                     // Counts the files the library reports after it loads.
-                    if (tl.Initialize(iToolboxFolder) == ErrorEnums.NoError)
+                    if (tl.Initialize(iToolboxFolder) == ErrorEnums.eOk)
                         return tl.FileCount;
                 }
 
@@ -88,7 +88,7 @@ namespace ralrovik
             sldtoolboxdata.ToolboxLibrary tl = new sldtoolboxdata.ToolboxLibrary();
             // With an error here nothing is written, so no partial 1903 file is saved.
             ErrorEnums enums = tl.Initialize(iToolboxFolder);
-            if (enums != ErrorEnums.NoError)
+            if (enums != ErrorEnums.eOk)
             {
                 LogError("Failed to initialize toolbox library, " + enums.ToString());
                 return false;
@@ -169,8 +169,8 @@ namespace ralrovik
                             // skip the config template and grid item changes made for other parts.
                             if(partNumberKey.Contains("Unistrut_Aluminum_P1001_PN"))
                             {
-                                System.Data.DataTable table = tf.ItemDataSet.Tables["MainData"];
-                                if (table != null)
+                                System.Data.DataTable mainDataTable = tf.ItemDataSet.Tables["MainData"];
+                                if (mainDataTable != null)
                                 {
                                     try
                                     {
@@ -179,7 +179,7 @@ namespace ralrovik
                                         // Each row whose designation matches adds its own change
                                         // record. Duplicate rows give duplicate records that all
                                         // use the same where clause.
-                                        foreach (DataRow row in table.Rows)
+                                        foreach (DataRow row in mainDataTable.Rows)
                                         {
                                             
                                             oldConfig1 = row["Designatio"].ToString();
@@ -461,7 +461,7 @@ namespace ralrovik
                 GridValues grid = new GridValues(gridValues);
                 configString = grid.ItemValue("999");
             }
-            else if (tf.Solver.Restore(gridValues) == ErrorEnums.NoError)
+            else if (tf.Solver.Restore(gridValues) == ErrorEnums.eOk)
             {
                 // This path is only taken when gridValues is null or empty.
                 configString = tf.Solver.GetSolve(0).ConfigElements.ConfigName;

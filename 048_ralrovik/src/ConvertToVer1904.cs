@@ -44,7 +44,7 @@ namespace ralrovik
                     // one display step. Any exception reports 0.
                     if (!tb.CheckIndexFile(iToolboxFolder))
                     return 1;
-                if (tb.Initialize(iToolboxFolder) == ErrorEnums.eSuccess)
+                if (tb.Initialize(iToolboxFolder) == ErrorEnums.eOk)
                         return tb.FileCount;
                 }
                 catch (System.Exception ex)
@@ -69,7 +69,7 @@ namespace ralrovik
             
             ToolboxLibrary toolboxFiles = new ToolboxLibrary();
             ErrorEnums e = toolboxFiles.Initialize(iToolboxFolder);
-            if (e != ErrorEnums.eSuccess)
+            if (e != ErrorEnums.eOk)
             {
                 this.LogError("Failed to initialize toolbox library, " + e.ToString());
                 return false;

@@ -45,7 +45,7 @@ namespace ralrovik
                         return 1;
                     }
 
-                    if (library.Initialize(iToolboxFolder) == ErrorEnums.NO_ERROR)
+                    if (library.Initialize(iToolboxFolder) == ErrorEnums.eOk)
                     {
                         return library.FileCount;
                     }
@@ -78,7 +78,7 @@ namespace ralrovik
 
             ToolboxLibrary ansinchStdlibrary = new ToolboxLibrary();
             ErrorEnums err = ansinchStdlibrary.Initialize(iToolboxFolder);
-                if (err != ErrorEnums.NO_ERROR)
+                if (err != ErrorEnums.eOk)
                 {
                      LogError("Failed to initialize toolbox library, " + err.ToString());
                         return false;

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SQLite;
+using ContentBase;
 
 namespace ralrovik
 {

@@ -362,7 +362,7 @@ namespace ralrovik
                         CustPropDefinition cProp = iPropDefs[i];
                         // A list property with no values would offer nothing to pick, so it is
                         // dropped. Text and date properties are kept even with no values.
-                        if (cProp.Type == CustomPropertyType.eCustomPropertyList)
+                        if (cProp.Type == CustomPropertyType.eChoiceList)
                         {
                             if (cProp.PropValues == null || cProp.PropValues.Count == 0)
                                 iPropDefs.Remove(cProp);
@@ -400,7 +400,7 @@ namespace ralrovik
                         {
                             CustomPropertyDefinition cProp = new CustomPropertyDefinition(fndProp.Name, fndProp.Type, fndProp.AddAsCfgProperty,
                                 fndProp.NewCfgPerValue, fndProp.ShowInPropMgr, fndProp.IsMaterial, fndProp.PropGuid);
-                            if (cProp.Type == CustomPropertyType.eCustomPropertyList)
+                            if (cProp.Type == CustomPropertyType.eChoiceList)
                             {
                                 int iCount = 0;
                                 // Override values come first, enabled, in the row's own order. The
@@ -446,7 +446,7 @@ namespace ralrovik
                                     }
                                 }
                             }
-                            else if (cProp.Type == CustomPropertyType.eCustomPropertyText)
+                            else if (cProp.Type == CustomPropertyType.eText)
                             {
                                 // A text default is taken only when the row carries exactly one
                                 // value. With none or several, no default is set.
@@ -455,7 +455,7 @@ namespace ralrovik
                                     cProp.DefaultValue = app.Values[0].ToString();
                                 }
                             }
-                            else if (cProp.Type == CustomPropertyType.eCustomPropertyDate && !app.HasOverrideValues)
+                            else if (cProp.Type == CustomPropertyType.eDate && !app.HasOverrideValues)
                             {
                                 int iCount = 0;
                                 if (fndProp.PropValues != null)

@@ -47,17 +47,17 @@ namespace ralrovik
             {
                 // Empty or unrecognised Type text reads as swCustomPropertyCustom, the same as
                 // Input.
-                CustomPropertyType type = CustomPropertyType.swCustomPropertyCustom;
+                CustomPropertyType type = CustomPropertyType.eInput;
                 switch (GetFieldValue("Type"))
                 {
                     case "Input":
-                        type = CustomPropertyType.swCustomPropertyCustom;
+                        type = CustomPropertyType.eInput;
                         break;
                     case "Choice":
-                        type = CustomPropertyType.swCustomPropertyMulltipleChoice;
+                        type = CustomPropertyType.eChoiceList;
                         break;
                     case "Color":
-                        type = CustomPropertyType.swCustomPropertyColor;
+                        type = CustomPropertyType.eColor;
                         break;
                 }
                 return type;
@@ -68,10 +68,10 @@ namespace ralrovik
                 string sValue = "Input";
                 switch (value)
                 {
-                    case CustomPropertyType.swCustomPropertyCustom:
+                    case CustomPropertyType.eInput:
                         sValue = "Input";
                         break;
-                    case CustomPropertyType.swCustomPropertyMulltipleChoice:
+                    case CustomPropertyType.eChoiceList:
                         sValue = "Choice";
                         break;
                     //there is no case here for color since we are only

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 using SolidWorks.Interop.swdocumentmgr;
+using sldtoolboxdata;
 
 namespace ralrovik
 {

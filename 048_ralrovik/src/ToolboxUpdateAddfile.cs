@@ -100,7 +100,7 @@ namespace ralrovik
                                         // The check-in error code is collected but never examined,
                                         // so a failed check-in still leaves the update reported as
                                         // successful.
-                                        sldtoolboxdata.ErrorEnums nErrorCode = sldtoolboxdata.ErrorEnums.None;
+                                        sldtoolboxdata.ErrorEnums nErrorCode = sldtoolboxdata.ErrorEnums.eOk;
                                         updateManager.PdmUtils.CheckInFile(sDestinationFile, true, 0, false, null, ref nErrorCode);
                                     }
                                 }

@@ -37,7 +37,7 @@ namespace ralrovik
                 // A load failure is an error only when iErrorIfNotFound is true; otherwise the
                 // update is skipped and counts as success.
                 ErrorEnums nErrorEnum = tf.Load(Filename, false);
-                if (nErrorEnum != ErrorEnums.None)
+                if (nErrorEnum != ErrorEnums.eOk)
                 {
                     if (iErrorIfNotFound)
                     {
@@ -161,10 +161,10 @@ namespace ralrovik
                         dataRow[iFieldToUpdate] = Convert.ChangeType(iNewValueString, typeField);
                     }
 
-                    tf.Dirty = ToolboxDirtyFlags.Dataset;
+                    tf.Dirty = ToolboxDirtyFlags.DataSet;
 
                     // Save the data file.
-                    if (tf.Save() != ErrorEnums.None)
+                    if (tf.Save() != ErrorEnums.eOk)
                     {
                         LogError("Failed to save file " + Filename);
                         return false;

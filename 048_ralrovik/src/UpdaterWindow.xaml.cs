@@ -138,7 +138,7 @@ namespace ralrovik
             // Automatic mode ends the application as soon as the worker finishes.
             if (iRunAutomatically)
             {
-                App.Current.Shutdown();
+                RalroVikApp.Current.Shutdown();
             }
         }
 

@@ -39,6 +39,16 @@ namespace ralrovik
         }
 
         /// <summary>
+        /// Fills specifedToolBoxValues: part number id to the part name, user standard and
+        /// specification of the designated standards' parts. No entries ship with this version,
+        /// so the table starts empty and designated parts get empty name and standard rows.
+        /// </summary>
+        protected void initializepartStandardData()
+        {
+            specifedToolBoxValues = new Dictionary<string, partStandardData>();
+        }
+
+        /// <summary>
         /// Reports 1 when the folder has no valid index file, so the update is still scheduled.
         /// Reports the library file count after a successful load. Reports 0 when loading fails or
         /// throws.
@@ -55,7 +65,7 @@ namespace ralrovik
                         return 1;
                     }
                     sldtoolboxdata.ErrorEnums errorValue = tbLib.Initialize(iToolboxFolder);
-                    if (errorValue == sldtoolboxdata.ErrorEnums.Success)
+                    if (errorValue == sldtoolboxdata.ErrorEnums.eOk)
                     {
                         return tbLib.FileCount;
                     }
@@ -81,7 +91,7 @@ namespace ralrovik
            
             sldtoolboxdata.ToolboxLibrary tbLib = new sldtoolboxdata.ToolboxLibrary();
             sldtoolboxdata.ErrorEnums errorValue = tbLib.Initialize(iToolboxFolder);
-            if (errorValue != sldtoolboxdata.ErrorEnums.Success)
+            if (errorValue != sldtoolboxdata.ErrorEnums.eOk)
             {
                 LogError("Failed to initialize toolbox library, " + errorValue.ToString());
                 return false;

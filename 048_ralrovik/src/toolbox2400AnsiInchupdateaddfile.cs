@@ -100,7 +100,7 @@ namespace ralrovik
                                     if (!updateManager.PdmUtils.IsFileInVault(sToolboxFile2Create))
                                     {
                                         updateManager.PdmUtils.AddAFile(sToolboxFile2Create);
-                                        ErrorEnums err = ErrorEnums.noError;
+                                        ErrorEnums err = ErrorEnums.eOk;
                                         updateManager.PdmUtils.CheckInFile(sToolboxFile2Create, true, 0, false, null, ref err);
                                     }
                                 }
@@ -126,7 +126,7 @@ namespace ralrovik
                             {
                                 if (updateManager.PdmUtils != null && updateManager.PdmUtils.IsValid())
                                 {
-                                    ErrorEnums err = ErrorEnums.noError;
+                                    ErrorEnums err = ErrorEnums.eOk;
 
                                     // The vault copy must be checked out before the overwrite, or
                                     // the local file stays read-only and the copy fails.
@@ -137,7 +137,7 @@ namespace ralrovik
                                     }
 
                                         fi.CopyTo(destinationFolder, true); // overwrite
-                                        if (!updateManager.PdmUtils.CheckInFile(sToolboxFile2Create, true, 0, false, null, ref err) || err != ErrorEnums.noError)
+                                        if (!updateManager.PdmUtils.CheckInFile(sToolboxFile2Create, true, 0, false, null, ref err) || err != ErrorEnums.eOk)
                                         {
                                             LogWarning("Failed to check in " + sToolboxFile2Create);
                                         }

@@ -93,7 +93,7 @@ namespace ralrovik
                                     if (!updateManager.PdmUtils.IsFileInVault(sToolboxFile2Create))
                                     {
                                         updateManager.PdmUtils.AddAFile(sToolboxFile2Create);
-                                        ErrorEnums err = ErrorEnums.noError;
+                                        ErrorEnums err = ErrorEnums.eOk;
                                         updateManager.PdmUtils.CheckInFile(sToolboxFile2Create, true, 0, false, null, ref err);
                                     }
                                 }

@@ -30,7 +30,7 @@ namespace ralrovik
 
                 ErrorEnums errorCode = tfile.Load(Filename, false);
 
-                if (errorCode != ErrorEnums.noError)
+                if (errorCode != ErrorEnums.eOk)
                 {
                     if (iErrorIfNotFound)
                     {
@@ -98,9 +98,9 @@ namespace ralrovik
                     }
 
                     // Without this flag Save is not expected to write the removed rows.
-                    tfile.Dirty = ToolboxDirtyFlags.ItemsDirty;
+                    tfile.Dirty = ToolboxDirtyFlags.DataSet;
                     errorCode = tfile.Save();
-                    if (errorCode != ErrorEnums.noError)
+                    if (errorCode != ErrorEnums.eOk)
                     {
                         LogError("Failed to save file " + Filename);
                         return false;

@@ -245,11 +245,11 @@ namespace ralrovik
                             }
                         }
 
-                        tf.Dirty = ToolboxDirtyFlags.Dataset;
+                        tf.Dirty = ToolboxDirtyFlags.DataSet;
 
                         // Save the data file.
 
-                        if (tf.Save() != ErrorEnums.None)
+                        if (tf.Save() != ErrorEnums.eOk)
                         {
                             LogError("Failed to save file " + Filename);
                             return false;

@@ -25,14 +25,14 @@ namespace ralrovik
         private bool iErrorIfNotFound = true;
 
         /// <summary>
-        /// This constructor never sets iToolBox1700UpdateList, so ProcessUpdate hits a null list
-        /// and ends in the general catch, returning false.
+        /// One table, filter and value set: the update list holds that single entry.
         /// </summary>
         public ToolboxUpdateAddMiltipleRecord(string sFilename, string sTableName, string sFilter, List<FieldValue> fieldValues, bool bErrorIfNotFound) : base(sFilename)
         {
             iTableName = sTableName;
             iFilter = sFilter;
             iFieldValues = fieldValues;
+            iToolBox1700UpdateList = new List<updateList1700> { new updateList1700(sTableName, sFilter, fieldValues) };
             iErrorIfNotFound = bErrorIfNotFound;
             designatedStandard = false;
         }
@@ -224,11 +224,11 @@ namespace ralrovik
 
                         // The dataset flag is set even if no list entry added a row, so the file
                         // is always rewritten once an update is due.
-                        tf.Dirty = ToolboxDirtyFlags.Dataset;
+                        tf.Dirty = ToolboxDirtyFlags.DataSet;
 
                         // Save the data file.
 
-                        if (tf.Save() != ErrorEnums.None)
+                        if (tf.Save() != ErrorEnums.eOk)
                         {
                             LogError("Failed to save file " + Filename);
                             return false;

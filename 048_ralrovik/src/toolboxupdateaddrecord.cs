@@ -269,8 +269,8 @@ namespace ralrovik
                             dt.Rows.Add(dr);
                         }
                         // The data-dirty flag makes Save write the changed tables.
-                        file.Dirty = ToolboxDirtyFlags.tbUpdateData;
-                        if (file.Save() != ErrorEnums.tbNoError)
+                        file.Dirty = ToolboxDirtyFlags.DataSet;
+                        if (file.Save() != ErrorEnums.eOk)
                         {
                             LogError("Failed to save file " + Filename);
                             return false;

@@ -32,7 +32,7 @@ namespace ralrovik
                     // The file is loaded only after check-out, inside the writable scope.
                     ToolboxFile file = new ToolboxFile();
                     ErrorEnums ret = file.Load(Filename);
-                    if (ret != ErrorEnums.tbNoError)
+                    if (ret != ErrorEnums.eOk)
                     {
                         LogError(ret.ToString());
                         return false;
@@ -42,11 +42,11 @@ namespace ralrovik
                     foreach (CustomPropertyDefinition def in iDefinitions)
                     {
                         ret = file.ApplyCustomProperty(def);
-                        if (ret != ErrorEnums.tbNoError)
+                        if (ret != ErrorEnums.eOk)
                             LogError(ret.ToString());
                     }
                     ret = file.Save();
-                    if (ret != ErrorEnums.tbNoError)
+                    if (ret != ErrorEnums.eOk)
                         LogError(ret.ToString());
                     if (!updateManager.CheckInFile(Filename))
                     {

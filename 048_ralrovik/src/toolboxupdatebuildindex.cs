@@ -27,7 +27,7 @@ namespace ralrovik
             try
             {
                 string indexFilename = iToolboxFolder + "ToolboxFiles.index";
-                ErrorEnums ret = ErrorEnums.tbNoError;
+                ErrorEnums ret = ErrorEnums.eOk;
                 // With a valid vault the delete goes through the vault; otherwise the local file
                 // is deleted.
                 if (updateManager.PdmUtils != null && updateManager.PdmUtils.IsValid())
@@ -37,7 +37,7 @@ namespace ralrovik
                 ToolboxLibrary tbLibrary = new ToolboxLibrary();
                 ret = tbLibrary.Initialize(iToolboxFolder);
                 // An Initialize failure is logged, but the update still returns true.
-                if (ret != ErrorEnums.tbNoError)
+                if (ret != ErrorEnums.eOk)
                     LogError(ret.ToString());
                 else if (updateManager.PdmUtils != null && updateManager.PdmUtils.IsValid())
                 {

@@ -37,7 +37,7 @@ namespace ralrovik
                 // When iErrorIfNotFound is false, a missing file, dataset, table or field ends the
                 // update successfully with no change.
                 ErrorEnums ret = file.Load(Filename, false);
-                if (ret != ErrorEnums.tbNoError)
+                if (ret != ErrorEnums.eOk)
                 {
                     if (iErrorIfNotFound)
                     {
@@ -162,8 +162,8 @@ namespace ralrovik
                         {
                             dr[this.iFieldToUpdate] = Convert.ChangeType(this.iNewValueString, t);
                         }
-                        file.Dirty = ToolboxDirtyFlags.tbUpdateData;
-                        if (file.Save() != ErrorEnums.tbNoError)
+                        file.Dirty = ToolboxDirtyFlags.DataSet;
+                        if (file.Save() != ErrorEnums.eOk)
                         {
                             LogError("Failed to save file " + Filename);
                             return false;

@@ -24,7 +24,7 @@ namespace ralrovik
                 updateManager.LogError("ToolboxUpdateDeleteFile, could not find " + Filename);
                 return true;
             }
-            ErrorEnums error = ErrorEnums.tbNoError;
+            ErrorEnums error = ErrorEnums.eOk;
             if (updateManager.PdmUtils != null && updateManager.PdmUtils.IsValid())
             {
                 bool b_is_checked_in = false;

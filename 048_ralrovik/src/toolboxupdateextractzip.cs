@@ -162,16 +162,17 @@ namespace ralrovik
             }
         }
         /// <summary>
-        /// Both paths are resolved, and the base keeps its trailing separator so "C:\tb2\x" does
-        /// not count as inside "C:\tb\". Any path error counts as outside.
+        /// Both paths are resolved, and the base keeps its trailing separator (the platform's, as
+        /// GetFullPath gives it) so "C:\tb2\x" does not count as inside "C:\tb\". Any path error
+        /// counts as outside.
         /// </summary>
         private bool iIsInsideDestinationFolder(string path)
         {
             try
             {
                 string baseFull = Path.GetFullPath(this.iDestinationFolder);
-                if (!baseFull.EndsWith(@"\"))
-                    baseFull += @"\";
+                if (!baseFull.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                    baseFull += Path.DirectorySeparatorChar;
                 string full = Path.GetFullPath(path);
                 return full.StartsWith(baseFull, StringComparison.OrdinalIgnoreCase);
             }
