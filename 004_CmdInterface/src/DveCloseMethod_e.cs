@@ -8,6 +8,8 @@ namespace CmdInterface
 	{
 		eInternal = 0,
 		eExternal,
-		eAbort
+		eAbort,
+		// The name the couplers' Abort uses.
+		CANCEL = eAbort
 	};
 }

@@ -44,6 +44,11 @@ namespace IxreLor
 			}
 		}
 
+		/// <summary>
+		/// True if this wrapper references nothing, i.e. stands for no selection.
+		/// </summary>
+		public unsafe bool IsNull => RefWrapper == null;
+
 		int m_SelectionIndex;
 		public int SelectionIndex
 		{
