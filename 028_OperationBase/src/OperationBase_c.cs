@@ -170,7 +170,7 @@ namespace OperationBase
             if (propertyPath != null)
             {
                 parentPacket.OnLastPropertyChanged(propertyPath,
-                    PropertyChangeType_e.API_MODIFY, this.Request);
+                    PropertyChangeType_e.eSwitchPacketTypes, this.Request);
             }
 
         }

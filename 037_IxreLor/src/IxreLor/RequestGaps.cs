@@ -76,6 +76,15 @@ namespace IxreLor
 {
     public abstract partial class FeatureRequest_c
     {
+        /// <summary>
+        /// Forgets the feature a failed creation left behind, so the next apply creates a new one.
+        /// </summary>
+        public virtual void DeleteFeatureInProgress()
+        {
+            m_coreFeatureList[0] = new CoreFeature_c();
+            m_coreFeature = m_coreFeatureList[0];
+        }
+
         /// <summary>Hands a packet's XML to the host's journal.</summary>
         private unsafe void JournalOut(byte[] xml)
         {
