@@ -2462,13 +2462,5 @@ namespace ralrovik
                 iFilesToDelete = value;
             }
         }
-
-        private RalroVikApp App
-        {
-            get
-            {
-                return System.Windows.Application.Current as RalroVikApp;
-            }
-        }
     }
 }
