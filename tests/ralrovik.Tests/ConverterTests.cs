@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using System.Linq;
+using ralrovik;
+using Xunit;
+
+namespace ralrovik.Tests
+{
+    /// <summary>
+    /// Converters run in their package by the manager: each writes the package of its steps from
+    /// the library folder (and browser database), and the manager processes it in the same run.
+    /// </summary>
+    public class ConverterTests : IDisposable
+    {
+        readonly TestToolbox _tb = new TestToolbox();
+
+        public void Dispose()
+        {
+            _tb.Dispose();
+        }
+
+        static bool IsReadOnly(string file)
+        {
+            return (File.GetAttributes(file) & FileAttributes.ReadOnly) != 0;
+        }
+
+        ToolboxUpdateFile Generated(ToolboxUpdateManager manager, string sFilename)
+        {
+            Assert.True(File.Exists(manager.ToolboxUpdateFolder + sFilename), File.ReadAllText(manager.LogFilename));
+            return manager.Updates.Single(f => f.Filename == sFilename);
+        }
+
+        [Fact]
+        public void ConvertToVer1604MarksTheLibraryReadOnlyAndFixesPinGrids()
+        {
+            string nut = _tb.Part("iso/nuts/hex nut.sldprt", "HNUT_PN");
+            string pin = _tb.Part("iso/pins/parallel pin.sldprt", "PARALLEL8735_ISO_PINS_PN");
+            string done = _tb.Part("iso/pins/done.sldprt", "DONE_PN");
+            File.SetAttributes(done, FileAttributes.ReadOnly);
+            ToolboxUpdateManager manager = _tb.Manager();
+            ConvertToVer1604 converter = new ConvertToVer1604();
+            StepTests.Run(manager, converter);
+
+            ToolboxUpdateFile package = Generated(manager, "1605_Update.tbox");
+            Assert.Equal(2, package.Updates.OfType<ToolboxUpdateSetFileReadOnly>().Count());
+            Assert.Equal(2, package.Updates.OfType<ToolboxUpdateChangeRecordValue>().Count(u => u.Filename.EndsWith("parallel pin.sldprt")));
+            Assert.Equal(UpdateState.eCompleted, package.UpdateState);
+            Assert.True(IsReadOnly(nut) && IsReadOnly(pin));
+        }
+
+        [Fact]
+        public void ConvertToVer2400AddsTheMissingAnsiParts()
+        {
+            _tb.Part("ansi inch/nuts/wing nuts/type b1 wing nut_ai.sldprt", "AI_TYPE_B1_WING_NUT_PN");
+            string content = _tb.Part("tmp/nut.sldprt", "CONTENT_PN");
+            _tb.Zip("ansi_inch.zip", content, "ansi inch/nuts/wing nuts/type a wing nut_ai.SLDPRT");
+            ToolboxUpdateManager manager = _tb.Manager();
+            StepTests.Run(manager, new ConvertToVer2400(_tb.Folder));
+
+            ToolboxUpdateFile package = Generated(manager, "2401_Update.tbox.gz");
+            toolbox2400AnsiInchupdateaddfile[] inch = package.Updates.OfType<toolbox2400AnsiInchupdateaddfile>().ToArray();
+            Assert.Contains(inch, u => u.DestinationFilename == "\\ansi inch\\nuts\\wing nuts\\type a wing nut_ai.SLDPRT" && u.UpdateState == UpdateState.eCompleted);
+            Assert.DoesNotContain(inch, u => u.DestinationFilename.Contains("type b1 wing nut"));
+            Assert.NotEmpty(package.Updates.OfType<toolbox2400AnsiMetricupdateaddfile>());
+            Assert.True(File.Exists(_tb.Browser + "ansi inch/nuts/wing nuts/type a wing nut_ai.SLDPRT"));
+            Assert.Contains("Could not find Zip", package.ErrorString);
+        }
+
+        [Fact]
+        public void ConvertToVer1600MovesPartsIntoFastenerFoldersAndRestoresMissingOnes()
+        {
+            string nut = _tb.Part("iso/nuts/hex nut_iso.sldprt", "HNUT_ISO_PN");
+            _tb.Zip("iso.zip", nut, "iso/nuts/thin nut_iso.sldprt");
+            _tb.Sql("create table [version] (CurrentVersion text)",
+                "insert into [version] values ('16.0')",
+                "create table [standards] (Name text, CategoryID text, TypeID text, IsToolbox integer, Protected integer, TableNamePrefix text, DefaultUnits text, SmartFastenerComponentTables text)",
+                "insert into [standards] values ('ISO', 'ISO_Categories', 'ISO_Types', 1, 0, 'ISO_', 'Metric', '')",
+                "insert into [standards] values ('PEM', 'PEM_Categories', 'PEM_Types', 1, 1, 'PEM_', 'Metric', '')",
+                "create table [ISO_Categories] (Name text, TypeID text)",
+                "insert into [ISO_Categories] values ('Nuts', 'ISO_NUTS')",
+                "create table [ISO_Types] (id text, Name text, CategoryID text)",
+                "insert into [ISO_Types] values ('HNUT', 'Hex Nuts', 'ISO_NUTS')",
+                "create table [ISO_NUTS] (id text, filename text, partnumberid text, AltFilename text, title text, StackComponent text, enabled integer, PartUnits text, configurationtable text, datatable text, DataTableSortField text)",
+                "insert into [ISO_NUTS] values ('HNUT', 'iso\\nuts\\hex nut_iso.sldprt', 'HNUT_ISO_PN', '', 'Hex Nut', 'False', 1, '', '?_HNUT_CFG', '?_HNUT_DATA', 'size')",
+                "insert into [ISO_NUTS] values ('HNUT', 'iso\\nuts\\thin nut_iso.sldprt', 'TNUT_ISO_PN', '', 'Thin Nut', 'False', 1, '', '?_HNUT_CFG', '?_HNUT_DATA', 'size')",
+                "create table [ISO_HNUT_CFG] (grid_item_number integer, grid_item_name text, grid_item_type text, controller integer, altdatasource text, valuelist text, relationfield text, orderby text, parameterid text)",
+                "insert into [ISO_HNUT_CFG] values (1, 'Size', 'STRING_COMBO', 1, '', '{[size]}', '', '', '1')",
+                "create table [ISO_HNUT_DATA] (enabled integer, size text)",
+                "insert into [ISO_HNUT_DATA] values (1, 'M6')");
+            ToolboxUpdateManager manager = _tb.Manager();
+            ConvertToVer1600 converter = new ConvertToVer1600(_tb.Folder, _tb.Database);
+            StepTests.Run(manager, converter);
+
+            ToolboxUpdateFile package = Generated(manager, "1601_Convert ISO.tbox");
+            Assert.False(File.Exists(manager.ToolboxUpdateFolder + "1601_Convert PEM.tbox"));
+            Assert.Contains("Ignoring standard PEM", File.ReadAllText(manager.LogFilename));
+            ToolboxUpdateMoveFile move = package.Updates.OfType<ToolboxUpdateMoveFile>().Single();
+            Assert.Equal(UpdateState.eCompleted, move.UpdateState);
+            Assert.True(File.Exists(_tb.Browser + "iso/nuts/Hex Nuts/hex nut_iso.sldprt"));
+            Assert.False(File.Exists(nut));
+            Assert.Equal(UpdateState.eCompleted, package.Updates.OfType<ToolboxUpdateExtractZip>().Single().UpdateState);
+            Assert.True(File.Exists(_tb.Browser + "iso/nuts/thin nut_iso.sldprt"));
+            // The dataset step needs ole32 structured storage (ConvertDb.DoesTboxComponentStorageExist),
+            // which this machine lacks: the converter records the failure and queues no dataset.
+            Assert.Empty(package.Updates.OfType<ToolboxUpdateReplaceDataset>());
+            Assert.Equal(UpdateState.eEncounteredError, converter.UpdateState);
+        }
+    }
+}
