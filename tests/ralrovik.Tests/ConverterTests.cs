@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using ralrovik;
@@ -64,6 +65,27 @@ namespace ralrovik.Tests
             Assert.NotEmpty(package.Updates.OfType<toolbox2400AnsiMetricupdateaddfile>());
             Assert.True(File.Exists(_tb.Browser + "ansi inch/nuts/wing nuts/type a wing nut_ai.SLDPRT"));
             Assert.Contains("Could not find Zip", package.ErrorString);
+        }
+
+        [Fact]
+        public void ConvertToVer1702FillsMissingNutDiameters()
+        {
+            string nut = _tb.Part("mil/nuts/hex nut_mil.sldprt", "HND_MIL_NUTS_PN", ds =>
+            {
+                DataTable main = ds.Tables["MainData"];
+                main.Columns.Add("diameter", typeof(string));
+                main.Rows.Add("#4", true, "");
+                main.Rows.Add("1/2", true, "0.5");
+            });
+            _tb.Sql("create table [version] (CurrentVersion text)");
+            ToolboxUpdateManager manager = _tb.Manager();
+            StepTests.Run(manager, new ConvertToVer1702(_tb.Folder, _tb.Database));
+
+            ToolboxUpdateFile package = Generated(manager, "1703_Update.tbox");
+            Assert.Equal(UpdateState.eCompleted, package.UpdateState);
+            DataTable result = TestToolbox.Read(nut).Tables["MainData"];
+            Assert.Equal("0.112", result.Select("size='#4'")[0]["diameter"]);
+            Assert.Equal("0.5", result.Select("size='1/2'")[0]["diameter"]);
         }
 
         [Fact]

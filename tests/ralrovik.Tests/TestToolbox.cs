@@ -35,7 +35,7 @@ namespace ralrovik.Tests
         /// <summary>
         /// A hex nut part: properties, a config grid with rules 1 and 999, and MainData sizes.
         /// </summary>
-        public string Part(string sRelative, string sPartNumberID)
+        public string Part(string sRelative, string sPartNumberID, Action<DataSet> change = null)
         {
             string file = Browser + sRelative;
             Directory.CreateDirectory(Path.GetDirectoryName(file));
@@ -62,6 +62,8 @@ namespace ralrovik.Tests
             main.Columns.Add("Enabled", typeof(bool));
             main.Rows.Add("M6", true);
             main.Rows.Add("M8", true);
+            if (change != null)
+                change(ds);
             using (RootStorage.Create(file)) { }
             if (new ToolboxStorage(file).WriteDataset(ref ds) != ErrorEnums.eOk)
                 throw new InvalidOperationException("part not written");
