@@ -69,7 +69,7 @@ namespace ContentBase
                 // ignored because of the break.
                 foreach (ToolboxCustomPropertyListItem cpli in this.CustomProperties)
                 {
-                    if (cpli.PropertyDefinition.Type == ePropertyTypes.COLOR_3D_ARGB_VALUE)
+                    if (cpli.PropertyDefinition.Type == CustomPropertyType.eColor)
                     {
                         this.AddConfigurableItem(new ConfigureColor(cpli, this));
                         break;

@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 
 using Microsoft.Office.Interop.Excel;
 
-using RsComLib;
 
 namespace ContentBase {
     /// <summary>

@@ -1,4 +1,3 @@
-using RsComLib;
 
 namespace ContentBase {
     /// <summary>

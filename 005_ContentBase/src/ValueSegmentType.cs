@@ -10,6 +10,7 @@ namespace ContentBase
         FieldValue,
         RuleValue,
         Conditional,
+        NotSolvedYet,
         None
     }
 }

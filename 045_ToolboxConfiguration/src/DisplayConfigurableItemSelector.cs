@@ -35,7 +35,7 @@ namespace ToolboxConfiguration
             {
                 return fe.FindResource("ConfigureFastenerProperties") as DataTemplate;
             }
-            if (item is sldtoolboxdata.CfgItemDataTable)
+            if (item is sldtoolboxdata.CfgItemDataTable || item is CfgItemHoleWizDataTable)
             {
                 return fe.FindResource("ConfigureDataGrid") as DataTemplate;
             }
@@ -45,7 +45,7 @@ namespace ToolboxConfiguration
 
                 // Only the Any type gets a free text box. Every other custom property type gets a
                 // dropdown.
-                if (cpa.Definition.Type == sldtoolboxdata.CustomPropertyType.Any)
+                if (cpa.Definition.Type == sldtoolboxdata.CustomPropertyType.eInput)
                     return fe.FindResource("ConfigureCustomPropertiesInput") as DataTemplate; // editable
                 else
                     return fe.FindResource("ConfigureCustomPropertiesList") as DataTemplate; // dropdown

@@ -433,7 +433,7 @@ namespace ToolboxConfiguration
                                        continue;
                                     }
                                     if (cpProperty.CustomPropertyDefinition.NewCfgPerValue &&
-                                       cpProperty.CustomPropertyDefinition.Type == CustomPropertyType.List)
+                                       cpProperty.CustomPropertyDefinition.Type == CustomPropertyType.eChoiceList)
                                     {
                                        // The custom property is used to generate configurations
                                        // so any changes to it are ignored.
@@ -488,7 +488,7 @@ namespace ToolboxConfiguration
 
                      // This is a plain assignment, so it replaces any dirty flags already set
                      // instead of adding to them.
-                     theFastener.Dirty = ToolboxDirtyFlags.DirtyFlags_ComponentDataTable;
+                     theFastener.Dirty = ToolboxDirtyFlags.PartNumbers;
                   }
                }
                else

@@ -55,7 +55,7 @@ namespace ToolboxConfiguration
                                                     rsHoleTypes.Title,
                                                     rsHoleTypes.SWConst_Enum_Value,
                                                     rsHoleTypes.PartNumberID,
-                                                    rsHoleTypes.DataTableSortField,
+                                                    rsHoleTypes.GetFieldValue("DataTableSortField"),
                                                     rsHoleTypes.Enabled,
                                                      this));
 

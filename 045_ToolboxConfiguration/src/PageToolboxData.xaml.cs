@@ -285,7 +285,7 @@ namespace ToolboxConfiguration
             sldtbapi.ToolboxFile pTbFile = (sldtbapi.ToolboxFile)e.Argument;
             // Runs off the UI thread, so it must not touch controls. The worker is passed in so
             // the solver can honour CancelAsync.
-            pTbFile.Solver.SolveAllConfigs(_worker_thread);
+            pTbFile.Solver.SolveAllConfigs(_worker_thread, null);
         }
         #endregion
 
@@ -441,11 +441,11 @@ namespace ToolboxConfiguration
 
             // Both table types use the same title. Only a size table shows the confirmation
             // afterwards.
-            if (pCfgDataTable.DataTableType == sldtbapi.DataTableType_e.SIZE_TABLE)
+            if (pCfgDataTable.DataTableType == sldtbapi.DataTableType_e.eMasterTable)
             {
                 dialog.Title = App.GetResourceString(ResourceStrings.textTitleAddNewSize);
             }
-            else if (pCfgDataTable.DataTableType == sldtbapi.DataTableType_e.TWODSIZE_TABLE)
+            else if (pCfgDataTable.DataTableType == sldtbapi.DataTableType_e.eLengthTable)
             {
                 dialog.Title = App.GetResourceString(ResourceStrings.textTitleAddNewSize);
             }
@@ -455,7 +455,7 @@ namespace ToolboxConfiguration
             if (bResult == true)
             {
                 // Display a message confirming the new row was added
-                if (pCfgDataTable.DataTableType == sldtbapi.DataTableType_e.SIZE_TABLE)
+                if (pCfgDataTable.DataTableType == sldtbapi.DataTableType_e.eMasterTable)
                 {
                     TbMessageBox.ShowByKey(ResourceStrings.msgNewSizeAdded);
                 }
@@ -466,7 +466,7 @@ namespace ToolboxConfiguration
         private void OnDelete(object sender, System.Windows.RoutedEventArgs e)
         {
             string LockedFiles = string.Empty;
-            if (_current_selection.IsLocked(ref LockedFiles) == true)
+            if (_current_selection.IsLocked(ref LockedFiles, false) == true)
             {
                 TbMessageBox.Show("Error, these files are in use by another application: " + LockedFiles);
                 return;
@@ -608,16 +608,16 @@ namespace ToolboxConfiguration
                         return;
                     }
 
-                    sldtbapi.ErrorEnums errCode = sldtbapi.ErrorEnums.NO_ERROR;
+                    sldtbapi.ErrorEnums errCode = sldtbapi.ErrorEnums.eOk;
                     sldtbapi.ToolboxFile newFile = sldtbapi.ToolboxFile.CreateUserFile(dlgOpenDoc.FileName, ref errCode);
-                    if (errCode == sldtbapi.ErrorEnums.NO_ERROR)
+                    if (errCode == sldtbapi.ErrorEnums.eOk)
                     {
                         newFile.Parent = parent;
                         parent.Children.Add(newFile);
 
                         // Refresh my data by watching me...
-                        parent.Dirty = sldtbapi.ToolboxDirtyFlags.UNSURE_CHILDREN_CHANGED;
-                        parent.Dirty = sldtbapi.ToolboxDirtyFlags.CHILDREN_CHANGED;
+                        parent.Dirty = sldtbapi.ToolboxDirtyFlags.RequiresDirectoryRefresh;
+                        parent.Dirty = sldtbapi.ToolboxDirtyFlags.ChildDirty;
                     }
                     else
                     {
@@ -1002,7 +1002,7 @@ namespace ToolboxConfiguration
             if (_current_selection != null)
             {
                 string LockedFiles = string.Empty;
-                if (_current_selection.IsLocked(ref LockedFiles) == true)
+                if (_current_selection.IsLocked(ref LockedFiles, false) == true)
                 {
                     TbMessageBox.Show("Error, these files are in use by another application: " + LockedFiles);
                     return;
@@ -1328,7 +1328,7 @@ namespace ToolboxConfiguration
                 {
                     sldtbapi.ToolboxDirectory dir = _current_selection as sldtbapi.ToolboxDirectory;
                     sldtbapi.ErrorEnums errcode = dir.GetLatestFiles();
-                    if (errcode != sldtbapi.ErrorEnums.NO_ERROR)
+                    if (errcode != sldtbapi.ErrorEnums.eOk)
                     {
                         TbMessageBox.Show("Error getting files from PDM: " + errcode.ToString());
                     }

@@ -17,7 +17,7 @@ namespace ToolboxConfiguration
     class SwConfigBuilder
     {
         private ToolboxFile _the_fastener;
-        private PDMWEUtils _pdm;
+        private PDMWEToolBoxUtils _pdm;
         
         private
         IBelnezoWorks  _sldworks_app;
@@ -75,21 +75,21 @@ namespace ToolboxConfiguration
 
                     switch (anElement.FeatureType)
                     {
-                        case ModelFeatureType.mfUnsupported:
+                        case ModelFeatureType.eNone:
                             {
                                 break;
                             }
-                        case ModelFeatureType.mfCustomPropety:
+                        case ModelFeatureType.eCustomProperty:
                             {
                                 SetCustomPropertyValue(anElement.FeatureName, anElement.FeatureValue);
                                 break;
                             }
-                        case ModelFeatureType.mfDimension:
+                        case ModelFeatureType.eDimension:
                             {
                                 SetFeatureDimension(anElement.FeatureName, anElement.FeatureValue);
                                 break;
                             }
-                        case ModelFeatureType.mfSketcheFeature:
+                        case ModelFeatureType.eSuppression:
                             {
                                 // Only the exact lowercase text "suppressed" suppresses the
                                 // feature. Any other value unsuppresses it.
@@ -120,7 +120,7 @@ namespace ToolboxConfiguration
             // even when solving fails.
             FinishFastener();
 
-            return e == ErrorEnums.eSLSuccessful;
+            return e == ErrorEnums.eOk;
         }
 
         /// <summary>
@@ -189,7 +189,8 @@ namespace ToolboxConfiguration
                         File.SetAttributes(_master_filename, FileAttributes.ReadOnly);
                         newfolderid = 2;
                     }
-                    if (!_pdm.GetLatestFile(_master_filename, 0, newfolderid, ref sErrorMsg))
+                    ErrorEnums eGetLatest = ErrorEnums.eOk;
+                    if (!_pdm.GetLatestFile(_master_filename, 0, newfolderid, ref eGetLatest))
                     {
                         sErrorMsg = string.Format(App.GetResourceString(ResourceStrings.errPDMWEFailCheckOutMasterFile), _master_filename);
                         return false;
@@ -374,7 +375,7 @@ namespace ToolboxConfiguration
                     // it on disk.
                     if (File.Exists(sSaveAsFilenamepath))
                     {
-                        string sErrorMsg = "";
+                        ErrorEnums sErrorMsg = ErrorEnums.eOk;
                         _pdm.GetLatestFile(sSaveAsFilenamepath, 0, 2, ref sErrorMsg);
                     }
                     else
@@ -416,9 +417,9 @@ namespace ToolboxConfiguration
 
                 if (_pdm != null && _pdm.IsValid() && _pdm.CopiedPartsInVault)
                 {
-                    string sErrorMsg = "";
+                    ErrorEnums sErrorMsg = ErrorEnums.eOk;
                     _pdm.DeleteFile(_copy_filename, ref sErrorMsg);
-                    _pdm.CheckInFileList(ref _PDMWECheckInFileList, ref sErrorMsg);
+                    _pdm.CheckInFileList(ref _PDMWECheckInFileList, ref sErrorMsg, _worker_thread);
                 }
                 else
                 {
@@ -437,7 +438,7 @@ namespace ToolboxConfiguration
 
                 if (_pdm != null && _pdm.IsValid())
                 {
-                    string sErrorMsg = "";
+                    ErrorEnums sErrorMsg = ErrorEnums.eOk;
 
                     // The master is checked in only after SolidWorks has closed it.
                     _pdm.CheckInFile(_master_filename, true, 0, false, null, ref sErrorMsg);
@@ -566,24 +567,20 @@ namespace ToolboxConfiguration
 
                 switch (anElement.FeatureType)
                 {
-                    case ModelFeatureType.mfDimension:
+                    case ModelFeatureType.eDimension:
                         {
                             arrSpecification[5] = NumberUtil.ConverToDouble(anElement.FeatureValue);
                             // The English flag is the inverse of ConvertUnit.
                             arrSpecification[6] = !anElement.ConvertUnit;
                             break;
                         }
-                    case ModelFeatureType.mfSketcheFeature:
+                    case ModelFeatureType.eSuppression:
                         {
                             // For sketch features, slot 4 holds a bool in place of the text value.
                             arrSpecification[4] = (anElement.FeatureValue == "suppressed");
                             break;
                         }
-                    case ModelFeatureType.mfSketch:
-                        {
-                            break;
-                        }
-                    case ModelFeatureType.mfCustomPropety:
+                    case ModelFeatureType.eCustomProperty:
                         {
                             break;
                         }

@@ -6,6 +6,9 @@ using System.Windows.Threading;
 using System.Xml.Serialization;
 using System.IO;
 using sldtoolboxdata;
+using ToolboxSettingRS = ContentBase.ToolboxSettingRS;
+using SFSettingsRS = ContentBase.SFSettingsRS;
+using SFGenericsRS = ContentBase.SFGenericsRS;
 
 namespace ToolboxConfiguration
 {
@@ -1306,9 +1309,9 @@ namespace ToolboxConfiguration
                 // An entry matches when the fastener's HoleCallout property equals its standard
                 // name. The first match takes the new part number ID; otherwise a new entry is
                 // appended.
-                if (fast.GetProperty(ToolboxProperties.HoleCallout) == setting.Standard)
+                if (fast.GetProperty(ToolboxProperties.TBOX_Standard) == setting.Standard)
                 {
-                    setting.PartNumberID = fast.GetProperty(ToolboxProperties.PartNumberID);
+                    setting.PartNumberID = fast.GetProperty(ToolboxProperties.TBOX_PartNumberID);
                     return;
                 }
             }

@@ -44,7 +44,7 @@ namespace ToolboxConfiguration
 
             var result = _custprop.IsValid();
 
-            if (result != ErrorEnums.NONE)
+            if (result != ErrorEnums.eOk)
             {
                 // A ref argument must be initialised. When no resource maps to the error, the enum
                 // name itself is shown instead.
@@ -152,6 +152,7 @@ namespace ToolboxConfiguration
 
         private void OnInitWindow(object sender, RoutedEventArgs e)
         {
+            (_custprop.Type == CustomPropertyType.eChoiceList ? radioChoiceListMode : radioTextboxMode).IsChecked = true;
             setControlStates();
 			textName.Focus();
         }
@@ -181,6 +182,8 @@ namespace ToolboxConfiguration
 
         private void OnChangeType(object sender, RoutedEventArgs e)
         {
+            CustomPropertyType eType = radioChoiceListMode.IsChecked == true ? CustomPropertyType.eChoiceList : CustomPropertyType.eInput;
+            if (_custprop.Type != eType) _custprop.Type = eType;
             setControlStates();
         }
 

@@ -77,7 +77,7 @@ namespace ToolboxConfiguration
         void _worker_thread_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             iSaveResults = iLibrary.Save(_worker_thread);
-            if (iSaveResults != sldtoolboxdata.ErrorEnums.eNone)
+            if (iSaveResults != sldtoolboxdata.ErrorEnums.eOk)
             {
                 // ErrorString stays null when the save returns eNone.
                 iErrorString = iLibrary.ErrorMessages;

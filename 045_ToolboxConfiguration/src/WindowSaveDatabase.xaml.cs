@@ -10,9 +10,9 @@ namespace ToolboxConfiguration
     {
         System.ComponentModel.BackgroundWorker _worker_thread;
         string  iFile;
-        PDMWEUtils iPdm;
+        sldtoolboxdata.PDMWEToolBoxUtils iPdm;
 
-        public WindowSaveDatabase(PDMWEUtils pdm, string sFile)
+        public WindowSaveDatabase(sldtoolboxdata.PDMWEToolBoxUtils pdm, string sFile)
         {
             this.Owner = App.MainWindow;
             this.InitializeComponent();
@@ -58,7 +58,7 @@ namespace ToolboxConfiguration
         /// </summary>
         void _worker_thread_CheckIn_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            string sErrorMsg = "";
+            sldtoolboxdata.ErrorEnums sErrorMsg = sldtoolboxdata.ErrorEnums.eOk;
             
             long lLibId =0;
             if (iPdm.CheckInFile(iFile,

@@ -27,6 +27,10 @@ namespace sldtoolboxdata
         private CustomPropertyDefinition _definition;
         [NonSerialized]
         private PropertyChangedEventHandler _propertyChangeEvent;
+        [NonSerialized]
+        private SwMaterialsCollection _materials;
+        [NonSerialized]
+        private bool _popup_open;
 
         /// <summary>
         /// A value read from storage: enabled and saved.
@@ -111,6 +115,31 @@ namespace sldtoolboxdata
         {
             get { return _deleted; }
             set { _deleted = value; }
+        }
+
+        /// <summary>
+        /// The materials offered for this value, read when first asked for.
+        /// </summary>
+        public SwMaterialsCollection Materials
+        {
+            get { return _materials; }
+            set { _materials = value; }
+        }
+
+        /// <summary>
+        /// Whether the material list of this value is shown; changes no data.
+        /// </summary>
+        public bool PopupOpen
+        {
+            get { return _popup_open; }
+            set
+            {
+                _popup_open = value;
+                if (_propertyChangeEvent != null)
+                {
+                    _propertyChangeEvent(this, new PropertyChangedEventArgs("PopupOpen"));
+                }
+            }
         }
 
         public bool Saved

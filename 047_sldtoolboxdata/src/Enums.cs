@@ -56,6 +56,10 @@ namespace sldtoolboxdata
         TBOX_StackComponent,
         TBOX_CustomConfigName,
         TBOX_CustomDesignation,
+        // read by the configuration tool; parts that do not carry them give an empty value
+        VENDOR_NAME,
+        TOOLBOX_FILE_PROP_MEMBER_PART_FAMILY,
+        TOOLBOX_FILE_PROP_MEMBER_PART_TYPE,
     }
 
     /// <summary>

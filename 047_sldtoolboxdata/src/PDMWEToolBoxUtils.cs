@@ -399,6 +399,15 @@ namespace sldtoolboxdata
 			m_sFilePath = string.Empty;
 		}
 
+		/// <summary>
+		/// True when the folder that parts made per size are saved to (the copy-part folder of
+		/// the toolbox settings) is a folder of this vault.
+		/// </summary>
+		public bool CopiedPartsInVault
+		{
+			get { return IsValid() && m_pVault.GetFolderFromPath(new ToolboxSettings().CopyPartFolder) != null; }
+		}
+
 		public bool IsValid()
 		{
 			return (m_pVault != null && m_pRootFolder != null && !String.IsNullOrEmpty(m_sVaultName) && !String.IsNullOrEmpty(m_sRootFolder) && m_bSuccessLogin);

@@ -685,6 +685,14 @@ namespace sldtoolboxdata
     /// </summary>
     public class SFGenericSetting
     {
+        /// <summary>
+        /// A library part as generic fastener of its standard; it is found by part number id.
+        /// </summary>
+        public SFGenericSetting(ToolboxFile fast)
+            : this(fast.GetProperty(ToolboxProperties.TBOX_Standard), "~~~" + fast.PartNumberID)
+        {
+        }
+
         public SFGenericSetting(string sStandardName, string sFastenerString)
         {
             // Needs at least four '~'-separated fields; extra fields are ignored and a null string

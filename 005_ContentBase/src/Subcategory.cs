@@ -1,0 +1,69 @@
+namespace ContentBase
+{
+    /// <summary>
+    /// A subcategory (row of the standard's TypeID table). Its fasteners are the rows of the
+    /// category's fastener table whose [id] is this subcategory's ID.
+    /// </summary>
+    public class Subcategory : DisplayObjectBase
+    {
+        string _id;
+
+        public Subcategory(DbRecordset rs)
+        {
+            _id = rs.GetFieldValue("ID");
+            _name = rs.GetFieldValue("Name");
+            _enabled = rs.GetFieldValueBool("Enabled");
+        }
+
+        /// <summary>
+        /// False when the row has no ID or its fasteners cannot be read.
+        /// </summary>
+        public bool LoadSubcategory()
+        {
+            if (string.IsNullOrEmpty(_id))
+                return false;
+            Standard std = Standard;
+            string sTable = Category.TypeID;
+            using (DbRecordset rs = new DbRecordset(Database))
+            {
+                if (!rs.Open("select * from [" + sTable + "] where [id]='" + _id.Replace("'", "''") + "'"))
+                    return false;
+                while (!rs.IsEOF())
+                {
+                    FastenerDataset dataset = new FastenerDataset(rs.GetFieldValue("PartNumberID"));
+                    dataset.ReadFastenerRecord(Database, std.Name, std.TableNamePrefix, sTable, rs.GetFieldValue("Name"), rs.GetFieldValue("ConfigurationTable"), rs.GetFieldValue("DataTable"));
+                    AddChild(new Fastener(dataset));
+                    rs.MoveNext();
+                }
+            }
+            return true;
+        }
+
+        public override void InitConfigurableItems()
+        {
+        }
+
+        public override bool Save()
+        {
+            bool bResult = SaveChildren();
+            if (IsDirty)
+            {
+                string sErr = "";
+                if (!Database.ExecuteSQL("update [" + Standard.TypeID + "] set [enabled]=" + Enabled.ToString() + " where [ID]='" + _id.Replace("'", "''") + "'", ref sErr))
+                    bResult = false;
+                IsDirty = false;
+            }
+            return bResult;
+        }
+
+        public override bool IsSubcategory
+        {
+            get { return true; }
+        }
+
+        public string ID
+        {
+            get { return _id; }
+        }
+    }
+}
