@@ -755,8 +755,8 @@ namespace DveSupport
             CloseToolTip();
             if (status != null)
             {
-                if (status.StatusDisplayType.Equals(CoreDisplayType_e.CORE_STATUS_DISPLAY_IN_INSTANT) ||
-                    status.StatusDisplayType.Equals(CoreDisplayType_e.CORE_STATUS_DISPLAY_AT_MOUSE))
+                if (status.StatusDisplayType.Equals(CoreDisplayType_e.ToolTip) ||
+                    status.StatusDisplayType.Equals(CoreDisplayType_e.ModelViewToolTip))
                 {
                     // A resource key takes priority over the message text the status already
                     // carries.
@@ -767,7 +767,7 @@ namespace DveSupport
                     m_toolTip = new ToolTipBubble_c(m_iRes,status); 
                     if (element == null)
                     {
-                        if (status.StatusDisplayType.Equals(CoreDisplayType_e.CORE_STATUS_DISPLAY_IN_INSTANT))
+                        if (status.StatusDisplayType.Equals(CoreDisplayType_e.ToolTip))
                         {
                             m_toolTip.PlacementTarget = this;
 
@@ -802,18 +802,18 @@ namespace DveSupport
         /// </summary>
         public bool DisplayMessageBox(CoreStatus_c status)
         {
-            // Only the information and warning icons create a message box.
-            if (status == null || status.Severity == CoreSeverity_e.CORE_SEVERITY_NOTE)
+            // The warning icon gives a warning box, no icon a plain one.
+            if (status == null || status.Severity == CoreSeverity_e.Ok)
                 return true;
 
             MessageBox_c message = null;
-            if (status.MessageBoxIcon == CoreMessageIcon_e.CORE_MB_INFORMATION)
+            if (status.MessageBoxIcon == CoreMessageIcon_e.NoIcon)
             {
-                message = new MessageBox_c(MessageBoxIcon_e.INFORMATION);
+                message = new MessageBox_c(MessageBoxIcon_e.NoIcon);
             }
-            else if (status.MessageBoxIcon == CoreMessageIcon_e.CORE_MB_WARNING)
+            else if (status.MessageBoxIcon == CoreMessageIcon_e.WarningIcon)
             {
-                message = new MessageBox_c(MessageBoxIcon_e.WARNING);
+                message = new MessageBox_c(MessageBoxIcon_e.WarningIcon);
             }
            
             if (status.ResourceKey == null || status.ResourceKey == "")
@@ -824,8 +824,8 @@ namespace DveSupport
             {
                 message.Message = FindStringResource(status.ResourceKey);
             }
-            if (status.StatusDisplayType == CoreDisplayType_e.CORE_STATUS_DISPLAY_PER_SESSION_YESNO  ||
-                    status.StatusDisplayType == CoreDisplayType_e.CORE_STATUS_DISPLAY_PER_SESSION_OKCANCEL)
+            if (status.StatusDisplayType == CoreDisplayType_e.MessageBox_Yes_No  ||
+                    status.StatusDisplayType == CoreDisplayType_e.MessageBox_Ok_Cancel)
             {
                 message.ShowAgain = FindStringResource("AskAgain");
             }
@@ -841,23 +841,23 @@ namespace DveSupport
 
             IntPtr hwndMain = m_iRes.MainWindowHandle();
             messageWindowWindow.Owner = hwndMain;
-            if (status.Severity == CoreSeverity_e.CORE_SEVERITY_QUESTION ||
-                status.StatusDisplayType == CoreDisplayType_e.CORE_STATUS_DISPLAY_PER_SESSION_YESNO ||
-                status.StatusDisplayType == CoreDisplayType_e.CORE_STATUS_DISPLAY_PER_SESSION_NOTALWAYS)
+            if (status.StatusDisplayType == CoreDisplayType_e.MessageBox_Ok_Cancel ||
+                status.StatusDisplayType == CoreDisplayType_e.MessageBox_Yes_No ||
+                status.StatusDisplayType == CoreDisplayType_e.MessageBox_Ok)
             {
-                if (status.StatusDisplayType == CoreDisplayType_e.CORE_STATUS_DISPLAY_PER_SESSION_YESNO)
+                if (status.StatusDisplayType == CoreDisplayType_e.MessageBox_Yes_No)
                 {
                     message.OkButtonText = FindStringResource("Yes_Button");
                     message.CancelButtonText = FindStringResource("No_Button");
                     message.ShowCancel = true;
                     message.ShowAgainVisibility = false;
                 }
-                else if(status.StatusDisplayType == CoreDisplayType_e.CORE_STATUS_DISPLAY_PER_SESSION_NOTALWAYS)
+                else if(status.StatusDisplayType == CoreDisplayType_e.MessageBox_Ok)
                 {
                     message.OkButtonText = FindStringResource("OK_Button");
                     message.ShowAgainVisibility = false;
                 }
-                else if(status.StatusDisplayType == CoreDisplayType_e.CORE_STATUS_DISPLAY_PER_SESSION_OKCANCEL)
+                else if(status.StatusDisplayType == CoreDisplayType_e.MessageBox_Ok_Cancel)
                 {
                     message.OkButtonText = FindStringResource("OK_Button");
                     message.CancelButtonText = FindStringResource("Cancel_Button");
