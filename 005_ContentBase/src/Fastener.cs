@@ -15,6 +15,7 @@ namespace ContentBase
         FastenerDataset _dataset;
         RulesList _rules;
         PartNumbers _part_numbers;
+        DataTable _all_configurations;
         string _controller_size_field;
         string _error_message = string.Empty;
 
@@ -31,6 +32,7 @@ namespace ContentBase
             if (config == null)
                 return false;
             _rules = new RulesList(config, this);
+            _all_configurations = null;
             if (!_rules.IsValid(ref _error_message))
                 return false;
             if (_part_numbers == null)
@@ -119,11 +121,14 @@ namespace ContentBase
         /// Every configuration: one column per rule shown to the user (the configuration name
         /// rule under its resource caption), then part number, description and comment from the
         /// part numbers table, and the hidden key and grid values. The rules keep their values.
+        /// The table is made once, so an import into it stays.
         /// </summary>
         public DataTable AllConfigurations
         {
             get
             {
+                if (_all_configurations != null)
+                    return _all_configurations;
                 DataTable table = new DataTable(PartNumberID);
                 Dictionary<RuleDef, DataColumn> columns = new Dictionary<RuleDef, DataColumn>();
                 Dictionary<RuleDef, string> current = new Dictionary<RuleDef, string>();
@@ -176,6 +181,7 @@ namespace ContentBase
                     }
                 }
                 iSolve(0, delegate(RuleDef rd) { return current[rd]; });
+                _all_configurations = table;
                 return table;
             }
         }

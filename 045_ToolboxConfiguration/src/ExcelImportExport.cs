@@ -10,6 +10,7 @@ using sldtoolboxdata;
 namespace ToolboxConfiguration
 {
    using Excel = Microsoft.Office.Interop.Excel;
+   using Marshal = ExcelMarshal;
    using sldtoolboxdata;
    using System.Data;
 

@@ -1,0 +1,57 @@
+using System.IO;
+using sldtoolboxdata;
+using Xunit;
+
+namespace ContentBase.Tests
+{
+    public class SettingsTests
+    {
+        static readonly string[] Written = { "CopyFileType", "CopyFileDirectory", "ShowAsCompNameInFeatMgr", "ShowAsDescInBOM", "ShowAsPartNumInBOM",
+            "AllowPartNumberDuplicates", "ReadOnlyFlagDocuments", "SmartFastenerShowWasherSizes", "SmartFastenerStackChange", "SmartFastenerLengthChange",
+            "SmartFastenerShowWasherSizesTolPerc", "SmartFastenerBeyondNutLength", "SmartFastenerIntoTappedHoleLength", "GenericFastener_Unknown" };
+
+        [Fact]
+        public void PerUserSettingsDropTheSharedTableAndComeBackFromTheRegistry()
+        {
+            using (BrowserDatabase browser = new BrowserDatabase())
+            {
+                browser.Run("create table [SW_ToolboxSettings] ([CreatePartMode] int)");
+                ToolboxSettings settings = new ToolboxSettings(browser.Db) { AllStandards = new ListStandards(), ResourceString = e => e.ToString() };
+                // the table's presence, not a stored flag, selects the shared settings
+                Assert.True(settings.GlobalToolboxSettings);
+                Assert.False(settings.GlobalSFSettings);
+                try
+                {
+                    string error = "";
+                    settings.LocalToolboxSettings = true;
+                    settings.CreateParts = true;
+                    settings.copyPartFolder = Path.Combine(Path.GetTempPath(), "missing-folder-for-parts");
+                    Assert.False(settings.Save(ref error));
+                    Assert.Equal("errCopyPartFolderDoesNotExist", error);
+                    Assert.True(browser.Db.TableExists("SW_ToolboxSettings"));
+
+                    settings.copyPartFolder = Path.GetTempPath();
+                    settings.WasherMatchExact = true;
+                    settings.BeyondNutLength = "3";
+                    Assert.True(settings.Save(ref error), error);
+                    Assert.False(browser.Db.TableExists("SW_ToolboxSettings"));
+
+                    ToolboxSettings reread = new ToolboxSettings(browser.Db) { AllStandards = new ListStandards() };
+                    Assert.True(reread.LocalToolboxSettings);
+                    Assert.True(reread.CreateParts);
+                    Assert.False(reread.CreateConfigs);
+                    Assert.Equal(Path.GetTempPath(), reread.copyPartFolder);
+                    Assert.True(reread.WasherMatchExact);
+                    Assert.Equal("3", reread.BeyondNutLength);
+                    Assert.False(reread.IsDirty);
+                }
+                finally
+                {
+                    Microsoft.Win32.RegistryKey key = new TbReg("Solidworks Toolbox Browser").GetKey();
+                    foreach (string name in Written)
+                        key.DeleteValue(name, false);
+                }
+            }
+        }
+    }
+}
