@@ -8,7 +8,7 @@ namespace CouplingBase
     /// <summary>
     /// Coupling base class for derived, stock command couplers.
     /// </summary>
-    public  abstract class CmdCoupler_c : ICmdCoupler
+    public  abstract partial class CmdCoupler_c : ICmdCoupler
     {
 
         #region PROTECTED_MEMBERS
@@ -108,8 +108,10 @@ namespace CouplingBase
 
         public virtual unsafe bool SuppressEscapeHandler
         {
+            get { return m_suppressEscape; }
             set
             {
+                m_suppressEscape = value;
                 // Both native commands get the same flag; m_baseCmd and m_getterCmd must be
                 // non-null here because there is no check before dereferencing them.
                 m_baseCmd->SetSuppressEscape(value);

@@ -1,16 +1,9 @@
 using CmdInterface;
-using CADImport;
-using DatumInterface;
-using ManipInterface;
-using ManipInterface.UI;
-using ManipInterface.Utility;
-using PartInterface;
 using IxreLor;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
-using UIControls;
 namespace CouplingBase
 {
     //this is used to create linewrapper_w
@@ -95,6 +88,13 @@ namespace CouplingBase
     [CLSCompliant(false)]
     public class ConstSurfFactory : ConstSurfSelectFactory
     {
+        public unsafe ConstSurfFactory() : base(uoSelectType_c.New()) { }
+
+        public override unsafe CoreWrapper_w CoreWrapper(uoSelectedObj_c* selObj)
+        {
+            return new ConstSurfWrapper_w((moConstSurfRef_w*)RefWrapper(selObj));
+        }
+
         /// <summary>
         /// Returning null means this factory never yields a reference wrapper for a selection, even
         /// though its base names ConstSurfWrapper_w as the wrapper type.
@@ -454,14 +454,29 @@ namespace CouplingBase
     }
 
     /// <summary>
-    /// Selects sketch entities for conversion, optionally following connected entities as a chain;
-    /// it passes no wrapper type or select types to its base.
+    /// Selects sketch entities for conversion, optionally following connected entities as a chain.
     /// </summary>
     [CLSCompliant(false)]
     public class MultipleSketchConvertEntityFactory : WrapperFactory_c
     {
         protected bool m_chain;
         protected ISelectionsInterface m_selInterface;
+
+        public unsafe MultipleSketchConvertEntityFactory() : base(typeof(MultipleConvertEntityWrapper_w), uoSelectType_c.New()) { }
+
+        /// <summary>
+        /// The converted entities are gathered into the wrapper as the chain is followed; a
+        /// selected object starts an empty one and has no single reference of its own.
+        /// </summary>
+        public override unsafe CoreWrapper_w CoreWrapper(uoSelectedObj_c* selObj)
+        {
+            return new MultipleConvertEntityWrapper_w();
+        }
+
+        protected override unsafe moRefWrapper_c* RefWrapper(uoSelectedObj_c* selObj)
+        {
+            return null;
+        }
         /// <summary>
         /// Stores the running selections object so isChaining can ask it for the live chain state;
         /// passing null falls back to the local flag.

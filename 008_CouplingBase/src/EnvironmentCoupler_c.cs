@@ -2,10 +2,11 @@ using System;
 
 using CmdInterface;
 using System.Linq;
+using static HostSettings;
 
 namespace CouplingBase
 {
-    unsafe public class EnvironmentCoupler_c : IEnvironmentCoupler
+    unsafe public partial class EnvironmentCoupler_c : IEnvironmentCoupler
     {
         //
         //  See IEnvironmentCoupler

@@ -1,5 +1,4 @@
 using CmdInterface;
-using MathCore;
 using OperationBase;
 using IxreLor;
 using System;
@@ -14,7 +13,7 @@ namespace CouplingBase
 	//  Otherwise there are no dependencies between the Boss coupling
 	//  code and the xxBase code.
 	//
-	unsafe abstract public class FeatureCmdCoupler_c :
+	unsafe abstract public partial class FeatureCmdCoupler_c :
 		CmdCoupler_c, IFeatureCmdCoupler
 	{
 		//

@@ -50,6 +50,9 @@ namespace CouplingBase
         public virtual void Record(DataPacket_c packet) 
         {
         }
+        public virtual void Modified()
+        {
+        }
 
         public virtual void OnExternalCancel()
         {

@@ -25,5 +25,32 @@ namespace CouplingBase
                 theTimerManagerCoupler = new IncrementalTimerCoupler_c();
             }//end if
         }//end createInstance
+
+        /// <summary>
+        /// One stopwatch per key; starting again goes on from the time already gathered.
+        /// </summary>
+        private readonly System.Collections.Generic.Dictionary<string, System.Diagnostics.Stopwatch> m_timers =
+            new System.Collections.Generic.Dictionary<string, System.Diagnostics.Stopwatch>();
+
+        protected override void iStartTimer(string timerKey, bool bEnabled)
+        {
+            System.Diagnostics.Stopwatch timer;
+            if (!m_timers.TryGetValue(timerKey, out timer))
+                m_timers[timerKey] = timer = new System.Diagnostics.Stopwatch();
+            timer.Start();
+        }//end iStartTimer
+
+        /// <summary>
+        /// Pauses the key's stopwatch and, when enabled, traces the milliseconds gathered so far.
+        /// </summary>
+        protected override void iStopTimer(string timerKey, bool bEnabled)
+        {
+            System.Diagnostics.Stopwatch timer;
+            if (!m_timers.TryGetValue(timerKey, out timer))
+                return;
+            timer.Stop();
+            if (bEnabled)
+                System.Diagnostics.Trace.WriteLine(timerKey + ": " + timer.ElapsedMilliseconds + " ms");
+        }//end iStopTimer
     }//end IncrementalTimerCoupler_c
 }//end CouplingBase

@@ -62,6 +62,38 @@ namespace CouplingBase
 			} // get
 		} // end
 
+		/// <summary>
+		/// The pages show the culture of the host's user interface, which the thread runs in.
+		/// </summary>
+		public virtual string SetupUiCulture()
+		{
+			return System.Threading.Thread.CurrentThread.CurrentUICulture.Name;
+		} // end
+
+		/// <summary>
+		/// Starts the key's timing, going on from the time it has gathered.
+		/// </summary>
+		public virtual void IncrementalTimerStartHelper(string key)
+		{
+			CmdInterface.PerformanceTimer.startTimer(key, true);
+		} // end
+
+		/// <summary>
+		/// Pauses the key's timing; a later start goes on from the time gathered.
+		/// </summary>
+		public virtual void IncrementalTimerPauseHelper(string key)
+		{
+			CmdInterface.PerformanceTimer.stopTimer(key, true);
+		} // end
+
+		/// <summary>
+		/// The host's main window: the main window of this process.
+		/// </summary>
+		public virtual nint MainWindowHandle()
+		{
+			return System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle;
+		} // end
+
 		private object m_owner;
 		private ResourceDictionary m_dictionary;
 	} // end

@@ -105,6 +105,20 @@ namespace CouplingBase
         //  Get the factory for this type from the current factories.
         //
 
+        /// <summary>
+        /// The wrapper type of the first current factory whose select types take the entity hit;
+        /// null when none does.
+        /// </summary>
+        public System.Type SelType(moEntityHit_c* hit)
+        {
+            foreach (WrapperFactory_c factory in m_currentFactories.Values)
+            {
+                if (moEntityHit_c.IsOfSelectType(hit, factory.UoSelectType))
+                    return factory.WrapperType;
+            }
+            return null;
+        }//end SelType
+
         public WrapperFactory_c Factory(System.Type t)
         {
             if (m_currentFactories.ContainsKey(t))

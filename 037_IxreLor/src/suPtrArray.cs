@@ -9,6 +9,6 @@ using CoreInterface;
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 32)]
 [CLSCompliant(false)]
-public unsafe struct suPtrArray {
+public unsafe partial struct suPtrArray {
 	Int64 nativeData;
 }

@@ -9,7 +9,7 @@ using CoreInterface;
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 216)]
 [CLSCompliant(false)]
-unsafe struct undoObject
+public unsafe struct undoObject
 {
 	Int64 nativeData;
 }

@@ -9,7 +9,7 @@ using CoreInterface;
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 32)]
 [CLSCompliant(false)]
-unsafe struct uoSelectType_c
+public unsafe partial struct uoSelectType_c
 {
 	Int64 nativeData;
 }

@@ -14,6 +14,6 @@ internal struct NativeBlockEight
 	[SpecialName]
 	public static unsafe void ReleaseBlock(NativeBlockEight* block)
 	{
-		NativeModule.DestroyBlockEight(block);
+		Module1.DestroyBlockEight(block);
 	}
 }

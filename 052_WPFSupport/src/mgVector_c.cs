@@ -15,6 +15,6 @@ internal struct mgVector_c
 	[SpecialName]
 	public static unsafe void ReleaseVector(mgVector_c* vector)
 	{
-		NativeModule.DestroyVector(vector);
+		Module1.VectorDestroy(vector);
 	}
 }

@@ -8,7 +8,7 @@ using WPFSupport;
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 584)]
 [NativeCppClass]
-internal struct uiDveSheetButtonManager_c
+internal partial struct uiDveSheetButtonManager_c
 {
 	private long data;
 }

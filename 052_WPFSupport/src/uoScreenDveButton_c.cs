@@ -7,7 +7,7 @@ using WPFSupport;
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 80)]
 [NativeCppClass]
-internal struct uoScreenDveButton_c
+internal partial struct uoScreenDveButton_c
 {
 	private long data;
 }

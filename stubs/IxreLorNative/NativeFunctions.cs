@@ -591,3 +591,25 @@ public unsafe partial struct moConcept_c
 {
     internal char* getName() => null;
 }
+
+/// <summary>
+/// A native array of pointers (data pointer and count at the start of the block).
+/// </summary>
+public unsafe partial struct suPtrArray
+{
+    struct Items { public void** data; public int count; }
+
+    public int Count { get { fixed (suPtrArray* self = &this) return ((Items*)self)->count; } }
+
+    public void* getAt(int index) { fixed (suPtrArray* self = &this) return ((Items*)self)->data[index]; }
+}
+
+/// <summary>
+/// The entity types a selection accepts; a block the host fills in for a selection factory.
+/// </summary>
+public unsafe partial struct uoSelectType_c
+{
+    public static uoSelectType_c* New() => (uoSelectType_c*)NativeHeap.Alloc((ulong)sizeof(uoSelectType_c));
+
+    public static void Delete(uoSelectType_c* selectTypes) => NativeHeap.Free(selectTypes);
+}

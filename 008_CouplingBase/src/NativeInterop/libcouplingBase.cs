@@ -21,7 +21,7 @@ namespace NativeInterop
 		[System.Runtime.CompilerServices.SpecialName]
 		public static void ReleaseNative(NativeHandle* handle)
 		{
-			Module1.ipm(handle);
+			Module1.FreeHandleCi(handle);
 		}
 	}
 }
@@ -199,6 +199,21 @@ namespace CouplingBase
 		private IManipulatorCoupler m_calloutCoupler;
 
 		private ICmdCoupler m_cmdCoupler;
+
+		/// <summary>
+		/// A handle on a selected object (null when it stands only for a wrapper), named and ordered
+		/// as its selection list; the factory's manipulator, if any, comes with it.
+		/// </summary>
+		public unsafe SelHandleCoupler_c(uoSelectedObj_c* selObj, CoreWrapper_w wrapper, WrapperFactory_c factory,
+			ICmdCoupler cmdCoupler, string name, int selectionListOrder)
+			: base(wrapper.GetType(), name, selectionListOrder)
+		{
+			m_selObj = selObj;
+			m_wrapper = wrapper;
+			m_wrapperFactory = factory;
+			m_cmdCoupler = cmdCoupler;
+			m_calloutCoupler = factory == null ? null : factory.createManipulatorCoupler(this);
+		}
 
 		public unsafe uoSelectedObj_c* SelectedObj
 		{

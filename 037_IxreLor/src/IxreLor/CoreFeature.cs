@@ -30,6 +30,13 @@ namespace IxreLor
         private CoreModel_c m_coreModel;
         private bool isSuppressed = false;
 
+        /// <summary>The model the feature belongs to, when it is known.</summary>
+        public CoreModel_c CoreModel
+        {
+            get { return m_coreModel; }
+            set { m_coreModel = value; }
+        }
+
 
         /// <summary>
         /// copy constructor

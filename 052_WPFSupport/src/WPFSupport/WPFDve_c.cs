@@ -6,7 +6,7 @@ using DveSupport;
 
 namespace WPFSupport;
 
-public class WPFDve_c : IDisposable
+public partial class WPFDve_c : IDisposable
 {
 	private DVEPage_c m_dvePage;
 
@@ -55,13 +55,13 @@ public class WPFDve_c : IDisposable
 		if (dialogTemplate != null)
 		{
 			// The size 18 must stay equal to DLGTEMPLATE's declared Size.
-			NativeModule.delete(dialogTemplate, 18uL);
+			Module1.delete(dialogTemplate, 18uL);
 		}
 		myTemplate* template = m_template;
 		if (template != null)
 		{
 			// The size 26 must stay equal to myTemplate's declared Size.
-			NativeModule.delete(template, 26uL);
+			Module1.delete(template, 26uL);
 		}
 		GC.KeepAlive(this);
 	}
@@ -72,7 +72,7 @@ public class WPFDve_c : IDisposable
 		// Once DveDeleted is set, only the managed page is closed.
 		if (!m_dveDeleted)
 		{
-			NativeModule.CloseSheet(m_sheet);
+			Module1.CloseSheet(m_sheet);
 		}
 		GC.KeepAlive(this);
 	}
@@ -82,7 +82,7 @@ public class WPFDve_c : IDisposable
 		WPFSheet_c* ptr = m_sheet;
 		if (ptr != null)
 		{
-			NativeModule.HandleSheetTitleClicked((uiDveSheet_c*)(void*)ptr);
+			Module1.HandleSheetTitleClicked((uiDveSheet_c*)(void*)ptr);
 		}
 		GC.KeepAlive(this);
 	}
@@ -94,7 +94,7 @@ public class WPFDve_c : IDisposable
 		// Without a page, no native call is made and false is returned.
 		if (ptr != null)
 		{
-			bool result = NativeModule.EnablePageButton(ptr, buttonTypeIn, enable);
+			bool result = Module1.EnablePageButton(ptr, buttonTypeIn, enable);
 			GC.KeepAlive(this);
 			return result;
 		}
