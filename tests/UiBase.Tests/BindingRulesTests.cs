@@ -66,6 +66,21 @@ class ExtrudePanel : SelectionUserInterface_c
     [InactiveState(InactiveState_e.Hide)]
     [ModelParameter(typeof(Extrusion.BlindEndSpec_c), "EndSpecification1.Distance")]
     public DoubleBinding_c EndSpec1Distance { get { return m_distance; } }
+
+    SingleSelectionBinding_c m_geometry = new SingleSelectionBinding_c();
+
+    [FocusFirst]
+    [InactiveState(InactiveState_e.Disable)]
+    [ModelWrapper(typeof(Extrusion.ToPointEndSpec_c), "EndSpecification1.Point", 3)]
+    public SingleSelectionBinding_c EndSpec1GeomSel { get { return m_geometry; } }
+}
+
+class Handle : CmdInterface.SelectionHandle_c
+{
+    CoreWrapper_w m_wrapper;
+    public Handle(CoreWrapper_w wrapper, int list) : base(wrapper.GetType(), "handle", list) { m_wrapper = wrapper; }
+    public override CoreWrapper_w CoreWrapper { get { return m_wrapper; } }
+    public override void DestroyManipulatorCoupler() { }
 }
 
 public class BindingRulesTests
@@ -123,6 +138,36 @@ public class BindingRulesTests
         Assert.Equal(0.25, ((Extrusion.BlindEndSpec_c)packet.EndSpecification1).Distance);
         ui.EndSpec1Distance.Value = "not a number";
         Assert.Equal(0.25, ((Extrusion.BlindEndSpec_c)packet.EndSpecification1).Distance);
+    }
+
+    [Fact]
+    public void SelectionsFillTheirListAndItsPacketProperty()
+    {
+        ExtrusionRequest_c.CoreExtrusion_c root = new ExtrusionRequest_c.CoreExtrusion_c();
+        Extrusion packet = new Extrusion();
+        root.ActivePacket = packet;
+        Extrusion.ToPointEndSpec_c end = new Extrusion.ToPointEndSpec_c();
+        packet.EndSpecification1 = end;
+        ExtrudePanel ui = new ExtrudePanel();
+        ui.UpdateAttributeNodesFromRequest(root);
+
+        Assert.True(ui.EndSpec1GeomSel.Enabled);
+        Assert.True(ui.OnFilterSelection(new CmdInterface.EntityHitHandle_c(typeof(PointWrapper_w))));
+        Assert.False(ui.OnFilterSelection(new CmdInterface.EntityHitHandle_c(typeof(LineWrapper_w))));
+
+        PointWrapper_w first = new PointWrapper_w(), second = new PointWrapper_w();
+        CmdInterface.SelectionHandleList_c deselect = new CmdInterface.SelectionHandleList_c();
+        Assert.True(ui.OnNewSelection(new Handle(first, 3), deselect));
+        Assert.Same(first, end.Point);
+
+        // A single list gives up its object for the next one.
+        Assert.True(ui.OnNewSelection(new Handle(second, 3), deselect));
+        Assert.Same(second, end.Point);
+        Assert.Same(first, deselect[0].CoreWrapper);
+        Assert.Single(ui.getCurrentSelections());
+
+        ui.preClearSelect();
+        Assert.Null(end.Point);
     }
 
     [Fact]
