@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
+using sldtoolboxdata;
 
 namespace ContentBase
 {

@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 
 using Microsoft.Office.Interop.Excel;
-using Marshal = ContentBase.ExcelMarshal;
+using Marshal = sldtoolboxdata.ExcelMarshal;
 
 
 namespace ContentBase {

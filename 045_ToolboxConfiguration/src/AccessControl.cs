@@ -1,5 +1,6 @@
 using System;
 using BelnezoLicensing;
+using sldtoolboxdata;
 
 namespace ToolboxConfiguration
 {

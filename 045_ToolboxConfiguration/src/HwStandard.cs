@@ -1,3 +1,5 @@
+using sldtoolboxdata;
+
 namespace ToolboxConfiguration
 {
     using System;

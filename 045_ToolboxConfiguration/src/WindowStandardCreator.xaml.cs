@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using sldtoolboxdata;
 
 namespace ToolboxConfiguration
 {

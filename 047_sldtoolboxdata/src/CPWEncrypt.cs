@@ -1,9 +1,9 @@
 using System.Xml.Schema;
 using System.Runtime.InteropServices.ComTypes;
 
-namespace ralrovik
+namespace sldtoolboxdata
 {
-    class CPWEncrypt
+    public class CPWEncrypt
     {
 
         public static string EncryptString(string sText)

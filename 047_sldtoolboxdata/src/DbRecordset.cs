@@ -3,9 +3,8 @@ using System.Linq;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SQLite;
-using ContentBase;
 
-namespace ralrovik
+namespace sldtoolboxdata
 {
     /// <summary>
     /// Provides the capability of reading and writing to an ms access or sqlite

@@ -1,11 +1,12 @@
-namespace ContentBase
+namespace sldtoolboxdata
 {
     /// <summary>
     /// Releases an automation object only when it is a COM object: objects of an in-process
     /// automation library (the Excel stand-in) are ordinary objects and need no release.
-    /// PartNumbers calls Marshal.ReleaseComObject through this class.
+    /// PartNumbers (ContentBase) and ExcelImportExport (ToolboxConfiguration) call
+    /// Marshal.ReleaseComObject through this class.
     /// </summary>
-    static class ExcelMarshal
+    public static class ExcelMarshal
     {
         public static int ReleaseComObject(object o)
         {

@@ -1,10 +1,10 @@
-namespace ContentBase
+namespace sldtoolboxdata
 {
     #region RsEditMode enum
     /// <summary>
     /// Defines the behavior of the recordset set.
     /// </summary>
-    internal enum RsEditMode
+    public enum RsEditMode
     {
         /// <summary>
         /// default(RsEditMode) is eRead, the zero member.

@@ -1,4 +1,4 @@
-namespace ralrovik
+namespace sldtoolboxdata
 {
     /// <summary>
     /// Hold the standards for Toolbox parts

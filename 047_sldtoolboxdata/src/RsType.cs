@@ -1,4 +1,4 @@
-namespace ralrovik
+namespace sldtoolboxdata
 {
     /// <summary>
     /// Typed view of one row of a type query; each property reads or writes the named column of the

@@ -1,4 +1,4 @@
-namespace ralrovik
+namespace sldtoolboxdata
 {
     /// <summary>
     /// Typed view of rows from a types query, with the same open-on-construct rule as RsType.

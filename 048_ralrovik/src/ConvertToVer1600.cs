@@ -7,6 +7,7 @@ using Microsoft.Win32;
 
 using System.Collections.Generic;
 using System.Data.SQLite;
+using sldtoolboxdata;
 
 namespace ralrovik
 {

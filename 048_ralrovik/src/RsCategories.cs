@@ -1,3 +1,5 @@
+using sldtoolboxdata;
+
 namespace ralrovik
 {
     public class RsCategories: DbRecordset
