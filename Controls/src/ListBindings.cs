@@ -107,7 +107,7 @@ namespace Controls
         public void AddItemEntry(int index, string name, string value)
         {
             index = Math.Max(0, Math.Min(index, Items.Count));
-            Items.Insert(index, name);
+            Items.Insert(index, Translated(name));
             ItemValues.Insert(index, value);
             if (ComboBoxIndex >= index)
                 ComboBoxIndex = ComboBoxIndex + 1;
@@ -167,11 +167,24 @@ namespace Controls
         /// </summary>
         public void OnItemSelected(string name)
         {
-            ComboBoxIndex = Items.IndexOf(name);
+            int index = Items.IndexOf(name);
+            ComboBoxIndex = index >= 0 ? index : Items.IndexOf(Translated(name));
+        }
+
+        /// <summary>Looks up a string resource; set by the UI.</summary>
+        public Func<string, string> Translate { get; set; }
+
+        /// <summary>
+        /// With dynamic translation an item name that is a resource key shows its text.
+        /// </summary>
+        string Translated(string name)
+        {
+            string text = m_dynamicTranslation && Translate != null ? Translate(name) : null;
+            return text != null && !text.StartsWith("#!") ? text : name;
         }
 
         /// <summary>
-        /// Whether item names are resource keys to be shown translated.
+        /// Whether item names added from now on are resource keys to be shown translated.
         /// </summary>
         public void SetDynamicTranslation(bool translate)
         {

@@ -76,6 +76,8 @@ namespace UiBase
                 ((ComboBoxBinding_c)binding).SetItems(itemNames, itemValues);
             if (binding is StringLookupBinding_c)
                 ((StringLookupBinding_c)binding).Lookup = key => m_ui.FindStringResource(key);
+            if (binding is ComboBoxValueBinding_c)
+                ((ComboBoxValueBinding_c)binding).Translate = key => m_ui.FindStringResource(key);
             binding.ValueChanged += OnValueChanged;
         }
 
