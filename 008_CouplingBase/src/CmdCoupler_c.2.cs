@@ -30,25 +30,26 @@ namespace CouplingBase
         public virtual void setDragging(bool drag) { }
 
         /// <summary>
-        /// Starts the command for the host: keeps its native command, getter, document and view,
-        /// sets up the getter, selections, mouse and graphics couplers, blocks the host, and has the
+        /// Starts the command for the host: keeps its native command, getter, document and view and
+        /// the selections coupler the host made for its getter (none for a command without
+        /// selections), sets up the getter, mouse and graphics couplers, blocks the host, and has the
         /// user interface manager build the operation, user interface and window that the context
         /// names. A null context keeps the one the coupler was made with.
         /// </summary>
         public unsafe virtual void Init(CmdContext_c context, CouplingCmdBase_c* baseCmd, GetterCmdBase_c* getterCmd,
-            GetterModeBase_c* getterMode, uiSelectionMan_c* selMan, uiBaseDoc_c* baseDoc, uiModelView_c* modelView,
+            SelectionsCoupler_c selections, uiBaseDoc_c* baseDoc, uiModelView_c* modelView,
             ResourceCoupler_c resCplr, CoreComponent_c coreComp)
         {
             if (context != null)
                 m_commandContext = context;
             m_baseCmd = baseCmd;
             m_getterCmd = getterCmd;
-            m_getterMode = getterMode;
             m_baseDoc = baseDoc;
             m_modelView = modelView;
             m_getterCmdCoupler = new GetterCmdCoupler_c(getterCmd);
-            m_selectionsCoupler = new SelectionsCoupler_c(getterMode, selMan, this);
-            m_selectionsCoupler.BaseDoc = baseDoc;
+            m_selectionsCoupler = selections;
+            if (selections != null)
+                selections.BaseDoc = baseDoc;
             m_mouseCoupler = new MouseCoupler_c();
             InitGraphics(modelView);
             PushBlockState();
@@ -87,7 +88,8 @@ namespace CouplingBase
             m_uiInterface = ui as IUserInterface;
             if (operation != null)
                 operation.UserInterface = m_uiInterface;
-            m_selectionsCoupler.SelectionUserInterface = ui as ISelectionsInterface;
+            if (m_selectionsCoupler != null)
+                m_selectionsCoupler.SelectionUserInterface = ui as ISelectionsInterface;
             m_mouseCoupler.MouseInterface = ui as IMouseInterface;
             if (window != null)
                 HostWindow(window);

@@ -128,7 +128,8 @@ namespace CouplingBase
 
 		protected override void AttachUserInterface(OperationBase_c operation, object ui, object window)
 		{
-			m_selectionsCoupler.setContourProfile(m_profile);
+			if (m_selectionsCoupler != null)
+				m_selectionsCoupler.setContourProfile(m_profile);
 			base.AttachUserInterface(operation, ui, window);
 		}
 	}

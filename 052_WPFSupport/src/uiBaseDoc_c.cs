@@ -10,7 +10,7 @@ using WPFSupport;
 [UnsafeValueType]
 [NativeCppClass]
 [CLSCompliant(false)]
-public struct uiBaseDoc_c
+public partial struct uiBaseDoc_c
 {
 	private long data;
 }

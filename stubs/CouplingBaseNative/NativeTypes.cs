@@ -83,15 +83,6 @@ public unsafe struct uiModelView_c
     public void restorePreviousModeWithoutRecording(int restore) { }
 }
 
-/// <summary>A model document; feature comments are edited in the host's own dialog.</summary>
-public unsafe struct uiBaseDoc_c
-{
-    long nativeData;
-    public static void editFeatureComments(uiDvePage_c* page, moFeature_c* feature) { }
-    public static void deleteFeatureComments(uiDvePage_c* page, moFeature_c* feature) { }
-    public static void RedrawViews(uiBaseDoc_c* doc) { }
-}
-
 /// <summary>The native mode that gathers a command's selections, by select type.</summary>
 public unsafe struct GetterModeBase_c
 {

@@ -92,3 +92,11 @@ internal partial struct uoScreenDveButton_c
 {
     internal enum type_e { }
 }
+
+/// <summary>A model document: feature comments are edited in the host's own dialog.</summary>
+public unsafe partial struct uiBaseDoc_c
+{
+    public static void editFeatureComments(uiDvePage_c* page, moFeature_c* feature) { }
+    public static void deleteFeatureComments(uiDvePage_c* page, moFeature_c* feature) { }
+    public static void RedrawViews(uiBaseDoc_c* doc) { }
+}
