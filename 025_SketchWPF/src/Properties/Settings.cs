@@ -19,7 +19,7 @@ namespace SketchWPF.Properties
                     // The null test is repeated after taking the lock so two racing callers create
                     // only one instance.
                     System.Threading.Monitor.Enter(m_SyncObject);
-                    if (m_Value == null) { try { m_Value = new Settings(); } finally { System.Threading.Monitor.Exit(m_SyncObject); } }
+                    try { if (m_Value == null) { m_Value = new Settings(); } } finally { System.Threading.Monitor.Exit(m_SyncObject); }
                 }
                 return m_Value;
             }
