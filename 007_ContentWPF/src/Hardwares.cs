@@ -12,7 +12,7 @@ namespace ContentWPF
 			InitUi();
 
 			string s_err = "";
-			ContentBase.DbDatabase db = new ContentBase.DbDatabase(@"\am\sldworks\data\databases\swbrowser.mdb");
+			DbDatabase db = new DbDatabase(@"\am\sldworks\data\databases\swbrowser.mdb");
 			// Each step must succeed before the next one runs. On any failure, DataContext is left
 			// unset and the page shows empty bindings.
 			if (db.Open(true, ref s_err) == true)
@@ -150,11 +150,11 @@ namespace ContentWPF
 			// template.
 			System.Windows.DataTemplate dt = this.ComboTemplate;
 
-			if (rd.DisplayType == ContentBase.RuleDisplayTypeEnum.kStaticText)
+			if (rd.DisplayType == ContentBase.RuleDisplayTypeEnum.Disabled)
 			{
 				dt = this.StaticTextTemplate;
 			}
-            else if (rd.DisplayType == ContentBase.RuleDisplayTypeEnum.kEditMulti)
+            else if (rd.DisplayType == ContentBase.RuleDisplayTypeEnum.Edit)
             {
                 dt = this.EditTextTemplate;
             }

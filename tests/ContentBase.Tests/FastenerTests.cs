@@ -40,6 +40,32 @@ namespace ContentBase.Tests
         }
 
         [Fact]
+        public void RulesShownAsTextFollowTheComboAndKeepWhatWasTyped()
+        {
+            using (BrowserDatabase browser = new BrowserDatabase())
+            {
+                // The toolbox component page shows disabled rules as text and edit rules as a text box.
+                browser.Run("insert into [AI_SHCS_CFG] values (4, 'Thread', 'DISABLED_GREYED', 0, '', '', '', '', '{[thread]}', '[size=<Grid1>]', '_THR')",
+                    "insert into [AI_SHCS_CFG] values (5, 'Note', 'EDIT', 0, '', '', '', '', '{<Grid1> screw}', '', '')",
+                    "create table [AI_THR] ([enabled] boolean, [size] text, [thread] text)",
+                    "insert into [AI_THR] values (1, 'M6', 'M6x1'), (1, 'M8', 'M8x1.25')");
+                Fastener screw = browser.LoadScrew();
+                Assert.True(screw.InitializeRules(), screw.ErrorMessage);
+                RuleDef size = screw.Rules.FindById(1), thread = screw.Rules.FindById(4), note = screw.Rules.FindById(5);
+                Assert.Equal(new[] { 1, 2, 3, 4, 5 }, screw.Rules.Cast<RuleDef>().Where(r => r.HasUI).Select(r => r.RuleId));
+                Assert.Equal(RuleDisplayTypeEnum.Disabled, thread.DisplayType);
+                Assert.Equal("M6x1", thread.CurrentValue);
+                Assert.Equal("M6 screw", note.CurrentValue);
+
+                note.CurrentValue = "for the bracket";
+                size.SelectedValue = size.DisplayValues[1];
+                Assert.True(screw.Solve(size), screw.ErrorMessage);
+                Assert.Equal("M8x1.25", thread.CurrentValue);
+                Assert.Equal("for the bracket", note.CurrentValue);
+            }
+        }
+
+        [Fact]
         public void AllConfigurationsListsEveryCombinationAndKeepsTheSelection()
         {
             using (BrowserDatabase browser = new BrowserDatabase())
