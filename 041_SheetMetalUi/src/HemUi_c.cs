@@ -888,7 +888,7 @@ namespace SheetMetalUi {
                         CoreInterface.CoreStatus_c statusStrQuery = new CoreInterface.CoreStatus_c("HemDVE_c.BendTableChangeQureyMessage",
                                                                      null,
                                                                      CoreInterface.CoreSeverity_e.Warning,
-                                                                     CoreInterface.CoreDisplayType_e.MessageYESNOMessageBox);
+                                                                     CoreInterface.CoreDisplayType_e.MessageBox_Yes_No);
                         statusStrQuery.UseSWTitle = false;
                         // If the user declines, the combo box goes back to the last confirmed
                         // index and the counter resets to 0. The next programmatic change is then
@@ -1235,7 +1235,7 @@ namespace SheetMetalUi {
                         CoreInterface.CoreStatus_c statusString = new CoreInterface.CoreStatus_c("HemDVE_c.BendTableMessage",
                                                                                            null,
                                                                                            CoreInterface.CoreSeverity_e.Warning,
-                                                                                           CoreInterface.CoreDisplayType_e.MessageOKMessageBox);
+                                                                                           CoreInterface.CoreDisplayType_e.MessageBox_Ok);
                         statusString.UseSWTitle = true;
                         DisplayMessageBox(statusString);
                     }
@@ -1252,8 +1252,8 @@ namespace SheetMetalUi {
         public void DisplayMessageForHemUI(string messageIn, bool isWarning) {
             CoreInterface.CoreStatus_c statusString = new CoreInterface.CoreStatus_c(messageIn,
                                                                                        null,
-                                                                                       isWarning ? CoreInterface.CoreSeverity_e.Warning : CoreInterface.CoreSeverity_e.Information,
-                CoreInterface.CoreDisplayType_e.MessageOKMessageBox);
+                                                                                       isWarning ? CoreInterface.CoreSeverity_e.Warning : CoreInterface.CoreSeverity_e.Ok,
+                CoreInterface.CoreDisplayType_e.MessageBox_Ok);
             statusString.UseSWTitle = true;
             DisplayMessageBox(statusString);
         }

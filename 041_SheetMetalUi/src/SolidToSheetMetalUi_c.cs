@@ -685,14 +685,14 @@ namespace SheetMetalUi
                 if (UseGaugeOption.IsChecked == true)
                 {
                     status = new
-                        CoreStatus_c("SheetMetalUi.GaugeTableChecked", null, CoreInterface.CoreSeverity_e.information_Core_e);
+                        CoreStatus_c("SheetMetalUi.GaugeTableChecked", null, CoreInterface.CoreSeverity_e.Ok);
                     m_useMaterialOption.IsChecked = false;
                 }
                 else
                 {
                     // Display some status highlighting that there are paramaters missing
                     status = new
-                        CoreStatus_c("SheetMetalUi.MaterialParamsAreMissing", null, CoreInterface.CoreSeverity_e.warning_Core_e);
+                        CoreStatus_c("SheetMetalUi.MaterialParamsAreMissing", null, CoreInterface.CoreSeverity_e.Warning);
                 }
                 this.DisplayToolTip(status, UseMaterialOption.Element);
             }
@@ -2177,7 +2177,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.ActivationDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.GaugeOption", true)]
         [Controls.StaticVisibilityAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.Unused4")]
         public StaticBinding_c HemGaugeLabel
@@ -2189,7 +2189,7 @@ namespace SheetMetalUi
 
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.ComboboxListAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.GaugeTableNameSelected",
                                         "GaugeTableFileNameWithOutExtArray", "GaugeTableFileNameWithExtArray")]
         [ActivationDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.GaugeOption", true)]
@@ -2201,7 +2201,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.ModelParameterAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.SMGaugeTableProcname")]
         public StringBinding_c SMGaugeText
         {
@@ -2211,7 +2211,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.StaticVisibilityAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.Unused3")]
         [Controls.ActivationDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.GaugeOption", true)]
         public ButtonBinding_c BrowseButton
@@ -2240,7 +2240,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.ActivationDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.ShowGaugeThickness", true)]
         [Controls.EditContextVisibilityAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.ShowGaugeThickness", false)]
         [Controls.ComboboxListAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.GaugeValueStr",
@@ -2328,7 +2328,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.ActivationDependencyIntAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.GaugeTableIndexSelected", 1)]
         [Controls.EditContextVisibilityAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.GaugeTableIndexSelected", false)]
         [Controls.ModelParameterAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.OverrideThickness")]
@@ -2340,7 +2340,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.ActivationDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c),
             "ActivePacket.ShowOverRideRadiusButton", true)]
         [Controls.EditContextVisibiltyDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.ShowEditRadiusOverRide", true)]
@@ -2372,7 +2372,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.StaticVisibiltyDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.ShowGaugeRadius", false)]
         [Controls.StaticVisibilityAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.Unused11")]
         public StaticBinding_c DefaultBendRadiusLable
@@ -2384,7 +2384,7 @@ namespace SheetMetalUi
 
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.ActivationDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.ShowGaugeRadius", false)]
         [Controls.RegistryParameterAttribute("SolidToSheetMetalRequest_c.BendRipMainPacket_c", "DefaultRadius", RegistryUsage_e.UseRegistry)]
         [Controls.ModelParameterAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.DefaultRadius")]
@@ -2396,7 +2396,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.StaticVisibiltyDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.ShowGaugeRadius", true)]
         [Controls.EditContextVisibiltyDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.ShowGaugeRadius", true)]
         [Controls.StaticVisibilityAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.Unused12")]
@@ -2408,7 +2408,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.ActivationDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.ShowGaugeRadius", true)]
         [Controls.ComboboxListAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.GaugeRadiusValue",
                                        "GaugeRadiusList", "GaugeRadiusListExt")]
@@ -2443,7 +2443,7 @@ namespace SheetMetalUi
             "ActivePacket.EdgeFaceBendsArray",
             "ActivePacket.EdgeFaceBendsArray.Radius")]
         [CalloutBoolVisibilityDependencyAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c),
-            "ActivePacket.ShowBendCallouts", InactiveState_e.Collapsed_e)]
+            "ActivePacket.ShowBendCallouts", InactiveState_e.Hide)]
         public MultipleManipulatorBinding_c BendCallouts
         {
             get
@@ -2452,7 +2452,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.NoBorderNoEdit_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.ShowOnly)]
         [Controls.ActivationDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c),
             "ActivePacket.ShowCollectAllBends", true)]
         [Controls.ModelParameterAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.FindAllBends")]
@@ -2495,7 +2495,7 @@ namespace SheetMetalUi
             "ActivePacket.EdgeRipsArray",
             "ActivePacket.EdgeRipsArray.Gap")]
         [CalloutBoolVisibilityDependencyAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c),
-            "ActivePacket.ShowRipCallouts", InactiveState_e.Collapsed_e)]
+            "ActivePacket.ShowRipCallouts", InactiveState_e.Hide)]
         public MultipleManipulatorBinding_c RipEdgesCallouts
         {
             get
@@ -2527,7 +2527,7 @@ namespace SheetMetalUi
             "ActivePacket.SketchRipsArray",
             "ActivePacket.SketchRipsArray.Gap")]
         [CalloutBoolVisibilityDependencyAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c),
-            "ActivePacket.ShowRipSketchCallouts", InactiveState_e.Collapsed_e)]
+            "ActivePacket.ShowRipSketchCallouts", InactiveState_e.Hide)]
         public MultipleManipulatorBinding_c RipSketchCallouts
         {
             get
@@ -2536,7 +2536,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.ActivationDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.ShowDefaultRipOverlapRatio", true)]
         [Controls.ModelParameterValueAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.DefaultRipType", 0)]
         public RadioValueBinding_c ButtCorner
@@ -2547,7 +2547,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.ActivationDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.ShowDefaultRipOverlapRatio", true)]
         [Controls.ModelParameterValueAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.DefaultRipType", 1)]
         public RadioValueBinding_c OverlapCorner
@@ -2558,7 +2558,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.ActivationDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.ShowDefaultRipOverlapRatio", true)]
         [Controls.ModelParameterValueAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.DefaultRipType", 2)]
         public RadioValueBinding_c UnderlapCorner
@@ -2578,7 +2578,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.ActivationDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.ShowDefaultRipOverlapRatio", true)]
         [Controls.StaticVisibilityAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.Unused")]
         public StaticBinding_c DefaultRipOverlapRatioIcon
@@ -2589,7 +2589,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.ActivationDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.ShowDefaultRipOverlapRatio", true)]
         [Controls.ModelParameterAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.DefaultRipOverlapRatio")]
         public DoubleBinding_c DefaultRipOverlapRatio
@@ -2600,7 +2600,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.ActivationDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.ShowDefaultRipOverlapRatio", true)]
         [Controls.RegistryParameterAttribute("SolidToSheetMetalRequest_c.BendRipMainPacket_c", "ShowBendCallouts", RegistryUsage_e.IgnoreRegistry)]
         [Controls.ModelParameterAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.ShowBendCallouts")]
@@ -2632,7 +2632,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.CalloutBoolVisibilityDependencyAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.LinkPreMadeRadsToDefault", InactiveState_e.Collapsed_e)]
+        [Controls.CalloutBoolVisibilityDependencyAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.LinkPreMadeRadsToDefault", InactiveState_e.Hide)]
         [Controls.ComboBoxItemValueAttribute(0, "SheetMetalUi.Rectangular", 0)]
         [Controls.ComboBoxItemValueAttribute(1, "SheetMetalUi.Obround", 1)]
         [Controls.ComboBoxItemValueAttribute(2, "SheetMetalUi.Tear", 2)]
@@ -2653,7 +2653,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Collapsed_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Hide)]
         [Controls.ActivationDependencyBoolAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.ShowAutoReliefRatio", true)]
         [Controls.ModelParameterAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "ActivePacket.AutoReliefRatio")]
         public DoubleBinding_c ReliefRatio
@@ -2701,7 +2701,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.StaticVisibilityAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMKFactor_c), "TableSubPacket.Unused")]
         [Controls.SelectionbasedEnableDependencyAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.TableSubPacket_c), "CustomBendAllowanceSelected",
             "CustomBendAllowanceSelected")]
@@ -2713,7 +2713,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.RegistryParameterAttribute("SolidToSheetMetalRequest_c.BendRipMainPacket_c.TableSubPacket_c", "TableSubPacket.KFactor", RegistryUsage_e.UseRegistry)]
         [Controls.PacketBasedVisibilityDependencyAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "TableSubPacket",
             typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMKFactor_c))]
@@ -2728,7 +2728,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.PacketBasedVisibilityDependencyAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "TableSubPacket",
              typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMBendTable_c))]
         [Controls.ComboboxListAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMBendTable_c), "TableSubPacket.selectedTableName",
@@ -2743,7 +2743,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.PacketBasedVisibilityDependencyAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "TableSubPacket",
              typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMBendCalculationTable_c))]
         [Controls.ComboboxListAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMBendCalculationTable_c), "TableSubPacket.selectedBendCalculationTableName",
@@ -2777,7 +2777,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.PacketBasedVisibilityDependencyAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "TableSubPacket",
              typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMBendTable_c))]
         [Controls.StaticVisibilityAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMBendTable_c), "TableSubPacket.Unused")]
@@ -2791,7 +2791,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.PacketBasedVisibilityDependencyAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "TableSubPacket",
              typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMBendCalculationTable_c))]
         [Controls.StaticVisibilityAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMBendCalculationTable_c), "TableSubPacket.Unused")]
@@ -2842,7 +2842,7 @@ namespace SheetMetalUi
         }
 
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.StaticVisibilityAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMBendAllowance_c), "TableSubPacket.Unused")]
         [Controls.SelectionbasedEnableDependencyAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.TableSubPacket_c), "CustomBendAllowanceSelected",
             "CustomBendAllowanceSelected")]
@@ -2854,7 +2854,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.RegistryParameterAttribute("SolidToSheetMetalRequest_c.BendRipMainPacket_c.TableSubPacket_c", "TableSubPacket.BendAllowance", RegistryUsage_e.UseRegistry)]
         [Controls.PacketBasedVisibilityDependencyAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "TableSubPacket",
             typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMBendAllowance_c))]
@@ -2869,7 +2869,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.StaticVisibilityAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMBendDeduction_c), "TableSubPacket.Unused")]
         [Controls.SelectionbasedEnableDependencyAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.TableSubPacket_c), "CustomBendAllowanceSelected",
             "CustomBendAllowanceSelected")]
@@ -2881,7 +2881,7 @@ namespace SheetMetalUi
             }
         }
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.RegistryParameterAttribute("SolidToSheetMetalRequest_c.BendRipMainPacket_c.TableSubPacket_c", "TableSubPacket.BendDeduction", RegistryUsage_e.UseRegistry)]
         [Controls.PacketBasedVisibilityDependencyAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "TableSubPacket",
             typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMBendDeduction_c))]
@@ -2897,7 +2897,7 @@ namespace SheetMetalUi
         }
 
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.StaticVisibilityAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMBendGaugeTable_c), "TableSubPacket.Unused")]
         [Controls.PacketBasedVisibilityDependencyAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "TableSubPacket",
             typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMBendGaugeTable_c))]
@@ -2911,7 +2911,7 @@ namespace SheetMetalUi
 
 
 
-        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disabled_e)]
+        [Controls.InactiveStateAttribute(Controls.InactiveState_e.Disable)]
         [Controls.StaticVisibilityAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMBendGaugeTable_c), "TableSubPacket.Unused1")]
         [Controls.PacketbasedEnableDependencyAttribute(typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c), "TableSubPacket",
             typeof(IxreLor.SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMBendGaugeTable_c), "Disabled")]

@@ -218,7 +218,8 @@ internal static unsafe partial class Module1
     internal static int bquv(moSurfaceRef_w* a0, moSurfaceRef_w* a1) => default;
     internal static int bquw(moSurfaceRef_w* a0, moSurfaceRef_w* a1) => default;
     internal static int brgq(moDetailDefs_c* a0) => default;
-    internal static int briz(moSMParamsFromMat_c* a0) => default;
+    /// <summary>The kind of a material's sheet-metal parameters.</summary>
+    internal static int briz(moSMParamsFromMat_c* a0) => a0->paramType;
     internal static long arpz(std.ga* a0) => default;
     internal static long arqa(std.gg* a0) => default;
     internal static long aszk(std.gm* a0) => default;
@@ -612,4 +613,28 @@ public unsafe partial struct uoSelectType_c
     public static uoSelectType_c* New() => (uoSelectType_c*)NativeHeap.Alloc((ulong)sizeof(uoSelectType_c));
 
     public static void Delete(uoSelectType_c* selectTypes) => NativeHeap.Free(selectTypes);
+}
+
+/// <summary>
+/// A material's sheet-metal parameters. The stand-in keeps their kind (0 gauge table, 1 bend
+/// table, 2 bend calculation table, 3 thickness ranges); the table and the ranges are the
+/// kernel's to keep.
+/// </summary>
+public unsafe partial struct moSMParamsFromMat_c
+{
+    internal int paramType;
+}
+
+internal static unsafe partial class NativeMethods
+{
+    internal static moSMParamsFromMat_c* moSMParamsFromMat_new(int paramType, string tableName)
+    {
+        moSMParamsFromMat_c* p = KernelObjects.New<moSMParamsFromMat_c>();
+        p->paramType = paramType;
+        return p;
+    }
+
+    internal static void moSMParamsFromMat_addThicknessRange(moSMParamsFromMat_c* p, int fromOp, double fromVal, int toOp, double toVal, int unit, int devMethod, double devVal) { }
+
+    internal static void moSMParamsFromMat_delete(moSMParamsFromMat_c* p) => KernelObjects.Delete(p);
 }

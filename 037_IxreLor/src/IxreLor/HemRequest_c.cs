@@ -1835,6 +1835,15 @@ namespace IxreLor
                 get { return m_ripOrExtend; }
                 set { m_ripOrExtend = value; }
             }
+
+            /// <summary>
+            /// The values of RipOrExtend (and of the request's TearRipOrExtend).
+            /// </summary>
+            public enum HemRipExtendAction_e
+            {
+                kRip = 0,
+                kExtend = 1,
+            }
         }
         #endregion
 
@@ -1995,6 +2004,19 @@ namespace IxreLor
         }
         #endregion
         #endregion
+
+        /// <summary>
+        /// The bend allowance method of the hem's edge (m_iBendAllowanceType), numbered as
+        /// AllowanceType_e.
+        /// </summary>
+        public enum HemBendAllowanceType_e
+        {
+            BendTable = AllowanceType_e.bendTable,
+            KFactor = AllowanceType_e.kFactor,
+            BendAllowance = AllowanceType_e.direct,
+            BendDeduction = AllowanceType_e.deduction,
+            BendCalculationTable = AllowanceType_e.bendCalculationTable,
+        }
 
         /// <summary>
         /// The numeric values are exchanged as ints through BendAllowanceType. Values 5 to 7 select

@@ -178,6 +178,44 @@ namespace IxreLor
             m_SMParamsFromMaterial = null;
         }
 
+        /// <summary>
+        /// Takes the material's sheet-metal parameters of one kind (0 gauge table, 1 bend table,
+        /// 2 bend calculation table) with the table they name, in place of any held before.
+        /// </summary>
+        public void makeSMMaterialData(int paramType, string tableName)
+        {
+            deleteSMMaterialData();
+            m_SMParamsFromMaterial = NativeMethods.moSMParamsFromMat_new(paramType, tableName);
+        }
+
+        /// <summary>
+        /// Takes the material's thickness ranges (kind 3); the lists are parallel, one range per
+        /// index.
+        /// </summary>
+        public void makeSMMaterialThicknessRangeData(List<int> fromOps, List<double> fromVals, List<int> toOps, List<double> toVals,
+            List<int> units, List<int> devMethods, List<double> devVals)
+        {
+            deleteSMMaterialData();
+            m_SMParamsFromMaterial = NativeMethods.moSMParamsFromMat_new(3, null);
+            for (int i = 0; i < fromOps.Count; i++)
+                NativeMethods.moSMParamsFromMat_addThicknessRange(m_SMParamsFromMaterial, fromOps[i], fromVals[i], toOps[i], toVals[i], units[i], devMethods[i], devVals[i]);
+        }
+
+        public void deleteSMMaterialData()
+        {
+            if (m_SMParamsFromMaterial != null)
+            {
+                NativeMethods.moSMParamsFromMat_delete(m_SMParamsFromMaterial);
+                m_SMParamsFromMaterial = null;
+            }
+        }
+
+        /// <summary>True while the request holds material parameters of a known kind.</summary>
+        public bool bValidSMMaterial()
+        {
+            return getSMMaterialParamType() >= 0;
+        }
+
         public partial class BendRipMainPacket_c
         {
             /// <summary>The fixed entity is a face or an edge of the body.</summary>
