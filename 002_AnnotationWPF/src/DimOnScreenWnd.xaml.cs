@@ -3300,8 +3300,7 @@ namespace AnnotationWPF
         /// palette is always fully opaque. A palette the mouse has not entered yet stays at 0.75.
         /// Otherwise the opacity fades linearly across a band m_hotZone pixels wide around the
         /// palette, is then cubed, and is never allowed below 0.5. The mouse position comes from
-        /// m_mouseX/m_mouseY; the point returned by getMousePos is not used in the arithmetic
-        /// below.
+        /// m_mouseX/m_mouseY, which getMousePos refreshes.
         /// </summary>
         private double calculateOpacity()
         {
@@ -3316,7 +3315,7 @@ namespace AnnotationWPF
             // Start value for a mouse that is beyond the hot zone on every side. Cubing and
             // clamping leave it at 0.5.
             double opac = 0.5;
-            Point mousePos = m_dimInterface.getMousePos();
+            m_dimInterface.getMousePos();
             double mousX = m_mouseX;
             double mousY = m_mouseY;
 

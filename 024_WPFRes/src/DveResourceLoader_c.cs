@@ -57,12 +57,18 @@ namespace WPFRes
     }
 
     /// <summary>
-    /// The same dictionary for the on-screen annotation windows.
+    /// Adds the shared dictionary and the annotation palettes' texts, border styles and style
+    /// preview template to an on-screen annotation window, keeping the window's own resources.
     /// </summary>
-    public class AnnotationResourceLoader_c : DveResourceLoader_c
+    public class AnnotationResourceLoader_c
     {
-        public AnnotationResourceLoader_c(Window window, IWpfRes res) : base(window, res)
+        public AnnotationResourceLoader_c(Window window, IWpfRes res)
         {
+            ResourceDictionary dictionary = res.Dictionary ?? DveResourceLoader_c.CreateDictionary();
+            res.Dictionary = dictionary;
+            window.Resources.MergedDictionaries.Add(dictionary);
+            window.Resources.MergedDictionaries.Add((ResourceDictionary)Application.LoadComponent(
+                new System.Uri("/WPFRes;component/src/AnnotationResources.xaml", System.UriKind.Relative)));
         }
     }
 

@@ -352,7 +352,7 @@ namespace AnnotationCoupling
         /// <param name="dimPrec">    The dim prec. </param>
         /// <param name="secDimPrec"> The sec dim prec. </param>
         /// <param name="bTrimOnly">  if set to <c>true</c> [b trim only]. </param>
-        public override unsafe void fixDualDimVal(string strDimVal, int dimPrec, int secDimPrec,[MarshalAs(UnmanagedType.U1)] bool bTrimOnly)
+        public override unsafe void fixDualDimVal(ref string strDimVal, int dimPrec, int secDimPrec,[MarshalAs(UnmanagedType.U1)] bool bTrimOnly)
         {
             // Find the 2-side separating character.
             // Catch X or x.

@@ -87,6 +87,25 @@ public unsafe class SectionDataCoupler_c : SectionInterface
 	}
 
 	/// <summary>
+	/// Moves the pop-up to the point the host chose for it and shows it there; placed out, it
+	/// keeps the host's side of that point.
+	/// </summary>
+	public virtual unsafe void PositionWindow(bool placeOut)
+	{
+		if (m_window != null && m_actualData != null)
+		{
+			double x, y;
+			int side;
+			Module1.uiBaseDataCoupler_c_getPaletteAnchor((uiBaseDataCoupler_c*)m_actualData, &x, &y, &side);
+			m_window.Left = x;
+			m_window.Top = y;
+			m_window.m_location = placeOut ? side : -1;
+			m_window.reInitialize();
+		}
+		GC.KeepAlive(this);
+	}
+
+	/// <summary>
 	/// Write-only; the record must outlive this coupler's use of it, or closeWPF must run first.
 	/// </summary>
 	public unsafe BaseSectionData_c* BaseData
