@@ -12,7 +12,7 @@ namespace UiBase
     /// bound to a wrapper (list) property of the packet. The focused list tells the selections
     /// coupler what it may select; new selections go into it and from there into the packet.
     /// </summary>
-    public class SelectionUserInterface_c : UserInterface_c, ISelectionsInterface
+    public class SelectionUserInterface_c : UserInterface_c, ISelectionsInterface, IMouseInterface
     {
         ISelectionsCoupler m_selections;
 
@@ -361,5 +361,26 @@ namespace UiBase
                 return false;
             return RemoveSelections(FocusNode, new List<SelectionHandle_c>(((SelectionBinding_c)FocusNode.Binding).SelHandles));
         }
+
+        // ----- mouse -----
+
+        /// <summary>
+        /// The mouse point goes to the enabled controls marked MouseEventHandler (the jog point of
+        /// a jog line), and from them into the packet.
+        /// </summary>
+        public virtual void OnMouseMove(CorePoint_s modelPoint)
+        {
+            foreach (BindingNode_c node in Nodes)
+            {
+                if (node.IsActive && node.Binding.Enabled && node.Attribute<MouseEventHandlerAttribute>() != null)
+                    node.Binding.BoundValue = modelPoint;
+            }
+        }
+
+        public virtual void OnLButtonDown(CorePoint_s modelPoint) { }
+        public virtual void OnMButtonDown(CorePoint_s modelPoint) { }
+        public virtual void OnRButtonDown(CorePoint_s modelPoint) { }
+        public virtual void OnLButtonUp(CorePoint_s modelPoint) { }
+        public virtual void CheckOperationStatus() { }
     }
 }

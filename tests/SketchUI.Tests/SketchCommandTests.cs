@@ -1,0 +1,183 @@
+using System;
+using System.Runtime.InteropServices;
+using CmdInterface;
+using CouplingBase;
+using IxreLor;
+using OperationBase;
+using SketchOperation;
+using SketchUI;
+using Xunit;
+using Profile = IxreLor.ProfileRequest_c;
+
+/// <summary>
+/// Each sketch tool as the host starts it: a coupler is handed a context naming the tool's
+/// operation and user interface; the page's controls (the UI's bindings) fill the packet, and OK
+/// has the operation apply it through the profile request.
+/// </summary>
+public unsafe class SketchCommandTests
+{
+    class Context<TOperation, TUi> : CmdContext_c
+    {
+        public override Type OperationType => typeof(TOperation);
+        public override Type UserInterfaceType => typeof(TUi);
+    }
+
+    class SketchCoupler : CmdCoupler_c, IFeatureCmdCoupler
+    {
+        public int Modifications;
+        public bool Finished;
+        public CoreFeature_c Feature;
+        public DataPacket_c Recorded;
+        public object Ui;
+        protected override void PushBlockState() { }
+        protected override void PopBlockState() { }
+        public override void Modified() => Modifications++;
+        public override CoreFeature_c ModelFeature { set { Feature = value; } }
+        public override void Record(DataPacket_c packet) => Recorded = packet;
+        public override bool Done() { Finished = true; return base.Done(); }
+        protected override void AttachUserInterface(OperationBase_c operation, object ui, object window)
+        {
+            base.AttachUserInterface(operation, ui, window);
+            Ui = ui;
+        }
+    }
+
+    class Handle : SelectionHandle_c
+    {
+        readonly CoreWrapper_w m_wrapper;
+        readonly CorePoint_s m_point;
+        public Handle(CoreWrapper_w wrapper, CorePoint_s point = null) : base(wrapper.GetType(), "entity", 1) { m_wrapper = wrapper; m_point = point; }
+        public override CoreWrapper_w CoreWrapper => m_wrapper;
+        public override CorePoint_s NearPoint => m_point;
+        public override CorePoint_s ScreenPoint => m_point;
+        public override void DestroyManipulatorCoupler() { }
+    }
+
+    static void* Native() => (void*)Marshal.AllocHGlobal(8);
+
+    // A part whose model gives the units the radius is entered in.
+    static readonly DocRequest_c s_part = new DocRequest_c(System.IO.Path.GetTempFileName());
+
+    /// <summary>Starts the tool; returns its coupler, UI and the packet the page shows.</summary>
+    static SketchCoupler Start<TOperation, TUi, TPacket>(out TUi ui, out TPacket packet) where TUi : UiBase.UserInterface_c where TPacket : DataPacket_c
+    {
+        SketchCoupler coupler = new SketchCoupler();
+        coupler.Init(new Context<TOperation, TUi>(), (CouplingCmdBase_c*)Native(), (GetterCmdBase_c*)Native(), null,
+            (uiBaseDoc_c*)Native(), (uiModelView_c*)Native(), null, new CoreComponent_c(s_part.Model.Model));
+        ui = (TUi)coupler.Ui;
+        ((OperationBase_c)ui.Operation).startOperation();
+        packet = (TPacket)(object)ui.Packet.ActivePacket;
+        return coupler;
+    }
+
+    static void AssertApplied(SketchCoupler coupler, UiBase.UserInterface_c ui)
+    {
+        ui.OnOk();
+        Assert.True(ui.OperationComplete);
+        Assert.Same(ui.Packet, coupler.Recorded);
+        Assert.Equal(1, coupler.Modifications);
+        Assert.NotNull(coupler.Feature);
+        Assert.True(coupler.Finished);
+    }
+
+    [Fact]
+    public void SplitLineTakesTheEntityAndItsScreenPoint()
+    {
+        SketchCoupler coupler = Start<SplitLineOperation_c, SplitLineUi_c, Profile.SplitEntityPacket_c>(out SplitLineUi_c ui, out Profile.SplitEntityPacket_c packet);
+        SketchEntWrapper_w line = new SketchEntWrapper_w();
+        CorePoint_s at = new CorePoint_s(1, 2, 0);
+        Assert.True(ui.OnNewSelection(new Handle(line, at), new SelectionHandleList_c()));
+        Assert.Same(line, packet.SketchEnt);
+        Assert.Same(at, packet.ScreenPoint);
+        AssertApplied(coupler, ui);
+    }
+
+    [Fact]
+    public void JogLineTakesTheLineItsPointsAndTheMousePoint()
+    {
+        SketchCoupler coupler = Start<JogLineOperation_c, JogLineUi_c, Profile.JogLinePacket_c>(out JogLineUi_c ui, out Profile.JogLinePacket_c packet);
+        // The jog point waits for a near point.
+        Assert.False(ui.JogPoint.Enabled);
+        LinearSketchEntWrapper_w line = new LinearSketchEntWrapper_w();
+        CorePoint_s at = new CorePoint_s(1, 0, 0);
+        Assert.True(ui.OnNewSelection(new Handle(line, at), new SelectionHandleList_c()));
+        Assert.Same(line, Assert.Single(packet.LinearSketchEntArray));
+        Assert.Same(at, packet.NearPoint);
+        Assert.Same(at, packet.ScreenNearPoint);
+        Assert.True(ui.JogPoint.Enabled);
+
+        CorePoint_s mouse = new CorePoint_s(2, 1, 0);
+        ((IMouseInterface)ui).OnMouseMove(mouse);
+        Assert.Same(mouse, packet.NextPoint);
+        AssertApplied(coupler, ui);
+    }
+
+    [Fact]
+    public void OffsetEntitiesAppliesItsCurvesAndOptions()
+    {
+        SketchCoupler coupler = Start<OffsetEntitiesOperation_c, OffsetEntitiesUi_c, Profile.OffsetEntitiesPacket_c>(out OffsetEntitiesUi_c ui, out Profile.OffsetEntitiesPacket_c packet);
+        SketchEntWrapper_w curve = new SketchEntWrapper_w();
+        Assert.True(ui.OnNewSelection(new Handle(curve), new SelectionHandleList_c()));
+        ui.BiDirectional.IsChecked = true;
+        ui.CapEnds.IsChecked = true;
+        Assert.Same(curve, Assert.Single(packet.OffsetCurveArray));
+        Assert.True(packet.BiDirectional && packet.CapEnds);
+        Assert.False(packet.AddDimensions);
+        AssertApplied(coupler, ui);
+    }
+
+    [Fact]
+    public void SketchFilletNeedsARadiusAboveTheMinimum()
+    {
+        SketchCoupler coupler = Start<SketchFilletOperation_c, SketchFilletUi_c, Profile.SketchFilletPacket_c>(out SketchFilletUi_c ui, out Profile.SketchFilletPacket_c packet);
+        MultipleSketchFilletWrapper_w corner = new MultipleSketchFilletWrapper_w();
+        Assert.True(ui.OnNewSelection(new Handle(corner), new SelectionHandleList_c()));
+        Assert.Same(corner, Assert.Single(packet.FilletEntArray));
+        ui.KeepConstrainedCorners.IsChecked = true;
+        Assert.True(packet.KeepConstrainedCorners);
+
+        // Entered in the part's millimetres: 1 mm is the limit, not above it.
+        ui.FilletRadius.Value = "1";
+        ui.OnOk();
+        Assert.False(ui.OperationComplete);
+        Assert.Equal(0, coupler.Modifications);
+
+        ui.FilletRadius.Value = "5";
+        Assert.Equal(0.005, packet.FilletRadius, 10);
+        AssertApplied(coupler, ui);
+    }
+
+    [Fact]
+    public void ConvertEntitiesAndIntersectionCurvesApplyTheirSelectionsAndToggles()
+    {
+        SketchCoupler coupler = Start<ConvertEntitiesOperation_c, ConvertEntitiesUi_c, Profile.ConvertEntitiesPacket_c>(out ConvertEntitiesUi_c convert, out Profile.ConvertEntitiesPacket_c entities);
+        // Nothing to convert: OK is refused.
+        convert.OnOk();
+        Assert.False(convert.OperationComplete);
+        MultipleConvertEntityWrapper_w edge = new MultipleConvertEntityWrapper_w();
+        Assert.True(convert.OnNewSelection(new Handle(edge), new SelectionHandleList_c()));
+        convert.Chain.IsChecked = true;
+        Assert.Same(edge, Assert.Single(entities.ConvertEntArray));
+        Assert.True(entities.Chain);
+        AssertApplied(coupler, convert);
+
+        coupler = Start<IntersectionCurvesOperation_c, IntersectionCurvesUi_c, Profile.IntersectionCurvesPacket_c>(out IntersectionCurvesUi_c intersect, out Profile.IntersectionCurvesPacket_c curves);
+        Assert.True(intersect.ExactToggle.IsChecked);
+        intersect.ExactToggle.IsChecked = false;
+        Assert.False(curves.ExactToggle);
+        AssertApplied(coupler, intersect);
+    }
+
+    /// <summary>
+    /// Toggle construction geometry has no page: its API command fills the packet directly.
+    /// </summary>
+    [Fact]
+    public void ConstructionGeometryAppliesTheEntitiesOfItsPacket()
+    {
+        SketchCoupler coupler = Start<ConstructionGeomOperation_c, UiBase.SelectionUserInterface_c, Profile.ConstructionGeomPacket_c>(out UiBase.SelectionUserInterface_c ui, out Profile.ConstructionGeomPacket_c packet);
+        packet.SketchEntArray.Add(new SketchEntWrapper_w());
+        Assert.True(((OperationBase_c)ui.Operation).finishOperation(ui.Packet));
+        Assert.Equal(1, coupler.Modifications);
+        Assert.NotNull(coupler.Feature);
+    }
+}
