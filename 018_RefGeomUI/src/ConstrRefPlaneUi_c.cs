@@ -669,7 +669,7 @@ namespace RefGeomUI
     /// </summary>
     [InactiveState(InactiveState_e.ShowOnly)]
     [ActivationDependencyGeomWrapper(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.CoincidentGeom_c), "Geometry0.GeomWrapper", "IxreLor.PointWrapper_w")]
-    [ModelParameterValue(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry0.ProjectionType", (int)IxreLor.ConstraintProjectionType_e.SurfaceNormal)]
+    [ModelParameterValue(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry0.ProjectionType", (int)IxreLor.ProjectionType_e.eSurfaceNormal)]
     public RadioValueBinding_c ProjectionRadio0_0
     {
       get { return m_surfaceNormalButton0; }
@@ -681,7 +681,7 @@ namespace RefGeomUI
     /// </summary>
     [InactiveState(InactiveState_e.ShowOnly)]
     [ActivationDependencyGeomConditionDisplay(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry0.DisableAlongSketchNormalButtonDisplay", "DisableAlongSketchNormalButtonDisplay")]
-    [ModelParameterValue(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry0.ProjectionType", (int)IxreLor.ConstraintProjectionType_e.AlongSketchNormal)]
+    [ModelParameterValue(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry0.ProjectionType", (int)IxreLor.ProjectionType_e.eSketchNormal)]
     public RadioValueBinding_c ProjectionRadio0_1
     {
       get { return m_sketchNormalButton0; }
@@ -694,7 +694,7 @@ namespace RefGeomUI
     /// share one value on the page.
     /// </summary>
     [InactiveState(InactiveState_e.ShowOnly)]
-    [ActivationDependencyInt(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry0.ProjectionType", (int)IxreLor.ConstraintProjectionType_e.AlongSketchNormal)]
+    [ActivationDependencyInt(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry0.ProjectionType", (int)IxreLor.ProjectionType_e.eSketchNormal)]
     [ModelParameter(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry0.Reverse")]
     public BoolBinding_c ProjectionCheckBox0
     {
@@ -844,7 +844,7 @@ namespace RefGeomUI
 
     [InactiveState(InactiveState_e.ShowOnly)]
     [ActivationDependencyGeomWrapper(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.CoincidentGeom_c), "Geometry1.GeomWrapper", "IxreLor.PointWrapper_w")]
-    [ModelParameterValue(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry1.ProjectionType", (int)IxreLor.ConstraintProjectionType_e.SurfaceNormal)]
+    [ModelParameterValue(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry1.ProjectionType", (int)IxreLor.ProjectionType_e.eSurfaceNormal)]
     public RadioValueBinding_c ProjectionRadio1_0
     {
       get { return m_surfaceNormalButton1; }
@@ -852,7 +852,7 @@ namespace RefGeomUI
 
     [InactiveState(InactiveState_e.ShowOnly)]
     [ActivationDependencyGeomConditionDisplay(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry1.DisableAlongSketchNormalButtonDisplay", "DisableAlongSketchNormalButtonDisplay")]
-    [ModelParameterValue(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry1.ProjectionType", (int)IxreLor.ConstraintProjectionType_e.AlongSketchNormal)]
+    [ModelParameterValue(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry1.ProjectionType", (int)IxreLor.ProjectionType_e.eSketchNormal)]
     public RadioValueBinding_c ProjectionRadio1_1
     {
       get { return m_sketchNormalButton1; }
@@ -862,7 +862,7 @@ namespace RefGeomUI
     /// This is enabled only while Geometry1's ProjectionType is AlongSketchNormal.
     /// </summary>
     [InactiveState(InactiveState_e.ShowOnly)]
-    [ActivationDependencyInt(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry1.ProjectionType", (int)IxreLor.ConstraintProjectionType_e.AlongSketchNormal)]
+    [ActivationDependencyInt(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry1.ProjectionType", (int)IxreLor.ProjectionType_e.eSketchNormal)]
     [ModelParameter(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry1.Reverse")]
     public BoolBinding_c ProjectionCheckBox1
     {
@@ -1006,7 +1006,7 @@ namespace RefGeomUI
 
     [InactiveState(InactiveState_e.ShowOnly)]
     [ActivationDependencyGeomWrapper(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.CoincidentGeom_c), "Geometry2.GeomWrapper", "IxreLor.PointWrapper_w")]
-    [ModelParameterValue(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry2.ProjectionType", (int)IxreLor.ConstraintProjectionType_e.SurfaceNormal)]
+    [ModelParameterValue(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry2.ProjectionType", (int)IxreLor.ProjectionType_e.eSurfaceNormal)]
     public RadioValueBinding_c ProjectionRadio2_0
     {
       get { return m_surfaceNormalButton2; }
@@ -1014,7 +1014,7 @@ namespace RefGeomUI
 
     [InactiveState(InactiveState_e.ShowOnly)]
     [ActivationDependencyGeomConditionDisplay(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry2.DisableAlongSketchNormalButtonDisplay", "DisableAlongSketchNormalButtonDisplay")]
-    [ModelParameterValue(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry2.ProjectionType", (int)IxreLor.ConstraintProjectionType_e.AlongSketchNormal)]
+    [ModelParameterValue(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry2.ProjectionType", (int)IxreLor.ProjectionType_e.eSketchNormal)]
     public RadioValueBinding_c ProjectionRadio2_1
     {
       get { return m_sketchNormalButton2; }
@@ -1024,7 +1024,7 @@ namespace RefGeomUI
     /// This is enabled only while Geometry2's ProjectionType is AlongSketchNormal.
     /// </summary>
     [InactiveState(InactiveState_e.ShowOnly)]
-    [ActivationDependencyInt(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry2.ProjectionType", (int)IxreLor.ConstraintProjectionType_e.AlongSketchNormal)]
+    [ActivationDependencyInt(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry2.ProjectionType", (int)IxreLor.ProjectionType_e.eSketchNormal)]
     [ModelParameter(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c), "Geometry2.Reverse")]
     public BoolBinding_c ProjectionCheckBox2
     {

@@ -14,6 +14,17 @@ public partial class ConstrRefPlaneRequest_c
         return packet;
     }
 
+    /// <summary>
+    /// The page's update-plane button (shown for a parallel-to-screen reference): the plane is to
+    /// be solved again, for the current view, from the page's values, so they count as changed
+    /// and the packet's plane status is evaluated again. False when the plane cannot be solved.
+    /// </summary>
+    public bool OnUpdatePlaneButton(DataPacket_c packet)
+    {
+        isValueChangedInPM = true;
+        return packet.Validate(this);
+    }
+
     public partial class GeometryConstraintTriplet_c
     {
         /// <summary>A constraint measured from the axis of a radial (cylindrical, conical) reference.</summary>

@@ -294,13 +294,6 @@ internal struct ConstrRefPlaneBaseCmd_c
   private long data;
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 128)]
-[NativeCppClass]
-public struct CouplingCmdBase_c
-{
-  private long data;
-}
-
 [StructLayout(LayoutKind.Sequential, Size = 64)]
 [NativeCppClass]
 internal struct EHExceptionRecord
@@ -379,14 +372,6 @@ internal struct moFeature_c
   private long data;
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 1784)]
-[UnsafeValueType]
-[NativeCppClass]
-public struct moRefPlane_c
-{
-  private long data;
-}
-
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
 internal struct modelDocInterface_c
@@ -440,14 +425,6 @@ internal struct uiBaseMode_c
 [NativeCppClass]
 [UnsafeValueType]
 internal struct uiBaseView_c
-{
-  private long data;
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 4688)]
-[UnsafeValueType]
-[NativeCppClass]
-public struct uiModelView_c
 {
   private long data;
 }
@@ -550,7 +527,7 @@ namespace RefGeomCoupling
     }
   }
 
-  public class RefGeomGraphicsCoupler_c : FeatureGraphicsCoupler_c
+  public partial class RefGeomGraphicsCoupler_c : FeatureGraphicsCoupler_c
   {
     private unsafe gcBody_w* m_previewBody;
 
@@ -614,7 +591,7 @@ namespace RefGeomCoupling
 
 namespace RefGeomCoupling
 {
-  public class ConstrRefPlaneCmdCoupler_c : FeatureCmdCoupler_c
+  public unsafe partial class ConstrRefPlaneCmdCoupler_c : FeatureCmdCoupler_c
   {
     [return: MarshalAs(UnmanagedType.U1)]
     public override bool Done()
@@ -668,7 +645,7 @@ namespace RefGeomCoupling
       return true;
     }
 
-    public override void InitWindow(ResourceCoupler_c resCplr)
+    protected override void InitWindow(ResourceCoupler_c resCplr)
     {
       // The window is built over this coupler's Ui, so Ui must already be set when this is called.
       // The resource coupler is used through its IWpfRes interface.

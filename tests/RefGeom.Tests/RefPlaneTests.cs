@@ -1,0 +1,98 @@
+using System;
+using System.Runtime.InteropServices;
+using CmdInterface;
+using Controls;
+using CouplingBase;
+using IxreLor;
+using RefGeomCoupling;
+using RefGeomOperation;
+using Xunit;
+using Triplet = IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c;
+
+// The first reference's constraint choice and count, with the attributes of 018's
+// ConstrRefPlaneUi_c (whose WPF button handler keeps it from loading here).
+class RefPlanePanel : UiBase.SelectionUserInterface_c
+{
+    public RefPlanePanel(ConstrRefPlaneOperation_c operation, ISelectionsCoupler sel, IEnvironmentCoupler env) : base(operation, sel, env) { }
+
+    BoolBinding_c m_root = new BoolBinding_c(), m_main = new BoolBinding_c();
+    RadioValueBinding_c m_coincident = new RadioValueBinding_c(), m_distance = new RadioValueBinding_c();
+    IntBinding_c m_count = new IntBinding_c();
+
+    [PacketGroup(typeof(ConstrRefPlaneRequest_c.ConstrainedRefPlane_c), "ActivePacket")]
+    public BoolBinding_c RootDisplayGroup { get { return m_root; } }
+
+    [PacketGroup(typeof(Triplet), "ActivePacket")]
+    [ModalGroupContainer(typeof(ConstrRefPlaneRequest_c.ConstrainedRefPlane_c), "ActivePacket")]
+    public BoolBinding_c MainDisplayGroup { get { return m_main; } }
+
+    [ModalGroupContainer(typeof(Triplet), "Geometry0")]
+    [InactiveState(InactiveState_e.Hide)]
+    [PacketGroup(typeof(Triplet.CoincidentGeom_c), "Geometry0")]
+    public RadioValueBinding_c CoincidentButton0 { get { return m_coincident; } }
+
+    [InactiveState(InactiveState_e.Hide)]
+    [PacketGroup(typeof(Triplet.DistanceGeom_c), "Geometry0")]
+    public RadioValueBinding_c DistanceButton0 { get { return m_distance; } }
+
+    [ModelParameter(typeof(Triplet.DistanceGeom_c), "Geometry0.Count")]
+    [InactiveState(InactiveState_e.ShowOnly)]
+    [EditVisibilityDependency(typeof(Triplet.DistanceGeom_c), "Geometry0.Count", "Collapsed")]
+    public IntBinding_c PatternCount0 { get { return m_count; } }
+}
+
+public unsafe class RefPlaneTests
+{
+    // The reference-plane context with the panel above and no page (WPF does not run here).
+    class Context : ConstrRefPlaneCmdContext_c
+    {
+        public override Type UserInterfaceType => typeof(RefPlanePanel);
+        public override Type WindowType => null;
+    }
+
+    // The feature command half of the host's coupler (its page-holding base needs WPF).
+    class Coupler : CmdCoupler_c, IFeatureCmdCoupler
+    {
+        public int Modifications;
+        public ConstrRefPlaneOperation_c Operation;
+        public RefPlanePanel Ui;
+        public override void Modified() => Modifications++;
+        protected override void PushBlockState() { }
+        protected override void PopBlockState() { }
+        public override CoreFeature_c ModelFeature { set { } }
+        protected override void AttachUserInterface(OperationBase.OperationBase_c operation, object ui, object window)
+        {
+            base.AttachUserInterface(operation, ui, window);
+            Operation = (ConstrRefPlaneOperation_c)operation;
+            Ui = (RefPlanePanel)ui;
+        }
+    }
+
+    static void* Native() => (void*)Marshal.AllocHGlobal(8);
+
+    [Fact]
+    public void PageValuesReachTheRequestThroughTheOperation()
+    {
+        Coupler coupler = new Coupler();
+        coupler.Init(new Context(), (CouplingCmdBase_c*)Native(), (GetterCmdBase_c*)Native(), null,
+            (uiBaseDoc_c*)Native(), (uiModelView_c*)Native(), null, new CoreComponent_c());
+        ConstrRefPlaneRequest_c request = coupler.Operation.FeatureRequest;
+
+        DataPacket_c packet = coupler.Operation.startOperation();
+        coupler.Ui.UpdateAttributeNodesFromRequest(packet);
+        coupler.Ui.DistanceButton0.IsChecked = true;
+        coupler.Ui.PatternCount0.Integer = 3;
+        Triplet triplet = (Triplet)packet.ActivePacket;
+        Assert.Equal(3, Assert.IsType<Triplet.DistanceGeom_c>(triplet.Geometry0).Count);
+
+        // Update plane: the plane is solved again; without its references it is incomplete.
+        Assert.False(request.OnUpdatePlaneButton(packet));
+        Assert.Equal("ConstrRefPlnWarnMsg.InputIncomplete", triplet.CoreStatus.ResourceKey);
+
+        // OK: one feature for each of the three planes.
+        Assert.True(coupler.Operation.finishOperation(packet));
+        Assert.True(request.isOKClicked);
+        Assert.NotNull(((FeatureRequest_c)request)[2]);
+        Assert.Equal(1, coupler.Modifications);
+    }
+}
