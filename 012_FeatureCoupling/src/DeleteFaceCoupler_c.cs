@@ -12,6 +12,7 @@ namespace FeatureCoupling
 {
     public class DeleteFaceCoupler_c : FeatureCmdCoupler_c
     {
+        protected DeleteFaceOnScreenWnd m_onScreenWin;
         protected override void InitWindow( ResourceCoupler_c resCplr)
         {
             Win = new DeleteFaceWin_c(Ui, resCplr); 

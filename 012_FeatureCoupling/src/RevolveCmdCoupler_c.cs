@@ -17,7 +17,7 @@ namespace FeatureCoupling
         {
         }
 
-        public override void InitWindow(ResourceCoupler_c resCplr)
+        protected override void InitWindow(ResourceCoupler_c resCplr)
         {
             Win = new RevolveWin_c(Ui, resCplr);
         }

@@ -24,7 +24,7 @@ namespace FeatureCoupling
             return base.Abort();
         }
 
-        public override void InitWindow(ResourceCoupler_c resCplr)
+        protected override void InitWindow(ResourceCoupler_c resCplr)
         {
             Win = new SaveAs3DXMLWin_c(Ui, resCplr);
         }

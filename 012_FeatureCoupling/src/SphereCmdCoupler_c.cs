@@ -6,7 +6,7 @@ namespace FeatureCoupling
 {
     public class SphereCmdCoupler_c : FeatureCmdCoupler_c
     {
-        public override void InitWindow(ResourceCoupler_c resCplr)
+        protected override void InitWindow(ResourceCoupler_c resCplr)
         {
             // Ui must already be set here, because the window is built around it.
             Win = new SphereDVE_c(Ui, resCplr);

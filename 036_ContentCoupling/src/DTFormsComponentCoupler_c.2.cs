@@ -13,6 +13,9 @@ namespace ContentCoupling
 
     public partial class DTFormsComponentCoupler_c : FeatureCmdCoupler_c
     {
+        private DTFormsComponentWin_c m_win;
+        private eCommandType m_commandType;
+
         public override void Record(DataPacket_c packet)
         {
         }
@@ -21,7 +24,7 @@ namespace ContentCoupling
         {
         }
 
-        public override void InitUndo()
+        protected override void InitUndo()
         {
         }
 

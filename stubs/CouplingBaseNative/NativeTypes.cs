@@ -81,6 +81,11 @@ public unsafe struct uiModelView_c
     public static int NewGraphicsId() => 0;
     public void setWireModeWithOutRecording(int wire) { }
     public void restorePreviousModeWithoutRecording(int restore) { }
+    // A command's own display list (by graphics id) and the model's highlights and repaint.
+    public void ClearDisplayList(int graphicsId, int action, int flags) { }
+    public void DisplayModel(suPtrArray* bodies, int graphicsId, int attribAction, int graphicsClass, double tolerance, int flags) { }
+    public void ClearHighlights() { }
+    public void RepaintModel() { }
 }
 
 /// <summary>The native mode that gathers a command's selections, by select type.</summary>

@@ -463,11 +463,12 @@ public unsafe partial struct moHemData_c
     public enum eHemEdgeSelErrorCode { EAdvEdgeFlange,ECrossBreak,EMultipleBodiesEdgeSel,ENonPlanarFaceSel,ENonSMBody,ENonTangentEdgeSel,EOnBend,EOnChamfer,ESurfBody,ETangentEdgeOtherSideSel, }
 }
 
+/// <summary>A sphere feature: it keeps the radius it is given.</summary>
 public unsafe partial struct moSphere_c
 {
-    internal moSphere_c* Construct() { fixed (moSphere_c* self = &this) return self; }
-    internal double GetRadius() => 0.0;
-    internal void SetRadius(double radius) { }
+    internal moSphere_c* Construct() { nativeData = 0; fixed (moSphere_c* self = &this) return self; }
+    internal double GetRadius() => BitConverter.Int64BitsToDouble(nativeData);
+    internal void SetRadius(double radius) { nativeData = BitConverter.DoubleToInt64Bits(radius); }
 }
 
 public unsafe partial struct moRefWrapper_c
@@ -571,21 +572,25 @@ public unsafe partial struct moHemData_c
     internal void setReverseDirection(bool reverse) { }
 }
 
+/// <summary>A convert-to-sheet-metal feature: it keeps the parameters it is given.</summary>
 public unsafe partial struct moSolidToSheetMetal_c
 {
-    internal double getThickness() => 0.0;
-    internal void setThickness(double thickness) { }
-    internal double getDefaultRadius() => 0.0;
-    internal void setDefaultRadius(double radius) { }
-    internal bool getReverseThickness() => false;
-    internal void setReverseThickness(bool reverse) { }
-    internal double getRipGap() => 0.0;
-    internal void setRipGap(double gap) { }
-    internal double getRipOverlapRatio() => 0.0;
-    internal void setRipOverlapRatio(double ratio) { }
-    internal int getAutoReliefType() => 0;
-    internal void setAutoRelief(int type, double ratio) { }
-    internal double getAutoReliefRatio() => 0.0;
+    double thickness, radius, ripGap, ripOverlapRatio, autoReliefRatio;
+    bool reverseThickness;
+    int autoReliefType;
+    internal double getThickness() => thickness;
+    internal void setThickness(double value) { thickness = value; }
+    internal double getDefaultRadius() => radius;
+    internal void setDefaultRadius(double value) { radius = value; }
+    internal bool getReverseThickness() => reverseThickness;
+    internal void setReverseThickness(bool reverse) { reverseThickness = reverse; }
+    internal double getRipGap() => ripGap;
+    internal void setRipGap(double gap) { ripGap = gap; }
+    internal double getRipOverlapRatio() => ripOverlapRatio;
+    internal void setRipOverlapRatio(double ratio) { ripOverlapRatio = ratio; }
+    internal int getAutoReliefType() => autoReliefType;
+    internal void setAutoRelief(int type, double ratio) { autoReliefType = type; autoReliefRatio = ratio; }
+    internal double getAutoReliefRatio() => autoReliefRatio;
 }
 
 public unsafe partial struct moConcept_c

@@ -39,7 +39,7 @@ namespace IxreLor
             m_profile = null;
             m_coreFeatureList = new List<CoreFeature_c>(8);
             List<CoreFeature_c> retval = m_coreFeatureList;
-            CoreFeature_c temp2 = new CoreFeature_c();
+            CoreFeature_c temp2 = m_coreFeature;
             retval.Insert(0, temp2);
             GC.KeepAlive(this);
         }
