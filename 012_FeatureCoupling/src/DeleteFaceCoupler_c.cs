@@ -13,6 +13,10 @@ namespace FeatureCoupling
     public class DeleteFaceCoupler_c : FeatureCmdCoupler_c
     {
         protected DeleteFaceOnScreenWnd m_onScreenWin;
+        protected override unsafe void InitGraphics(uiModelView_c* modelView)
+        {
+            m_graphicsCoupler = new DeleteFaceGrCoupler_c(modelView);
+        }
         protected override void InitWindow( ResourceCoupler_c resCplr)
         {
             Win = new DeleteFaceWin_c(Ui, resCplr); 

@@ -10,8 +10,8 @@ using System.Windows.Threading ;
 namespace FeatureCoupling 
 {
     /// <summary>
-    /// Holds the UI, window and operation objects for loading a feature; they are public fields and
-    /// nothing here sets them.
+    /// Holds the UI, window and operation objects for loading a feature; creating them loads their
+    /// assemblies.
     /// </summary>
     public class LoadFeatureCoupler_c : LoadCouplingCoupler_c
     {
@@ -20,5 +20,12 @@ namespace FeatureCoupling
         public LoadFeatureWindow_c m_win ;
         public LoadFeatureOperation_c m_op ;
         #endregion
+
+        public LoadFeatureCoupler_c()
+        {
+            m_ui = new LoadFeatureUi_c();
+            m_win = new LoadFeatureWindow_c();
+            m_op = new LoadFeatureOperation_c();
+        }
     }
 }
