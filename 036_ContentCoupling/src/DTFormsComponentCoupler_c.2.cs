@@ -4,7 +4,6 @@ namespace ContentCoupling
     using ContentCPLU.Coupler;
     using CoreInterface;
     using CouplingBase;
-    using DComponentsDoc;
     using propertiesManagerWPF;
     using propertiesManagerWPF.recursiverunner;
     using IxreLor;

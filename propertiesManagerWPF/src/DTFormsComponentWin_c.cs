@@ -5,10 +5,6 @@ using CoreInterface;
 using propertiesManagerWPF.recursiverunner;
 using UiBase;
 
-namespace DComponentsDoc
-{
-}
-
 namespace propertiesManagerWPF.recursiverunner
 {
     /// <summary>
