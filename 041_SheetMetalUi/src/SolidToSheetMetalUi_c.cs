@@ -1750,7 +1750,7 @@ namespace SheetMetalUi
                     {
                         string strFull = fileInfo.Name;
                         int dotIndex = strFull.IndexOf(".xls");
-                        if (dotIndex > 0)
+                        if (dotIndex > 0 && strFull.IndexOf(".xlsx") < 0)
                         {
                             string file = strFull.Substring(0, dotIndex);
                             // The name is kept only when the text at the match is exactly ".xls".
@@ -1836,7 +1836,7 @@ namespace SheetMetalUi
                     {
                         string strFull = fileInfo.Name;
 
-                        if (strFull.IndexOf(".xls") > 0)
+                        if (strFull.IndexOf(".xls") > 0 && strFull.IndexOf(".xlsx") < 0 && !strFull.StartsWith("~"))
                         {
                             string file = pathi + @"\" + strFull;
                             folderList.Add(file);
@@ -1846,7 +1846,7 @@ namespace SheetMetalUi
                     {
                         string strFull = fileInfo.Name;
 
-                        if (strFull.IndexOf(".xlsx") > 0)
+                        if (strFull.IndexOf(".xlsx") > 0 && !strFull.StartsWith("~"))
                         {
                             string file = pathi + @"\" + strFull;
                             folderList.Add(file);
@@ -1857,7 +1857,7 @@ namespace SheetMetalUi
                         foreach (var fileInfo in dirInfo.GetFiles("*.BTL"))
                         {
                             string strFull = fileInfo.Name;
-                            if (strFull.IndexOf(".btl") > 0)
+                            if (strFull.IndexOf(".btl") > 0 && !strFull.StartsWith("~"))
                             {
                                 folderList.Add(strFull);
                             }

@@ -184,7 +184,7 @@ namespace Controls
             List<Type> types = new List<Type>();
             foreach (Type type in PacketType.Assembly.GetTypes())
             {
-                if (PacketType.IsAssignableFrom(type) && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
+                if (type != PacketType && PacketType.IsAssignableFrom(type) && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
                     types.Add(type);
             }
             return types;
@@ -489,7 +489,10 @@ namespace Controls
         }
     }
 
-    /// <summary>Enabled while the flag at the path equals the value (for the named table type).</summary>
+    /// <summary>
+    /// A combo of packet types offers the item of the named table type only while the flag at the
+    /// path equals the value (the hem's gauge table, while the part has one).
+    /// </summary>
     public class ActivationDependencyComboBoxAttribute : DependencyAttribute
     {
         bool m_value;
@@ -499,9 +502,9 @@ namespace Controls
             m_value = value;
         }
         public string TableTypeName { get; private set; }
+        public bool Offers(object flag) { return IsTrue(flag) == m_value; }
         public override void Apply(PathTarget_c t, bool isCreate, ref bool enabled, ref int visibility)
         {
-            if (IsTrue(t.Value) != m_value) enabled = false;
         }
     }
 

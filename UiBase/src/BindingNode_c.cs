@@ -24,6 +24,8 @@ namespace UiBase
         List<KeyValuePair<PacketPathAttribute, PathTarget_c>> m_targets = new List<KeyValuePair<PacketPathAttribute, PathTarget_c>>();
         bool m_active = true;
         bool m_hasFocus;
+        List<string> m_itemNames = new List<string>();
+        List<object> m_itemValues = new List<object>();
 
         public BindingNode_c(UserInterface_c ui, PropertyInfo property, BindingBase_c binding)
         {
@@ -37,8 +39,8 @@ namespace UiBase
             LBMinHeight = 48.75;
             LBMaxItems_HeightLimit = 8;
 
-            List<string> itemNames = new List<string>();
-            List<object> itemValues = new List<object>();
+            List<string> itemNames = m_itemNames;
+            List<object> itemValues = m_itemValues;
             foreach (UiAttribute attribute in m_attributes)
             {
                 if (attribute is InactiveStateAttribute)
@@ -174,6 +176,13 @@ namespace UiBase
             }
             m_active |= !hasActivating;
 
+            foreach (KeyValuePair<PacketPathAttribute, PathTarget_c> target in m_targets)
+            {
+                ActivationDependencyComboBoxAttribute offer = target.Key as ActivationDependencyComboBoxAttribute;
+                if (offer != null && m_binding is ComboBoxBinding_c && m_itemNames.Count > 0)
+                    OfferItem(offer.TableTypeName, offer.Offers(target.Value.Value));
+            }
+
             m_binding.Transferring = true;
             try
             {
@@ -198,6 +207,27 @@ namespace UiBase
             }
             m_binding.Enabled = enabled;
             m_binding.VisibleState = visibility;
+        }
+
+        /// <summary>
+        /// A combo of packet types lists the named one only while it is offered (the other item
+        /// names as the page shows them).
+        /// </summary>
+        void OfferItem(string name, bool offered)
+        {
+            ComboBoxBinding_c combo = (ComboBoxBinding_c)m_binding;
+            List<string> names = new List<string>();
+            List<object> values = new List<object>();
+            for (int i = 0; i < m_itemNames.Count; i++)
+            {
+                if (!offered && m_itemNames[i] == name)
+                    continue;
+                string text = m_ui.FindStringResource(m_itemNames[i]);
+                names.Add(text.StartsWith("#!") ? m_itemNames[i] : text);
+                values.Add(m_itemValues[i]);
+            }
+            if (values.Count != combo.ItemValues.Count)
+                combo.SetItems(names, values);
         }
 
         /// <summary>
