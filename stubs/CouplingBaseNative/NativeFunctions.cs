@@ -105,6 +105,8 @@ internal static unsafe class HostSettings
     internal static uint swCM_getColor(e_swCMColors color, int a) => Get<uint>(color);
     // A "don't ask again" answer of a dialog; unanswered is false.
     internal static bool swDialogGetBoolValue(string dialogKey, string entryKey) => Get<bool>(dialogKey + "\\" + entryKey);
-    // A folder of the host's file locations, by type; none is set up.
-    internal static string swGetFolders(BelnezoApp_c* app, int folderType) => Get<string>("folder" + folderType) ?? "";
+    // The folders of the host's file locations of one type (';'-separated): those set in the process,
+    // else the environment variable BELNEZO_FOLDERS_<type> points them at this machine.
+    internal static string swGetFolders(BelnezoApp_c* app, int folderType) =>
+        Get<string>("folder" + folderType) ?? Environment.GetEnvironmentVariable("BELNEZO_FOLDERS_" + folderType) ?? "";
 }
