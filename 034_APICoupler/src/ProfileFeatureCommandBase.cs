@@ -12,11 +12,10 @@ namespace APICoupler
     public abstract class ProfileFeatureCommandBase : ConvertEntitiesCommandBase
     {
         /// <summary>
-        /// Neither argument is stored by this constructor, so Feature returns null unless m_feature
-        /// is set somewhere else.
+        /// The data goes to the command; the feature is the sketch the command works in.
         /// </summary>
-        public unsafe ProfileFeatureCommandBase(apiData_c *data, moFeature_c *feature)
-        { }
+        public unsafe ProfileFeatureCommandBase(apiData_c *data, moFeature_c *feature) : base(data)
+        { m_feature = (moProfileFeature_c*)feature; }
 
         /// <summary>
         /// Feature property 
@@ -28,9 +27,6 @@ namespace APICoupler
         }
 
         #region data
-        /// <summary>
-        /// Not assigned by the constructor shown above.
-        /// </summary>
         unsafe moProfileFeature_c* m_feature;
         #endregion
     }

@@ -193,7 +193,7 @@ namespace APICoupler
     /// Adds a configuration pointer; nothing shown here ever assigns it, so it reads null unless
     /// another part of the class sets it.
     /// </summary>
-    public abstract class ShrinkWrapConfigCouplerBase : ShrinkWrapCouplerBase
+    public abstract partial class ShrinkWrapConfigCouplerBase : ShrinkWrapCouplerBase
     {
         unsafe moConfiguration_c* m_feature;
 

@@ -2,7 +2,6 @@ using System;
 using CoreInterface;
 using CmdInterface;
 using IxreLor;
-using ERRORCODESNameSpace;
 
 namespace APICoupler
 {

@@ -4,7 +4,6 @@ using Microsoft.Win32.SafeHandles;
 
 using CmdInterface;
 using OperationBase;
-using contentOperation;
 using FeatureOperation;
 using IxreLor;
 

@@ -5,11 +5,7 @@ using CoreInterface;
 using IxreLor;
 using CmdInterface;
 
-using SketchInterface;
 
-using ERRORCODESNameSpace;
-using GeometricAnalysis;
-using SweepOperation;
 
 namespace APICoupler
 {

@@ -6,7 +6,6 @@ using OperationBase;
 using SketchOperation;
 using FeatureOperation;
 using IxreLor;
-using contentcplu;
 using APITools;
 
 //-------------------------------------------------
