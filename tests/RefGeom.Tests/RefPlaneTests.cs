@@ -78,8 +78,8 @@ public unsafe class RefPlaneTests
             (uiBaseDoc_c*)Native(), (uiModelView_c*)Native(), null, new CoreComponent_c());
         ConstrRefPlaneRequest_c request = coupler.Operation.FeatureRequest;
 
-        DataPacket_c packet = coupler.Operation.startOperation();
-        coupler.Ui.UpdateAttributeNodesFromRequest(packet);
+        coupler.Operation.startOperation();
+        DataPacket_c packet = coupler.Ui.RootGroupNode.RootPacketAttribute().DataPacket;
         coupler.Ui.DistanceButton0.IsChecked = true;
         coupler.Ui.PatternCount0.Integer = 3;
         Triplet triplet = (Triplet)packet.ActivePacket;
