@@ -366,16 +366,27 @@ public partial class ConstrRefPlaneRequest_c : ModelFeatureRequest2
 
     #endregion
 
-    public abstract partial class ConstrRefPlaneDataPacket_c : MainDataPacket_c
+    public abstract class ConstrRefPlaneDataPacket_c : MainDataPacket_c
     {
         public abstract ConstrRefPlaneDataPacket_c convertToThreeGeoms(ConstrRefPlaneRequest_c request);
 
-        protected abstract unsafe moRefPlnData_c* CreateData(Request_c request, moRefPlane_c* dataOwner, int index);
+        /// <summary>A constraint kind is built through its three-geometry form unless it builds its own data.</summary>
+        protected virtual unsafe moRefPlnData_c* CreateData(Request_c request, moRefPlane_c* dataOwner, int index)
+        {
+            ConstrRefPlaneDataPacket_c triplet = convertToThreeGeoms(request as ConstrRefPlaneRequest_c);
+            return triplet == null ? null : triplet.CreateData(request, dataOwner, index);
+        }
 
-        protected abstract unsafe void UpdateData(moRefPlnData_c* data);
+        protected virtual unsafe void UpdateData(moRefPlnData_c* data)
+        {
+        }
 
+        /// <summary>Native plane data is rebuilt, not replaced in place.</summary>
         [return: MarshalAs(UnmanagedType.I1)]
-        protected abstract unsafe bool ReplaceData(moRefPlnData_c* data);
+        protected virtual unsafe bool ReplaceData(moRefPlnData_c* data)
+        {
+            return false;
+        }
 
         public virtual void trialTypesListForUI()
         {
@@ -1038,10 +1049,20 @@ public partial class ConstrRefPlaneRequest_c : ModelFeatureRequest2
 
             public abstract unsafe moRefPlaneGeometry_c* CreateData();
 
-            public abstract unsafe void UpdateData(moRefPlaneGeometry_c* data);
+            public virtual unsafe void UpdateData(moRefPlaneGeometry_c* data)
+            {
+                Module1.bqqa(data, GeomWrapper == null ? null : GeomWrapper.RefCopy());
+            }
 
+            /// <summary>The native constraint data is updated in place from this constraint.</summary>
             [return: MarshalAs(UnmanagedType.I1)]
-            public abstract unsafe bool ReplaceData(moRefPlaneGeometry_c* data);
+            public virtual unsafe bool ReplaceData(moRefPlaneGeometry_c* data)
+            {
+                if (data == null)
+                    return false;
+                UpdateData(data);
+                return true;
+            }
 
             #endregion
             public ConstrainedGeom_c(int index, GeometryWrapper_w geom)
