@@ -41,8 +41,17 @@ namespace CouplingBase
                           // null if the command is
                           // not hardformed on a xaml
                           // object
-        protected abstract void PushBlockState();
-        protected abstract void PopBlockState();
+        protected unsafe virtual void PushBlockState()
+        {
+            if (m_baseCmd != null)
+                m_baseCmd->PushBlockState();
+        }
+
+        protected unsafe virtual void PopBlockState()
+        {
+            if (m_baseCmd != null)
+                m_baseCmd->PopBlockState();
+        }
         #endregion //PROTECTED_MEMBERS
 
         #region INTERFACE_IMPLEMENTATIONS

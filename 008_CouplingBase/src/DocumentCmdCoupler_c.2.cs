@@ -8,18 +8,6 @@ namespace CouplingBase
 	/// </summary>
 	unsafe abstract public partial class DocumentCmdCoupler_c
 	{
-		protected override void PushBlockState()
-		{
-			if (m_baseCmd != null)
-				m_baseCmd->PushBlockState();
-		}
-
-		protected override void PopBlockState()
-		{
-			if (m_baseCmd != null)
-				m_baseCmd->PopBlockState();
-		}
-
 		protected override Func<object, object> WindowFactory(ResourceCoupler_c resCplr)
 		{
 			return ui =>

@@ -25,18 +25,6 @@ namespace CouplingBase
 			m_feature = feature;
 		}
 
-		protected override void PushBlockState()
-		{
-			if (m_baseCmd != null)
-				m_baseCmd->PushBlockState();
-		}
-
-		protected override void PopBlockState()
-		{
-			if (m_baseCmd != null)
-				m_baseCmd->PopBlockState();
-		}
-
 		/// <summary>
 		/// The feature is finished: its window closes and the command ends.
 		/// </summary>
