@@ -57,17 +57,10 @@ namespace PropertiesManager
         public override void createPropertiesGrid()
         {
             base.createPropertiesGrid();
-            Grid row = new Grid();
-            Label defaultLabel = new Label();
-            defaultLabel.Style = defaultLabelStyle;
-            defaultLabel.Content = Application.Current.Windows[0].FindResource("defaultLabel").ToString();
             defaultValueBox.Style = defaultTextBoxStyle;
             defaultValueBox.VerticalAlignment = VerticalAlignment.Top;
-            defaultValueBox.Margin = new Thickness(defaultIndent, 3, 0, 0);
             defaultValueBox.AddHandler(TextBox.TextChangedEvent, new TextChangedEventHandler(updateDefault));
-            row.Children.Add(defaultLabel);
-            row.Children.Add(defaultValueBox);
-            propertiesGrid.Children.Add(row);
+            propertiesGrid.Children.Add(createRow("defaultLabel", defaultValueBox));
         }
     }
 }

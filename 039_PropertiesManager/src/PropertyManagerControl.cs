@@ -275,7 +275,10 @@ namespace PropertiesManager
             footerGrid.Children.Add(configurationPanel);
         }
 
-        private Grid createRow(string labelKey, FrameworkElement field)
+        /// <summary>
+        /// A row of the properties panel: the label named by labelKey with the field beside it.
+        /// </summary>
+        protected Grid createRow(string labelKey, FrameworkElement field)
         {
             Grid row = new Grid();
             Label rowLabel = new Label();

@@ -80,10 +80,6 @@ namespace PropertiesManager
             middleHeaderGrid.Visibility = Visibility.Collapsed;
             footerGrid.Visibility = Visibility.Collapsed;
 
-            Grid row = new Grid();
-            Label typeLabel = new Label();
-            typeLabel.Style = defaultLabelStyle;
-            typeLabel.Content = Application.Current.Windows[0].FindResource("paneTypeLabel").ToString();
             foreach (string key in new string[] { "panePartText", "paneAssemblyText", "paneDrawingText", "paneWeldmentText" })
             {
                 paneTypeBox.Items.Add(Application.Current.Windows[0].FindResource(key).ToString());
@@ -92,10 +88,8 @@ namespace PropertiesManager
             paneTypeBox.Style = defaultComboBoxStyle;
             paneTypeBox.ItemContainerStyle = defaultComboBoxItemStyle;
             paneTypeBox.VerticalAlignment = VerticalAlignment.Top;
-            paneTypeBox.Margin = new Thickness(defaultIndent, 3, 0, 0);
             paneTypeBox.AddHandler(ComboBox.SelectionChangedEvent, new SelectionChangedEventHandler(updatePaneType));
-            row.Children.Add(typeLabel);
-            row.Children.Add(paneTypeBox);
+            Grid row = createRow("paneTypeLabel", paneTypeBox);
 
             Label messageLabel = new Label();
             messageLabel.Style = defaultLabelStyle;
