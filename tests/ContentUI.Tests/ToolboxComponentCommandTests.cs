@@ -1,11 +1,6 @@
-using System;
-using System.Runtime.InteropServices;
-using CmdInterface;
 using ContentOperation;
 using ContentUI;
-using CouplingBase;
 using IxreLor;
-using OperationBase;
 using Xunit;
 
 /// <summary>
@@ -14,37 +9,10 @@ using Xunit;
 /// </summary>
 public unsafe class ToolboxComponentCommandTests
 {
-    public class Context : CmdContext_c
-    {
-        public override Type OperationType => typeof(ToolboxComponentOperation_c);
-        public override Type UserInterfaceType => typeof(ToolboxComponentUi_c);
-    }
-
-    public class Coupler : CmdCoupler_c, IFeatureCmdCoupler
-    {
-        public int Modifications;
-        public OperationBase_c Operation;
-        public object Ui;
-        protected override void PushBlockState() { }
-        protected override void PopBlockState() { }
-        public override void Modified() => Modifications++;
-        public override CoreFeature_c ModelFeature { set { } }
-        protected override void AttachUserInterface(OperationBase_c operation, object ui, object window)
-        {
-            base.AttachUserInterface(operation, ui, window);
-            Operation = operation;
-            Ui = ui;
-        }
-    }
-
-    static void* Native() => (void*)Marshal.AllocHGlobal(8);
-
     [Fact]
     public void CommandHandsTheUiTheRequestsPacketAndOkAppliesNothingTheRequestRefuses()
     {
-        Coupler coupler = new Coupler();
-        coupler.Init(new Context(), (CouplingCmdBase_c*)Native(), (GetterCmdBase_c*)Native(), null,
-            (uiBaseDoc_c*)Native(), (uiModelView_c*)Native(), null, new CoreComponent_c());
+        TestCoupler coupler = TestCoupler.Start(new Context<ToolboxComponentOperation_c, ToolboxComponentUi_c>(), new CoreComponent_c());
         ToolboxComponentOperation_c operation = Assert.IsType<ToolboxComponentOperation_c>(coupler.Operation);
         ToolboxComponentUi_c ui = Assert.IsType<ToolboxComponentUi_c>(coupler.Ui);
         Assert.Same(ui, operation.UserInterface);

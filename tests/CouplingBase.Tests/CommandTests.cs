@@ -45,46 +45,12 @@ public unsafe class CommandTests
             : base(cmd, gr, sel, comp) { }
     }
 
-    public class TestContext : CmdContext_c
-    {
-        public override Type OperationType => typeof(TestOperation);
-        public override Type UserInterfaceType => typeof(UiBase.SelectionUserInterface_c);
-    }
-
-    public class TestCoupler : CmdCoupler_c, IFeatureCmdCoupler
-    {
-        public int Blocks, Modifications;
-        public CoreFeature_c Feature;
-        public OperationBase_c Operation;
-        public object Ui;
-        protected override void PushBlockState() => Blocks++;
-        protected override void PopBlockState() => Blocks--;
-        public override void Modified() => Modifications++;
-        public override CoreFeature_c ModelFeature { set { Feature = value; } }
-        protected override void AttachUserInterface(OperationBase_c operation, object ui, object window)
-        {
-            base.AttachUserInterface(operation, ui, window);
-            Operation = operation;
-            Ui = ui;
-        }
-    }
-
-    static void* Native() => (void*)Marshal.AllocHGlobal(8);
-
-    static TestCoupler Start(CmdContext_c context)
-    {
-        TestCoupler coupler = new TestCoupler();
-        // No selections coupler: its wrapper factories are found over all of CouplingBase's types,
-        // which do not load without WPF.
-        coupler.Init(context, (CouplingCmdBase_c*)Native(), (GetterCmdBase_c*)Native(), null,
-            (uiBaseDoc_c*)Native(), (uiModelView_c*)Native(), null, new CoreComponent_c());
-        return coupler;
-    }
+    static TestCoupler Start() => TestCoupler.Start(new Context<TestOperation, UiBase.SelectionUserInterface_c>(), new CoreComponent_c());
 
     [Fact]
     public void CouplerBuildsItsOperationAndUserInterfaceFromTheContextAndEnds()
     {
-        TestCoupler coupler = Start(new TestContext());
+        TestCoupler coupler = Start();
 
         TestOperation operation = Assert.IsType<TestOperation>(coupler.Operation);
         Assert.Same(coupler, operation.CommandCoupler);
@@ -103,12 +69,12 @@ public unsafe class CommandTests
     [Fact]
     public void AbortAndExternalCancelReleaseTheBlockButCancelDoesNot()
     {
-        TestCoupler coupler = Start(new TestContext());
+        TestCoupler coupler = Start();
         Assert.True(coupler.Cancel());
         Assert.Equal(1, coupler.Blocks);
         Assert.True(coupler.Abort());
         Assert.Equal(0, coupler.Blocks);
-        coupler = Start(new TestContext());
+        coupler = Start();
         coupler.OnExternalCancel();
         Assert.Equal(0, coupler.Blocks);
     }
@@ -116,7 +82,7 @@ public unsafe class CommandTests
     [Fact]
     public void OperationRoundTripsItsPacketThroughTheRequest()
     {
-        TestCoupler coupler = Start(new TestContext());
+        TestCoupler coupler = Start();
         TestOperation operation = (TestOperation)coupler.Operation;
 
         TestPacket original = Assert.IsType<TestPacket>(operation.startOperation());
@@ -131,7 +97,7 @@ public unsafe class CommandTests
     [Fact]
     public void FailedCreationForgetsTheFeatureInProgress()
     {
-        TestCoupler coupler = Start(new TestContext());
+        TestCoupler coupler = Start();
         TestOperation operation = (TestOperation)coupler.Operation;
         operation.startOperation();
 

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
 using AsmFeatureCoupling;
 using AsmFeatureOperation;
 using AsmFeatureUI;
@@ -10,7 +9,6 @@ using FeatureCoupling;
 using FeatureOperation;
 using FeatureUI;
 using IxreLor;
-using OperationBase;
 using Xunit;
 using Extrusion = IxreLor.ExtrusionRequest_c.ExtrusionPacket_c;
 using Revolve = IxreLor.RevolveRequest_c.MainRevolvePacket_c;
@@ -38,31 +36,6 @@ public unsafe class FeatureCommandTests : IDisposable
         File.Delete(m_part);
     }
 
-    class Command : CmdCoupler_c, IFeatureCmdCoupler
-    {
-        public int Blocks, Modifications, Cancels;
-        public CoreFeature_c Feature, Edited;
-        public OperationBase_c Operation;
-        public UiBase.UserInterface_c Ui;
-        protected override void PushBlockState() => Blocks++;
-        protected override void PopBlockState() => Blocks--;
-        public override void Modified() => Modifications++;
-        public override bool Cancel() { Cancels++; return true; }
-        public override CoreFeature_c ModelFeature { set { Feature = value; } }
-        protected override object[] OperationArguments(CoreComponent_c coreComp)
-        {
-            object[] args = base.OperationArguments(coreComp);
-            return Edited == null ? args : new object[] { args[0], args[1], args[2], args[3], Edited };
-        }
-        protected override Func<object, object> WindowFactory(ResourceCoupler_c resCplr) => ui => "no page";
-        protected override void AttachUserInterface(OperationBase_c operation, object ui, object window)
-        {
-            base.AttachUserInterface(operation, ui, null);
-            Operation = operation;
-            Ui = (UiBase.UserInterface_c)ui;
-        }
-    }
-
     class Handle : SelectionHandle_c
     {
         CoreWrapper_w m_wrapper;
@@ -71,20 +44,16 @@ public unsafe class FeatureCommandTests : IDisposable
         public override void DestroyManipulatorCoupler() { }
     }
 
-    static void* Native() => (void*)Marshal.AllocHGlobal(8);
-
-    Command Start(CmdContext_c context, CoreFeature_c edited = null)
+    TestCoupler Start(CmdContext_c context, CoreFeature_c edited = null)
     {
-        Command command = new Command { Edited = edited };
-        command.Init(context, (CouplingCmdBase_c*)Native(), (GetterCmdBase_c*)Native(), null,
-            (uiBaseDoc_c*)Native(), (uiModelView_c*)Native(), null, new CoreComponent_c(m_doc.Model.Model));
+        TestCoupler command = TestCoupler.Start(context, new CoreComponent_c(m_doc.Model.Model), edited);
         command.Operation.startOperation();
         return command;
     }
 
     static T Active<T>(UiBase.UserInterface_c ui) where T : DataPacket_c => (T)(DataPacket_c)ui.Packet.ActivePacket;
 
-    static void AssertFinished(Command command)
+    static void AssertFinished(TestCoupler command)
     {
         Assert.True(command.Ui.OperationComplete);
         Assert.Equal(1, command.Modifications);
@@ -94,7 +63,7 @@ public unsafe class FeatureCommandTests : IDisposable
     [Fact]
     public void SphereRadiusFromThePanelGoesToTheKernelSphereAndAnEditChangesIt()
     {
-        Command create = Start(new SphereCmdContext_c());
+        TestCoupler create = Start(new SphereCmdContext_c());
         SphereOperation_c operation = Assert.IsType<SphereOperation_c>(create.Operation);
         SphereUi_c ui = Assert.IsType<SphereUi_c>(create.Ui);
         Assert.True(operation.IsCreate());
@@ -105,7 +74,7 @@ public unsafe class FeatureCommandTests : IDisposable
         AssertFinished(create);
         Assert.Equal(0.025, ((SphereRequest_c.SimpleSphere_c)operation.Request.InitializePacket()).Radius, 10);
 
-        Command edit = Start(new SphereCmdContext_c(), create.Feature);
+        TestCoupler edit = Start(new SphereCmdContext_c(), create.Feature);
         SphereUi_c editUi = (SphereUi_c)edit.Ui;
         Assert.False(edit.Operation.IsCreate());
         Assert.Equal("25.00mm", editUi.Radius.Value);
@@ -118,7 +87,7 @@ public unsafe class FeatureCommandTests : IDisposable
     [Fact]
     public void SphereTooSmallIsRefusedAndTheCommandStaysOpen()
     {
-        Command command = Start(new SphereCmdContext_c());
+        TestCoupler command = Start(new SphereCmdContext_c());
         SphereUi_c ui = (SphereUi_c)command.Ui;
         ui.Radius.Value = "0.5";
         ui.OnOk();
@@ -131,7 +100,7 @@ public unsafe class FeatureCommandTests : IDisposable
     [Fact]
     public void DeleteFaceAppliesTheSelectedFacesAndFillChoice()
     {
-        Command command = Start(new DeleteFaceCmdContext_c());
+        TestCoupler command = Start(new DeleteFaceCmdContext_c());
         Assert.IsType<DeleteFaceOperation_c>(command.Operation);
         FeatureWPF.DeleteFaceUi_c ui = Assert.IsType<FeatureWPF.DeleteFaceUi_c>(command.Ui);
         DeleteFaceRequest_c.ActualDeleteFacePacket_c packet = Active<DeleteFaceRequest_c.ActualDeleteFacePacket_c>(ui);
@@ -151,7 +120,7 @@ public unsafe class FeatureCommandTests : IDisposable
     [Fact]
     public void RevolveEndConditionAngleAndThinFeatureComeFromThePanel()
     {
-        Command command = Start(new RevolveCmdContext_c());
+        TestCoupler command = Start(new RevolveCmdContext_c());
         Assert.IsType<RevolveOperation_c>(command.Operation);
         RevolveUi_c ui = Assert.IsType<RevolveUi_c>(command.Ui);
         Revolve packet = Active<Revolve>(ui);
@@ -174,7 +143,7 @@ public unsafe class FeatureCommandTests : IDisposable
     [Fact]
     public void ExtrudeOperationAppliesTheChosenStartAndBlindEnd()
     {
-        Command command = new Command();
+        TestCoupler command = new TestCoupler();
         ExtrudeOperation_c operation = new ExtrudeOperation_c(command, new DefaultGraphicsCoupler_c(null), null, new CoreComponent_c(m_doc.Model.Model));
         ExtrusionRequest_c.CoreExtrusion_c root = (ExtrusionRequest_c.CoreExtrusion_c)operation.SetUiFromRequest();
         Extrusion packet = (Extrusion)root.ActivePacket;
@@ -193,7 +162,7 @@ public unsafe class FeatureCommandTests : IDisposable
     [Fact]
     public void SaveAs3DXMLFinishesThroughItsRequestOrCancelsTheCommand()
     {
-        Command command = Start(new SaveAs3DXMLCmdContext_c());
+        TestCoupler command = Start(new SaveAs3DXMLCmdContext_c());
         Assert.IsType<SaveAs3DXMLRequest_c>(Assert.IsType<SaveAs3DXMLOperation_c>(command.Operation).Request);
         SaveAs3DXMLUi_c ui = Assert.IsType<SaveAs3DXMLUi_c>(command.Ui);
         Assert.IsType<SaveAs3DXMLRequest_c.MainSaveAs3DXMLPacket_c>(ui.Packet.ActivePacket);
@@ -209,7 +178,7 @@ public unsafe class FeatureCommandTests : IDisposable
     [Fact]
     public void ShrinkWrapThresholdsFollowPowerSelectAndReachThePacket()
     {
-        Command command = Start(new ShrinkWrapCmdContext_c());
+        TestCoupler command = Start(new ShrinkWrapCmdContext_c());
         Assert.IsType<ShrinkWrapOperation_c>(command.Operation);
         ShrinkWrapUi_c ui = Assert.IsType<ShrinkWrapUi_c>(command.Ui);
         ShrinkWrapRequest_c.GeomModePacket_c packet = Active<ShrinkWrapRequest_c.GeomModePacket_c>(ui);

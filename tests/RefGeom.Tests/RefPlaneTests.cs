@@ -1,8 +1,6 @@
 using System;
-using System.Runtime.InteropServices;
 using CmdInterface;
 using Controls;
-using CouplingBase;
 using IxreLor;
 using RefGeomCoupling;
 using RefGeomOperation;
@@ -43,45 +41,24 @@ class RefPlanePanel : UiBase.SelectionUserInterface_c
 
 public unsafe class RefPlaneTests
 {
-    // The reference-plane context with the panel above and no page (WPF does not run here).
+    // The reference-plane context with the panel above.
     class Context : ConstrRefPlaneCmdContext_c
     {
         public override Type UserInterfaceType => typeof(RefPlanePanel);
-        public override Type WindowType => null;
     }
-
-    // The feature command half of the host's coupler (its page-holding base needs WPF).
-    class Coupler : CmdCoupler_c, IFeatureCmdCoupler
-    {
-        public int Modifications;
-        public ConstrRefPlaneOperation_c Operation;
-        public RefPlanePanel Ui;
-        public override void Modified() => Modifications++;
-        protected override void PushBlockState() { }
-        protected override void PopBlockState() { }
-        public override CoreFeature_c ModelFeature { set { } }
-        protected override void AttachUserInterface(OperationBase.OperationBase_c operation, object ui, object window)
-        {
-            base.AttachUserInterface(operation, ui, window);
-            Operation = (ConstrRefPlaneOperation_c)operation;
-            Ui = (RefPlanePanel)ui;
-        }
-    }
-
-    static void* Native() => (void*)Marshal.AllocHGlobal(8);
 
     [Fact]
     public void PageValuesReachTheRequestThroughTheOperation()
     {
-        Coupler coupler = new Coupler();
-        coupler.Init(new Context(), (CouplingCmdBase_c*)Native(), (GetterCmdBase_c*)Native(), null,
-            (uiBaseDoc_c*)Native(), (uiModelView_c*)Native(), null, new CoreComponent_c());
-        ConstrRefPlaneRequest_c request = coupler.Operation.FeatureRequest;
+        TestCoupler coupler = TestCoupler.Start(new Context(), new CoreComponent_c());
+        ConstrRefPlaneOperation_c operation = (ConstrRefPlaneOperation_c)coupler.Operation;
+        RefPlanePanel ui = (RefPlanePanel)coupler.Ui;
+        ConstrRefPlaneRequest_c request = operation.FeatureRequest;
 
-        coupler.Operation.startOperation();
-        DataPacket_c packet = coupler.Ui.RootGroupNode.RootPacketAttribute().DataPacket;
-        coupler.Ui.DistanceButton0.IsChecked = true;
-        coupler.Ui.PatternCount0.Integer = 3;
+        operation.startOperation();
+        DataPacket_c packet = ui.RootGroupNode.RootPacketAttribute().DataPacket;
+        ui.DistanceButton0.IsChecked = true;
+        ui.PatternCount0.Integer = 3;
         Triplet triplet = (Triplet)packet.ActivePacket;
         Assert.Equal(3, Assert.IsType<Triplet.DistanceGeom_c>(triplet.Geometry0).Count);
 
@@ -90,7 +67,7 @@ public unsafe class RefPlaneTests
         Assert.Equal("ConstrRefPlnWarnMsg.InputIncomplete", triplet.CoreStatus.ResourceKey);
 
         // OK: one feature for each of the three planes.
-        Assert.True(coupler.Operation.finishOperation(packet));
+        Assert.True(operation.finishOperation(packet));
         Assert.True(request.isOKClicked);
         Assert.NotNull(((FeatureRequest_c)request)[2]);
         Assert.Equal(1, coupler.Modifications);

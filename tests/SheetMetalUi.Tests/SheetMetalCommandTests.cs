@@ -1,10 +1,6 @@
-using System;
-using System.Runtime.InteropServices;
 using CmdInterface;
 using Controls;
-using CouplingBase;
 using IxreLor;
-using OperationBase;
 using SheetMetalOperation;
 using Xunit;
 using Main = IxreLor.HemRequest_c.HemMainPacket_c;
@@ -98,45 +94,11 @@ class ConvertPanel : UiBase.SelectionUserInterface_c
 /// </summary>
 public unsafe class SheetMetalCommandTests
 {
-    class Context<TOperation, TUi> : CmdContext_c
-    {
-        public override Type OperationType => typeof(TOperation);
-        public override Type UserInterfaceType => typeof(TUi);
-    }
-
-    class SheetMetalCoupler : CmdCoupler_c, IFeatureCmdCoupler
-    {
-        public int Modifications;
-        public CoreFeature_c Edited, Feature;
-        public DataPacket_c Recorded;
-        public object Ui;
-        protected override void PushBlockState() { }
-        protected override void PopBlockState() { }
-        public override void Modified() => Modifications++;
-        public override CoreFeature_c ModelFeature { set { Feature = value; } }
-        public override void Record(DataPacket_c packet) => Recorded = packet;
-        // An edit hands the operation the feature too.
-        protected override object[] OperationArguments(CoreComponent_c coreComp)
-        {
-            object[] arguments = base.OperationArguments(coreComp);
-            return Edited == null ? arguments : new object[] { arguments[0], arguments[1], arguments[2], coreComp, Edited };
-        }
-        protected override void AttachUserInterface(OperationBase_c operation, object ui, object window)
-        {
-            base.AttachUserInterface(operation, ui, window);
-            Ui = ui;
-        }
-    }
-
-    static void* Native() => (void*)Marshal.AllocHGlobal(8);
-
     static readonly DocRequest_c s_part = new DocRequest_c(System.IO.Path.GetTempFileName());
 
-    static SheetMetalCoupler Start<TOperation, TUi>(CoreFeature_c edited, out TUi ui) where TUi : UiBase.UserInterface_c
+    static TestCoupler Start<TOperation, TUi>(CoreFeature_c edited, out TUi ui) where TUi : UiBase.UserInterface_c
     {
-        SheetMetalCoupler coupler = new SheetMetalCoupler { Edited = edited };
-        coupler.Init(new Context<TOperation, TUi>(), (CouplingCmdBase_c*)Native(), (GetterCmdBase_c*)Native(), null,
-            (uiBaseDoc_c*)Native(), (uiModelView_c*)Native(), null, new CoreComponent_c(s_part.Model.Model));
+        TestCoupler coupler = TestCoupler.Start(new Context<TOperation, TUi>(), new CoreComponent_c(s_part.Model.Model), edited);
         ui = (TUi)coupler.Ui;
         ui.Operation.startOperation();
         return coupler;
@@ -145,7 +107,7 @@ public unsafe class SheetMetalCommandTests
     [Fact]
     public void HemAppliesTheTypeBendAllowanceAndReliefChosenOnItsPage()
     {
-        SheetMetalCoupler coupler = Start<HemOperation_c, HemPanel>(null, out HemPanel ui);
+        TestCoupler coupler = Start<HemOperation_c, HemPanel>(null, out HemPanel ui);
         Main packet = (Main)ui.Packet.ActivePacket;
 
         // The methods in the order HemUi_c maps the request's bend allowance method to (K-factor
@@ -185,7 +147,7 @@ public unsafe class SheetMetalCommandTests
     public void ConvertToSheetMetalWritesThePageValuesIntoTheFeature()
     {
         CoreFeature_c feature = new CoreFeature_c((moFeature_c*)KernelObjects.New<moSolidToSheetMetal_c>());
-        SheetMetalCoupler coupler = Start<SolidToSheetMetalOperation_c, ConvertPanel>(feature, out ConvertPanel ui);
+        TestCoupler coupler = Start<SolidToSheetMetalOperation_c, ConvertPanel>(feature, out ConvertPanel ui);
         ui.SheetThickness.Value = "3";
         ui.DefaultBendRadius.Value = "1.5";
         ui.ReverseThicknessDir.IsChecked = true;

@@ -1,7 +1,4 @@
-using System;
-using System.Runtime.InteropServices;
 using CmdInterface;
-using CouplingBase;
 using IxreLor;
 using OperationBase;
 using SketchOperation;
@@ -16,32 +13,6 @@ using Profile = IxreLor.ProfileRequest_c;
 /// </summary>
 public unsafe class SketchCommandTests
 {
-    class Context<TOperation, TUi> : CmdContext_c
-    {
-        public override Type OperationType => typeof(TOperation);
-        public override Type UserInterfaceType => typeof(TUi);
-    }
-
-    class SketchCoupler : CmdCoupler_c, IFeatureCmdCoupler
-    {
-        public int Modifications;
-        public bool Finished;
-        public CoreFeature_c Feature;
-        public DataPacket_c Recorded;
-        public object Ui;
-        protected override void PushBlockState() { }
-        protected override void PopBlockState() { }
-        public override void Modified() => Modifications++;
-        public override CoreFeature_c ModelFeature { set { Feature = value; } }
-        public override void Record(DataPacket_c packet) => Recorded = packet;
-        public override bool Done() { Finished = true; return base.Done(); }
-        protected override void AttachUserInterface(OperationBase_c operation, object ui, object window)
-        {
-            base.AttachUserInterface(operation, ui, window);
-            Ui = ui;
-        }
-    }
-
     class Handle : SelectionHandle_c
     {
         readonly CoreWrapper_w m_wrapper;
@@ -53,24 +24,20 @@ public unsafe class SketchCommandTests
         public override void DestroyManipulatorCoupler() { }
     }
 
-    static void* Native() => (void*)Marshal.AllocHGlobal(8);
-
     // A part whose model gives the units the radius is entered in.
     static readonly DocRequest_c s_part = new DocRequest_c(System.IO.Path.GetTempFileName());
 
     /// <summary>Starts the tool; returns its coupler, UI and the packet the page shows.</summary>
-    static SketchCoupler Start<TOperation, TUi, TPacket>(out TUi ui, out TPacket packet) where TUi : UiBase.UserInterface_c where TPacket : DataPacket_c
+    static TestCoupler Start<TOperation, TUi, TPacket>(out TUi ui, out TPacket packet) where TUi : UiBase.UserInterface_c where TPacket : DataPacket_c
     {
-        SketchCoupler coupler = new SketchCoupler();
-        coupler.Init(new Context<TOperation, TUi>(), (CouplingCmdBase_c*)Native(), (GetterCmdBase_c*)Native(), null,
-            (uiBaseDoc_c*)Native(), (uiModelView_c*)Native(), null, new CoreComponent_c(s_part.Model.Model));
+        TestCoupler coupler = TestCoupler.Start(new Context<TOperation, TUi>(), new CoreComponent_c(s_part.Model.Model));
         ui = (TUi)coupler.Ui;
         ((OperationBase_c)ui.Operation).startOperation();
         packet = (TPacket)(object)ui.Packet.ActivePacket;
         return coupler;
     }
 
-    static void AssertApplied(SketchCoupler coupler, UiBase.UserInterface_c ui)
+    static void AssertApplied(TestCoupler coupler, UiBase.UserInterface_c ui)
     {
         ui.OnOk();
         Assert.True(ui.OperationComplete);
@@ -83,7 +50,7 @@ public unsafe class SketchCommandTests
     [Fact]
     public void SplitLineTakesTheEntityAndItsScreenPoint()
     {
-        SketchCoupler coupler = Start<SplitLineOperation_c, SplitLineUi_c, Profile.SplitEntityPacket_c>(out SplitLineUi_c ui, out Profile.SplitEntityPacket_c packet);
+        TestCoupler coupler = Start<SplitLineOperation_c, SplitLineUi_c, Profile.SplitEntityPacket_c>(out SplitLineUi_c ui, out Profile.SplitEntityPacket_c packet);
         SketchEntWrapper_w line = new SketchEntWrapper_w();
         CorePoint_s at = new CorePoint_s(1, 2, 0);
         Assert.True(ui.OnNewSelection(new Handle(line, at), new SelectionHandleList_c()));
@@ -95,7 +62,7 @@ public unsafe class SketchCommandTests
     [Fact]
     public void JogLineTakesTheLineItsPointsAndTheMousePoint()
     {
-        SketchCoupler coupler = Start<JogLineOperation_c, JogLineUi_c, Profile.JogLinePacket_c>(out JogLineUi_c ui, out Profile.JogLinePacket_c packet);
+        TestCoupler coupler = Start<JogLineOperation_c, JogLineUi_c, Profile.JogLinePacket_c>(out JogLineUi_c ui, out Profile.JogLinePacket_c packet);
         // The jog point waits for a near point.
         Assert.False(ui.JogPoint.Enabled);
         LinearSketchEntWrapper_w line = new LinearSketchEntWrapper_w();
@@ -115,7 +82,7 @@ public unsafe class SketchCommandTests
     [Fact]
     public void OffsetEntitiesAppliesItsCurvesAndOptions()
     {
-        SketchCoupler coupler = Start<OffsetEntitiesOperation_c, OffsetEntitiesUi_c, Profile.OffsetEntitiesPacket_c>(out OffsetEntitiesUi_c ui, out Profile.OffsetEntitiesPacket_c packet);
+        TestCoupler coupler = Start<OffsetEntitiesOperation_c, OffsetEntitiesUi_c, Profile.OffsetEntitiesPacket_c>(out OffsetEntitiesUi_c ui, out Profile.OffsetEntitiesPacket_c packet);
         SketchEntWrapper_w curve = new SketchEntWrapper_w();
         Assert.True(ui.OnNewSelection(new Handle(curve), new SelectionHandleList_c()));
         ui.BiDirectional.IsChecked = true;
@@ -129,7 +96,7 @@ public unsafe class SketchCommandTests
     [Fact]
     public void SketchFilletNeedsARadiusAboveTheMinimum()
     {
-        SketchCoupler coupler = Start<SketchFilletOperation_c, SketchFilletUi_c, Profile.SketchFilletPacket_c>(out SketchFilletUi_c ui, out Profile.SketchFilletPacket_c packet);
+        TestCoupler coupler = Start<SketchFilletOperation_c, SketchFilletUi_c, Profile.SketchFilletPacket_c>(out SketchFilletUi_c ui, out Profile.SketchFilletPacket_c packet);
         MultipleSketchFilletWrapper_w corner = new MultipleSketchFilletWrapper_w();
         Assert.True(ui.OnNewSelection(new Handle(corner), new SelectionHandleList_c()));
         Assert.Same(corner, Assert.Single(packet.FilletEntArray));
@@ -150,7 +117,7 @@ public unsafe class SketchCommandTests
     [Fact]
     public void ConvertEntitiesAndIntersectionCurvesApplyTheirSelectionsAndToggles()
     {
-        SketchCoupler coupler = Start<ConvertEntitiesOperation_c, ConvertEntitiesUi_c, Profile.ConvertEntitiesPacket_c>(out ConvertEntitiesUi_c convert, out Profile.ConvertEntitiesPacket_c entities);
+        TestCoupler coupler = Start<ConvertEntitiesOperation_c, ConvertEntitiesUi_c, Profile.ConvertEntitiesPacket_c>(out ConvertEntitiesUi_c convert, out Profile.ConvertEntitiesPacket_c entities);
         // Nothing to convert: OK is refused.
         convert.OnOk();
         Assert.False(convert.OperationComplete);
@@ -174,7 +141,7 @@ public unsafe class SketchCommandTests
     [Fact]
     public void ConstructionGeometryAppliesTheEntitiesOfItsPacket()
     {
-        SketchCoupler coupler = Start<ConstructionGeomOperation_c, UiBase.SelectionUserInterface_c, Profile.ConstructionGeomPacket_c>(out UiBase.SelectionUserInterface_c ui, out Profile.ConstructionGeomPacket_c packet);
+        TestCoupler coupler = Start<ConstructionGeomOperation_c, UiBase.SelectionUserInterface_c, Profile.ConstructionGeomPacket_c>(out UiBase.SelectionUserInterface_c ui, out Profile.ConstructionGeomPacket_c packet);
         packet.SketchEntArray.Add(new SketchEntWrapper_w());
         Assert.True(((OperationBase_c)ui.Operation).finishOperation(ui.Packet));
         Assert.Equal(1, coupler.Modifications);
