@@ -24,14 +24,6 @@ public class SelectionTests
         public override bool Validate(Request_c request) => true;
     }
 
-    class Handle : SelectionHandle_c
-    {
-        readonly CoreWrapper_w m_wrapper;
-        public Handle(CoreWrapper_w wrapper) : base(wrapper.GetType(), wrapper.GetType().Name, 1) { m_wrapper = wrapper; }
-        public override CoreWrapper_w CoreWrapper => m_wrapper;
-        public override void DestroyManipulatorCoupler() { }
-    }
-
     static SelectionList_c Selections()
     {
         SelectionList_c list = new SelectionList_c(1);

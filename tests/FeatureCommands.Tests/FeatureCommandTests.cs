@@ -36,14 +36,6 @@ public unsafe class FeatureCommandTests : IDisposable
         File.Delete(m_part);
     }
 
-    class Handle : SelectionHandle_c
-    {
-        CoreWrapper_w m_wrapper;
-        public Handle(CoreWrapper_w wrapper, int list) : base(wrapper.GetType(), "handle", list) { m_wrapper = wrapper; }
-        public override CoreWrapper_w CoreWrapper { get { return m_wrapper; } }
-        public override void DestroyManipulatorCoupler() { }
-    }
-
     TestCoupler Start(CmdContext_c context, CoreFeature_c edited = null)
     {
         TestCoupler command = TestCoupler.Start(context, new CoreComponent_c(m_doc.Model.Model), edited);

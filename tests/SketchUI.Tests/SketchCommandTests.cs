@@ -13,17 +13,6 @@ using Profile = IxreLor.ProfileRequest_c;
 /// </summary>
 public unsafe class SketchCommandTests
 {
-    class Handle : SelectionHandle_c
-    {
-        readonly CoreWrapper_w m_wrapper;
-        readonly CorePoint_s m_point;
-        public Handle(CoreWrapper_w wrapper, CorePoint_s point = null) : base(wrapper.GetType(), "entity", 1) { m_wrapper = wrapper; m_point = point; }
-        public override CoreWrapper_w CoreWrapper => m_wrapper;
-        public override CorePoint_s NearPoint => m_point;
-        public override CorePoint_s ScreenPoint => m_point;
-        public override void DestroyManipulatorCoupler() { }
-    }
-
     // A part whose model gives the units the radius is entered in.
     static readonly DocRequest_c s_part = new DocRequest_c(System.IO.Path.GetTempFileName());
 
@@ -53,7 +42,7 @@ public unsafe class SketchCommandTests
         TestCoupler coupler = Start<SplitLineOperation_c, SplitLineUi_c, Profile.SplitEntityPacket_c>(out SplitLineUi_c ui, out Profile.SplitEntityPacket_c packet);
         SketchEntWrapper_w line = new SketchEntWrapper_w();
         CorePoint_s at = new CorePoint_s(1, 2, 0);
-        Assert.True(ui.OnNewSelection(new Handle(line, at), new SelectionHandleList_c()));
+        Assert.True(ui.OnNewSelection(new Handle(line, point: at), new SelectionHandleList_c()));
         Assert.Same(line, packet.SketchEnt);
         Assert.Same(at, packet.ScreenPoint);
         AssertApplied(coupler, ui);
@@ -67,7 +56,7 @@ public unsafe class SketchCommandTests
         Assert.False(ui.JogPoint.Enabled);
         LinearSketchEntWrapper_w line = new LinearSketchEntWrapper_w();
         CorePoint_s at = new CorePoint_s(1, 0, 0);
-        Assert.True(ui.OnNewSelection(new Handle(line, at), new SelectionHandleList_c()));
+        Assert.True(ui.OnNewSelection(new Handle(line, point: at), new SelectionHandleList_c()));
         Assert.Same(line, Assert.Single(packet.LinearSketchEntArray));
         Assert.Same(at, packet.NearPoint);
         Assert.Same(at, packet.ScreenNearPoint);

@@ -75,14 +75,6 @@ class ExtrudePanel : SelectionUserInterface_c
     public SingleSelectionBinding_c EndSpec1GeomSel { get { return m_geometry; } }
 }
 
-class Handle : CmdInterface.SelectionHandle_c
-{
-    CoreWrapper_w m_wrapper;
-    public Handle(CoreWrapper_w wrapper, int list) : base(wrapper.GetType(), "handle", list) { m_wrapper = wrapper; }
-    public override CoreWrapper_w CoreWrapper { get { return m_wrapper; } }
-    public override void DestroyManipulatorCoupler() { }
-}
-
 public class BindingRulesTests
 {
     [Fact]
