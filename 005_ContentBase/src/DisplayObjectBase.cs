@@ -64,6 +64,20 @@ namespace ContentBase
             return bResult;
         }
 
+        /// <summary>
+        /// Writes a changed Enabled flag to the node's row of table (the row whose keyColumn is
+        /// key). The node counts as saved even when the write fails; false tells of the failure.
+        /// </summary>
+        protected bool SaveEnabled(string table, string keyColumn, string key)
+        {
+            if (!IsDirty)
+                return true;
+            string sErr = "";
+            bool bResult = Database.ExecuteSQL("update [" + table + "] set [enabled]=" + Enabled.ToString() + " where [" + keyColumn + "]='" + (key ?? "").Replace("'", "''") + "'", ref sErr);
+            IsDirty = false;
+            return bResult;
+        }
+
         public string Name
         {
             get { return _name; }

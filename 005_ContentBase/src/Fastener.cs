@@ -220,14 +220,7 @@ namespace ContentBase
         public override bool Save()
         {
             bool bResult = _part_numbers == null || _part_numbers.Save();
-            if (IsDirty)
-            {
-                string sErr = "";
-                if (!Database.ExecuteSQL("update [" + _dataset.FastenerTable + "] set [enabled]=" + Enabled.ToString() + " where [PartNumberID]='" + (PartNumberID ?? "").Replace("'", "''") + "'", ref sErr))
-                    bResult = false;
-                IsDirty = false;
-            }
-            return bResult;
+            return SaveEnabled(_dataset.FastenerTable, "PartNumberID", PartNumberID) && bResult;
         }
 
         public override bool IsFastener

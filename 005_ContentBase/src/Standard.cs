@@ -45,14 +45,7 @@ namespace ContentBase
         public override bool Save()
         {
             bool bResult = SaveChildren();
-            if (IsDirty)
-            {
-                string sErr = "";
-                if (!Database.ExecuteSQL("update [standards] set [enabled]=" + Enabled.ToString() + " where [Name]='" + (_name ?? "").Replace("'", "''") + "'", ref sErr))
-                    bResult = false;
-                IsDirty = false;
-            }
-            return bResult;
+            return SaveEnabled("standards", "Name", _name) && bResult;
         }
 
         public override bool IsStandard

@@ -46,14 +46,7 @@ namespace ContentBase
         public override bool Save()
         {
             bool bResult = SaveChildren();
-            if (IsDirty)
-            {
-                string sErr = "";
-                if (!Database.ExecuteSQL("update [" + Standard.TypeID + "] set [enabled]=" + Enabled.ToString() + " where [ID]='" + _id.Replace("'", "''") + "'", ref sErr))
-                    bResult = false;
-                IsDirty = false;
-            }
-            return bResult;
+            return SaveEnabled(Standard.TypeID, "ID", _id) && bResult;
         }
 
         public override bool IsSubcategory
