@@ -190,8 +190,7 @@ namespace APICoupler
     }
 
     /// <summary>
-    /// Adds a configuration pointer; nothing shown here ever assigns it, so it reads null unless
-    /// another part of the class sets it.
+    /// Adds a configuration pointer, set by the constructor that takes the configuration.
     /// </summary>
     public abstract partial class ShrinkWrapConfigCouplerBase : ShrinkWrapCouplerBase
     {

@@ -13,9 +13,9 @@ public class ReviewManagerTests
     {
         PartDocument part = (PartDocument)app.NewPart();
         part.Author = "A. Designer";
-        part.AddFeature(new SketchItem(part, "Sketch1", "Front Plane") { Comment = "profile" });
+        part.AddFeature(new SketchItem(part, "Sketch1", "Plane1") { Comment = "profile" });
         part.AddFeature(new FeatureItem(part, "Extrusion", "Extrude1") { Comment = "base block" });
-        part.AddFeature(new SketchItem(part, "Sketch2", "Top Plane"));
+        part.AddFeature(new SketchItem(part, "Sketch2", "Plane2"));
         part.AddFeature(new FeatureItem(part, "Cut", "Cut-Extrude1"));
         return part;
     }

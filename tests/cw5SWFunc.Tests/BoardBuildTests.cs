@@ -68,7 +68,7 @@ namespace cw5SWFunc.Tests
             Assert.Equal("Board", board.Name);
             Assert.Equal(0.0016, board.Depth, 9);
             Assert.Equal(0x8000, board.Colour);
-            Assert.Equal("Front Plane", board.Sketch.Plane);
+            Assert.Equal("Plane1", board.Sketch.Plane);
             Assert.Equal(new[] { 0.1, 0, 0, 0.1, 0.08, 0 }, board.Sketch.Segments[1].Points);
 
             FeatureItem component = built[4];

@@ -530,7 +530,7 @@ namespace SolidWorks.Interop.sldworks
         public PartDocument(BelnezoWorksClass application, string pathName) : base(application, pathName, "Part")
         {
             // A new part starts with the three default planes through the origin.
-            foreach (string name in new[] { "Front Plane", "Top Plane", "Right Plane" })
+            foreach (string name in new[] { "Plane1", "Plane2", "Plane3" })
                 AddFeature(new FeatureItem(this, "RefPlane", name));
         }
 

@@ -157,7 +157,7 @@ namespace SolidWorks.Interop.sldworks
             return view;
         }
 
-        private string NextViewName() => "Drawing View" + (++viewCount);
+        private string NextViewName() => "View" + (++viewCount);
 
         public bool GenerateViewPaletteViews(string fileName)
         {
