@@ -190,19 +190,8 @@ namespace ContentBase
                     return false;
                 _index = rs.Index;
             }
-            using (RsCustomPropertyValue rs = new RsCustomPropertyValue(db))
-            {
-                rs.Open("Select * from [sw_custompropertyvalues] where [name] = '" + (_saved_name ?? _name).Replace("'", "''") + "'", false);
-                if (!rs.IsEOF())
-                {
-                    while (!rs.IsEOF())
-                    {
-                        rs.Delete();
-                        rs.MoveNext();
-                    }
-                    rs.Update();
-                }
-            }
+            string sError = "";
+            db.ExecuteSQL("delete from [sw_custompropertyvalues] where [name] = ?", ref sError, _saved_name ?? _name);
             _values.RemoveAll(v => v.Deleted);
             foreach (CustomPropertyValue value in _values)
             {

@@ -73,7 +73,7 @@ namespace ContentBase
             if (!IsDirty)
                 return true;
             string sErr = "";
-            bool bResult = Database.ExecuteSQL("update [" + table + "] set [enabled]=" + Enabled.ToString() + " where [" + keyColumn + "]='" + (key ?? "").Replace("'", "''") + "'", ref sErr);
+            bool bResult = Database.ExecuteSQL("update [" + table + "] set [enabled]=? where [" + keyColumn + "]=?", ref sErr, Enabled, key ?? "");
             IsDirty = false;
             return bResult;
         }

@@ -1,8 +1,5 @@
 using System;
 using System.Data;
-using System.Data.Common;
-using System.Data.OleDb;
-using System.Data.SQLite;
 
 namespace ContentBase
 {
@@ -34,7 +31,7 @@ namespace ContentBase
         public bool Load(DbDatabase db, string sStandardName, string sPrefix, string sFastenerTable)
         {
             _db = db;
-            DataTable records = iRead("select * from [" + sFastenerTable + "] where [PartNumberID]='" + (_part_number_id ?? "").Replace("'", "''") + "'");
+            DataTable records = iRead("select * from [" + sFastenerTable + "] where [PartNumberID]=?", _part_number_id ?? "");
             if (records == null || records.Rows.Count == 0)
                 return false;
             DataRow row = records.Rows[0];
@@ -96,21 +93,10 @@ namespace ContentBase
         /// <summary>
         /// Runs a query on the browser database, Access or SQLite; null when it fails.
         /// </summary>
-        DataTable iRead(string sQuery)
+        DataTable iRead(string sQuery, params object[] values)
         {
-            DataTable table = new DataTable();
-            try
-            {
-                using (DbDataAdapter adapter = _db.IsSQLite ? (DbDataAdapter)new SQLiteDataAdapter(sQuery, _db.DbSQLiteConn) : new OleDbDataAdapter(sQuery, _db.DbConn))
-                {
-                    adapter.Fill(table);
-                }
-            }
-            catch (Exception)
-            {
-                return null;
-            }
-            return table;
+            string sError = "";
+            return _db.ReadTable(sQuery, ref sError, values);
         }
 
         public string PartNumberID

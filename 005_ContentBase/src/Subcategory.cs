@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace ContentBase
 {
     /// <summary>
@@ -24,17 +26,15 @@ namespace ContentBase
                 return false;
             Standard std = Standard;
             string sTable = Category.TypeID;
-            using (DbRecordset rs = new DbRecordset(Database))
+            string sError = "";
+            DataTable fasteners = Database.ReadTable("select * from [" + sTable + "] where [id]=?", ref sError, _id);
+            if (fasteners == null)
+                return false;
+            foreach (DataRow row in fasteners.Rows)
             {
-                if (!rs.Open("select * from [" + sTable + "] where [id]='" + _id.Replace("'", "''") + "'"))
-                    return false;
-                while (!rs.IsEOF())
-                {
-                    FastenerDataset dataset = new FastenerDataset(rs.GetFieldValue("PartNumberID"));
-                    dataset.ReadFastenerRecord(Database, std.Name, std.TableNamePrefix, sTable, rs.GetFieldValue("Name"), rs.GetFieldValue("ConfigurationTable"), rs.GetFieldValue("DataTable"));
-                    AddChild(new Fastener(dataset));
-                    rs.MoveNext();
-                }
+                FastenerDataset dataset = new FastenerDataset(row["PartNumberID"].ToString());
+                dataset.ReadFastenerRecord(Database, std.Name, std.TableNamePrefix, sTable, row["Name"].ToString(), row["ConfigurationTable"].ToString(), row["DataTable"].ToString());
+                AddChild(new Fastener(dataset));
             }
             return true;
         }

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Data.OleDb;
-using System.Data.SQLite;
 using sldtoolboxdata;
 
 namespace ToolboxConfiguration
@@ -40,7 +38,7 @@ namespace ToolboxConfiguration
             }
             foreach (string sCopy in copies.Values)
             {
-                DataTable table = iReadTable(db, "Select * from [" + sCopy + "]", ref sError);
+                DataTable table = db.ReadTable("Select * from [" + sCopy + "]", ref sError);
                 if (table == null) return false;
                 foreach (DataColumn col in table.Columns)
                 {
@@ -51,7 +49,7 @@ namespace ToolboxConfiguration
                         if (sValue != null && copies.ContainsKey(sValue) && !renamed.Contains(sValue))
                         {
                             renamed.Add(sValue);
-                            if (!iExecute(db, "UPDATE [" + sCopy + "] SET [" + col.ColumnName + "] = ? WHERE [" + col.ColumnName + "] = ?", ref sError, copies[sValue], sValue))
+                            if (!db.ExecuteSQL("UPDATE [" + sCopy + "] SET [" + col.ColumnName + "] = ? WHERE [" + col.ColumnName + "] = ?", ref sError, copies[sValue], sValue))
                                 return false;
                         }
                     }
@@ -59,7 +57,7 @@ namespace ToolboxConfiguration
             }
 
             // The new standards row repeats the source's, under the new name and prefix.
-            DataTable standards = iReadTable(db, "Select * from [standards] where [Name] = '" + source.Name.Replace("'", "''") + "'", ref sError);
+            DataTable standards = db.ReadTable("Select * from [standards] where [Name] = ?", ref sError, source.Name);
             if (standards == null || standards.Rows.Count == 0) return false;
             List<string> names = new List<string>();
             List<object> values = new List<object>();
@@ -77,7 +75,7 @@ namespace ToolboxConfiguration
                 names.Add("[" + col.ColumnName + "]");
                 values.Add(value);
             }
-            return iExecute(db, "INSERT INTO [standards] (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", new string[names.Count].Select(s => "?")) + ")",
+            return db.ExecuteSQL("INSERT INTO [standards] (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", new string[names.Count].Select(s => "?")) + ")",
                 ref sError, values.ToArray());
         }
 
@@ -92,7 +90,7 @@ namespace ToolboxConfiguration
             {
                 if (!db.ExecuteSQL("DROP TABLE [" + sTable + "]", ref sError)) return false;
             }
-            if (!iExecute(db, "DELETE FROM [standards] WHERE [Name] = ?", ref sError, standard.Name)) return false;
+            if (!db.ExecuteSQL("DELETE FROM [standards] WHERE [Name] = ?", ref sError, standard.Name)) return false;
             if (bDeleteParts)
             {
                 iDeleteLibraryFolder(standard.Name);
@@ -127,42 +125,6 @@ namespace ToolboxConfiguration
                 }
             }
             return tables;
-        }
-
-        static DataTable iReadTable(DbDatabase db, string sQuery, ref string sError)
-        {
-            using (DbRecordset rs = new DbRecordset(db))
-            {
-                if (!rs.Open(sQuery, false))
-                {
-                    sError = rs.ErrorMessage;
-                    return null;
-                }
-                return rs.RsDataTable;
-            }
-        }
-
-        static bool iExecute(DbDatabase db, string sSql, ref string sError, params object[] values)
-        {
-            try
-            {
-                using (IDbCommand cmd = db.IsSQLite ? (IDbCommand)new SQLiteCommand(sSql, db.DbSQLiteConn) : new OleDbCommand(sSql, db.DbConn))
-                {
-                    foreach (object value in values)
-                    {
-                        IDbDataParameter param = cmd.CreateParameter();
-                        param.Value = value;
-                        cmd.Parameters.Add(param);
-                    }
-                    cmd.ExecuteNonQuery();
-                }
-            }
-            catch (Exception e)
-            {
-                sError = e.Message;
-                return false;
-            }
-            return true;
         }
     }
 }

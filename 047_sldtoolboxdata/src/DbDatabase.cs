@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using System.Data.OleDb;
 using System.Data.SQLite;
 
@@ -65,12 +66,14 @@ public class DbDatabase
         return true;
     }
 
-    public bool ExecuteSQL(string sSQL, ref string sError)
+    /// <summary>
+    /// Runs a statement; values fill its ? markers in order.
+    /// </summary>
+    public bool ExecuteSQL(string sSQL, ref string sError, params object[] values)
     {
         try
         {
-            IDbCommand cmd = _use_sqlite ? (IDbCommand)new SQLiteCommand(sSQL, _sqlite_conn) : new OleDbCommand(sSQL, _oledb_conn);
-            using (cmd)
+            using (DbCommand cmd = iCommand(sSQL, values))
             {
                 cmd.ExecuteNonQuery();
             }
@@ -81,6 +84,40 @@ public class DbDatabase
             return false;
         }
         return true;
+    }
+
+    /// <summary>
+    /// Reads the rows of a query; values fill its ? markers in order. Null when it fails.
+    /// </summary>
+    public DataTable ReadTable(string sQuery, ref string sError, params object[] values)
+    {
+        DataTable table = new DataTable();
+        try
+        {
+            using (DbCommand cmd = iCommand(sQuery, values))
+            using (DbDataAdapter adapter = _use_sqlite ? (DbDataAdapter)new SQLiteDataAdapter((SQLiteCommand)cmd) : new OleDbDataAdapter((OleDbCommand)cmd))
+            {
+                adapter.Fill(table);
+            }
+        }
+        catch (Exception e)
+        {
+            sError = e.Message;
+            return null;
+        }
+        return table;
+    }
+
+    DbCommand iCommand(string sSQL, object[] values)
+    {
+        DbCommand cmd = _use_sqlite ? (DbCommand)new SQLiteCommand(sSQL, _sqlite_conn) : new OleDbCommand(sSQL, _oledb_conn);
+        foreach (object value in values)
+        {
+            DbParameter param = cmd.CreateParameter();
+            param.Value = value ?? DBNull.Value;
+            cmd.Parameters.Add(param);
+        }
+        return cmd;
     }
 
     public bool TableExists(string sTableName)
