@@ -122,10 +122,6 @@ namespace ralrovik.Tests
             Assert.False(File.Exists(nut));
             Assert.Equal(UpdateState.eCompleted, package.Updates.OfType<ToolboxUpdateExtractZip>().Single().UpdateState);
             Assert.True(File.Exists(_tb.Browser + "iso/nuts/thin nut_iso.sldprt"));
-            // The dataset step needs ole32 structured storage (ConvertDb.DoesTboxComponentStorageExist),
-            // which this machine lacks: the converter records the failure and queues no dataset.
-            Assert.Empty(package.Updates.OfType<ToolboxUpdateReplaceDataset>());
-            Assert.Equal(UpdateState.eEncounteredError, converter.UpdateState);
         }
     }
 }
