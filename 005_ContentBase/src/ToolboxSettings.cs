@@ -15,6 +15,11 @@ namespace ContentBase
         /// </summary>
         public delegate void SettingsChangeHandler();
 
+        /// <summary>
+        /// The registry key, under the host's version key, of the per-user settings.
+        /// </summary>
+        public const string REG_PATH = "Solidworks Toolbox Browser";
+
         private ResourceStringDelegate _resource_string_delegate;
 
         public event SettingsChangeHandler SettingsChanged;
@@ -125,7 +130,7 @@ namespace ContentBase
             {
                 _global_toolbox_setting_mode = false;
                 // get settings from the register
-                TbReg reg = new TbReg("Solidworks Toolbox Browser");
+                TbReg reg = new TbReg(REG_PATH);
          
                 string create_type_configs = "";
                 reg.GetStringValue("CopyFileDirectory",ref _copy_part_folder);
@@ -181,7 +186,7 @@ namespace ContentBase
             {
                 _global_sf_toolbox_setting_mode = false;
                 // get settings from the register
-                TbReg reg = new TbReg("Solidworks Toolbox Browser");
+                TbReg reg = new TbReg(REG_PATH);
                 int show_washer_sizes = 0;
                 // The default is only replaced when the value was actually read.
                 if (reg.GetIntValue("SmartFastenerShowWasherSizes", ref show_washer_sizes))
@@ -249,7 +254,7 @@ namespace ContentBase
 	                   // error is ignored.
 	                   _the_database.ExecuteSQL("drop table [sw_toolboxsettings]", ref errmessage);
                     }
-                    TbReg reg = new TbReg("Solidworks Toolbox Browser");
+                    TbReg reg = new TbReg(REG_PATH);
                     int iValue = 0;
                     if (_create_configs)
                     {
@@ -309,7 +314,7 @@ namespace ContentBase
                        // registry.
                        _the_database.ExecuteSQL("drop table [sw_sfsettings]", ref errmessage);
                     }
-                    TbReg reg = new TbReg("Solidworks Toolbox Browser");
+                    TbReg reg = new TbReg(REG_PATH);
                     reg.SetValue("SmartFastenerShowWasherSizes", (int)_show_washer_sizes);
                     reg.SetValue("SmartFastenerStackChange", Convert.ToInt32(_stack_change));
                     reg.SetValue("SmartFastenerLengthChange", Convert.ToInt32(_length_change));
@@ -441,14 +446,14 @@ namespace ContentBase
             // raises notifications.
             get
             {
-                TbReg reg = new TbReg("Solidworks Toolbox Browser");
+                TbReg reg = new TbReg(REG_PATH);
                 bool bValue = true;
                 reg.GetBoolValue("ShowHelpPanel1", ref bValue);
                 return bValue;
             }
             set
             {
-                TbReg reg = new TbReg("Solidworks Toolbox Browser");
+                TbReg reg = new TbReg(REG_PATH);
                 reg.SetValue("ShowHelpPanel1", value);
             }
         } // set
@@ -457,14 +462,14 @@ namespace ContentBase
         {
             get
             {
-                TbReg reg = new TbReg("Solidworks Toolbox Browser");
+                TbReg reg = new TbReg(REG_PATH);
                 bool bValue = true;
                 reg.GetBoolValue("ShowHelpPanel2", ref bValue);
                 return bValue;
             }
             set
             {
-                TbReg reg = new TbReg("Solidworks Toolbox Browser");
+                TbReg reg = new TbReg(REG_PATH);
                 reg.SetValue("ShowHelpPanel2", value);
             }
         } // set

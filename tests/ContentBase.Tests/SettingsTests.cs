@@ -1,5 +1,6 @@
 using System.IO;
 using sldtoolboxdata;
+using sldtoolboxdata.Tests;
 using Xunit;
 
 namespace ContentBase.Tests
@@ -20,7 +21,7 @@ namespace ContentBase.Tests
                 // the table's presence, not a stored flag, selects the shared settings
                 Assert.True(settings.GlobalToolboxSettings);
                 Assert.False(settings.GlobalSFSettings);
-                try
+                using (new SavedRegistryValues(new TbReg(ToolboxSettings.REG_PATH).GetKey, Written))
                 {
                     string error = "";
                     settings.LocalToolboxSettings = true;
@@ -44,12 +45,6 @@ namespace ContentBase.Tests
                     Assert.True(reread.WasherMatchExact);
                     Assert.Equal("3", reread.BeyondNutLength);
                     Assert.False(reread.IsDirty);
-                }
-                finally
-                {
-                    Microsoft.Win32.RegistryKey key = new TbReg("Solidworks Toolbox Browser").GetKey();
-                    foreach (string name in Written)
-                        key.DeleteValue(name, false);
                 }
             }
         }

@@ -16,21 +16,23 @@ namespace sldtoolboxdata.Tests
                 "[ToolboxSettings]\nCopyFileType=1\nCopyFileDirectory=" + folder + "\nAllowPartNumberDuplicates=True\n" +
                 "[SmartFastenerSettings]\nSmartFastenerShowWasherSizes=2\nSmartFastenerBeyondNutLength=3.5\n");
             TbReg general = new TbReg("General");
-            general.SetValue("Toolbox Data Location", folder);
             try
             {
-                ToolboxSettings settings = new ToolboxSettings();
-                Assert.True(settings.CreateParts);
-                Assert.False(settings.CreateConfigs);
-                Assert.True(settings.AllowDuplicatePartNumbers);
-                Assert.True(settings.IsValid());
-                Assert.True(settings.WasherMatchUnrestricted);
-                Assert.Equal("3.5", settings.BeyondNutLength);
-                Assert.Equal("1.5", settings.IntoTappedHoleLength);
+                using (new SavedRegistryValues(general.GetKey, "Toolbox Data Location"))
+                {
+                    general.SetValue("Toolbox Data Location", folder);
+                    ToolboxSettings settings = new ToolboxSettings();
+                    Assert.True(settings.CreateParts);
+                    Assert.False(settings.CreateConfigs);
+                    Assert.True(settings.AllowDuplicatePartNumbers);
+                    Assert.True(settings.IsValid());
+                    Assert.True(settings.WasherMatchUnrestricted);
+                    Assert.Equal("3.5", settings.BeyondNutLength);
+                    Assert.Equal("1.5", settings.IntoTappedHoleLength);
+                }
             }
             finally
             {
-                general.GetKey().DeleteValue("Toolbox Data Location");
                 Directory.Delete(folder, true);
             }
         }
@@ -39,23 +41,25 @@ namespace sldtoolboxdata.Tests
         public void WpfRegistrySettingsFallBackToAnOlderVersion()
         {
             string subKey = "tbtest" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Microsoft.Win32.RegistryKey older = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"software\solidworks\solidworks 2008\WPF\" + subKey);
-            older.SetValue("Ask Regen", "0");
+            EnvironmentCore.WpfRegistrycontrol reg = new EnvironmentCore.WpfRegistrycontrol(subKey);
+            reg.SetValue("Modal Commands", 2);
+            // the same key under the 2008 version: software\<app>\<app> 2008\WPF\<subkey>
+            string[] current = reg.GetKey().Name.Split('\\');
+            string older = string.Join("\\", current[1], current[2], current[2] + " 2008", current[4], current[5]);
+            Microsoft.Win32.Registry.CurrentUser.CreateSubKey(older).SetValue("Ask Regen", "0");
             try
             {
-                EnvironmentCore.WpfRegistrycontrol reg = new EnvironmentCore.WpfRegistrycontrol(subKey);
                 bool bAsk = true;
                 Assert.True(reg.GetBoolValue("Ask Regen", ref bAsk));
                 Assert.False(bAsk);
-                reg.SetValue("Modal Commands", 2);
                 int nModal = 0;
                 Assert.True(new EnvironmentCore.WpfRegistrycontrol(subKey).GetIntValue("Modal Commands", ref nModal));
                 Assert.Equal(2, nModal);
             }
             finally
             {
-                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"software\solidworks\solidworks 2008\WPF\" + subKey);
-                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"software\solidworks\solidworks \WPF\" + subKey);
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(older);
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(string.Join("\\", current, 1, 5));
             }
         }
     }
