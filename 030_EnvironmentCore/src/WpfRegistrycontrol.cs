@@ -16,7 +16,7 @@ namespace EnvironmentCore
         public WpfRegistrycontrol(string sSubKey)
         {
             _appname = "solidworks";
-            // The version key name is "solidworks " plus whatever apputils.GetSolidworksVersion
+            // The version key name is "solidworks " plus whatever AppUtils.GetSolidworksVersion
             // returns, and it must match the key name under the registry exactly.
             _version = "solidworks " + AppUtils.GetSolidworksVersion();
             _subkey = sSubKey;
