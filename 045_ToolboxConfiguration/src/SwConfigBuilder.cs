@@ -75,7 +75,7 @@ namespace ToolboxConfiguration
 
                     switch (anElement.FeatureType)
                     {
-                        case ModelFeatureType.eNone:
+                        case ModelFeatureType.mfUnsupported:
                             {
                                 break;
                             }
@@ -89,7 +89,7 @@ namespace ToolboxConfiguration
                                 SetFeatureDimension(anElement.FeatureName, anElement.FeatureValue);
                                 break;
                             }
-                        case ModelFeatureType.eSuppression:
+                        case ModelFeatureType.mfSketcheFeature:
                             {
                                 // Only the exact lowercase text "suppressed" suppresses the
                                 // feature. Any other value unsuppresses it.
@@ -189,8 +189,7 @@ namespace ToolboxConfiguration
                         File.SetAttributes(_master_filename, FileAttributes.ReadOnly);
                         newfolderid = 2;
                     }
-                    ErrorEnums eGetLatest = ErrorEnums.eOk;
-                    if (!_pdm.GetLatestFile(_master_filename, 0, newfolderid, ref eGetLatest))
+                    if (!_pdm.GetLatestFile(_master_filename, 0, newfolderid, ref sErrorMsg))
                     {
                         sErrorMsg = string.Format(App.GetResourceString(ResourceStrings.errPDMWEFailCheckOutMasterFile), _master_filename);
                         return false;
@@ -375,7 +374,7 @@ namespace ToolboxConfiguration
                     // it on disk.
                     if (File.Exists(sSaveAsFilenamepath))
                     {
-                        ErrorEnums sErrorMsg = ErrorEnums.eOk;
+                        string sErrorMsg = "";
                         _pdm.GetLatestFile(sSaveAsFilenamepath, 0, 2, ref sErrorMsg);
                     }
                     else
@@ -417,9 +416,9 @@ namespace ToolboxConfiguration
 
                 if (_pdm != null && _pdm.IsValid() && _pdm.CopiedPartsInVault)
                 {
-                    ErrorEnums sErrorMsg = ErrorEnums.eOk;
+                    string sErrorMsg = "";
                     _pdm.DeleteFile(_copy_filename, ref sErrorMsg);
-                    _pdm.CheckInFileList(ref _PDMWECheckInFileList, ref sErrorMsg, _worker_thread);
+                    _pdm.CheckInFileList(ref _PDMWECheckInFileList, ref sErrorMsg);
                 }
                 else
                 {
@@ -438,7 +437,7 @@ namespace ToolboxConfiguration
 
                 if (_pdm != null && _pdm.IsValid())
                 {
-                    ErrorEnums sErrorMsg = ErrorEnums.eOk;
+                    string sErrorMsg = "";
 
                     // The master is checked in only after SolidWorks has closed it.
                     _pdm.CheckInFile(_master_filename, true, 0, false, null, ref sErrorMsg);
@@ -574,10 +573,14 @@ namespace ToolboxConfiguration
                             arrSpecification[6] = !anElement.ConvertUnit;
                             break;
                         }
-                    case ModelFeatureType.eSuppression:
+                    case ModelFeatureType.mfSketcheFeature:
                         {
                             // For sketch features, slot 4 holds a bool in place of the text value.
                             arrSpecification[4] = (anElement.FeatureValue == "suppressed");
+                            break;
+                        }
+                    case ModelFeatureType.mfSketch:
+                        {
                             break;
                         }
                     case ModelFeatureType.eCustomProperty:

@@ -58,7 +58,7 @@ namespace ToolboxConfiguration
         /// </summary>
         void _worker_thread_CheckIn_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            sldtoolboxdata.ErrorEnums sErrorMsg = sldtoolboxdata.ErrorEnums.eOk;
+            string sErrorMsg = "";
             
             long lLibId =0;
             if (iPdm.CheckInFile(iFile,

@@ -1706,6 +1706,38 @@ namespace sldtoolboxdata
 			return false;
 		}
 
+		// The forms of the calls that report a failure as text (the error code's name).
+		public bool GetLatestFile(string sFileName, Int64 parentWnd, long nGetOptions, ref string sErrorMsg)
+		{
+			ErrorEnums enumError = ErrorEnums.eOk;
+			return iReport(GetLatestFile(sFileName, parentWnd, nGetOptions, ref enumError), enumError, ref sErrorMsg);
+		}
+
+		public bool CheckInFile(string sFileName, bool bSaveChanges, Int64 parentWnd, bool bCallback, BackgroundWorker workerThread, ref string sErrorMsg)
+		{
+			ErrorEnums enumError = ErrorEnums.eOk;
+			return iReport(CheckInFile(sFileName, bSaveChanges, parentWnd, bCallback, workerThread, ref enumError), enumError, ref sErrorMsg);
+		}
+
+		public bool DeleteFile(string sFileName, ref string sErrorMsg)
+		{
+			ErrorEnums enumError = ErrorEnums.eOk;
+			return iReport(DeleteFile(sFileName, ref enumError), enumError, ref sErrorMsg);
+		}
+
+		public bool CheckInFileList(ref List<string> fileList, ref string sErrorMsg)
+		{
+			ErrorEnums enumError = ErrorEnums.eOk;
+			return iReport(CheckInFileList(ref fileList, ref enumError, null), enumError, ref sErrorMsg);
+		}
+
+		static bool iReport(bool bResult, ErrorEnums enumError, ref string sErrorMsg)
+		{
+			if (!bResult)
+				sErrorMsg = enumError.ToString();
+			return bResult;
+		}
+
 		public ErrorEnums EnumInValidError
 		{
 			get { return m_enumInvalidError; }
