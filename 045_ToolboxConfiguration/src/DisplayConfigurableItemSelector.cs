@@ -45,7 +45,7 @@ namespace ToolboxConfiguration
 
                 // Only the Any type gets a free text box. Every other custom property type gets a
                 // dropdown.
-                if (cpa.Definition.Type == sldtoolboxdata.CustomPropertyType.eInput)
+                if (cpa.Definition.Type == sldtoolboxdata.CustomPropertyType.Any)
                     return fe.FindResource("ConfigureCustomPropertiesInput") as DataTemplate; // editable
                 else
                     return fe.FindResource("ConfigureCustomPropertiesList") as DataTemplate; // dropdown

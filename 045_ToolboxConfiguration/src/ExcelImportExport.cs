@@ -434,7 +434,7 @@ namespace ToolboxConfiguration
                                        continue;
                                     }
                                     if (cpProperty.CustomPropertyDefinition.NewCfgPerValue &&
-                                       cpProperty.CustomPropertyDefinition.Type == CustomPropertyType.eChoiceList)
+                                       cpProperty.CustomPropertyDefinition.Type == CustomPropertyType.List)
                                     {
                                        // The custom property is used to generate configurations
                                        // so any changes to it are ignored.
@@ -489,7 +489,7 @@ namespace ToolboxConfiguration
 
                      // This is a plain assignment, so it replaces any dirty flags already set
                      // instead of adding to them.
-                     theFastener.Dirty = ToolboxDirtyFlags.PartNumbers;
+                     theFastener.Dirty = ToolboxDirtyFlags.DirtyFlags_ComponentDataTable;
                   }
                }
                else

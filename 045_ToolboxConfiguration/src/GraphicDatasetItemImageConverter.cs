@@ -246,7 +246,7 @@ namespace ToolboxConfiguration
                             // These drilled-hex values are told apart by the part-size property,
                             // not by title. Only "Ansi Inch" and "Ansi Metric" are mapped, so any
                             // other part size, or a null one, shows no picture.
-                            switch (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard))
+                            switch (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE))
                             {
                                 case "Ansi Inch":
                                     uriString = "AI_BS_SHCS_HexDrilled2.png";
@@ -258,7 +258,7 @@ namespace ToolboxConfiguration
                             break;
 
                         case "HEX DRILLED(4)":
-                            switch (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard))
+                            switch (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE))
                             {
                                 case "Ansi Inch":
                                     uriString = "AI_BS_SHCS_HexDrilled4.png";
@@ -270,7 +270,7 @@ namespace ToolboxConfiguration
                             break;
 
                         case "HEX DRILLED(6)":
-                            switch (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard))
+                            switch (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE))
                             {
                                 case "Ansi Inch":
                                     uriString = "AI_BS_SHCS_HexDrilled6.png";
@@ -294,7 +294,7 @@ namespace ToolboxConfiguration
                                     // For the same title, the part size chooses between the inch
                                     // (AI_) and metric (AM_) picture. A part size other than those
                                     // two leaves the title without a picture.
-                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard))
+                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE))
                                     {
                                         case "Ansi Inch":
                                             uriString = "AI_BS_STS_Flat-Csk-Head_Drive-Type_slot.png";
@@ -310,7 +310,7 @@ namespace ToolboxConfiguration
                                     uriString = "";
                                     break;
                                 case "Oval Countersunk Head Tapping Screw":
-                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard))
+                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE))
                                     {
                                         case "Ansi Inch":
                                             uriString = "AI_BS_STS_Oval-Csk-Head_Drive-Type_slot.png";
@@ -324,7 +324,7 @@ namespace ToolboxConfiguration
                                     uriString = "";
                                     break;
                                 case "Pan Head Tapping Screw":
-                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard))
+                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE))
                                     {
                                         case "Ansi Inch":
                                             uriString = "AI_BS_STS_Pan-Head_Drive-Type_slot.png";
@@ -485,7 +485,7 @@ namespace ToolboxConfiguration
                             switch (item.ToolboxFile.Title)
                             {
                                 case "Flat Countersunk Head Tapping Screw":
-                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard))
+                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE))
                                     {
                                         case "Ansi Inch":
                                             uriString = "AI_BS_STS_Flat-Csk-Head_Drive-Type_type-I.png";
@@ -496,7 +496,7 @@ namespace ToolboxConfiguration
                                     }
                                     break;
                                 case "Oval Countersunk Head Tapping Screw":
-                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard))
+                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE))
                                     {
                                         case "Ansi Inch":
                                             uriString = "AI_BS_STS_Oval-Csk-Head_Drive-Type_type-I.png";
@@ -507,7 +507,7 @@ namespace ToolboxConfiguration
                                     }
                                     break;
                                 case "Pan Head Tapping Screw":
-                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard))
+                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE))
                                     {
                                         case "Ansi Inch":
                                             uriString = "AI_BS_STS_Pan-Head_Drive-Type_type-I.png";
@@ -539,7 +539,7 @@ namespace ToolboxConfiguration
                             switch (item.ToolboxFile.Title)
                             {
                                 case "Flat Countersunk Head Tapping Screw":
-                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard))
+                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE))
                                     {
                                         case "Ansi Inch":
                                             uriString = "AI_BS_STS_Flat-Csk-Head_Drive-Type_type-IA.png";
@@ -550,7 +550,7 @@ namespace ToolboxConfiguration
                                     }
                                     break;
                                 case "Oval Countersunk Head Tapping Screw":
-                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard))
+                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE))
                                     {
                                         case "Ansi Inch":
                                             uriString = "AI_BS_STS_Oval-Csk-Head_Drive-Type_type-IA.png";
@@ -561,7 +561,7 @@ namespace ToolboxConfiguration
                                     }
                                     break;
                                 case "Pan Head Tapping Screw":
-                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard))
+                                    switch (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE))
                                     {
                                         case "Ansi Inch":
                                             uriString = "AI_BS_STS_Pan-Head_Drive-Type_type-IA.png";
@@ -1214,7 +1214,7 @@ namespace ToolboxConfiguration
                         case "Type A":
                             // A part size other than "DIN", "ISO" or "JIS", or a null one, shows
                             // no picture for this sprocket type.
-                            switch (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard))
+                            switch (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE))
                             {
                                 case "DIN":
                                     switch (item.ToolboxFile.Title)
@@ -1273,7 +1273,7 @@ namespace ToolboxConfiguration
                             }
                             break;
                         case "Type B":
-                            switch (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard))
+                            switch (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE))
                             {
                                 case "DIN":
                                     switch (item.ToolboxFile.Title)
@@ -1327,7 +1327,7 @@ namespace ToolboxConfiguration
                             }
                             break;
                         case "Type C":
-                            switch (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard))
+                            switch (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE))
                             {
                                 case "DIN":
                                     switch (item.ToolboxFile.Title)
@@ -1424,7 +1424,7 @@ namespace ToolboxConfiguration
                     switch (item.DisplayText)
                     {
                         case "AB":
-                            if (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard) == "Ansi Metric")
+                            if (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE) == "Ansi Metric")
                             {
                                 uriString = "__Self-Tapping-Screws__Tip-Type_AB.png ";
                             }
@@ -1434,7 +1434,7 @@ namespace ToolboxConfiguration
                             }
                             break;
                         case "B":
-                            if (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard) == "Ansi Metric")
+                            if (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE) == "Ansi Metric")
                             {
                                 uriString = "__Self-Tapping-Screws__Tip-Type_B.png ";
                             }
@@ -1444,7 +1444,7 @@ namespace ToolboxConfiguration
                             }
                             break;
                         case "BF":
-                            if (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard) == "Ansi Metric")
+                            if (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE) == "Ansi Metric")
                             {
                                 uriString = "__Self-Tapping-Screws__Tip-Type_BF.png ";
                             }
@@ -1461,7 +1461,7 @@ namespace ToolboxConfiguration
                             uriString = "__Self-Tapping-Screws__Tip-Type_G.png";
                             break;
                         case "BT":
-                            if (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard) == "Ansi Metric")
+                            if (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE) == "Ansi Metric")
                             {
                                 uriString = "__Self-Tapping-Screws__Tip-Type_BT.png ";
                             }
@@ -1471,7 +1471,7 @@ namespace ToolboxConfiguration
                             }
                             break;
                         case "D":
-                            if (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard) == "Ansi Metric")
+                            if (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE) == "Ansi Metric")
                             {
                                 uriString = "__Self-Tapping-Screws__Tip-Type_D.png ";
                             }
@@ -1481,7 +1481,7 @@ namespace ToolboxConfiguration
                             }
                             break;
                         case "F":
-                            if (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard) == "Ansi Metric")
+                            if (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE) == "Ansi Metric")
                             {
                                 uriString = "__Self-Tapping-Screws__Tip-Type_F.png ";
                             }
@@ -1491,7 +1491,7 @@ namespace ToolboxConfiguration
                             }
                             break;
                         case "T":
-                            if (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard) == "Ansi Metric")
+                            if (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE) == "Ansi Metric")
                             {
                                 uriString = "__Self-Tapping-Screws__Tip-Type_T.png ";
                             }
@@ -1524,7 +1524,7 @@ namespace ToolboxConfiguration
                         case "A":
                             // Type "A" is split by the part-size property first. A part size not
                             // listed here, or a null one, shows no picture.
-                            switch (item.ToolboxFile.GetProperty(ToolboxProperties.TBOX_Standard))
+                            switch (item.ToolboxFile.GetProperty(ToolboxProperties.TOOLBOX_FILE_PROP_MEMBER_PART_SIZE))
                             {
                                 case "DIN":
                                     // Within DIN, the part family decides whether the picture is a

@@ -441,11 +441,11 @@ namespace ToolboxConfiguration
 
             // Both table types use the same title. Only a size table shows the confirmation
             // afterwards.
-            if (pCfgDataTable.DataTableType == sldtbapi.DataTableType_e.eMasterTable)
+            if (pCfgDataTable.DataTableType == sldtbapi.DataTableType_e.SIZE_TABLE)
             {
                 dialog.Title = App.GetResourceString(ResourceStrings.textTitleAddNewSize);
             }
-            else if (pCfgDataTable.DataTableType == sldtbapi.DataTableType_e.eLengthTable)
+            else if (pCfgDataTable.DataTableType == sldtbapi.DataTableType_e.TWODSIZE_TABLE)
             {
                 dialog.Title = App.GetResourceString(ResourceStrings.textTitleAddNewSize);
             }
@@ -455,7 +455,7 @@ namespace ToolboxConfiguration
             if (bResult == true)
             {
                 // Display a message confirming the new row was added
-                if (pCfgDataTable.DataTableType == sldtbapi.DataTableType_e.eMasterTable)
+                if (pCfgDataTable.DataTableType == sldtbapi.DataTableType_e.SIZE_TABLE)
                 {
                     TbMessageBox.ShowByKey(ResourceStrings.msgNewSizeAdded);
                 }
@@ -616,8 +616,8 @@ namespace ToolboxConfiguration
                         parent.Children.Add(newFile);
 
                         // Refresh my data by watching me...
-                        parent.Dirty = sldtbapi.ToolboxDirtyFlags.RequiresDirectoryRefresh;
-                        parent.Dirty = sldtbapi.ToolboxDirtyFlags.ChildDirty;
+                        parent.Dirty = sldtbapi.ToolboxDirtyFlags.UNSURE_CHILDREN_CHANGED;
+                        parent.Dirty = sldtbapi.ToolboxDirtyFlags.CHILDREN_CHANGED;
                     }
                     else
                     {

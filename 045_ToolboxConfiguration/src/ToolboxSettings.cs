@@ -1309,7 +1309,7 @@ namespace ToolboxConfiguration
                 // An entry matches when the fastener's HoleCallout property equals its standard
                 // name. The first match takes the new part number ID; otherwise a new entry is
                 // appended.
-                if (fast.GetProperty(ToolboxProperties.TBOX_Standard) == setting.Standard)
+                if (fast.GetProperty(ToolboxProperties.HoleCallout) == setting.Standard)
                 {
                     setting.PartNumberID = fast.GetProperty(ToolboxProperties.TBOX_PartNumberID);
                     return;

@@ -79,7 +79,7 @@ namespace ToolboxConfiguration
             iSaveResults = iLibrary.Save(_worker_thread);
             if (iSaveResults != sldtoolboxdata.ErrorEnums.eOk)
             {
-                // ErrorString stays null when the save returns eNone.
+                // ErrorString stays null when the save returns eOk.
                 iErrorString = iLibrary.ErrorMessages;
             }
         }

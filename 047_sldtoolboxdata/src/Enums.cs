@@ -31,6 +31,12 @@ namespace sldtoolboxdata
         FolderRenamed = 0x10000,
         ChildDirty = 0x20000,
         RequiresDirectoryRefresh = 0x40000,
+        // other names callers give these flags
+        tbUpdateData = DataSet,
+        ItemsDirty = DataSet,
+        DirtyFlags_ComponentDataTable = PartNumbers,
+        CHILDREN_CHANGED = ChildDirty,
+        UNSURE_CHILDREN_CHANGED = RequiresDirectoryRefresh,
     }
 
     /// <summary>
@@ -60,17 +66,25 @@ namespace sldtoolboxdata
         VENDOR_NAME,
         TOOLBOX_FILE_PROP_MEMBER_PART_FAMILY,
         TOOLBOX_FILE_PROP_MEMBER_PART_TYPE,
+        TOOLBOX_FILE_PROP_MEMBER_PART_SIZE,
+        HoleCallout,
     }
 
     /// <summary>
-    /// eText is the input (text box) type under its other name.
+    /// eText, Any and swCustomPropertyCustom are the input (text box) type under its other
+    /// names; List, eCustomPropertyList and swCustomPropertyMulltipleChoice the choice list.
     /// </summary>
     public enum CustomPropertyType
     {
         eColor = 0,
         eInput = 1,
         eText = eInput,
+        Any = eInput,
+        swCustomPropertyCustom = eInput,
         eChoiceList = 2,
+        List = eChoiceList,
+        eCustomPropertyList = eChoiceList,
+        swCustomPropertyMulltipleChoice = eChoiceList,
         eDate = 3,
     }
 
@@ -113,6 +127,10 @@ namespace sldtoolboxdata
         eThreadTable,
         eScrewClearanceTable,
         eOtherTable,
+        // the configuration tool's names: the size table is the master table, the
+        // two-dimensional size table the length table
+        SIZE_TABLE = eMasterTable,
+        TWODSIZE_TABLE = eLengthTable,
     }
 
     public enum ValueSegmentType
@@ -159,6 +177,7 @@ namespace sldtoolboxdata
         Bearings = 40,
         Oring = 50,
         RetainingRings = 60,
+        Rings = RetainingRings,
         PowerTransmission = 90,
         Rivets = 110,
         Keys = 150,

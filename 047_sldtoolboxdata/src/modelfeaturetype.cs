@@ -16,5 +16,10 @@ namespace sldtoolboxdata
 		eDimension = 2,
 		eCustomProperty = 3,
 		eMaterial = 4,
+		// the configuration builder's names: an unsupported element drives nothing, a sketched
+		// feature's element its suppression; a sketch element changes nothing
+		mfUnsupported = eNone,
+		mfSketcheFeature = eSuppression,
+		mfSketch = 5,
 	}
 }

@@ -94,7 +94,7 @@ namespace ralrovik
                     specification = "{<GRID1> X <GRID10>";
                 }
             }
-            else if (tf.ComponentType == ToolboxComponentType.RetainingRings)
+            else if (tf.ComponentType == ToolboxComponentType.Rings)
             {
                 specification = "{<GRID1>";
             }
@@ -477,7 +477,7 @@ namespace ralrovik
                     specification = "{<GRID1>M-<GRID20>-<GRID80><GRID10>-<GRID55>";
                 }
             }
-            if (tf.ComponentType == ToolboxComponentType.RetainingRings)
+            if (tf.ComponentType == ToolboxComponentType.Rings)
             {
                 specification = "{<GRID1>";
             }

@@ -362,7 +362,7 @@ namespace ralrovik
                         CustPropDefinition cProp = iPropDefs[i];
                         // A list property with no values would offer nothing to pick, so it is
                         // dropped. Text and date properties are kept even with no values.
-                        if (cProp.Type == CustomPropertyType.eChoiceList)
+                        if (cProp.Type == CustomPropertyType.eCustomPropertyList)
                         {
                             if (cProp.PropValues == null || cProp.PropValues.Count == 0)
                                 iPropDefs.Remove(cProp);
@@ -400,7 +400,7 @@ namespace ralrovik
                         {
                             CustomPropertyDefinition cProp = new CustomPropertyDefinition(fndProp.Name, fndProp.Type, fndProp.AddAsCfgProperty,
                                 fndProp.NewCfgPerValue, fndProp.ShowInPropMgr, fndProp.IsMaterial, fndProp.PropGuid);
-                            if (cProp.Type == CustomPropertyType.eChoiceList)
+                            if (cProp.Type == CustomPropertyType.eCustomPropertyList)
                             {
                                 int iCount = 0;
                                 // Override values come first, enabled, in the row's own order. The

@@ -47,14 +47,14 @@ namespace ralrovik
             {
                 // Empty or unrecognised Type text reads as swCustomPropertyCustom, the same as
                 // Input.
-                CustomPropertyType type = CustomPropertyType.eInput;
+                CustomPropertyType type = CustomPropertyType.swCustomPropertyCustom;
                 switch (GetFieldValue("Type"))
                 {
                     case "Input":
-                        type = CustomPropertyType.eInput;
+                        type = CustomPropertyType.swCustomPropertyCustom;
                         break;
                     case "Choice":
-                        type = CustomPropertyType.eChoiceList;
+                        type = CustomPropertyType.swCustomPropertyMulltipleChoice;
                         break;
                     case "Color":
                         type = CustomPropertyType.eColor;
@@ -64,14 +64,14 @@ namespace ralrovik
             }
             set
             {
-                // Any value without a case, including swCustomPropertyColor, is stored as Input.
+                // Any value without a case, including eColor, is stored as Input.
                 string sValue = "Input";
                 switch (value)
                 {
-                    case CustomPropertyType.eInput:
+                    case CustomPropertyType.swCustomPropertyCustom:
                         sValue = "Input";
                         break;
-                    case CustomPropertyType.eChoiceList:
+                    case CustomPropertyType.swCustomPropertyMulltipleChoice:
                         sValue = "Choice";
                         break;
                     //there is no case here for color since we are only

@@ -98,7 +98,7 @@ namespace ralrovik
                     }
 
                     // Without this flag Save is not expected to write the removed rows.
-                    tfile.Dirty = ToolboxDirtyFlags.DataSet;
+                    tfile.Dirty = ToolboxDirtyFlags.ItemsDirty;
                     errorCode = tfile.Save();
                     if (errorCode != ErrorEnums.eOk)
                     {

@@ -269,7 +269,7 @@ namespace ralrovik
                             dt.Rows.Add(dr);
                         }
                         // The data-dirty flag makes Save write the changed tables.
-                        file.Dirty = ToolboxDirtyFlags.DataSet;
+                        file.Dirty = ToolboxDirtyFlags.tbUpdateData;
                         if (file.Save() != ErrorEnums.eOk)
                         {
                             LogError("Failed to save file " + Filename);

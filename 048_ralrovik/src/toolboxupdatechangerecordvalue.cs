@@ -162,7 +162,7 @@ namespace ralrovik
                         {
                             dr[this.iFieldToUpdate] = Convert.ChangeType(this.iNewValueString, t);
                         }
-                        file.Dirty = ToolboxDirtyFlags.DataSet;
+                        file.Dirty = ToolboxDirtyFlags.tbUpdateData;
                         if (file.Save() != ErrorEnums.eOk)
                         {
                             LogError("Failed to save file " + Filename);
