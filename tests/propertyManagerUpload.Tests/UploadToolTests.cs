@@ -7,13 +7,13 @@ using System.Threading;
 using propertyManagerUpload;
 using Xunit;
 
-// Settings, login, supplier lookup, upload and cancel of the model upload tool, against the
+// Start, login, supplier lookup, upload and cancel of the model upload tool, against the
 // content portal stand-in on loopback. One class, so the settings variable is never shared.
 public class UploadToolTests : IDisposable
 {
     readonly string m_folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
     readonly ContentPortalServer.ContentPortalServer m_portal;
-    readonly appSettings_c m_settings = new appSettings_c();
+    readonly bool m_started;
 
     public UploadToolTests()
     {
@@ -21,8 +21,7 @@ public class UploadToolTests : IDisposable
         m_portal = new ContentPortalServer.ContentPortalServer("SERVICE_USER_PLACEHOLDER", "SERVICE_PASSWORD_PLACEHOLDER", m_folder);
         m_portal.AddUser("ann", "secret", "ann@example.com", 7, "acme");
         Environment.SetEnvironmentVariable("PROPERTYMANAGERUPLOAD_SETTINGURL", m_portal.BaseUrl + "/configurator/Configurator");
-        m_settings.setSWVersion("2024");
-        App.webServiceManager = new webServiceManager_c(m_settings.baseURL);
+        m_started = App.start("2024");
     }
 
     public void Dispose()
@@ -54,10 +53,10 @@ public class UploadToolTests : IDisposable
     }
 
     [Fact]
-    public void SettingsTakeTheServiceUrlFromTheConfiguratorFile()
+    public void StartTakesTheServiceUrlFromTheConfiguratorFile()
     {
-        Assert.True(m_settings.isValid());
-        Assert.Equal(m_portal.BaseUrl + "/supplierservices/content-management.aspx", m_settings.getContentManagerURL());
+        Assert.True(m_started);
+        Assert.Equal(m_portal.BaseUrl + "/supplierservices/content-management.aspx", App.settings.getContentManagerURL());
     }
 
     [Fact]
