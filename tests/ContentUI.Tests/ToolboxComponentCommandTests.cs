@@ -1,18 +1,19 @@
+using ContentCoupling;
 using ContentOperation;
 using ContentUI;
 using IxreLor;
 using Xunit;
 
 /// <summary>
-/// The toolbox component command as a coupler starts it from a context naming its operation
-/// and user interface (the page needs WPF and is left out).
+/// The toolbox component command as the host starts it from its context (the page needs WPF and
+/// is left out; so does the command's own coupler, which holds it).
 /// </summary>
 public unsafe class ToolboxComponentCommandTests
 {
     [Fact]
     public void CommandHandsTheUiTheRequestsPacketAndOkAppliesNothingTheRequestRefuses()
     {
-        TestCoupler coupler = TestCoupler.Start(new Context<ToolboxComponentOperation_c, ToolboxComponentUi_c>(), new CoreComponent_c());
+        TestCoupler coupler = TestCoupler.Start(new ToolboxComponentCmdContext_c(), new CoreComponent_c());
         ToolboxComponentOperation_c operation = Assert.IsType<ToolboxComponentOperation_c>(coupler.Operation);
         ToolboxComponentUi_c ui = Assert.IsType<ToolboxComponentUi_c>(coupler.Ui);
         Assert.Same(ui, operation.UserInterface);
