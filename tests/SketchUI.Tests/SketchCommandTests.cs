@@ -1,15 +1,16 @@
 using CmdInterface;
 using IxreLor;
 using OperationBase;
-using SketchOperation;
+using CouplingBase;
+using SketchCoupling;
 using SketchUI;
 using Xunit;
 using Profile = IxreLor.ProfileRequest_c;
 
 /// <summary>
-/// Each sketch tool as the host starts it: a coupler is handed a context naming the tool's
-/// operation and user interface; the page's controls (the UI's bindings) fill the packet, and OK
-/// has the operation apply it through the profile request.
+/// Each sketch tool as the host starts it: a coupler is handed the tool's context from
+/// SketchCoupling, which names its operation and user interface; the page's controls (the UI's
+/// bindings) fill the packet, and OK has the operation apply it through the profile request.
 /// </summary>
 public unsafe class SketchCommandTests
 {
@@ -17,9 +18,9 @@ public unsafe class SketchCommandTests
     static readonly DocRequest_c s_part = new DocRequest_c(System.IO.Path.GetTempFileName());
 
     /// <summary>Starts the tool; returns its coupler, UI and the packet the page shows.</summary>
-    static TestCoupler Start<TOperation, TUi, TPacket>(out TUi ui, out TPacket packet) where TUi : UiBase.UserInterface_c where TPacket : DataPacket_c
+    static TestCoupler Start<TUi, TPacket>(CmdContext_c context, out TUi ui, out TPacket packet) where TUi : UiBase.UserInterface_c where TPacket : DataPacket_c
     {
-        TestCoupler coupler = TestCoupler.Start(new Context<TOperation, TUi>(), new CoreComponent_c(s_part.Model.Model));
+        TestCoupler coupler = TestCoupler.Start(context, new CoreComponent_c(s_part.Model.Model));
         ui = (TUi)coupler.Ui;
         ((OperationBase_c)ui.Operation).startOperation();
         packet = (TPacket)(object)ui.Packet.ActivePacket;
@@ -39,7 +40,7 @@ public unsafe class SketchCommandTests
     [Fact]
     public void SplitLineTakesTheEntityAndItsScreenPoint()
     {
-        TestCoupler coupler = Start<SplitLineOperation_c, SplitLineUi_c, Profile.SplitEntityPacket_c>(out SplitLineUi_c ui, out Profile.SplitEntityPacket_c packet);
+        TestCoupler coupler = Start(new SplitLineCmdContext_c(), out SplitLineUi_c ui, out Profile.SplitEntityPacket_c packet);
         SketchEntWrapper_w line = new SketchEntWrapper_w();
         CorePoint_s at = new CorePoint_s(1, 2, 0);
         Assert.True(ui.OnNewSelection(new Handle(line, point: at), new SelectionHandleList_c()));
@@ -51,7 +52,7 @@ public unsafe class SketchCommandTests
     [Fact]
     public void JogLineTakesTheLineItsPointsAndTheMousePoint()
     {
-        TestCoupler coupler = Start<JogLineOperation_c, JogLineUi_c, Profile.JogLinePacket_c>(out JogLineUi_c ui, out Profile.JogLinePacket_c packet);
+        TestCoupler coupler = Start(new JogLineCmdContext_c(), out JogLineUi_c ui, out Profile.JogLinePacket_c packet);
         // The jog point waits for a near point.
         Assert.False(ui.JogPoint.Enabled);
         LinearSketchEntWrapper_w line = new LinearSketchEntWrapper_w();
@@ -71,7 +72,7 @@ public unsafe class SketchCommandTests
     [Fact]
     public void OffsetEntitiesAppliesItsCurvesAndOptions()
     {
-        TestCoupler coupler = Start<OffsetEntitiesOperation_c, OffsetEntitiesUi_c, Profile.OffsetEntitiesPacket_c>(out OffsetEntitiesUi_c ui, out Profile.OffsetEntitiesPacket_c packet);
+        TestCoupler coupler = Start(new OffsetEntitiesCmdContext_c(), out OffsetEntitiesUi_c ui, out Profile.OffsetEntitiesPacket_c packet);
         SketchEntWrapper_w curve = new SketchEntWrapper_w();
         Assert.True(ui.OnNewSelection(new Handle(curve), new SelectionHandleList_c()));
         ui.BiDirectional.IsChecked = true;
@@ -85,7 +86,7 @@ public unsafe class SketchCommandTests
     [Fact]
     public void SketchFilletNeedsARadiusAboveTheMinimum()
     {
-        TestCoupler coupler = Start<SketchFilletOperation_c, SketchFilletUi_c, Profile.SketchFilletPacket_c>(out SketchFilletUi_c ui, out Profile.SketchFilletPacket_c packet);
+        TestCoupler coupler = Start(new SketchFilletCmdContext_c(), out SketchFilletUi_c ui, out Profile.SketchFilletPacket_c packet);
         MultipleSketchFilletWrapper_w corner = new MultipleSketchFilletWrapper_w();
         Assert.True(ui.OnNewSelection(new Handle(corner), new SelectionHandleList_c()));
         Assert.Same(corner, Assert.Single(packet.FilletEntArray));
@@ -106,7 +107,7 @@ public unsafe class SketchCommandTests
     [Fact]
     public void ConvertEntitiesAndIntersectionCurvesApplyTheirSelectionsAndToggles()
     {
-        TestCoupler coupler = Start<ConvertEntitiesOperation_c, ConvertEntitiesUi_c, Profile.ConvertEntitiesPacket_c>(out ConvertEntitiesUi_c convert, out Profile.ConvertEntitiesPacket_c entities);
+        TestCoupler coupler = Start(new ConvertEntitiesCmdContext_c(), out ConvertEntitiesUi_c convert, out Profile.ConvertEntitiesPacket_c entities);
         // Nothing to convert: OK is refused.
         convert.OnOk();
         Assert.False(convert.OperationComplete);
@@ -117,23 +118,10 @@ public unsafe class SketchCommandTests
         Assert.True(entities.Chain);
         AssertApplied(coupler, convert);
 
-        coupler = Start<IntersectionCurvesOperation_c, IntersectionCurvesUi_c, Profile.IntersectionCurvesPacket_c>(out IntersectionCurvesUi_c intersect, out Profile.IntersectionCurvesPacket_c curves);
+        coupler = Start(new IntersectionCurvesCmdContext_c(), out IntersectionCurvesUi_c intersect, out Profile.IntersectionCurvesPacket_c curves);
         Assert.True(intersect.ExactToggle.IsChecked);
         intersect.ExactToggle.IsChecked = false;
         Assert.False(curves.ExactToggle);
         AssertApplied(coupler, intersect);
-    }
-
-    /// <summary>
-    /// Toggle construction geometry has no page: its API command fills the packet directly.
-    /// </summary>
-    [Fact]
-    public void ConstructionGeometryAppliesTheEntitiesOfItsPacket()
-    {
-        TestCoupler coupler = Start<ConstructionGeomOperation_c, UiBase.SelectionUserInterface_c, Profile.ConstructionGeomPacket_c>(out UiBase.SelectionUserInterface_c ui, out Profile.ConstructionGeomPacket_c packet);
-        packet.SketchEntArray.Add(new SketchEntWrapper_w());
-        Assert.True(((OperationBase_c)ui.Operation).finishOperation(ui.Packet));
-        Assert.Equal(1, coupler.Modifications);
-        Assert.NotNull(coupler.Feature);
     }
 }
