@@ -1,6 +1,7 @@
 using CmdInterface;
 using Controls;
 using IxreLor;
+using SheetMetalCoupling;
 using SheetMetalOperation;
 using Xunit;
 using Main = IxreLor.HemRequest_c.HemMainPacket_c;
@@ -88,17 +89,22 @@ class ConvertPanel : UiBase.SelectionUserInterface_c
     public DoubleBinding_c DefaultBendRadius { get { return m_radius; } }
 }
 
+// The commands' contexts with the test panels in place of 041's user interfaces.
+class HemPanelContext : HemCmdContext_c { public override System.Type UserInterfaceType => typeof(HemPanel); }
+class ConvertPanelContext : SolidToSheetMetalCmdContext_c { public override System.Type UserInterfaceType => typeof(ConvertPanel); }
+
 /// <summary>
 /// The sheet-metal commands as the host starts them: the coupler builds the operation and the UI
-/// from the context, the page's controls fill the packet, and OK applies it through the request.
+/// from the command's context, the page's controls fill the packet, and OK applies it through the
+/// request.
 /// </summary>
 public unsafe class SheetMetalCommandTests
 {
     static readonly DocRequest_c s_part = new DocRequest_c(System.IO.Path.GetTempFileName());
 
-    static TestCoupler Start<TOperation, TUi>(CoreFeature_c edited, out TUi ui) where TUi : UiBase.UserInterface_c
+    static TestCoupler Start<TUi>(CouplingBase.CmdContext_c context, CoreFeature_c edited, out TUi ui) where TUi : UiBase.UserInterface_c
     {
-        TestCoupler coupler = TestCoupler.Start(new Context<TOperation, TUi>(), new CoreComponent_c(s_part.Model.Model), edited);
+        TestCoupler coupler = TestCoupler.Start(context, new CoreComponent_c(s_part.Model.Model), edited);
         ui = (TUi)coupler.Ui;
         ui.Operation.startOperation();
         return coupler;
@@ -107,7 +113,7 @@ public unsafe class SheetMetalCommandTests
     [Fact]
     public void HemAppliesTheTypeBendAllowanceAndReliefChosenOnItsPage()
     {
-        TestCoupler coupler = Start<HemOperation_c, HemPanel>(null, out HemPanel ui);
+        TestCoupler coupler = Start(new HemPanelContext(), null, out HemPanel ui);
         Main packet = (Main)ui.Packet.ActivePacket;
 
         // The methods in the order HemUi_c maps the request's bend allowance method to (K-factor
@@ -147,7 +153,7 @@ public unsafe class SheetMetalCommandTests
     public void ConvertToSheetMetalWritesThePageValuesIntoTheFeature()
     {
         CoreFeature_c feature = new CoreFeature_c((moFeature_c*)KernelObjects.New<moSolidToSheetMetal_c>());
-        TestCoupler coupler = Start<SolidToSheetMetalOperation_c, ConvertPanel>(feature, out ConvertPanel ui);
+        TestCoupler coupler = Start(new ConvertPanelContext(), feature, out ConvertPanel ui);
         ui.SheetThickness.Value = "3";
         ui.DefaultBendRadius.Value = "1.5";
         ui.ReverseThicknessDir.IsChecked = true;
