@@ -13,6 +13,7 @@ using APICoupler;
 using APITools;
 using AsmFeatureCoupling;
 using CmdInterface;
+using ContentCoupling;
 using CouplingBase;
 using cw5SWFunc;
 using cw5UDTDEF;
@@ -20,6 +21,8 @@ using FeatureCoupling;
 using IxreLor;
 using PartReviewer;
 using RefGeomCoupling;
+using SheetMetalCoupling;
+using SketchCoupling;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
 using swfeedback;
@@ -254,8 +257,7 @@ static unsafe class HostExample
         public override gcBody_w* Preview => Body;
     }
 
-    // The host's native commands: the coupler each creates, with its context. Sketch, sheet-metal
-    // and toolbox-component commands are added here once their couplers are in the tree.
+    // The host's native commands: the coupler each creates, with its context.
     static readonly Dictionary<string, Func<(CmdCoupler_c, CmdContext_c)>> Commands = new Dictionary<string, Func<(CmdCoupler_c, CmdContext_c)>>
     {
         ["extrude"] = () => (new ExtrusionCmdCoupler_c(), new ExtrusionCmdContext_c()),
@@ -269,6 +271,15 @@ static unsafe class HostExample
         ["saveas3dxml"] = () => (new SaveAs3DXMLCouplerCmd_c(), new SaveAs3DXMLCmdContext_c()),
         ["shrinkwrap"] = () => (new ShrinkWrapCoupler_c(), new ShrinkWrapCmdContext_c()),
         ["refplane"] = () => (new ConstrRefPlaneCmdCoupler_c(), new ConstrRefPlaneCmdContext_c()),
+        ["convertentities"] = () => (new ConvertEntitiesCmdCoupler_c(), new ConvertEntitiesCmdContext_c()),
+        ["splitline"] = () => (new SplitLineCmdCoupler_c(), new SplitLineCmdContext_c()),
+        ["jogline"] = () => (new JogLineCmdCoupler_c(), new JogLineCmdContext_c()),
+        ["offsetentities"] = () => (new OffsetEntitiesCmdCoupler_c(), new OffsetEntitiesCmdContext_c()),
+        ["sketchfillet"] = () => (new SketchFilletCmdCoupler_c(), new SketchFilletCmdContext_c()),
+        ["intersectioncurves"] = () => (new IntersectionCurvesCmdCoupler_c(), new IntersectionCurvesCmdContext_c()),
+        ["hem"] = () => (new HemCmdCoupler_c(), new HemCmdContext_c()),
+        ["converttosheetmetal"] = () => (new SolidToSheetMetalCmdCoupler_c(), new SolidToSheetMetalCmdContext_c()),
+        ["toolboxcomponent"] = () => (new ToolboxComponentCoupler_c(), new ToolboxComponentCmdContext_c()),
     };
 
     // The host's command starts the coupler in the open part: Init with its native command, getter,
