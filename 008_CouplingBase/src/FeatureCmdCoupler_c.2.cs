@@ -37,6 +37,17 @@ namespace CouplingBase
 		}
 
 		/// <summary>
+		/// A drag of the feature's distance handle starts or ends; the reference plane's Run
+		/// finishes a drag that was started.
+		/// </summary>
+		public override void setDragging(bool drag)
+		{
+			m_dragmode = drag ? 1 : 0;
+			if (m_mplCoupler != null)
+				m_mplCoupler.DragMode = drag;
+		}
+
+		/// <summary>
 		/// An edit also hands the operation the feature; the component is kept for the command.
 		/// </summary>
 		protected override object[] OperationArguments(CoreComponent_c coreComp)
