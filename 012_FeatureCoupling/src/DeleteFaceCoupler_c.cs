@@ -17,9 +17,19 @@ namespace FeatureCoupling
         {
             m_graphicsCoupler = new DeleteFaceGrCoupler_c(modelView);
         }
+        private ResourceCoupler_c m_resCplr;
         protected override void InitWindow( ResourceCoupler_c resCplr)
         {
-            Win = new DeleteFaceWin_c(Ui, resCplr); 
+            Win = new DeleteFaceWin_c(Ui, m_resCplr = resCplr); 
+        }
+        /// <summary>
+        /// The host shows the on-screen window at a screen point; it replaces one already shown.
+        /// </summary>
+        public override void createOnScreenWnd(double x, double y, IxreLor.CoreWrapper_w wrapper)
+        {
+            destroyOnScreenWnd();
+            m_onScreenWin = new DeleteFaceOnScreenWnd(Ui, m_resCplr) { Left = x, Top = y };
+            m_onScreenWin.Show();
         }
         public override bool Done() 
         {
