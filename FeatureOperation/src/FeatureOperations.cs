@@ -54,13 +54,13 @@ namespace FeatureOperation
     }
 
     /// <summary>
-    /// The save-as-3DXML document command's operation: a request on the open document; OK applies
-    /// the packet and finishes the save.
+    /// The save-as-3DXML document command's operation: a request over the component's document; OK
+    /// applies the packet and finishes the save.
     /// </summary>
     public class SaveAs3DXMLOperation_c : OperationBase_c
     {
         public SaveAs3DXMLOperation_c(ICmdCoupler clrCommand, IGraphicsCoupler grInterface, ISelectionsCoupler selCoupler, CoreComponent_c coreComp)
-            : base(clrCommand, grInterface, selCoupler, null, new SaveAs3DXMLRequest_c()) { }
+            : base(clrCommand, grInterface, selCoupler, null, new SaveAs3DXMLRequest_c(coreComp.CoreModel)) { }
 
         public override bool finishOperation(DataPacket_c packet)
         {

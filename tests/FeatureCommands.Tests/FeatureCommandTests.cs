@@ -155,7 +155,8 @@ public unsafe class FeatureCommandTests : IDisposable
     public void SaveAs3DXMLFinishesThroughItsRequestOrCancelsTheCommand()
     {
         TestCoupler command = Start(new SaveAs3DXMLCmdContext_c());
-        Assert.IsType<SaveAs3DXMLRequest_c>(Assert.IsType<SaveAs3DXMLOperation_c>(command.Operation).Request);
+        SaveAs3DXMLRequest_c request = Assert.IsType<SaveAs3DXMLRequest_c>(Assert.IsType<SaveAs3DXMLOperation_c>(command.Operation).Request);
+        Assert.True(request.Model.Model == m_doc.Model.Model);
         SaveAs3DXMLUi_c ui = Assert.IsType<SaveAs3DXMLUi_c>(command.Ui);
         Assert.IsType<SaveAs3DXMLRequest_c.MainSaveAs3DXMLPacket_c>(ui.Packet.ActivePacket);
         ui.OnOk();

@@ -12,7 +12,24 @@ namespace IxreLor
   /// </summary>
   public class SaveAs3DXMLRequest_c : DocRequest_c
   {
+    /// <summary>
+    /// The request over the document the command saves, which stays open in the host.
+    /// </summary>
+    public SaveAs3DXMLRequest_c(CoreModel_c model)
+    {
+      m_coreModel = m_originalModel = model;
+    }
+
     #region Public methods
+
+    /// <summary>
+    /// OK saves the document; the export and the file it writes are the host's.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    public override bool FinishCreation(DataPacket_c packet)
+    {
+      return Save(null) == 0;
+    }
 
     /// <summary>
     /// Creates a packet and initializes it on the fly.
