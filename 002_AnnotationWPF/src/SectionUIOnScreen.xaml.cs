@@ -95,6 +95,22 @@ namespace AnnotationWPF
 			}
 		}
 
+        /// <summary>
+        /// On the first layout the position PositionWindow gave becomes the anchor on the side
+        /// m_location names, as the dimension palette places itself: 0 above, 1 below, 2 left,
+        /// 3 right (centred on the point); any other value above, the left edge at the point.
+        /// </summary>
+        protected override void OnRenderSizeChanged(SizeChangedInfo info)
+        {
+            if (info.PreviousSize.Width.Equals(0) && info.PreviousSize.Height.Equals(0))
+            {
+                double W = info.NewSize.Width, H = info.NewSize.Height;
+                this.Left -= m_location == 0 || m_location == 1 ? W / 2 : m_location == 2 ? W : 0;
+                this.Top -= m_location == 2 || m_location == 3 ? H / 2 : m_location == 1 ? 0 : H;
+            }
+            base.OnRenderSizeChanged(info);
+        }
+
         protected override void OnLocationChanged(EventArgs e)
 		{
 			// A window move clears the popup rectangle, and this runs while the interface may

@@ -1,6 +1,7 @@
 extern alias annotation;
 using System;
 using System.Runtime.InteropServices;
+using System.Threading;
 using annotation::AnnotationCoupling;
 using CmdInterface;
 using IxreLor;
@@ -80,6 +81,37 @@ public unsafe class AnnotationTests
         popup.FirstSection = 2;
         Assert.Equal(2, popup.FirstSection);
         Assert.Equal(1, Host.Of(data).Notifications);
+    }
+
+    [WpfFact]
+    public void SectionPopupStandsOnTheHostsSideOfItsAnchor()
+    {
+        double[] placed = null;
+        Exception failure = null;
+        Thread sta = new Thread(() =>
+        {
+            try
+            {
+                SectionDataCoupler_c coupler = new SectionDataCoupler_c();
+                AnnotationWPF.SectionUIOnScreen window = new AnnotationWPF.SectionUIOnScreen { SectionInterface = coupler };
+                coupler.OnScreenWnd = window;
+                SectionData* data = (SectionData*)Block(48);
+                coupler.BaseData = data;
+                Host.Of(data).Set("AnchorX", 500.0);
+                Host.Of(data).Set("AnchorY", 400.0);
+                Host.Of(data).Set("AnchorSide", 2);
+                coupler.PositionWindow(true);
+                placed = new[] { window.Left, window.Top, window.ActualWidth, window.ActualHeight };
+                coupler.closeWPF();
+            }
+            catch (Exception e) { failure = e; }
+        });
+        sta.SetApartmentState(ApartmentState.STA);
+        sta.Start();
+        sta.Join();
+        Assert.Null(failure);
+        // Side 2: left of the point, centred on it.
+        Assert.Equal(new[] { 500 - placed[2], 400 - placed[3] / 2 }, new[] { placed[0], placed[1] });
     }
 
     class PreviewRequest : Request_c
