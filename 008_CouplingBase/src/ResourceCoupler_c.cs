@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Windows;
 using CoreInterface;
 
@@ -63,11 +65,16 @@ namespace CouplingBase
 		} // end
 
 		/// <summary>
-		/// The pages show the culture of the host's user interface, which the thread runs in.
+		/// The folder a dictionary's name is joined to: lang\&lt;language&gt;\ beside the assemblies,
+		/// in the language of the host's user interface (the thread's culture), English where that
+		/// language has no folder.
 		/// </summary>
 		public virtual string SetupUiCulture()
 		{
-			return System.Threading.Thread.CurrentThread.CurrentUICulture.Name;
+			CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+			string lang = Path.Combine(Path.GetDirectoryName(typeof(ResourceCoupler_c).Assembly.Location), "lang");
+			string folder = Path.Combine(lang, (culture.IsNeutralCulture ? culture : culture.Parent).EnglishName.ToLowerInvariant());
+			return (Directory.Exists(folder) ? folder : Path.Combine(lang, "english")) + Path.DirectorySeparatorChar;
 		} // end
 
 		/// <summary>

@@ -27,8 +27,8 @@ namespace APICoupler
     public partial class apiGeneratePartNumberXMLCoupler_c
     {
         /// <summary>
-        /// The part number request takes nothing from the call beyond the model the operation was
-        /// made in.
+        /// Nothing to hand on: the call's data names only the model, and the part number request
+        /// (037) takes no value and writes no XML; the first commit stops there.
         /// </summary>
         protected override void iPopulateOperation()
         {
