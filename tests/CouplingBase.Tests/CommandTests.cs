@@ -45,7 +45,13 @@ public unsafe class CommandTests
             : base(cmd, gr, sel, comp) { }
     }
 
-    static TestCoupler Start() => TestCoupler.Start(new Context<TestOperation, UiBase.SelectionUserInterface_c>(), new CoreComponent_c());
+    public class TestContext : CmdContext_c
+    {
+        public override Type OperationType => typeof(TestOperation);
+        public override Type UserInterfaceType => typeof(UiBase.SelectionUserInterface_c);
+    }
+
+    static TestCoupler Start() => TestCoupler.Start(new TestContext(), new CoreComponent_c());
 
     [Fact]
     public void CouplerBuildsItsOperationAndUserInterfaceFromTheContextAndEnds()
