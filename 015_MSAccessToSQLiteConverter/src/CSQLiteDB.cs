@@ -34,6 +34,7 @@ namespace MSAccessToSQLiteConverter {
         public void CloseSQLConnection() {
             m_SqlCon.Close();
             m_SqlCon.Dispose();
+            GC.SuppressFinalize(this);
             GC.Collect();
         }
         

@@ -1,8 +1,10 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
+using Microsoft.CSharp;
 using MSAccessToSQLiteConverter;
 using Xunit;
 
@@ -96,6 +98,30 @@ public class ConverterTests : IDisposable
         Assert.Equal(new[] { new object[] { "drill", 1L } }, Query(file, "SELECT * FROM sw_access"));
     }
 
+    static int Run(string exe, string arguments)
+    {
+        bool mono = Type.GetType("Mono.Runtime") != null;
+        var start = new ProcessStartInfo(mono ? Process.GetCurrentProcess().MainModule.FileName : exe,
+            (mono ? "\"" + exe + "\" " : "") + arguments) { UseShellExecute = false };
+        using (Process p = Process.Start(start))
+        {
+            Assert.True(p.WaitForExit(60000));
+            return p.ExitCode;
+        }
+    }
+
+    [Fact]
+    public void A_process_ends_with_0_after_its_import_is_closed()
+    {
+        // The batch path reads Access through OLE DB, which Mono lacks, so a small program writes
+        // and closes as that path does. Its name lets it see the converter's internal classes.
+        string bin = AppDomain.CurrentDomain.BaseDirectory, exe = Path.Combine(bin, "MSAccessToSQLiteConverter.Tests.exe");
+        var options = new CompilerParameters(new[] { Path.Combine(bin, "MSAccessToSQLiteConverter.exe") }, exe) { GenerateExecutable = true };
+        Assert.Empty(new CSharpCodeProvider().CompileAssemblyFromSource(options, "static class P { static void Main(string[] a) { " +
+            "new MSAccessToSQLiteConverter.CSQLiteDBImpoter(a[0]).CloseSQLConn(); } }").Errors);
+        Assert.Equal(0, Run(exe, "\"" + Path.Combine(dir, "out.sldedb") + "\""));
+    }
+
     [Fact]
     public void Batch_reports_a_missing_input_and_keeps_an_existing_output()
     {
@@ -104,15 +130,7 @@ public class ConverterTests : IDisposable
         File.WriteAllText(have, "");
         File.WriteAllText(Path.Combine(dir, "have.sldedb"), "keep");
 
-        string exe = typeof(CDBTableData).Assembly.Location;
-        bool mono = Type.GetType("Mono.Runtime") != null;
-        var start = new ProcessStartInfo(mono ? Process.GetCurrentProcess().MainModule.FileName : exe,
-            (mono ? "\"" + exe + "\" " : "") + "\"" + missing + "\" \"" + have + "\"") { UseShellExecute = false };
-        using (Process p = Process.Start(start))
-        {
-            Assert.True(p.WaitForExit(60000));
-            Assert.Equal(0, p.ExitCode);
-        }
+        Assert.Equal(0, Run(typeof(CDBTableData).Assembly.Location, "\"" + missing + "\" \"" + have + "\""));
 
         Assert.Contains("Input file: " + missing, File.ReadAllText(Path.Combine(dir, "missingReport.txt")));
         Assert.Contains("Output file: " + Path.Combine(dir, "have.sldedb") + " already exists.", File.ReadAllText(Path.Combine(dir, "haveReport.txt")));
