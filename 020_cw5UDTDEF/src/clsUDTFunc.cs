@@ -117,8 +117,8 @@ namespace cw5UDTDEF
 			try
 			{
 				Success = false;
-				// Dir returns "" for a missing file, so a missing file still ends with Success =
-				// true and leaves cIDFObject as it was.
+				// Dir returns "" for a missing file, which ends with Success = false and leaves
+				// cIDFObject as it was.
 				if (Operators.CompareString(FileSystem.Dir(FileNameIn, FileAttribute.Normal), "", false) != 0)
 				{
 					object instance = new FileStream(FileNameIn, FileMode.Open);
@@ -129,8 +129,8 @@ namespace cw5UDTDEF
 					// The stream is closed through a late-bound "close" call, which only runs when
 					// Deserialize succeeds.
 					NewLateBinding.LateCall(instance, null, "close", new object[0], null, null, null, true);
+					Success = true;
 				}
-				Success = true;
 			}
 			catch (Exception ex)
 			{

@@ -79,7 +79,7 @@ public class UDTFuncTests
     }
 
     [Fact]
-    public void UDTtoDisk_and_UDTFromDisk_round_trip_a_full_model()
+    public void UDTtoDisk_and_UDTFromDisk_round_trip_a_full_model_and_a_missing_file_fails()
     {
         clsUDTFunc f = Board();
         clsIDFHole hole = f.cIDFObject.AddHole(true);
@@ -93,9 +93,11 @@ public class UDTFuncTests
         string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".udt");
         try
         {
-            Assert.True(f.UDTtoDisk(path));
             var g = new clsUDTFunc();
-            bool ok = false;
+            bool ok = true;
+            g.UDTFromDisk(path, ref ok);
+            Assert.False(ok);
+            Assert.True(f.UDTtoDisk(path));
             g.UDTFromDisk(path, ref ok);
             Assert.True(ok);
             clsUDTDEF m = g.cIDFObject;
