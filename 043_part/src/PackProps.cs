@@ -411,7 +411,7 @@ internal partial class PackProps : IDisposable
             XmlNamespaceManager xmlNamespaceManager = new XmlNamespaceManager(nameTable);
             xmlNamespaceManager.AddNamespace("r", relationships);
             string relationshipType2 = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/oleObject";
-            using (IEnumerator<PackageRelationship> enumerator = packagePart.GetRelationshipsByType(relationshipType2).GetEnumerator())
+            using (IEnumerator<PackageRelationship> enumerator = System.Linq.Enumerable.ToList(packagePart.GetRelationshipsByType(relationshipType2)).GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
@@ -424,13 +424,10 @@ internal partial class PackProps : IDisposable
                             string strA = roIds[i];
                             if (string.Compare(packageRelationship.Id, strA, true) == 0)
                             {
-                                Uri sourceUri = packageRelationship.SourceUri;
-                                Uri sourcePartUri = PackUriHelper.ResolvePartUri(packagePart.Uri, sourceUri);
-                                PackagePart part = moPackage.GetPart(sourcePartUri);
+                                // A relationship's target is fixed, so the link is made anew under its id.
                                 Uri targetUri = new Uri(relationship, UriKind.Absolute);
-                                XmlDocument xmlDocument = new XmlDocument();
-                                xmlDocument.Load(part.GetStream());
-                                xmlDocument.Attributes["Target"].Value = targetUri.ToString();
+                                packagePart.DeleteRelationship(packageRelationship.Id);
+                                packagePart.CreateRelationship(targetUri, TargetMode.External, relationshipType2, packageRelationship.Id);
                             }
                         }
                     }
@@ -456,9 +453,9 @@ internal partial class PackProps : IDisposable
 
     private int mhGetAllCustomOrAppProperties(bool bGetCustomProp, StringCollection roProperties)
     {
-        bool flag = true;
-        string relationshipType = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/custom-properties";
-        string namespaceURI = "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties";
+        bool flag = bGetCustomProp;
+        string relationshipType = flag ? msCustomPropsRel : msAppPropsRel;
+        string namespaceURI = flag ? msCustomPropsNs : msAppPropsNs;
         string namespaceURI2 = "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes";
         PackageRelationshipCollection relationshipsByType = moPackage.GetRelationshipsByType(relationshipType);
         Uri partUri;

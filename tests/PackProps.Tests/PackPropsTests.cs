@@ -100,20 +100,36 @@ public unsafe class PackPropsTests : IDisposable
             fixed (char* b = "CustomProperty") Assert.Equal(0, p.mhGetAllProperties(b, names));
             Assert.Equal(new[] { "PartNo", "Weight", "Checked" }, new[] { names[0], names[1], names[2] });
             Assert.Equal(3, names.Count);
+            names.Clear();
+            fixed (char* b = "App") Assert.Equal(0, p.mhGetAllProperties(b, names));
+            Assert.Equal(new[] { "Company" }, new[] { names[0] });
+            Assert.Single(names);
         }
     }
 
     [Fact]
-    public void External_ole_object_paths_are_listed_with_their_ids()
+    public void External_ole_object_paths_are_listed_with_their_ids_and_relinked()
     {
+        using (var p = new PackProps())
+        {
+            Assert.Equal(0, Open(p, path, false));
+            var paths = new StringCollection();
+            var ids = new StringCollection();
+            Assert.Equal(0, p.mhGetExternalOleObjectsPaths(paths, ids));
+            Assert.Equal("/data/sheet.xls", paths[0]);
+            Assert.Equal("rIdOle1", ids[0]);
+            Assert.Single(paths);
+            paths[0] = "/moved/sheet.xls";
+            Assert.Equal(0, p.mhSetExternalOleObjectsPaths(paths, ids));
+            Assert.Equal(0, p.mhFlush());
+        }
         using (var p = new PackProps())
         {
             Assert.Equal(0, Open(p, path, true));
             var paths = new StringCollection();
             var ids = new StringCollection();
             Assert.Equal(0, p.mhGetExternalOleObjectsPaths(paths, ids));
-            Assert.Equal("/data/sheet.xls", paths[0]);
-            Assert.Equal("rIdOle1", ids[0]);
+            Assert.Equal(new[] { "/moved/sheet.xls", "rIdOle1" }, new[] { paths[0], ids[0] });
             Assert.Single(paths);
         }
     }
