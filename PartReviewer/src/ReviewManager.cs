@@ -21,7 +21,7 @@ namespace PartReviewer
     public event RollbackChangedEventHandler RollbackEvent;
     /// <summary>Raised when another document becomes active (newDocument) or none is left (destroyed).</summary>
     public event DocumentChangedEventHandler DocumentChangedEvent;
-    /// <summary>For the hosting add-in's task pane; the host stand-in has no task pane that could raise it.</summary>
+    /// <summary>Raised when the host's task pane shows another of its panes.</summary>
     public event TaskPaneChangedEventHandler TaskPaneEvent;
 
     private readonly IBelnezoWorks _app;
@@ -35,6 +35,7 @@ namespace PartReviewer
     {
       _app = app;
       _app.ActiveDocChanged += OnActiveDocChanged;
+      _app.TaskPaneChanged += OnTaskPaneChanged;
       Watch(ActiveDoc());
     }
 
@@ -76,8 +77,8 @@ namespace PartReviewer
 
     /// <summary>
     /// Name of the feature above the rollback (the document's title at the root) and its comment,
-    /// or null when it has none. The host interface has no frozen features, so isLastFeat and
-    /// isFrozen stay false.
+    /// or null when it has none. isFrozen when that feature lies above the host's freeze bar;
+    /// isLastFeat when it is the last frozen one, past which the history is not rolled back.
     /// </summary>
     public Comment GetFeatureComment(out string featureName, out bool isRoot, out bool isEnd, out bool isLastFeat, out bool isFrozen)
     {
@@ -92,6 +93,8 @@ namespace PartReviewer
       FeatureManager history = doc.FeatureManager;
       object[] features = history.GetFeatures(false);
       int position = history.GetRollbackPosition();
+      isFrozen = position > 0 && position <= history.GetFreezePosition();
+      isLastFeat = position > 0 && position == history.GetFreezePosition();
       isRoot = position == 0;
       isEnd = position == features.Length;
       if (isRoot)
@@ -225,6 +228,13 @@ namespace PartReviewer
       RollbackChangedEventHandler handler = RollbackEvent;
       if (handler != null)
         handler(this, !IsRolledToEnd());
+    }
+
+    private void OnTaskPaneChanged(object sender, EventArgs e)
+    {
+      TaskPaneChangedEventHandler handler = TaskPaneEvent;
+      if (handler != null)
+        handler(this);
     }
 
     private void OnActiveDocChanged(object sender, EventArgs e)

@@ -67,6 +67,27 @@ public class ReviewManagerTests
     }
 
     [Fact]
+    public void TheLastFrozenFeatureIsWhereTheHistoryStarts()
+    {
+        BelnezoWorksClass app = new BelnezoWorksClass();
+        PartDocument part = Part(app);
+        part.FreezePosition = 4;          // the planes and Sketch1 are frozen
+        ReviewManager manager = new ReviewManager(app);
+        string name;
+        bool isRoot, isEnd, last, frozen;
+
+        manager.JumpToStart();
+        manager.GetFeatureComment(out name, out isRoot, out isEnd, out last, out frozen);
+        Assert.Equal("Sketch1", name);
+        Assert.True(last && frozen);
+        Assert.False(isRoot);
+        manager.StepForward(false);
+        manager.GetFeatureComment(out name, out isRoot, out isEnd, out last, out frozen);
+        Assert.Equal("Extrude1", name);
+        Assert.False(last || frozen);
+    }
+
+    [Fact]
     public void RollbacksAreReportedAndHeldWhileDetached()
     {
         BelnezoWorksClass app = new BelnezoWorksClass();
@@ -87,13 +108,18 @@ public class ReviewManagerTests
     }
 
     [Fact]
-    public void DocumentChangesAreReported()
+    public void DocumentAndTaskPaneChangesAreReported()
     {
         BelnezoWorksClass app = new BelnezoWorksClass();
         Part(app);
         ReviewManager manager = new ReviewManager(app);
         List<string> changes = new List<string>();
         manager.DocumentChangedEvent += (sender, newDocument, destroyed) => changes.Add(newDocument + "/" + destroyed);
+        manager.TaskPaneEvent += sender => changes.Add("task pane");
+
+        app.TaskPane = "Design Library";
+        Assert.Equal(new[] { "task pane" }, changes);
+        changes.Clear();
 
         string template = Path.Combine(Path.GetTempPath(), "review.asmdot");
         File.WriteAllText(template, "");

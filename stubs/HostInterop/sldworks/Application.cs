@@ -31,6 +31,8 @@ namespace SolidWorks.Interop.sldworks
         object Command(int command, object arguments);
         /// <summary>Raised when another document, or none, becomes the active one.</summary>
         event EventHandler ActiveDocChanged;
+        /// <summary>Raised when the task pane shows another of its panes.</summary>
+        event EventHandler TaskPaneChanged;
     }
 
     [ComImport]
@@ -97,6 +99,21 @@ namespace SolidWorks.Interop.sldworks
         public bool StatusBarVisible { get; private set; }
         public object ActiveDoc => activeDoc;
         public event EventHandler ActiveDocChanged;
+        public event EventHandler TaskPaneChanged;
+        private string taskPane = "";
+
+        /// <summary>The pane the task pane shows, as the user picks it; another one raises TaskPaneChanged.</summary>
+        public string TaskPane
+        {
+            get => taskPane;
+            set
+            {
+                if (taskPane == value)
+                    return;
+                taskPane = value;
+                TaskPaneChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
         private ModelDocument Active
         {
             set

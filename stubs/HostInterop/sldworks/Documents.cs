@@ -88,6 +88,8 @@ namespace SolidWorks.Interop.sldworks
         bool SetRollbackPosition(int position);
         /// <summary>Raised after the rollback position changed.</summary>
         event EventHandler RollbackChanged;
+        /// <summary>How many features of the history lie above the freeze bar (frozen); 0 when none.</summary>
+        int GetFreezePosition();
     }
 
     public interface IFeature
@@ -353,10 +355,16 @@ namespace SolidWorks.Interop.sldworks
         public object[] GetFeatures(bool topLevelOnly) => Features.Cast<object>().ToArray();
         public event EventHandler RollbackChanged;
         public int GetRollbackPosition() => rollbackPosition ?? Features.Count;
+        /// <summary>Features above the freeze bar are frozen: the history is not rolled back past them.</summary>
+        public int FreezePosition { get; set; }
+        public int GetFreezePosition() => FreezePosition;
+
+        /// <summary>A position above the freeze bar rolls back to the bar.</summary>
         public bool SetRollbackPosition(int position)
         {
             if (position < 0 || position > Features.Count)
                 return false;
+            position = Math.Max(position, FreezePosition);
             int? newPosition = position == Features.Count ? (int?)null : position;
             if (newPosition != rollbackPosition)
             {
