@@ -74,7 +74,7 @@ namespace cw5SWFunc.Tests
             FeatureItem component = built[4];
             Assert.Equal("U1", component.Name);
             Assert.Equal(0.005, component.Depth, 9);
-            Assert.Equal(built[0].Name, component.Sketch.Plane);
+            Assert.Equal(built[0].Name, component.Sketch.Plane);   // the plane made at the board's top, not Plane1
             Assert.Equal("Circle", component.Sketch.Segments.Single().Kind);
 
             FeatureItem holes = built[6];

@@ -426,10 +426,10 @@ namespace SolidWorks.Interop.sldworks
             return arc;
         }
 
-        /// <summary>A reference plane through three points.</summary>
+        /// <summary>A reference plane through three points, numbered after the planes the document has.</summary>
         public object CreatePlaneFixed2(object p1, object p2, object p3, bool useNormal)
         {
-            var plane = new FeatureItem(this, "RefPlane", NextFeatureName("Plane"));
+            var plane = new FeatureItem(this, "RefPlane", "Plane" + (Features.Count(f => f.TypeName == "RefPlane") + 1));
             plane.Points = new[] { p1, p2, p3 }.SelectMany(p => ((double[])p)).ToArray();
             AddFeature(plane);
             Select(plane, false);
