@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.OleDb;
 using System.Windows;
 using customPropsManaged;
 
@@ -35,7 +36,23 @@ class InMemorySession : ISwSession
         bAllSame = true;
     }
     public void getAllDocNames(List<String> docNames) { docNames.Add("Part1"); }
-    public void getMSAccessDBStrings(String dbPathStr, String queryStr, List<String> itemNames) { }
+    // A 64-bit sheet hands its Access query to the host, which runs it over the 64-bit provider;
+    // a file or provider that cannot be opened gives no items.
+    public void getMSAccessDBStrings(String dbPathStr, String queryStr, List<String> itemNames)
+    {
+        try
+        {
+            using (var connection = new OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + dbPathStr))
+            using (var command = new OleDbCommand(queryStr, connection))
+            {
+                connection.Open();
+                using (OleDbDataReader reader = command.ExecuteReader())
+                    while (reader.Read())
+                        itemNames.Add(reader[0].ToString());
+            }
+        }
+        catch (Exception e) when (e is OleDbException || e is InvalidOperationException) { }
+    }
     public bool isX64BitProcess() { return Environment.Is64BitProcess; }
     public void setSWProperties(String[] propNames, String[] propVals, int[] valTypes, bool[] applyTo)
     {
