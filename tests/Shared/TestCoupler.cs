@@ -58,10 +58,3 @@ public unsafe class TestCoupler : CmdCoupler_c, IFeatureCmdCoupler
         Ui = (UiBase.UserInterface_c)ui;
     }
 }
-
-/// <summary>A context naming the command's operation and user interface.</summary>
-public class Context<TOperation, TUi> : CmdContext_c
-{
-    public override Type OperationType => typeof(TOperation);
-    public override Type UserInterfaceType => typeof(TUi);
-}
