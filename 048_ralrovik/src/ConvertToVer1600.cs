@@ -219,6 +219,8 @@ namespace ralrovik
                         // be scanned again on the next run.
                         if (iTBoxUpdateFile.UpdateCount > 0)
                         {
+                            // the library index is rebuilt once the standard's files have moved
+                            iTBoxUpdateFile.AddUpdate(new ToolboxUpdateBuildIndex(updateManager.ToolboxFolder));
                             if (iTBoxUpdateFile.Save(updateManager))
                             {
                                 updateManager.AddUpdatesFile(iTBoxUpdateFile);

@@ -117,7 +117,7 @@ namespace ralrovik
             converters.Add(new KeyValuePair<int, ToolboxUpdate>(1604, new ConvertToVer1604()));
             converters.Add(new KeyValuePair<int, ToolboxUpdate>(1606, new ConvertToVer1606(ToolboxFolder, ToolboxDatabaseFilename)));
             converters.Add(new KeyValuePair<int, ToolboxUpdate>(1608, new ConvertToVer1608(ToolboxFolder, ToolboxDatabaseFilename)));
-            converters.Add(new KeyValuePair<int, ToolboxUpdate>(1700, new ConvertToVer1700(ToolboxFolder)));
+            converters.Add(new KeyValuePair<int, ToolboxUpdate>(1700, new ConvertToVer1700(ToolboxFolder + "browser\\")));
             converters.Add(new KeyValuePair<int, ToolboxUpdate>(1702, new ConvertToVer1702(ToolboxFolder, ToolboxDatabaseFilename)));
             converters.Add(new KeyValuePair<int, ToolboxUpdate>(1800, new ConvertToVer1800(ToolboxFolder)));
             converters.Add(new KeyValuePair<int, ToolboxUpdate>(1900, new ConvertToVer1900(ToolboxFolder)));
@@ -224,11 +224,15 @@ namespace ralrovik
         /// </summary>
         public void AddUpdatesFile(ToolboxUpdateFile updateFile)
         {
-            if (iContext != null && SynchronizationContext.Current != iContext)
-            {
-                iContext.Send(delegate { AddUpdatesFile(updateFile); }, null);
-                return;
-            }
+            // Send runs the adding on the manager's thread (at once when already there)
+            if (iContext != null)
+                iContext.Send(delegate { iAddUpdatesFile(updateFile); }, null);
+            else
+                iAddUpdatesFile(updateFile);
+        }
+
+        private void iAddUpdatesFile(ToolboxUpdateFile updateFile)
+        {
             ToolboxUpdateFile existing = iFindUpdateFile(updateFile.Filename);
             if (existing != null)
             {

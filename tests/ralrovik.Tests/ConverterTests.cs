@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using ralrovik;
+using sldtoolboxdata;
 using Xunit;
 
 namespace ralrovik.Tests
@@ -109,6 +110,8 @@ namespace ralrovik.Tests
                 "insert into [ISO_HNUT_CFG] values (1, 'Size', 'STRING_COMBO', 1, '', '{[size]}', '', '', '1')",
                 "create table [ISO_HNUT_DATA] (enabled integer, size text)",
                 "insert into [ISO_HNUT_DATA] values (1, 'M6')");
+            // an index written before the run
+            Assert.Equal(ErrorEnums.eOk, new ToolboxLibrary().Initialize(_tb.Browser));
             ToolboxUpdateManager manager = _tb.Manager();
             ConvertToVer1600 converter = new ConvertToVer1600(_tb.Folder, _tb.Database);
             StepTests.Run(manager, converter);
@@ -122,6 +125,27 @@ namespace ralrovik.Tests
             Assert.False(File.Exists(nut));
             Assert.Equal(UpdateState.eCompleted, package.Updates.OfType<ToolboxUpdateExtractZip>().Single().UpdateState);
             Assert.True(File.Exists(_tb.Browser + "iso/nuts/thin nut_iso.sldprt"));
+            // the index the later converters read lists the nut where it moved to
+            ToolboxLibrary library = new ToolboxLibrary();
+            Assert.Equal(ErrorEnums.eOk, library.Initialize(_tb.Browser));
+            Assert.EndsWith("Hex Nuts/hex nut_iso.sldprt", library.FindToolboxByPartNumberID("HNUT_ISO_PN").Filename.Replace('\\', '/'));
+        }
+
+        [Fact]
+        public void ConvertToVer1700OfTheManagerReadsTheLibraryOfTheBrowserFolder()
+        {
+            string bolt = _tb.Part("din/bolts/hex bolt_din.sldprt", "HBOLT_DIN_PN");
+            ToolboxUpdateManager manager = _tb.Manager();
+            manager.NewInstallation = true;
+            Assert.True(manager.Initialize(null));
+            ToolboxUpdateFile convert = manager.Updates.Single(f => f.Version == 1700);
+            convert.UpdateState = convert.Updates[0].UpdateState = UpdateState.eWaitingToProcess;
+            manager.ProcessUpdates(null);
+
+            // the part is under the DIN standard, a designated one: its grid gets no hidden name rows
+            ToolboxUpdateFile package = Generated(manager, "1701_Update.tbox");
+            Assert.Equal(UpdateState.eCompleted, package.UpdateState);
+            Assert.Empty(TestToolbox.Read(bolt).Tables["config"].Select("Grid_Item_Number = 313"));
         }
     }
 }

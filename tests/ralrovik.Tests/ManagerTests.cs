@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using ralrovik;
 using Xunit;
 
@@ -63,6 +65,43 @@ namespace ralrovik.Tests
             Assert.True(again.Initialize(null));
             Assert.Equal(14, again.Updates.Count);
             Assert.Equal(0, again.UpdateCount);
+        }
+
+        /// <summary>
+        /// Runs Send at once on the calling thread under a context object of its own, as a WPF
+        /// dispatcher does for its own thread; a Send from inside a Send is refused.
+        /// </summary>
+        sealed class DispatcherLikeContext : SynchronizationContext
+        {
+            bool _sending;
+
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                if (_sending)
+                    throw new InvalidOperationException("Send re-entered");
+                SynchronizationContext outer = Current;
+                _sending = true;
+                SetSynchronizationContext(new DispatcherLikeContext());
+                try { d(state); }
+                finally { SetSynchronizationContext(outer); _sending = false; }
+            }
+        }
+
+        [Fact]
+        public void PackageAConverterWritesOnAWorkerJoinsTheListThroughTheWindowsContext()
+        {
+            string nut = _tb.Part("iso/nuts/hex nut.sldprt", "HNUT_PN");
+            SynchronizationContext outer = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new DispatcherLikeContext());
+            ToolboxUpdateManager manager;
+            try { manager = _tb.Manager(); }
+            finally { SynchronizationContext.SetSynchronizationContext(outer); }
+
+            // the window's worker thread
+            Task.Run(() => StepTests.Run(manager, new ConvertToVer1604())).Wait();
+            ToolboxUpdateFile package = manager.Updates.Single(f => f.Filename == "1605_Update.tbox");
+            Assert.Equal(UpdateState.eCompleted, package.UpdateState);
+            Assert.True((File.GetAttributes(nut) & FileAttributes.ReadOnly) != 0);
         }
 
         [Fact]
