@@ -1,5 +1,8 @@
 using System;
 
+// the version AppUtils.GetSolidworksVersion reads from this assembly (SwVersion.SolidWorksVersion)
+[assembly: SwVersion("2026")]
+
 /// <summary>
 /// Assembly-level attribute that only stores a version string and hands it back.
 /// </summary>

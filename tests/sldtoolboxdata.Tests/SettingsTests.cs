@@ -38,6 +38,24 @@ namespace sldtoolboxdata.Tests
         }
 
         [Fact]
+        public void SettingsAreReadFromTheKeyOfTheProgramVersion()
+        {
+            string subKey = "tbtest" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string key = @"software\solidworks\solidworks 2026\" + subKey;
+            Microsoft.Win32.Registry.CurrentUser.CreateSubKey(key).SetValue("Toolbox Data Location", "C:\\tb");
+            try
+            {
+                string sValue = "";
+                Assert.True(new TbReg(subKey).GetStringValue("Toolbox Data Location", ref sValue));
+                Assert.Equal("C:\\tb", sValue);
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(key);
+            }
+        }
+
+        [Fact]
         public void WpfRegistrySettingsFallBackToAnOlderVersion()
         {
             string subKey = "tbtest" + Guid.NewGuid().ToString("N").Substring(0, 8);
