@@ -101,7 +101,7 @@ namespace sldtoolboxdata
         public bool Dirty
         {
             get { return iDirty; }
-            set { iDirty = value; }
+            set { if (value) iSetDirty(); else iDirty = false; }
         }
 
         public string ErrorMessage

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using sldtoolboxdata;
 using Xunit;
 
@@ -97,6 +98,26 @@ namespace sldtoolboxdata.Tests
             Assert.Equal("4711", reloaded.PartNumbers.GetPartNumberByConfigName("M8 x 20").PartNumberValue);
             Assert.Equal(ErrorEnums.eOk, reloaded.Solver.SolveForSizeAndLength("M8", 20, false, ""));
             Assert.Equal("bolt m8x20", reloaded.Solver.GetSolve(0).PartNumber.Description);
+        }
+
+        [Fact]
+        public void PartNumberTypedInTheConfigurationGridIsSavedWithThePart()
+        {
+            ToolboxLibrary lib = _lib.Open();
+            ToolboxFile bolt = (ToolboxFile)lib.LoadByPartNumberID("BOLT_PN");
+            ToolboxSolver solver = bolt.Solver;
+            Assert.Equal(ErrorEnums.eOk, solver.SolveAllConfigs(null, null));
+            int nGridValues = solver.GetColumn(ColumnType.colGridValues);
+            System.Data.DataRow row = solver.SolveTable.Rows.Cast<System.Data.DataRow>().Single(r => r[nGridValues].ToString() == "1=M8^2=25^999=M8 x 25");
+            row[solver.GetColumn(ColumnType.colPartNumber)] = "4712";
+            // what the page does when the grid reports an edit
+            bolt.PartNumbers.Dirty = true;
+            Assert.True(lib.IsDirty);
+            Assert.Equal(ErrorEnums.eOk, bolt.Save());
+
+            ToolboxFile reloaded = new ToolboxFile();
+            Assert.Equal(ErrorEnums.eOk, reloaded.Load(_lib.BoltFile));
+            Assert.Equal("1=M8^2=25^999=M8 x 25", reloaded.PartNumbers.GetPartNumber("4712").GridValues);
         }
 
         [Fact]
