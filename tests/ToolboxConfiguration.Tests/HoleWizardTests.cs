@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
 using Xunit;
 
 namespace ToolboxConfiguration.Tests
@@ -32,6 +34,26 @@ namespace ToolboxConfiguration.Tests
                 Assert.False(top.NeedsSave);
                 Assert.False(Standards(browser).Children[0].Enabled);
                 Assert.True(Standards(browser).Children[1].Enabled);
+            }
+        }
+
+        [Fact]
+        public void CheckBoxOfTheChildListTurnsAStandardOff()
+        {
+            // the page's list of the selected node's children binds each check box to a member of the child
+            XNamespace wpf = "http://schemas.microsoft.com/winfx/2006/xaml/presentation";
+            XElement stage = XDocument.Load(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(HoleWizardTests).Assembly.Location), "PageHoleWizard_c.xaml")).Descendants(wpf + "ListView")
+                .Single(e => (string)e.Attribute(XName.Get("Name", "http://schemas.microsoft.com/winfx/2006/xaml")) == "lbStage");
+            string binding = (string)stage.Descendants(wpf + "CheckBox").Single().Attribute("IsChecked");
+            PropertyInfo bound = typeof(HwBase).GetProperty(binding.Replace("{Binding ", "").TrimEnd('}'));
+            Assert.NotNull(bound);
+            using (HoleWizardDatabase browser = new HoleWizardDatabase())
+            {
+                HwTopNode top = new HwTopNode(browser.Db);
+                HwBase ansi = ((HwStandards)top.Children.Single()).Children[0];
+                bound.SetValue(ansi, false);
+                Assert.False(ansi.Enabled);
+                Assert.True(top.NeedsSave);
             }
         }
 
