@@ -36,12 +36,11 @@ namespace sldtoolboxdata
         private string _identity_field_name;
 
         /// <summary>
-        /// These fields are static, so every recordset shares one identity command per backend.
-        /// Each writable Open assigns a new one, and a Close or Dispose on any instance disposes
-        /// whichever one is current.
+        /// Each writable Open assigns this recordset's identity command; its Close or Dispose
+        /// disposes it.
         /// </summary>
-        static OleDbCommand _cmdGetIdentity;
-        static SQLiteCommand _sqlitecmdGetIdentity;
+        OleDbCommand _cmdGetIdentity;
+        SQLiteCommand _sqlitecmdGetIdentity;
 
         /// <summary>
         /// Constructor for the recordset class
@@ -93,9 +92,9 @@ namespace sldtoolboxdata
                 // Both paths set _readonly, which later tells the getters whether to read the live
                 // reader or the filled table.
                 if (_db.IsSQLite)
-                    OpenSQLite(sqlQuery, bReadonly);
+                    bSuccess = OpenSQLite(sqlQuery, bReadonly);
                 else
-                    OpenAccess(sqlQuery, bReadonly);
+                    bSuccess = OpenAccess(sqlQuery, bReadonly);
             }
             catch (System.SystemException e)
             {
