@@ -229,13 +229,14 @@ namespace sldtoolboxdata
             int nPartNumber = solver.GetColumn(ColumnType.colPartNumber);
             int nDescription = solver.GetColumn(ColumnType.colPartNumberDescription);
             int nGridValues = solver.GetColumn(ColumnType.colGridValues);
-            if (solveTable == null || nConfig < 0 || nPartNumber < 0 || nDescription < 0 || nGridValues < 0)
+            if (solveTable == null || nPartNumber < 0 || nDescription < 0 || nGridValues < 0)
             {
                 return;
             }
             foreach (DataRow row in solveTable.Rows)
             {
-                string sConfigName = row[nConfig].ToString();
+                // Without a configuration name column (rule 999 hidden), its grid value names it.
+                string sConfigName = nConfig < 0 ? new GridValues(row[nGridValues].ToString()).ItemValue("999") : row[nConfig].ToString();
                 string sPartNumber = row[nPartNumber].ToString();
                 string sDescription = row[nDescription].ToString();
                 if (string.IsNullOrEmpty(sPartNumber) && string.IsNullOrEmpty(sDescription))

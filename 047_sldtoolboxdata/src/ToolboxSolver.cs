@@ -679,12 +679,11 @@ namespace sldtoolboxdata
                         {
                             DataColumn column = new DataColumn(ruleDef.ColumnName);
                             iSolveTable.Columns.Add(column);
-                        }
-                        if (ruleDef.RuleId == 999)
-                        {
-                            // Count - 1 is the index of the column for rule 999 only when that
-                            // rule has a visible column.
-                            SetColumn(ColumnType.colConfigName, iSolveTable.Columns.Count - 1);
+                            // A hidden rule 999 has no configuration name column.
+                            if (ruleDef.RuleId == 999)
+                            {
+                                SetColumn(ColumnType.colConfigName, iSolveTable.Columns.Count - 1);
+                            }
                         }
                     }
                 }

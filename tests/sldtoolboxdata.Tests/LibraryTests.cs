@@ -117,7 +117,7 @@ namespace sldtoolboxdata.Tests
 
             ToolboxFile reloaded = new ToolboxFile();
             Assert.Equal(ErrorEnums.eOk, reloaded.Load(_lib.BoltFile));
-            Assert.Equal("1=M8^2=25^999=M8 x 25", reloaded.PartNumbers.GetPartNumber("4712").GridValues);
+            Assert.Equal("4712", reloaded.PartNumbers.GetPartNumberByConfigName("M8 x 25").PartNumberValue);
         }
 
         [Fact]
