@@ -19,6 +19,7 @@ using cw5SWFunc;
 using cw5UDTDEF;
 using FeatureCoupling;
 using IxreLor;
+using Microsoft.Win32;
 using PartReviewer;
 using RefGeomCoupling;
 using SheetMetalCoupling;
@@ -47,13 +48,13 @@ static unsafe class HostExample
                 case "idf": Idf(args[1], args[2]); break;
                 case "drawings": Drawings(Path.GetFullPath(args[1]), Path.GetFullPath(args[2])); break;
                 case "review": Review(args[1]); break;
-                case "feedback": Feedback(args[1], args.Length > 2 ? args[2] : null); break;
+                case "feedback": Feedback(args[1], args[2], args.Length > 3 ? args[3] : null); break;
                 case "api": Api(args[1], args.Skip(2).ToArray()); break;
                 case "annotation": Annotation(int.Parse(args[1]), args[2]); break;
                 case "command": Command(args[1], args[2]); break;
                 default:
                     Console.WriteLine("verbs: idf <board model> <part to save> | drawings <model> <drawing template> | review <part>"
-                        + " | feedback <product> [<server host:port>] | api <part> <plane type> <distance> <angle> [<selected wrapper type>...]"
+                        + " | feedback <product> <serial number> [<server host:port>] | api <part> <plane type> <distance> <angle> [<selected wrapper type>...]"
                         + " | annotation <tolerance type index> <upper tolerance> | command <" + string.Join("|", Commands.Keys) + "> <part>");
                     return 1;
             }
@@ -152,9 +153,13 @@ static unsafe class HostExample
         }
     }
 
-    // 051: the host sends its logs; with no server named, the feedback server stand-in is started here.
-    static void Feedback(string product, string server)
+    // 051: the host sends its logs with its serial number; with no server named, the feedback server
+    // stand-in is started here.
+    static void Feedback(string product, string serialNumber, string server)
     {
+        // The host keeps its serial number in its registry key.
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\" + product))
+            key.SetValue("SerialNumber", serialNumber);
         FeedbackServer.FeedbackServer standIn = null;
         if (server == null)
         {
