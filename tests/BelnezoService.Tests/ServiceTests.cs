@@ -58,13 +58,13 @@ public class ServiceTests : IDisposable
         ServicePool.ReleaseService(second);
     }
 
-    /// <summary>Runs where WCF named pipes carry buffered session channels (not Mono's WCF).</summary>
+    /// <summary>Runs where WCF gives the client's operations their serializer behaviour (not Mono's WCF).</summary>
     public sealed class NamedPipesFactAttribute : FactAttribute
     {
         public NamedPipesFactAttribute()
         {
             if (Type.GetType("Mono.Runtime") != null)
-                Skip = "Mono's WCF opens the service host but cannot make a buffered net.pipe client channel (IDuplexSessionChannel).";
+                Skip = "Mono's WCF adds no DataContractSerializerOperationBehavior to the client's operations: JobQueue.cs:184-185 stops with a NullReferenceException.";
         }
     }
 
