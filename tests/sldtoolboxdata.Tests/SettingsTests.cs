@@ -41,17 +41,20 @@ namespace sldtoolboxdata.Tests
         public void SettingsAreReadFromTheKeyOfTheProgramVersion()
         {
             string subKey = "tbtest" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            string key = @"software\solidworks\solidworks 2026\" + subKey;
-            Microsoft.Win32.Registry.CurrentUser.CreateSubKey(key).SetValue("Toolbox Data Location", "C:\\tb");
+            TbReg reg = new TbReg(subKey);
+            reg.SetValue("Toolbox Data Location", "C:\\tb");
+            // HKEY_CURRENT_USER\software\<app>\<app> <version>\<subkey>
+            string[] path = reg.GetKey().Name.Split('\\');
             try
             {
+                Assert.Equal(path[2] + " 2026", path[3]);
                 string sValue = "";
                 Assert.True(new TbReg(subKey).GetStringValue("Toolbox Data Location", ref sValue));
                 Assert.Equal("C:\\tb", sValue);
             }
             finally
             {
-                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(key);
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(string.Join("\\", path, 1, path.Length - 1));
             }
         }
 
