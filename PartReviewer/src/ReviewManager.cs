@@ -93,8 +93,9 @@ namespace PartReviewer
       FeatureManager history = doc.FeatureManager;
       object[] features = history.GetFeatures(false);
       int position = history.GetRollbackPosition();
-      isFrozen = position > 0 && position <= history.GetFreezePosition();
-      isLastFeat = position > 0 && position == history.GetFreezePosition();
+      int freezePosition = history.GetFreezePosition();
+      isFrozen = position > 0 && position <= freezePosition;
+      isLastFeat = position > 0 && position == freezePosition;
       isRoot = position == 0;
       isEnd = position == features.Length;
       if (isRoot)
