@@ -76,6 +76,9 @@ namespace APICoupler
                     return line == null || point == null ? null : new ConstrRefPlaneRequest_c.LinePt_c(line, point);
                 case apiRefPlaneType_e.ParallelThruPoint:
                     return plane == null || point == null ? null : new ConstrRefPlaneRequest_c.Parallel_c(plane, point);
+                case apiRefPlaneType_e.NormalToCurve:
+                    CurveWrapper_w curve = Selected<CurveWrapper_w>();
+                    return curve == null || point == null ? null : new ConstrRefPlaneRequest_c.Normal_c(curve, point, false);
                 case apiRefPlaneType_e.ParallelToScreen:
                     return point == null ? null : new ConstrRefPlaneRequest_c.ParallelToScreen_c(m_distance, point, m_reverse);
             }

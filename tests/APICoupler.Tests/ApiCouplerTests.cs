@@ -166,5 +166,15 @@ public unsafe class ApiCouplerTests
         Select(offsetPlane, offset, typeof(PlaneWrapper_w));
         Triplet.DistanceGeom_c distance = Assert.IsType<Triplet.DistanceGeom_c>(Run<Triplet>(offsetPlane).Geometry0);
         Assert.Equal(0.02, distance.Distance);
+
+        // A plane normal to a curve through a point: perpendicular to the curve, on the point.
+        apiConstraintRefplaneData_c* normal = Data<apiConstraintRefplaneData_c>();
+        normal->type = (int)apiRefPlaneType_e.NormalToCurve;
+        apiConstraintRefplaneCoupler_c normalPlane = new apiConstraintRefplaneCoupler_c(normal, null);
+        Select(normalPlane, normal, typeof(CurveWrapper_w));
+        Select(normalPlane, normal, typeof(PointWrapper_w));
+        Triplet normalTriplet = Run<Triplet>(normalPlane);
+        Assert.IsType<Triplet.PerpendicularGeom_c>(normalTriplet.Geometry0);
+        Assert.IsType<Triplet.CoincidentGeom_c>(normalTriplet.Geometry1);
     }
 }
