@@ -96,6 +96,13 @@ static unsafe class HostExample
             string name = outline.Identifier ?? outline.Type.ToString();
             Console.WriteLine("DrawLoop " + name + ": " + builder.DrawLoop(ref outline.OutlineLoops, 0, 0, true, 0, name, false, false, outline == boardOutline));
         }
+        // Each component instance: its package's loops at its position, side and rotation.
+        foreach (clsIDFComponentInstance instance in board.ComponentInstances ?? new clsIDFComponentInstance[0])
+        {
+            bool found = false;
+            clsIDFComponent package = board.GetComponentByName(instance.PackageName, ref found);
+            Console.WriteLine("DrawLoop " + instance.RefDes + ": " + (found && builder.DrawLoop(ref package.ComponentLoops, instance.Xpos, instance.Ypos, instance.OnTop, instance.Rotation, instance.RefDes, false, false, false)));
+        }
         Console.WriteLine("DrawHoles PTH: " + builder.DrawHoles(ref board.Holes, "PTH", clsIDFHole.HoleCategory.hcBOARDPLATED)
             + ", NPTH: " + builder.DrawHoles(ref board.Holes, "NPTH", clsIDFHole.HoleCategory.hcBOARDNONPLATED) + ", ShowPart: " + builder.ShowPart());
         builder.CleanUp();
