@@ -1583,6 +1583,7 @@ namespace ralrovik
                         myStandards.MoveNext();
                         if (aUpdateFile.UpdateCount > 0)
                         {
+                            aUpdateFile.AddUpdate(new ToolboxUpdateBuildIndex(updateManager.ToolboxFolder));
                             aUpdateFile.Save(updateManager);
                             updateManager.AddUpdatesFile(aUpdateFile);
                         }

@@ -353,6 +353,12 @@ namespace ralrovik
             }
           } /// rsStandards loop
         }
+        // the library index is rebuilt once, after every standard's files have moved
+        if (updateFile.UpdateCount > 0)
+        {
+          updateFile.AddUpdate(new ToolboxUpdateBuildIndex(updateManager.ToolboxFolder));
+          updateFile.Save(updateManager);
+        }
       }
       catch (System.Exception ex)
       {

@@ -181,6 +181,7 @@ namespace ralrovik
             // returns true.
             if (updateFile.UpdateCount > 0)
             {
+                updateFile.AddUpdate(new ToolboxUpdateBuildIndex(updateManager.ToolboxFolder));
                 if (updateFile.Save(updateManager))
                 {
                     updateManager.AddUpdatesFile(updateFile);

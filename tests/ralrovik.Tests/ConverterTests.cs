@@ -69,6 +69,22 @@ namespace ralrovik.Tests
         }
 
         [Fact]
+        public void ConvertToVer2400EndsWithTheIndexOfTheMovedPins()
+        {
+            _tb.Part("ansi inch/pins/all pins/taper pin_ai.sldprt", "TP_AI_PINS_PN");
+            Assert.Equal(ErrorEnums.eOk, new ToolboxLibrary().Initialize(_tb.Browser));
+            ToolboxUpdateManager manager = _tb.Manager();
+            // the move is queued when the part's path holds the folder ending in a backslash
+            manager.ToolboxFolder = _tb.Folder.TrimEnd('/') + "\\";
+            StepTests.Run(manager, new ConvertToVer2400(manager.ToolboxFolder));
+
+            Assert.True(File.Exists(_tb.Browser + "ansi inch/pins/Tapered Pins/taper pin_ai.sldprt"));
+            ToolboxLibrary library = new ToolboxLibrary();
+            Assert.Equal(ErrorEnums.eOk, library.Initialize(_tb.Browser));
+            Assert.EndsWith("Tapered Pins/taper pin_ai.sldprt", library.FindToolboxByPartNumberID("TP_AI_PINS_PN").Filename.Replace('\\', '/'));
+        }
+
+        [Fact]
         public void ConvertToVer1702FillsMissingNutDiameters()
         {
             string nut = _tb.Part("mil/nuts/hex nut_mil.sldprt", "HND_MIL_NUTS_PN", ds =>
