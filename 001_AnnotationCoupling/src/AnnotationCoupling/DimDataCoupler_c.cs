@@ -373,6 +373,11 @@ namespace AnnotationCoupling
             }
             // The value is expected as "first X second", with one character on each side of the
             // separator. For "1.5 x 2", strFirst is "1.5" and strSecond is "2".
+            if (pos2side < 1 || pos2side + 2 > strDimVal.Length)
+            {
+                GC.KeepAlive(this);
+                return; // separator has no room for the text around it
+            }
             string strFirst = strDimVal.Substring(0, pos2side-1);
             string strSecond = strDimVal.Substring(pos2side + 2);
             // Padding uses the current culture's decimal separator, but detection below accepts
