@@ -772,6 +772,9 @@ namespace AnnotationWPF
                 HoleTypeText.Visibility = Visibility.Collapsed;
                 ShaftTypeText.Visibility = Visibility.Collapsed;
 
+                DimTextUpperTol.IsEnabled = true;
+                DimTextLowerTol.IsEnabled = true;
+
                 if (tolIsFit && m_chamferDim)
                 {
                     HoleTypeText.Visibility = Visibility.Visible;
@@ -3700,8 +3703,8 @@ namespace AnnotationWPF
         {
             try
             {
-                // The slash position is taken before the signs are stripped. The substrings below
-                // are cut from the stripped text using that position.
+                // The slash position is taken first to spot an incomplete fraction, and taken
+                // again after the signs are stripped, so the substrings below line up.
                 int index = strIn.IndexOf('/');
                 // A text ending in '/', such as "3/", is accepted as an incomplete fraction. This
                 // check also matches an empty string, because IndexOf returns -1 and -1 + 1 equals
@@ -3712,6 +3715,7 @@ namespace AnnotationWPF
                 }
                 strIn = strIn.Replace("-", "");
                 strIn = strIn.Replace("+", "");
+                index = strIn.IndexOf('/');
                 // An empty text, or a lone separator left after stripping the signs, counts as
                 // valid so the user can keep typing.
                 if (strIn.Length == 0 || (strIn.Length == 1 && (strIn == "." || strIn == "," || strIn == "+" || strIn == "-")))
