@@ -386,7 +386,8 @@ namespace AnnotationWPF
         }
         protected override void OnLocationChanged(EventArgs e)
         {
-            closeStylePopup();
+            if (m_dimInterface != null)
+                closeStylePopup();
             base.OnLocationChanged(e);
         }
 

@@ -115,7 +115,8 @@ namespace AnnotationWPF
 		{
 			// A window move clears the popup rectangle, and this runs while the interface may
 			// still be null.
-			closeStylePopup();
+			if (m_SectionInterface != null)
+				closeStylePopup();
             base.OnLocationChanged(e);
 		}
 
