@@ -31,9 +31,15 @@ namespace CmdInterface
         /// <returns></returns>
         public override bool AllowsMoreSelections(SelectionHandleList_c hList)
         {
-            // Room for more only while the whole list is empty, whatever the types of the handles
-            // already in it.
-            return hList.Count == 0;
+            // Room for more only while no handle of this selection's type is in the list.
+            foreach (SelectionHandle_c handle in hList)
+            {
+                if (SelType == handle.SelType)
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         /// <summary>

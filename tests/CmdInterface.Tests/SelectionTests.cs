@@ -74,6 +74,14 @@ public class SelectionTests
     }
 
     [Fact]
+    public void OptionalSelectionTakesItsHandleBesideOthers()
+    {
+        PropertySelection_c point = Selections()[1];
+        Assert.True(point.AllowsMoreSelections(Handles(new PlaneWrapper_w())));
+        Assert.False(point.AllowsMoreSelections(Handles(new PlaneWrapper_w(), new PointWrapper_w())));
+    }
+
+    [Fact]
     public void ArraySelectionsFillTheirElementsInSelectionOrder()
     {
         SelectionList_c list = Selections();
