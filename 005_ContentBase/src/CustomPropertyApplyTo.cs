@@ -241,7 +241,7 @@ namespace ContentBase
                 else if (dob is Fastener)
                     std =(Standard) dob.Parent.Parent.Parent;
 
-                if( std.CategoryID == _standard)
+                if( std != null && std.CategoryID == _standard)
                     return _apply_to_mode == CustomPropertyApplyToMode.eChecked;
                 else
                     return false;
