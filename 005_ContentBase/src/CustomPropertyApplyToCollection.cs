@@ -39,8 +39,8 @@ namespace ContentBase
         }
         /// <summary>
         /// Rows read from the table start as saved and clean, so Save leaves them alone until they
-        /// change. Each row is linked to its property by name, so a stored name with no matching
-        /// definition leaves cpd null and the next line throws.
+        /// change. Each row is linked to its property by name, so a row whose stored name has no
+        /// matching definition is skipped.
         /// </summary>
         private void loadApplyTo(DbDatabase db, CustomPropertyManager mgr)
         {
@@ -60,6 +60,11 @@ namespace ContentBase
                 cpat.Index = rsApplyTo.Index;
 
                 cpd = mgr.AllCustomProperties.Find(dti => dti.Name == rsApplyTo.Name);
+                if (cpd == null)
+                {
+                    rsApplyTo.MoveNext();
+                    continue;
+                }
                 cpat.PropertyIndex = cpd.Index;
                 
 
@@ -257,6 +262,7 @@ namespace ContentBase
 
                     using (RsCustomPropertyApplyTo rs = new RsCustomPropertyApplyTo(db))
                     {
+                        rs.IdentityFieldName = "Index";
                         if (!cpat.Saved)
                             rs.Open(@"select * from sw_custompropertyapplyto", false);
                         else
@@ -302,6 +308,11 @@ namespace ContentBase
 
                         if (!rs.Update())
                             rValue = false;
+                        else if (!cpat.Saved)
+                        {
+                            cpat.Saved = true;
+                            cpat.Index = rs.Index;
+                        }
                         cpat.Dirty = false;
                     }
                 }
@@ -534,7 +545,7 @@ namespace ContentBase
 
         /// <summary>
         /// Only full checks or custom values count as applied; soft-checked partial rows do not.
-        /// Deleted rows are not excluded here.
+        /// Deleted rows are excluded.
         /// </summary>
         private bool IsApplied(DisplayObjectBase dob, CustomPropertyDefinition prop)
         {
@@ -543,7 +554,7 @@ namespace ContentBase
 
             foreach (CustomPropertyApplyTo cpat in _apply_to_list)
             {
-                if(cpat.PropertyIndex == prop.Index)
+                if(cpat.PropertyIndex == prop.Index && !cpat.Deleted)
                 {
                     if (cpat.ApplyToMode == CustomPropertyApplyToMode.eChecked || 
                         cpat.ApplyToMode == CustomPropertyApplyToMode.eCustomValues)
@@ -679,7 +690,10 @@ namespace ContentBase
                 if (cpat.PropertyIndex == cpDef.Index)
                 {
                     if(bMarkDelete)
+                    {
                         cpat.Deleted = true;
+                        cpat.Dirty = true;
+                    }
                     else
                         _apply_to_list.Remove(cpat);
                 }
