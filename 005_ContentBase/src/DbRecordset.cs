@@ -24,7 +24,7 @@ namespace ContentBase
 		private bool _readonly;			// Read only or not
 		private bool _iseof;				// EOF or not
 		private string _identity_field_name;  // Defaults to "key" but can be set by another class
-        private static OleDbCommand _cmdGetIdentity = null;
+        private OleDbCommand _cmdGetIdentity = null;
         #endregion
 
         #region Construction
@@ -332,6 +332,7 @@ namespace ContentBase
             }
 
             _currentrow = 0;
+            _iseof = _rowcount == 0;
         }
 
         /// <summary>
