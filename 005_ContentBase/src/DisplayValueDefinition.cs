@@ -9,7 +9,7 @@ namespace ContentBase
     public class DisplayValueDefinition : IEnumerable
     {
         private bool _is_valid;
-        private List<DisplayValueSegment> _segment_list;
+        private List<DisplayValueSegment> _segment_list = new List<DisplayValueSegment>();
 
         /// <summary>
         /// Constructor, creates segment from Def String definition.
@@ -31,6 +31,11 @@ namespace ContentBase
                 switch (ch)
                 {
                     case '$':
+                        if (conditionalCommaCount == 0 && item != "")
+                        {
+                            AddSegment(segmentType, item);
+                            item = "";
+                        }
                        
                         item += ch;
 
@@ -168,7 +173,7 @@ namespace ContentBase
         #region IEnumerable Members
 
         /// <summary>
-        /// An input that produces no segments leaves the list null, so enumerating it throws.
+        /// An input that produces no segments leaves the list empty.
         /// </summary>
         public IEnumerator GetEnumerator()
         {
