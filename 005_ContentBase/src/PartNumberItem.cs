@@ -167,6 +167,7 @@ namespace ContentBase
                 else
                 {
                     rs.SetFieldValue("Grid Values1", _gridvalues);
+                    rs.SetFieldValue("Grid Values2", "");
                 }
                 _saved = true;
                 _dirty = false;
