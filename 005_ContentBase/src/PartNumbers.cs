@@ -55,8 +55,7 @@ namespace ContentBase {
 
         /// <summary>
         /// Builds an A1-style address from a 1-based row and column; for example, row 6 and column
-        /// 3 give "C6". Only columns 1 to 26 get a letter, and any other column yields the bare row
-        /// number.
+        /// 3 give "C6". Columns past 26 use two or more letters, e.g. "AA6".
         /// </summary>
         internal string GetRange(int nRow, int nCol) {
             string range = "";
@@ -164,6 +163,12 @@ namespace ContentBase {
 
                 case 26: // Z
                     range = "Z";
+                    break;
+
+                default:
+                    for (int n = nCol; n > 0; n = (n - 1) / 26) {
+                        range = (char)('A' + (n - 1) % 26) + range;
+                    }
                     break;
             }
 
@@ -342,10 +347,6 @@ namespace ContentBase {
                 Worksheet excelWorksheet = (Worksheet)excelWorkbook.Sheets[1];
 
                 excelWorksheet.Activate();
-                excelWorksheet.Cells[1, 1] = "Fastener Name";
-                excelWorksheet.Cells[1, 2] = theFastener.Name;
-                excelWorksheet.Cells[2, 1] = "Fastener ID";
-                excelWorksheet.Cells[2, 2] = theFastener.PartNumberID;
                 Range cell;
 
                 bool bFirstRow = false;
@@ -368,6 +369,11 @@ namespace ContentBase {
                 cell.NumberFormat = "@";
                 Marshal.ReleaseComObject(cell);
                 cell = null;
+
+                excelWorksheet.Cells[1, 1] = "Fastener Name";
+                excelWorksheet.Cells[1, 2] = theFastener.Name;
+                excelWorksheet.Cells[2, 1] = "Fastener ID";
+                excelWorksheet.Cells[2, 2] = theFastener.PartNumberID;
 
                 int nColumn;
                 int nRow = 4;
@@ -489,6 +495,21 @@ namespace ContentBase {
         }
 
         /// <summary>
+        /// Maps a table column index to its 1-based sheet column in the packed export layout.
+        /// </summary>
+        private static int GetSheetColumn(System.Data.DataTable theTable, int nColumnIndex) {
+            int nSheetColumn = 1;
+
+            for (int i = 0; i < nColumnIndex; i++) {
+                if (!theTable.Columns[i].Caption.StartsWith("hidden_")) {
+                    nSheetColumn++;
+                }
+            }
+
+            return nSheetColumn;
+        }
+
+        /// <summary>
         /// Finds the row whose configuration name column holds sConfigName and reads the value
         /// column of that row. Row nRow is tried first, which is the hit when sheet and table keep
         /// the same order. Otherwise the column is searched from row 4 to nMaxRows for a
@@ -555,8 +576,8 @@ namespace ContentBase {
                         int nConfigNameColumnIndex = -1;
 
                         // These indexes count every table column, hidden ones included, while
-                        // Export leaves hidden columns out. A caption is therefore found at index
-                        // plus one only when no hidden column comes before it.
+                        // Export leaves hidden columns out, so GetSheetColumn maps them to the
+                        // sheet columns.
                         foreach (System.Data.DataColumn theColumn in theConfigurations.Columns) {
                             if (theColumn.Caption == ResourceString(ResourceStrings.textColumnPartNumber)) {
                                 nPartNumberColumnIndex = nColumnIndex;
@@ -571,10 +592,15 @@ namespace ContentBase {
                             nColumnIndex++;
                         }
 
-                        if ((GetCellValue(excelWorksheet, 4, nPartNumberColumnIndex + 1) == ResourceString(ResourceStrings.textColumnPartNumber)) &&
-                                (GetCellValue(excelWorksheet, 4, nDescriptionColumnIndex + 1) == ResourceString(ResourceStrings.textColumnDescription)) &&
-                                (GetCellValue(excelWorksheet, 4, nCommentColumnIndex + 1) == ResourceString(ResourceStrings.textColumnComment)) &&
-                                (GetCellValue(excelWorksheet, 4, nConfigNameColumnIndex + 1) == ResourceString(ResourceStrings.textColumnConfigName))
+                        int nPartNumberSheetColumn = GetSheetColumn(theConfigurations, nPartNumberColumnIndex);
+                        int nDescriptionSheetColumn = GetSheetColumn(theConfigurations, nDescriptionColumnIndex);
+                        int nCommentSheetColumn = GetSheetColumn(theConfigurations, nCommentColumnIndex);
+                        int nConfigNameSheetColumn = GetSheetColumn(theConfigurations, nConfigNameColumnIndex);
+
+                        if ((GetCellValue(excelWorksheet, 4, nPartNumberSheetColumn) == ResourceString(ResourceStrings.textColumnPartNumber)) &&
+                                (GetCellValue(excelWorksheet, 4, nDescriptionSheetColumn) == ResourceString(ResourceStrings.textColumnDescription)) &&
+                                (GetCellValue(excelWorksheet, 4, nCommentSheetColumn) == ResourceString(ResourceStrings.textColumnComment)) &&
+                                (GetCellValue(excelWorksheet, 4, nConfigNameSheetColumn) == ResourceString(ResourceStrings.textColumnConfigName))
                                 ) {
                             string sPartNumber = "";
                             string sDescription = "";
@@ -590,19 +616,19 @@ namespace ContentBase {
 
                                 // A configuration not found in the sheet keeps its current values
                                 // in the table.
-                                if (GetValueInSpreadsheet(excelWorksheet, sConfigName, nConfigNameColumnIndex + 1,
-                                        ref nSpreadsheetRow, nPartNumberColumnIndex + 1, ref sPartNumber, nRowsInSpreadsheet)) {
+                                if (GetValueInSpreadsheet(excelWorksheet, sConfigName, nConfigNameSheetColumn,
+                                        ref nSpreadsheetRow, nPartNumberSheetColumn, ref sPartNumber, nRowsInSpreadsheet)) {
                                     theRow[nPartNumberColumnIndex] = sPartNumber;
                                 }
 
-                                if (GetValueInSpreadsheet(excelWorksheet, sConfigName, nConfigNameColumnIndex + 1,
-                                                          ref nSpreadsheetRow, nDescriptionColumnIndex + 1, ref sDescription,
+                                if (GetValueInSpreadsheet(excelWorksheet, sConfigName, nConfigNameSheetColumn,
+                                                          ref nSpreadsheetRow, nDescriptionSheetColumn, ref sDescription,
                                                           nRowsInSpreadsheet)) {
                                     theRow[nDescriptionColumnIndex] = sDescription;
                                 }
 
-                                if (GetValueInSpreadsheet(excelWorksheet, sConfigName, nConfigNameColumnIndex + 1,
-                                                          ref nSpreadsheetRow, nCommentColumnIndex + 1, ref sComment,
+                                if (GetValueInSpreadsheet(excelWorksheet, sConfigName, nConfigNameSheetColumn,
+                                                          ref nSpreadsheetRow, nCommentSheetColumn, ref sComment,
                                                           nRowsInSpreadsheet)) {
                                     theRow[nCommentColumnIndex] = sComment;
                                 }

@@ -58,5 +58,24 @@ namespace ContentBase.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void AFastenerIdOfDigitsComesBackThroughImport()
+        {
+            using (BrowserDatabase browser = new BrowserDatabase())
+            {
+                browser.Run("update [AI_TYPE_BS] set [PartNumberID] = '0125'");
+                FastenerDataset dataset = new FastenerDataset("0125");
+                Assert.True(dataset.Load(browser.Db, "Ansi Inch", "AI_", "AI_TYPE_BS"));
+                Fastener screw = new Fastener(dataset);
+                Assert.True(screw.InitializeRules(), screw.ErrorMessage);
+                PartNumbers partNumbers = new PartNumbers(screw) { ResourceString = screw.ResourceString };
+                string file = Path.ChangeExtension(browser.File, ".xls");
+                string error = "";
+                Assert.True(partNumbers.Export(file, screw, ref error), error);
+                Assert.True(partNumbers.Import(file, screw, ref error), error);
+                File.Delete(file);
+            }
+        }
     }
 }
