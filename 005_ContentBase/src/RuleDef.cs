@@ -305,6 +305,7 @@ namespace ContentBase
                     while (_datarow_index <= _datarow_count)
                     {
                         string sDisplay = "";
+                        if (_display_value_definition != null)
                         foreach (DisplayValueSegment segment in _display_value_definition)
                         {
 
@@ -532,8 +533,16 @@ namespace ContentBase
         ///<returns>true if we have another value to display, or false if there are no more available.</returns>
         public bool MoveToNextValue()
         {
-            // increment datarow index and get out if this is the last one.
-            if (++_datarow_index >= _display_values.Count)
+            // locate the current display value, the one built from the current datarow.
+            int idx = 0;
+            while (idx < _display_values.Count &&
+                   (_display_values[idx].Datarow != _datarow_index || _display_values[idx].ToString() != _current_value))
+            {
+                idx++;
+            }
+
+            // increment display index and get out if this is the last one.
+            if (++idx >= _display_values.Count)
             {
                 return false;
             }
@@ -541,18 +550,19 @@ namespace ContentBase
             // continue in case there are more than one display_value in this datarow.            
             while (true)
             {
-                if (_datarow_index >= _display_values.Count)
+                if (idx >= _display_values.Count)
                 {
                     return false;
                 }
-                if (_display_values[_datarow_index].ToString() != _current_value)
+                if (_display_values[idx].ToString() != _current_value)
                 {
                     break;
                 }
-                _datarow_index++;
+                idx++;
             }
 
-            _current_value = _display_values[_datarow_index].ToString();
+            _current_value = _display_values[idx].ToString();
+            _datarow_index = _display_values[idx].Datarow;
             return true;
         }
 
