@@ -441,7 +441,11 @@ namespace ContentBase
             {
                 return true;
             }
-            _filter += " AND " + _dependencies.GetFilter(_the_fastener);
+            string sDependencyFilter = _dependencies.GetFilter(_the_fastener);
+            if (sDependencyFilter != "")
+            {
+                _filter += " AND " + sDependencyFilter;
+            }
             return true;
         }
 

@@ -10,7 +10,7 @@ namespace ContentBase
     /// </summary>
     public class RuleDependencies : IEnumerable
     {
-        private List<RuleDependency> _rule_dependencies;
+        private List<RuleDependency> _rule_dependencies = new List<RuleDependency>();
 
         public RuleDependencies(string sInput)
         {
@@ -101,7 +101,7 @@ namespace ContentBase
         }
 
         /// <summary>
-        /// The list is created on first add, so an input with no ']' leaves it null.
+        /// An input with no ']' leaves the list empty.
         /// </summary>
         private void AddDependency(string sInput)
         {
@@ -179,6 +179,10 @@ namespace ContentBase
 
         public bool HasDependency(int nRuleID)
         {
+            if (_segments == null)
+            {
+                return false;
+            }
             foreach (RuleDependencySegment s in _segments)
             {
                 if (s.Type == RuleDependencyType.RuleFieldValue ||
@@ -225,6 +229,10 @@ namespace ContentBase
         public string Evaluate(Fastener theFastener)
         {
             string sReturn = string.Empty;
+            if (_segments == null)
+            {
+                return sReturn;
+            }
             foreach (RuleDependencySegment s in _segments)
             {
                 switch (s.Type)
