@@ -77,6 +77,8 @@ namespace ContentBase
                 {
                     // Add the rule controller for this custom property
                     RuleDef newRule1 = new RuleDef(tcp, cpItemIndex++, false, _the_fastener, this);
+                    if (_rules_list == null)
+                        _rules_list = new List<RuleDef>();
                     // Inserting before the first equal or larger ID keeps ascending order. An
                     // equal ID ends up ahead of the existing rule.
                     _rules_list.Insert(FindRuleListIndex(newRule1.RuleId), newRule1);
@@ -105,7 +107,8 @@ namespace ContentBase
 
                         // We know that this needs to be added to the custom property valueRule
                         RuleDef thePropValuesRule = FindById(999);
-                        thePropValuesRule.DisplayValueDefinitions.AddCustomPropertySuffix(newRule2.RuleId);
+                        if (thePropValuesRule != null)
+                            thePropValuesRule.DisplayValueDefinitions.AddCustomPropertySuffix(newRule2.RuleId);
 
                     }
                 }
