@@ -235,6 +235,10 @@ namespace CouplingBase
 		{
 			// Equality compares only the native selected-object pointers; the wrapper, coupler and
 			// connection are ignored.
+			if ((object)h0 == null || (object)h1 == null)
+			{
+				return (object)h0 == (object)h1;
+			}
 			if (h0.m_selObj != h1.m_selObj)
 			{
 				return false;
@@ -245,6 +249,10 @@ namespace CouplingBase
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static unsafe bool operator !=(SelHandleCoupler_c h0, SelHandleCoupler_c h1)
 		{
+			if ((object)h0 == null || (object)h1 == null)
+			{
+				return (object)h0 != (object)h1;
+			}
 			if (h0.m_selObj == h1.m_selObj)
 			{
 				return false;
