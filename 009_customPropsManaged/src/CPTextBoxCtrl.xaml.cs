@@ -169,6 +169,7 @@ namespace customPropsManaged
             // "D1@Sketch1" plus x gives "", D1@Sketch1 and " x".
             String[] segments = dimName.Split(delimiters);
             bool skip = false;
+            bool quoted = false;
             foreach (String seg in segments)
             {
                 int oldCnt = p1.Inlines.Count;
@@ -178,8 +179,8 @@ namespace customPropsManaged
                     {
                         bool bActiveConfig = BaseControl.ApplyConfig;
                         String newResolvedVal = sheet.SwSessionInterface.getResolvedDimValue("\"" + seg + "\"", bActiveConfig);
-                        // The session returns the token unchanged when it cannot resolve it. That
-                        // segment then falls through to the plain-text branch below.
+                        // The session returns the token unchanged when it cannot resolve it. A
+                        // segment that stood in quotes is then put back in them as plain text.
                         if ( !newResolvedVal.Equals("\"" + seg + "\""))
                         {
                             TextBlock textBlock = new TextBlock();
@@ -188,6 +189,8 @@ namespace customPropsManaged
                             TextBlockName2DimValMap.Add(textBlock.Name, "\"" + seg + "\"");
                             p1.Inlines.Add(textBlock);
                         }
+                        else if (quoted)
+                            p1.Inlines.Add("\"" + seg + "\"");
                     }
                     else if (skip)
                     {
@@ -206,6 +209,7 @@ namespace customPropsManaged
                     if (oldCnt == p1.Inlines.Count)//value hasn't been addded to paragraph, then just the try as is - might be invalid dim
                         p1.Inlines.Add(seg);
                 }
+                quoted = !quoted;
             }
 
             sheet.TextBoxWithFocus = null;
