@@ -125,9 +125,8 @@ namespace customPropsManaged
 			{
 	            winSheet.Dirty = true;
 			}
-            // If getSheet returned null this dereferences it; the check above covers only the
-            // Dirty flag.
-            if (!m_bBlockLWDialog)
+            // Without a sheet there is nothing to reload.
+            if (!m_bBlockLWDialog && winSheet != null)
                 winSheet.getActivePageLayout().checkIfLWAndReloadProps(this);
         }
 
