@@ -967,7 +967,7 @@ namespace customPropsManaged
                             // ParentItemID is compared with 1-based positions in GroupPanel. Child
                             // 0 is never treated as a radio button, so ParentItemID 1 means the
                             // second child.
-                            for (int i = 1; i <= numRadios; i++)
+                            for (int i = 1; i <= numRadios && i < rbg.GroupPanel.Children.Count; i++)
                             {
                                 RadioButton crb = (RadioButton)(rbg.GroupPanel.Children[i]);
                                 if (cc.ParentItemID == i)

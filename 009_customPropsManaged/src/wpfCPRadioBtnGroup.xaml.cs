@@ -215,7 +215,7 @@ namespace customPropsManaged
         {
             m_ActiveBtn = 0;
             // Index i skips RBLabel at Children[0], the same offset as in setActiveButton.
-            for (int i = 1; i <= m_NumRadios; i++)
+            for (int i = 1; i <= m_NumRadios && i < GroupPanel.Children.Count; i++)
             {
                 RadioButton radioBtn;
                 radioBtn = (RadioButton)GroupPanel.Children[i];
