@@ -39,7 +39,11 @@ namespace MSAccessToSQLiteConverter {
         }
         
         ~CSQLiteDB() {
-            m_SqlCon.Close();
+            try {
+                m_SqlCon.Close();
+            }
+            catch (Exception) {
+            }
         }
 
         /// <summary>
