@@ -99,6 +99,12 @@ namespace MSAccessToSQLiteConverter {
             sqlQuery += quoteIdentifier(tableName);
             sqlQuery += " (";
             m_pDB.beginTransaction();
+            bool bOtherKey = false;
+            foreach (var col in tableDataIn.ColumnList) {
+                if (col.IsPrimary || col.IsAutoIcrement) {
+                    bOtherKey = true;
+                }
+            }
             for (int i = 0; i < tableDataIn.ColumnList.Count; i++) {
                 colName = tableDataIn.ColumnList[i].ColName;
                 colType = tableDataIn.ColumnList[i].ColType; // get ms access data type
@@ -113,9 +119,9 @@ namespace MSAccessToSQLiteConverter {
                 if (colName == "INDEX") {
                     colName = "INDEX1";
                 }
-                // A column named exactly "key" is declared primary key even when Access does not
-                // flag it.
-                if (colName == "key" && bPri == false) {
+                // A column named exactly "key" is declared primary key when Access flags no
+                // column as key.
+                if (colName == "key" && bPri == false && !bOtherKey) {
                     bPri = true;
                 }
                 sqlQuery += quoteIdentifier(colName);

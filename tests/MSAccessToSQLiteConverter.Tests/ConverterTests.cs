@@ -98,6 +98,20 @@ public class ConverterTests : IDisposable
         Assert.Equal(new[] { new object[] { "drill", 1L } }, Query(file, "SELECT * FROM sw_access"));
     }
 
+    [Fact]
+    public void A_key_column_beside_an_Access_key_stays_a_plain_column()
+    {
+        var table = new CDBTableData("holes");
+        table.ColumnList.Add(new CColumnData("ID", "System.Int32", true, true, false));
+        table.ColumnList.Add(new CColumnData("key", "System.String", false, false, false));
+        table.addRow(new CRowData("1,k1"));
+        string file = null;
+        // A failed CREATE TABLE stops at a message box, so the import gets a time limit.
+        Assert.True(System.Threading.Tasks.Task.Run(() => file = Import(table)).Wait(30000));
+
+        Assert.Equal(new long[] { 1, 0 }, Query(file, "PRAGMA table_info(holes)").ConvertAll(c => (long)c[5]));
+    }
+
     static int Run(string exe, string arguments)
     {
         bool mono = Type.GetType("Mono.Runtime") != null;
