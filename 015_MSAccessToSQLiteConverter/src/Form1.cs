@@ -201,8 +201,7 @@ namespace MSAccessToSQLiteConverter {
             
             for (int i = 0; i < m_reporter.NumberOfSrcTables; i++){
                 CDBTableData tableData = m_AccessExporter.MSAccessDB.getTable (i);
-                // ProgressChanged later reads these two fields on the UI thread, not a copy taken
-                // when progress was reported.
+                // ProgressChanged reads a copy of these two fields taken when progress is reported.
                 m_isImportSuc = m_AccessExporter.MSAccessDB.getColList(tableData);
                 m_strTableName = tableData.Name;
            
@@ -238,7 +237,7 @@ namespace MSAccessToSQLiteConverter {
                 // Percentage of tables handled, using integer division: 3 of 8 gives 37. With zero
                 // tables the loop never runs, so there is no division by zero.
                 int progress = (m_reporter.NumberOfFailedTables + m_reporter.NumberOfSuccededTables) * 100 / m_reporter.NumberOfSrcTables;
-                bkgWorker.ReportProgress(progress);
+                bkgWorker.ReportProgress(progress, new KeyValuePair<string, bool>(m_strTableName, m_isImportSuc));
             }
         }
    
@@ -257,20 +256,26 @@ namespace MSAccessToSQLiteConverter {
                 m_lableFailed.Text = failedTables;
             }
 
-            if (m_isImportSuc) {
-                this.m_listBoxReport.Items.Add (m_strTableName);
+            KeyValuePair<string, bool> tableState = (KeyValuePair<string, bool>)e.UserState;
+            if (tableState.Value) {
+                this.m_listBoxReport.Items.Add (tableState.Key);
             }
             else {
-                this.m_listBoxFailed.Items.Add (m_strTableName);
+                this.m_listBoxFailed.Items.Add (tableState.Key);
             }
         }
 
         /// <summary>
-        /// Runs after DoWork ends, even when it threw. It writes the report, closes both databases
-        /// and then unlocks the controls.
+        /// Runs after DoWork ends, even when it threw. It writes the report unless DoWork threw,
+        /// in which case it shows the error, then closes both databases and unlocks the controls.
         /// </summary>
         private void bkgWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
-            m_reporter.createReportLog();
+            if (e.Error != null) {
+                MessageBox.Show(e.Error.Message, "Error", MessageBoxButtons.OK);
+            }
+            else {
+                m_reporter.createReportLog();
+            }
             m_reporter.closeReportFile();
             m_SQLiteImpoter.CloseSQLConn();
             m_AccessExporter.CloseMDBConn();
