@@ -339,7 +339,7 @@ namespace MSAccessToSQLiteConverter
 					StringBuilder sb = new StringBuilder(255);
 					// The buffer size limits the value to 254 characters. A name of 3 characters
 					// or fewer keeps the default.
-					GetPrivateProfileString("OEMNAME", "OEMREGISTRYNAME", "NONE",sb, 255, iniPath);
+					GetPrivateProfileString("OEMNAME", "OEMREGISTRYNAME", "",sb, 255, iniPath);
 					string rsName = sb.ToString();
 					if (rsName.Length > 3)
 						sRootRegistryName = rsName;			
