@@ -122,13 +122,19 @@ namespace cw5UDTDEF
 				if (Operators.CompareString(FileSystem.Dir(FileNameIn, FileAttribute.Normal), "", false) != 0)
 				{
 					object instance = new FileStream(FileNameIn, FileMode.Open);
-					BinaryFormatter binaryFormatter = new BinaryFormatter();
-					// The binder is set only for reading; UDTtoDisk writes without one.
-					binaryFormatter.Binder = new UDTBinder();
-					this.cIDFObject = (clsUDTDEF)binaryFormatter.Deserialize((Stream)instance);
-					// The stream is closed through a late-bound "close" call, which only runs when
-					// Deserialize succeeds.
-					NewLateBinding.LateCall(instance, null, "close", new object[0], null, null, null, true);
+					try
+					{
+						BinaryFormatter binaryFormatter = new BinaryFormatter();
+						// The binder is set only for reading; UDTtoDisk writes without one.
+						binaryFormatter.Binder = new UDTBinder();
+						this.cIDFObject = (clsUDTDEF)binaryFormatter.Deserialize((Stream)instance);
+					}
+					finally
+					{
+						// The stream is closed through a late-bound "close" call, which runs
+						// whether or not Deserialize succeeds.
+						NewLateBinding.LateCall(instance, null, "close", new object[0], null, null, null, true);
+					}
 					Success = true;
 				}
 			}
