@@ -87,7 +87,8 @@ namespace EnvironmentCore
         /// Returns the first non-null value found, in this order: the current version under the
         /// user hive, then under the machine hive, then the user hive for 2008, 2007, 2006 and
         /// 2005. The machine hive is checked only for the current version. The bReadOnly flag is
-        /// passed as OpenSubKey's writable argument, so true asks for write access.
+        /// passed as OpenSubKey's writable argument for the user hive, so true asks for write access
+        /// there; the machine hive is always opened read-only.
         /// </summary>
         private object GetVersionKey(string sKeyName, bool bReadOnly)
         {
@@ -107,7 +108,7 @@ namespace EnvironmentCore
             }
 
             // Look in machine for solidworks
-            reg = Registry.LocalMachine.OpenSubKey(sKey, bReadOnly);
+            reg = Registry.LocalMachine.OpenSubKey(sKey, false);
             if (reg != null)
             {
                 oValue = reg.GetValue(sKeyName);
