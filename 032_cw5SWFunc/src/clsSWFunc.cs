@@ -636,7 +636,8 @@ namespace cw5SWFunc
                 ptAn3[1] = 0.1;
                 ptAn3[2] = BoardThickness / 1000.0;
                 // create new plane
-                object objReturnPlane = Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateGet(swPartDoc, null, "CreatePlaneFixed2", new object[] { ptAn1, ptAn2, ptAn3, true }, null, null, new bool[] { true, true, true, false });
+                SelectPlaneByName(SketchPlaneName);
+                object objReturnPlane = Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateGet(swPartDoc, null, "CreatePlaneAtOffset3", new object[] { BoardThickness / 1000.0, false, true }, null, null, null);
                 // If creation returns null, BottomPlane becomes null and later selections of it
                 // fail inside DrawLoop.
                 BottomPlane = (RefPlane)(objReturnPlane);

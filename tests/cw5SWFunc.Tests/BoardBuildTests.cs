@@ -62,7 +62,8 @@ namespace cw5SWFunc.Tests
             Assert.True(((BelnezoWorksClass)app).StatusBarVisible);
             FeatureItem[] built = doc.Features.Skip(3).ToArray();
             Assert.Equal(new[] { "RefPlane", "ProfileFeature", "Extrusion", "ProfileFeature", "Extrusion", "ProfileFeature", "Cut" }, built.Select(f => f.TypeName));
-            Assert.Equal(0.0016, built[0].Points[2], 9);
+            Assert.Equal("Plane1", built[0].OffsetFrom);
+            Assert.Equal(0.0016, built[0].Depth, 9);
 
             FeatureItem board = built[2];
             Assert.Equal("Board", board.Name);
@@ -81,6 +82,21 @@ namespace cw5SWFunc.Tests
             Assert.Equal("PTH", holes.Name);
             Assert.Equal(new[] { new[] { 0.01, 0.01, 0, 0.0016 }, new[] { 0.09, 0.07, 0, 0.0016 } },
                 holes.Sketch.Segments.Select(s => s.Points.Select(p => System.Math.Round(p, 9)).ToArray()));
+        }
+
+        [Fact]
+        public void BottomPlaneIsOffsetFromTheChosenSketchPlane()
+        {
+            BelnezoWorks app = new BelnezoWorks();
+            var sw = new clsSWFunc();
+            byte alignment = 2;
+            sw.AttachtoSW(ref app);
+            Assert.True(sw.CreateSWPart("Side", false, ref alignment));
+            Assert.True(sw.CreateBottomPlane(1.6));
+
+            FeatureItem plane = ((PartDocument)((BelnezoWorksClass)app).Documents.Single()).Features.Last();
+            Assert.Equal("Plane2", plane.OffsetFrom);
+            Assert.Equal(0.0016, plane.Depth, 9);
         }
 
         [Fact]

@@ -437,6 +437,21 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>
+        /// A reference plane at a distance (Depth, negative when flipped) from the selected plane,
+        /// named in OffsetFrom and numbered as above; null when no plane is selected.
+        /// </summary>
+        public object CreatePlaneAtOffset3(double val, bool flipDir, bool autoSize)
+        {
+            var from = Selection.OfType<FeatureItem>().FirstOrDefault(f => f.TypeName == "RefPlane");
+            if (from == null)
+                return null;
+            var plane = new FeatureItem(this, "RefPlane", "Plane" + (Features.Count(f => f.TypeName == "RefPlane") + 1)) { Depth = flipDir ? -val : val, OffsetFrom = from.Name };
+            AddFeature(plane);
+            Select(plane, false);
+            return plane;
+        }
+
+        /// <summary>
         /// Extrudes the open sketch (or the selected one) by depth1. Returns the new feature,
         /// which is then selected, or null when there is no sketch.
         /// </summary>
@@ -590,6 +605,8 @@ namespace SolidWorks.Interop.sldworks
         public bool Direction { get; set; }
         /// <summary>The points a reference plane was made through (x, y, z each).</summary>
         public double[] Points { get; set; }
+        /// <summary>The plane an offset reference plane was made from.</summary>
+        public string OffsetFrom { get; set; }
 
         public string GetTypeName() => TypeName;
         public string GetTypeName2() => TypeName;
