@@ -112,7 +112,7 @@ internal class CollectSerializeTypes
                                         // by element rather than recorded themselves. Other
                                         // enumerables, such as List, go to doCollect and are
                                         // skipped by the assembly check.
-                                        if (propType.Assembly == coreAssem && typeof(IEnumerable).IsAssignableFrom(propType))
+                                        if (ob != null && propType.Assembly == coreAssem && typeof(IEnumerable).IsAssignableFrom(propType))
                                         {
                                             var iter = (ob as IEnumerable).GetEnumerator();
                                             using (iter as IDisposable)
