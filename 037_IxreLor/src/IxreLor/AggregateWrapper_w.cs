@@ -898,7 +898,7 @@ namespace IxreLor{
     public class MultipleConvertEntityWrapper_w : AggregateWrapper_w
     {
 
-        private System.Collections.Generic.List<ConvertEntitiesLoopWrapper_w> m_ConvertEntArray;
+        private System.Collections.Generic.List<ConvertEntitiesLoopWrapper_w> m_ConvertEntArray = new System.Collections.Generic.List<ConvertEntitiesLoopWrapper_w>();
 
         /// <remarks/>
         public System.Collections.Generic.List<ConvertEntitiesLoopWrapper_w> ConvertItems
