@@ -79,9 +79,9 @@ namespace IxreLor
         }
 
         /// <summary>
-        /// Skips the first index entries of the native list and writes the rest from array slot 0,
-        /// because num2 + num equals num minus index. With index 2 and five entries, entries 2, 3
-        /// and 4 go to slots 0, 1 and 2. An empty list writes nothing.
+        /// Writes every entry of the native list into the array starting at slot index,
+        /// because num2 + num equals index plus num. With index 2 and five entries, entries 0
+        /// to 4 go to slots 2 to 6. An empty list writes nothing.
         /// </summary>
         public virtual unsafe void CopyTo(Array arr, int index)
         {
@@ -89,14 +89,11 @@ namespace IxreLor
             int num = 0;
             if (pos != null)
             {
-                int num2 = -index;
+                int num2 = index;
                 do
                 {
-                    if (num >= index)
-                    {
-                        CObject **cObjectPPtr = ((su_CObList *) m_list)->getCObjectPPtr(pos);
-                        arr.SetValue(Create(*cObjectPPtr), num2 + num);
-                    }
+                    CObject **cObjectPPtr = ((su_CObList *) m_list)->getCObjectPPtr(pos);
+                    arr.SetValue(Create(*cObjectPPtr), num2 + num);
                     num++;
                     pos = ((su_CObList *) m_list)->getNext(pos);
                 }

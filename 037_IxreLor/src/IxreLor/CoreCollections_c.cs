@@ -67,9 +67,8 @@ namespace IxreLor
         }
 
         /// <summary>
-        /// Copies the items from list position `index` onward into arr, starting at arr[0]. For
-        /// example, with index 2 and five items, items 2, 3 and 4 land in arr[0], arr[1] and
-        /// arr[2].
+        /// Copies every item into arr, starting at arr[index]. For example, with index 2 and five
+        /// items, items 0 to 4 land in arr[2] to arr[6].
         /// </summary>
         public virtual unsafe void CopyTo(Array arr, int index)
         {
@@ -79,11 +78,11 @@ namespace IxreLor
                 if (position != null)
                 {
                     // Adding this offset to idx turns a list position into an array slot, so the
-                    // first copied item goes to slot 0.
-                    int remove = -index;
+                    // first item goes to slot index.
+                    int remove = index;
                     do
                     {
-                        if (idx >= index)
+                        if (idx >= 0)
                         {
                             CObject** ppvItem = NativeMethods.suObList_getAt(m_list, position);
                             arr.SetValue(Create((CObject*)*ppvItem), remove + idx);

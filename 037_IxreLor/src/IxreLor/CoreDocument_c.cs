@@ -96,8 +96,8 @@ namespace IxreLor
         }
 
         /// <summary>
-        /// Copies items from list position `index` onward into arr, starting at arr[0]. For
-        /// example, with index 1 and three items, items 1 and 2 go to arr[0] and arr[1].
+        /// Copies every item into arr, starting at arr[index]. For example, with index 1 and
+        /// three items, items 0, 1 and 2 go to arr[1], arr[2] and arr[3].
         /// </summary>
         public virtual unsafe void CopyTo(Array arr, int index)
         {
@@ -106,10 +106,10 @@ namespace IxreLor
                 int idx = 0;
                 if (position != null)
                 {
-                    int remove = -index;
+                    int remove = index;
                     do
                     {
-                        if (idx >= index)
+                        if (idx >= 0)
                         {
                             CObject** ppvItem = NativeMethods.suObList_getAt(m_list, position);
                             arr.SetValue(Create((CObject*)*ppvItem), remove + idx);

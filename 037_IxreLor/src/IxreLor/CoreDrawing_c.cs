@@ -82,8 +82,8 @@ namespace IxreLor
         }
 
         /// <summary>
-        /// Copies items from list position `index` onward into arr starting at arr[0]. For example,
-        /// with index 3 and four items, only item 3 is copied, into arr[0].
+        /// Copies every item into arr starting at arr[index]. For example, with index 3 and four
+        /// items, items 0 to 3 go to arr[3] to arr[6].
         /// </summary>
         public virtual unsafe void CopyTo(Array arr, int index)
         {
@@ -92,10 +92,10 @@ namespace IxreLor
                 int idx = 0;
                 if (position != null)
                 {
-                    int remove = -index;
+                    int remove = index;
                     do
                     {
-                        if (idx >= index)
+                        if (idx >= 0)
                         {
                             CObject** ppvItem = NativeMethods.suObList_getAt(m_list, position);
                             arr.SetValue(Create((CObject*)*ppvItem), remove + idx);

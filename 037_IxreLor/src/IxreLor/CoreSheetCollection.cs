@@ -129,8 +129,8 @@ namespace IxreLor
             }
         }
         /// <summary>
-        /// Copies items from position index onward into arr, starting at arr slot 0 rather than at
-        /// index. For example, with 5 items and index 2, items 2, 3 and 4 land in slots 0, 1 and 2.
+        /// Copies every item into arr, starting at arr slot index. For example, with 5 items and
+        /// index 2, items 0 to 4 land in slots 2 to 6.
         /// </summary>
         public virtual void CopyTo(System.Array arr, int index)
         {
@@ -138,11 +138,11 @@ namespace IxreLor
             {
                 int pos;
                 int counter;
-                counter = index;
-                // If index is at or past the count, nothing is copied and no exception is raised.
-                if (index < Module1.bqdq((su_CObArray*)m_array))
+                counter = 0;
+                // An empty array copies nothing.
+                if (counter < Module1.bqdq((su_CObArray*)m_array))
                 {
-                    pos = 0;
+                    pos = index;
                     for (; counter < Module1.bqdq((su_CObArray*)m_array); ++counter)
                     {
                         suObArray* next;
