@@ -80,4 +80,16 @@ public unsafe class RefPlaneTests
         Assert.Equal(status, triplet.PlaneStatus);
         Assert.Equal(message, triplet.CoreStatus == null ? null : triplet.CoreStatus.ResourceKey);
     }
+
+    [Fact]
+    public void CurveNormalPlaneWithoutItsOptionalPointConvertsToThreeGeometries()
+    {
+        ConstrRefPlaneRequest_c request = new ConstrRefPlaneRequest_c(new CoreComponent_c());
+        ConstrRefPlaneRequest_c.Normal_c normal = new ConstrRefPlaneRequest_c.Normal_c(new CurveWrapper_w(KernelObjects.New<moCurveRef_w>()), null, false);
+
+        Assert.True(normal.Validate(request));
+        Triplet triplet = Assert.IsType<Triplet>(normal.convertToThreeGeoms(request));
+        Assert.IsType<Triplet.PerpendicularGeom_c>(triplet.GetConstrainedGeom(0));
+        Assert.Null(triplet.GetConstrainedGeom(1).GeomWrapper);
+    }
 }

@@ -640,7 +640,7 @@ public partial class ConstrRefPlaneRequest_c : ModelFeatureRequest2
             else if (retrievedState == moRefPlaneSolvingState_e.moRefPlaneSolvingState_NotFulldefined_c)
             {
 
-                _temp_AutoPrepVal__ = PlaneStatus_e.eFullyDefined;
+                _temp_AutoPrepVal__ = PlaneStatus_e.eUnderdefined;
             }
 
             else if (retrievedState == moRefPlaneSolvingState_e.moRefPlaneSolvingState_Conflicting_c)
@@ -3069,16 +3069,19 @@ public partial class ConstrRefPlaneRequest_c : ModelFeatureRequest2
         {
 
             GeometryWrapper_w cvWrapper = new GeometryWrapper_w((moRefWrapper_c*)(CurvePoint.Curve.Ref));
-            // Point carries OptionalModelRef, but this conversion reads Point.Ref without a null
-            // check, so a point is needed here.
-            GeometryWrapper_w ptWrapper = new GeometryWrapper_w((moRefWrapper_c*)Point.Ref);
+            // Point carries OptionalModelRef, so the point slot is only filled when a point is
+            // given.
+            GeometryWrapper_w ptWrapper = null;
+            if (Point != null)
+                ptWrapper = new GeometryWrapper_w((moRefWrapper_c*)Point.Ref);
             // The curve gets the perpendicular relation and the point gets the coincident
             // relation, each in its own RefIndex slot.
             GeometryConstraintTriplet_c.ConstrainedGeom_c slot1 = new GeometryConstraintTriplet_c.PerpendicularGeom_c(CurveRefIndex, cvWrapper, m_originAtCurve);
             GeometryConstraintTriplet_c.ConstrainedGeom_c slot0 = new GeometryConstraintTriplet_c.CoincidentGeom_c(PointRefIndex, ptWrapper);
             ConstrRefPlaneDataPacket_c retVal = new GeometryConstraintTriplet_c();
             ((GeometryConstraintTriplet_c)retVal).SetConstrainedGeom(slot1, CurveRefIndex);
-            ((GeometryConstraintTriplet_c)retVal).SetConstrainedGeom(slot0, PointRefIndex);
+            if (Point != null)
+                ((GeometryConstraintTriplet_c)retVal).SetConstrainedGeom(slot0, PointRefIndex);
             GC.KeepAlive(this);
             return retVal;
         }
