@@ -75,9 +75,9 @@ namespace IxreLor
         }
 
         /// <summary>
-        /// Skips the first index entries of the list and writes the rest from array slot 0, because
-        /// num2 + num equals num minus index. With index 1 and three entries, entries 1 and 2 go to
-        /// slots 0 and 1. An empty list writes nothing.
+        /// Writes every entry of the list to the array starting at slot index, because
+        /// num2 + num equals index plus num. With index 1 and three entries, entries 0, 1 and 2 go to
+        /// slots 1, 2 and 3. An empty list writes nothing.
         /// </summary>
         public virtual unsafe void CopyTo(Array arr, int index)
         {
@@ -85,10 +85,10 @@ namespace IxreLor
             int num = 0;
             if (pos != null)
             {
-                int num2 = -index;
+                int num2 = index;
                 do
                 {
-                    if (num >= index)
+                    if (num >= 0)
                     {
                         CObject **cObjectPPtr = ((su_CObList *) m_list)->getCObjectPPtr(pos);
                         arr.SetValue(Create(*cObjectPPtr), num2 + num);
