@@ -230,16 +230,17 @@ namespace IxreLor
             {
                 raise_ReplacePacket(this, newPacket);
 
-                // Properties are taken from the new packet's type but read from this packet, so
-                // both must share that property or the invoke throws.
+                // Properties are taken from the new packet's type; only those this packet also
+                // has are read from it and passed on.
                 foreach (PropertyInfo pInfo in newPacket.GetType().GetProperties())
                 {
                     if (pInfo.GetGetMethod() != null)
                     {
                         if (typeof(DataPacket_c).IsAssignableFrom(pInfo.GetGetMethod().ReturnType) &&
-                            pInfo.GetIndexParameters().Length == 0)
+                            pInfo.GetIndexParameters().Length == 0 &&
+                            pInfo.GetGetMethod().GetBaseDefinition().DeclaringType.IsInstanceOfType(this))
                         {
-                            DataPacket_c child = pInfo.GetGetMethod().Invoke(this, null) as DataPacket_c;
+                            DataPacket_c child = pInfo.GetGetMethod().GetBaseDefinition().Invoke(this, null) as DataPacket_c;
 
                             // Children that are null on this packet are skipped; a null new child
                             // is passed on as it is.
