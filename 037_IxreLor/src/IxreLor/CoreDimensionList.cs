@@ -173,10 +173,10 @@ namespace IxreLor
             {
                 do
                 {
-                    if (i >= index)
+                    if (i >= 0)
                     {
                         // Array type mismatches or a short array throw from SetValue.
-                        arr.SetValue(Create(*(m_list->GetAt(pos))), -index + i);
+                        arr.SetValue(Create(*(m_list->GetAt(pos))), index + i);
                     }
                     i++;
                     pos = m_list->GetNext(pos);
