@@ -210,9 +210,9 @@ namespace IxreLor
             {
                 do
                 {
-                    if (i >= index)
+                    if (pos != null)
                     {
-                        arr.SetValue(Create(*(m_list->GetAt(pos))), -index + i);
+                        arr.SetValue(Create(*(m_list->GetAt(pos))), index + i);
                     }
                     i++;
                     // Advance the position after copying, or the loop repeats the same element.
