@@ -1659,7 +1659,7 @@ namespace IxreLor
                 // earlier packet, is replaced by 225 degrees. The replacement is written to both
                 // the packet and the request so the two stay equal.
                 if (hemAngle < 3.1415926535998002 ||
-                    hemAngle > 4.7123889803747)
+                    hemAngle > 4.7123889803847)
                 {
                     HemTearDropAngle = 3.9269908169872503;
                     hemRequest.HemAngle = 3.9269908169872503;
