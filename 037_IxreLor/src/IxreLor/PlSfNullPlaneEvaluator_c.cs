@@ -49,11 +49,11 @@ namespace IxreLor
     [return: MarshalAs(UnmanagedType.U1)]
     public override bool isInputGeomAvailable()
     {
-      // Only the surface is checked; methods that also read m_plane.GeomWrapper rely on the plane
-      // being present as well.
-      if (this.m_surf == null)
+      // Both the surface and the plane must be present with geometry, since later methods read
+      // m_plane.GeomWrapper as well.
+      if (this.m_surf == null || this.m_plane == null)
         return false;
-      if (this.m_surf.GeomWrapper != null)
+      if (this.m_surf.GeomWrapper != null && this.m_plane.GeomWrapper != null)
         return true;
       GC.KeepAlive(this);
       return false;
