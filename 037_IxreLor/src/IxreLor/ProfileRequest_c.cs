@@ -1019,13 +1019,19 @@ namespace IxreLor
 
             // Goes backwards so that RemoveAt does not move entries that have not been checked
             // yet.
+            bool found = false;
             for (int j = wl.Count - 1; j >= 0; --j)
             {
               MultipleConvertEntityWrapper_w candidateGw = wl[j];
               if (candidateGw != null && candidateGw.Equals(gw))
               {
                 wl.RemoveAt(j);
+                found = true;
               }
+            }
+            if (!found)
+            {
+              continue;
             }
             // Once a face has no edges left its key is removed; the notification goes out after
             // the removal.
@@ -1038,8 +1044,8 @@ namespace IxreLor
               m_LoopMap.Remove(kp.Key);
               NotifyPropertyChanged(curveWrapper);
             }
-            // Only the first entry in the loop map is ever checked, because the method returns
-            // inside the first pass; an empty map returns false.
+            // The method returns at the first face whose edge list held the edge; if no face
+            // holds it, false is returned.
             GC.KeepAlive(this);
             return true;
 
