@@ -143,9 +143,9 @@ namespace IxreLor
             {
                 int valid;
 
-                // Expects an array of at least two entries; a null array or a shorter one throws
-                // instead of returning false.
-                if (this.Curves[0] != null && this.Curves[1] != null)
+                // Expects an array of at least two entries; a null array or a shorter one
+                // returns false.
+                if (this.Curves != null && this.Curves.Length >= 2 && this.Curves[0] != null && this.Curves[1] != null)
                 {
                     valid = 1;
                 }
