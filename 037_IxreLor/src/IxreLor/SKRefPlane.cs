@@ -377,7 +377,7 @@ namespace IxreLor
                     // A coincident point is the default when the point lies on the surface, or
                     // when the surface is a cone or cylinder and the point is neither inside it
                     // nor on its axis. In every other case the default is a projection.
-                    if ((isConeOrCylinder && !isPointInsideConeCyl() && !isPointOnAxisConeCyl()) || isPointOnSurface())
+                    if ((isConeOrCylinder && !isPointInsideConeCyl() && !isPointOnAxisConeCyl()) || (surf != null && isPointOnSurface()))
                         constrainingTypes.DefaultType = typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.CoincidentGeom_c);
                     else
                         constrainingTypes.DefaultType = typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c);
