@@ -149,7 +149,10 @@ namespace propertyManagerUpload
             }
 
             // With no catalogue given, the first supplier returned becomes the one logged into.
-            m_catalog = m_suppliers[0].name;
+            if (m_catalog == null)
+            {
+                m_catalog = m_suppliers[0].name;
+            }
             return true;
         }
     }
