@@ -158,9 +158,8 @@ namespace PropertiesManager
             defaultValueBox.Items.Clear();
             defaultValueBox.Items.Add(new ItemData(0, Application.Current.Windows[0].FindResource("uncheckedText").ToString()));
             defaultValueBox.Items.Add(new ItemData(1, Application.Current.Windows[0].FindResource("checkedText").ToString()));
-            // Raises updateDefault and resets the default to unchecked every time the grid is
-            // built.
-            defaultValueBox.SelectedIndex = 0;
+            // Selects the item matching the stored default, so building the grid again keeps it.
+            defaultValueBox.SelectedIndex = defaultValue ? 1 : 0;
             defaultValueBox.VerticalAlignment = VerticalAlignment.Top;
             defaultValueBox.Margin = new Thickness(defaultIndent, 8, 0, 0);
             defaultValueBox.AddHandler(Selector.SelectionChangedEvent, new SelectionChangedEventHandler(updateDefault));
@@ -212,9 +211,9 @@ namespace PropertiesManager
             checkedText.AddHandler(TextBoxBase.TextChangedEvent, new TextChangedEventHandler(updateStates));
             checkedText.Style = defaultTextBoxStyle;
             checkedText.Margin = new Thickness(0, 0.5, 0, 0);
-            // Assigning Text raises updateStates, so checkedValue is set from this resource text
-            // every time the grid is built.
-            this.checkedText.Text = Application.Current.Windows[0].FindResource("checkedText").ToString();
+            // Assigning Text raises updateStates; the resource text is used only when no
+            // checkedValue has been set yet.
+            this.checkedText.Text = checkedValue ?? Application.Current.Windows[0].FindResource("checkedText").ToString();
             Grid.SetRow(checkedText, 1);
             Grid.SetColumn(checkedText, 1);
 
@@ -232,8 +231,9 @@ namespace PropertiesManager
             uncheckedText.AddHandler(TextBoxBase.TextChangedEvent, new TextChangedEventHandler(updateStates));
             uncheckedText.Style = defaultTextBoxStyle;
             uncheckedText.Margin = new Thickness(0, 10, 0, 0);
-            // Also raises updateStates and so resets uncheckedValue to the resource text.
-            this.uncheckedText.Text = Application.Current.Windows[0].FindResource("uncheckedText").ToString();
+            // Also raises updateStates; the resource text is used only when no uncheckedValue has
+            // been set yet.
+            this.uncheckedText.Text = uncheckedValue ?? Application.Current.Windows[0].FindResource("uncheckedText").ToString();
             Grid.SetRow(uncheckedText, 2);
             Grid.SetColumn(uncheckedText, 1);
             
