@@ -114,6 +114,13 @@ namespace PropertiesManager
             else
                 defaultCollapsed.IsChecked = true;
 
+            Panel oldRow = defaultExpanded.Parent as Panel;
+            if (oldRow != null)
+            {
+                oldRow.Children.Remove(defaultExpanded);
+                oldRow.Children.Remove(defaultCollapsed);
+            }
+
             row.Children.Add(defaultLabel);
             row.Children.Add(defaultExpanded);
             row.Children.Add(defaultCollapsed);
