@@ -247,10 +247,14 @@ namespace PropertiesManager
                     int senderIndex = valuesBox.Children.IndexOf(senderTextbox);
                     valuesBox.Children.Remove(senderTextbox);
                     // Delete in an empty box removes it, keeps at least 4 boxes, and gives focus
-                    // to the box that moved into its place.
+                    // to the box that moved into its place, or to the last box when none did.
                     if (valuesBox.Children.Count < 4)
                     {
                         valuesBox.Children.Add(addChoiceTextBox(""));
+                    }
+                    if (senderIndex >= valuesBox.Children.Count)
+                    {
+                        senderIndex = valuesBox.Children.Count - 1;
                     }
                     TextBox nextTextBox = valuesBox.Children[senderIndex] as TextBox;
                     nextTextBox.Focus();
