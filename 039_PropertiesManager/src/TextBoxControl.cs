@@ -142,6 +142,8 @@ namespace PropertiesManager
         {
             modeIndex = newMode;
             typeBox.SelectedIndex = modeIndex;
+            if (defaultValueBox == null)
+                return;
             switch (modeIndex)
             {
                 case(0):
