@@ -258,7 +258,7 @@ namespace PropertiesManager
                 ResourceDictionary dict = new ResourceDictionary();
                 // The dictionary path depends on _resource_lang, so every folder name set above
                 // must exist under lang in the application resources.
-                dict.Source = new Uri(@"pack://application:,,/lang/" + _resource_lang + "/PMDictionary.xaml");
+                dict.Source = new Uri(@"pack://application:,,,/lang/" + _resource_lang + "/PMDictionary.xaml");
                 this.Resources.MergedDictionaries.Add(dict);
             }
             catch (Exception f)
@@ -584,7 +584,7 @@ namespace PropertiesManager
                 {
                     // Moving down past the control's old slot shifts indices by one once it is
                     // removed, so the index is taken from the previous preview instead.
-                    if (insertIndex > controlIndex && insertIndex - controlIndex > 1)
+                    if (controlIndex != -1 && insertIndex > controlIndex && insertIndex - controlIndex > 1)
                     {
                         insertIndex = previewInsertIndex + 1;
                     }
@@ -1737,10 +1737,10 @@ namespace PropertiesManager
             else
             {
                 this.saveAsTemplate(sender, e);
+                return;
             }
 
-            // Also reached after Save As, which sets this itself even when its dialog was
-            // cancelled.
+            // Reached only after a direct save; Save As sets this itself when it writes the file.
             this.saveUpToDate = true;
             bSaveMore.IsChecked = false;
             bSaveList.UnselectAll();
@@ -1808,9 +1808,9 @@ namespace PropertiesManager
                 openedFilePath = dlg.FileName;
                 tFile.setPath(dlg.FileName);
                 tFile.createTemplate(propertyPreview.Children, controls);
+                // Set only when the file was written, so closing afterwards does not prompt.
+                this.saveUpToDate = true;
             }
-            // Set even when the dialog was cancelled, so closing afterwards does not prompt.
-            this.saveUpToDate = true;
             bSaveMore.IsChecked = false;
             bSaveList.UnselectAll();
         }
