@@ -1070,9 +1070,9 @@ namespace SheetMetalUi {
                 FileInfo[] listOfBTLFiles = Folder.GetFiles("*.BTL");
                 foreach (FileInfo BTLFile in listOfBTLFiles) {
                     string FileName = BTLFile.Name;
-                    // The BTL pass matches ".btl" in lower case only, so "A.BTL" is not listed,
-                    // even though the pattern finds it. The BTL name is kept in its original case.
-                    int iIdx = FileName.IndexOf(".btl");
+                    // The BTL pass matches ".btl" in any case, so "A.BTL" is listed too.
+                    // The BTL name is kept in its original case.
+                    int iIdx = FileName.IndexOf(".btl", StringComparison.OrdinalIgnoreCase);
                     if (iIdx > 0) {
                         string FileNameWithOutExt = FileName.Substring(0, iIdx);
                         fileNames.Add(FileNameWithOutExt);
@@ -1117,7 +1117,7 @@ namespace SheetMetalUi {
                 FileInfo[] listOfBTLFiles = Folder.GetFiles("*.BTL");
                 foreach (FileInfo BTLFile in listOfBTLFiles) {
                     string FileName = BTLFile.Name;
-                    if (FileName.IndexOf(".btl") > 0 ) {
+                    if (FileName.IndexOf(".btl", StringComparison.OrdinalIgnoreCase) > 0 ) {
                         fileNames.Add(FileName);
                     }
                 }
