@@ -875,11 +875,12 @@ internal unsafe partial class Module1
 
     internal static int AddInt32(int* ptResult, int tLeft, int tRight)
     {
-        if (int.MaxValue - tLeft < tRight)
+        long sum = (long)tLeft + (long)tRight;
+        if (sum > int.MaxValue || sum < int.MinValue)
         {
             return -2147024362;
         }
-        *ptResult = tLeft + tRight;
+        *ptResult = (int)sum;
         return 0;
     }
 
