@@ -712,7 +712,7 @@ namespace belnezoPartReviewerDisplay
         ResourceDictionary resourceDict = new ResourceDictionary();
         // The dictionary path is built from the folder name chosen above. If loading fails,
         // InitLang returns false and strings are looked up one by one later.
-        Uri location = new Uri(@"pack://application:,,/lang/" + _sFilePart + "/belnezoPartReviewerDictionary.xaml");
+        Uri location = new Uri(@"pack://application:,,,/lang/" + _sFilePart + "/belnezoPartReviewerDictionary.xaml");
         resourceDict.Source = location;
         _MainWindow.Resources.MergedDictionaries.Add(resourceDict);
         PreloadResourceStrings();
