@@ -74,10 +74,9 @@ namespace ToolboxConfiguration
                string sColName = theRow["COLUMN_NAME"].ToString();
                FieldDefinition fd = new FieldDefinition(sColName, 
                                                         ft);
-               if (ft == FieldType.Text)
+               if (ft == FieldType.Text && theRow["CHARACTER_MAXIMUM_LENGTH"] != DBNull.Value)
                {
-                  // Only Text fields get a size; all others keep 0. A DBNull length cannot be
-                  // converted, so the outer catch ends the scan.
+                  // Only Text fields with a known length get a size; all others keep 0.
                   fd.FieldSize = Convert.ToInt32(theRow["CHARACTER_MAXIMUM_LENGTH"]);
                }
                string sKeyColumn = string.Empty;
