@@ -184,6 +184,7 @@ namespace ToolboxConfiguration
                }
                catch (Exception)
                {
+                  _notify_changes = true;
                   return false;
                }
             }
