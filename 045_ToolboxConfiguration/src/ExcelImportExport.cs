@@ -36,9 +36,10 @@ namespace ToolboxConfiguration
 
          using (new ForceEnglishCulture())
          {
+            Excel.Application excel = null;
             try
             {
-               Excel.Application excel = new Excel.Application();
+               excel = new Excel.Application();
                excel.Visible = false;
                Excel.Workbooks workbooks = excel.Workbooks;
                Excel.Workbook workbook = workbooks.Add(System.Reflection.Missing.Value);
@@ -194,6 +195,10 @@ namespace ToolboxConfiguration
             {
                sErrorMsg = "Export Failed, '" + e.Message + "'";
                bRet = false;
+               if (excel != null)
+               {
+                  QuitExcel(excel);
+               }
             }
          }
          return bRet;
@@ -270,7 +275,7 @@ namespace ToolboxConfiguration
 
       /// <summary>
       /// Converts a row and column number to an Excel cell reference e.g. "A1"
-      /// Only works for the first 26 columns
+      /// Columns past 26 use two or more letters, e.g. "AA1"
       /// </summary>
       internal string GetRange(int nRow, int nCol)
       {
@@ -304,7 +309,12 @@ namespace ToolboxConfiguration
             case 24: sRow = "X"; break;
             case 25: sRow = "Y"; break;
             case 26: sRow = "Z"; break;
-            default: break;
+            default:
+               for (int n = nCol; n > 0; n = (n - 1) / 26)
+               {
+                  sRow = (char)('A' + (n - 1) % 26) + sRow;
+               }
+               break;
          }
 
          sRow += nRow.ToString();
@@ -313,17 +323,18 @@ namespace ToolboxConfiguration
 
       /// <summary>
       /// Writes edited sheet values back into SolveTable rows, matched by configuration name. B2
-      /// must equal the fastener ID, and row 4 must hold each header at its table column index + 1.
-      /// That matches the exported layout only when no hidden_ column comes before it.
+      /// must equal the fastener ID, and row 4 must hold each header at its exported column, counted
+      /// with hidden_ columns skipped as Export does.
       /// </summary>
       public bool Import(ToolboxFile theFastener, ref string sErrorMsg)
       {
          bool bRet = true;
          using (new ForceEnglishCulture())
          {
+            Excel.Application excel = null;
             try
             {
-               Excel.Application excel = new Excel.Application();
+               excel = new Excel.Application();
                excel.Visible = false;
                Excel.Workbooks workbooks = excel.Workbooks;
                Excel.Workbook workbook = workbooks.Open(iFilename, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
@@ -364,10 +375,10 @@ namespace ToolboxConfiguration
                         nColumn++;
                      }
 
-                     if (GetCellValue(worksheet, 4, nPartNumberColumn + 1) == "Part Number" &&
-                         GetCellValue(worksheet, 4, nDescriptionColumn + 1) == "Description" &&
-                        GetCellValue(worksheet, 4, nCommentColumn + 1) == "Comment" &&
-                        GetCellValue(worksheet, 4, nConfigNameColumn + 1) == "Configuration Name")
+                     if (GetCellValue(worksheet, 4, GetSheetColumn(dataTable, nPartNumberColumn)) == "Part Number" &&
+                         GetCellValue(worksheet, 4, GetSheetColumn(dataTable, nDescriptionColumn)) == "Description" &&
+                        GetCellValue(worksheet, 4, GetSheetColumn(dataTable, nCommentColumn)) == "Comment" &&
+                        GetCellValue(worksheet, 4, GetSheetColumn(dataTable, nConfigNameColumn)) == "Configuration Name")
                      {
                         string sPartNumber = "";
                         string sDescription = "";
@@ -387,9 +398,9 @@ namespace ToolboxConfiguration
                            sConfigurationName = row[nConfigNameColumn].ToString();
                            if (GetValueInSpreadsheet(worksheet,
                                                      sConfigurationName,
-                                                     nConfigNameColumn + 1,
+                                                     GetSheetColumn(dataTable, nConfigNameColumn),
                                                      ref nRow,
-                                                     nPartNumberColumn + 1,
+                                                     GetSheetColumn(dataTable, nPartNumberColumn),
                                                      ref sPartNumber,
                                                      nMaxExcelRows))
                            {
@@ -398,9 +409,9 @@ namespace ToolboxConfiguration
 
                            if (GetValueInSpreadsheet(worksheet,
                                                      sConfigurationName,
-                                                     nConfigNameColumn + 1,
+                                                     GetSheetColumn(dataTable, nConfigNameColumn),
                                                      ref nRow,
-                                                     nDescriptionColumn + 1,
+                                                     GetSheetColumn(dataTable, nDescriptionColumn),
                                                      ref sDescription,
                                                      nMaxExcelRows))
                            {
@@ -409,9 +420,9 @@ namespace ToolboxConfiguration
 
                            if (GetValueInSpreadsheet(worksheet,
                                                      sConfigurationName,
-                                                     nConfigNameColumn + 1,
+                                                     GetSheetColumn(dataTable, nConfigNameColumn),
                                                      ref nRow,
-                                                     nCommentColumn + 1,
+                                                     GetSheetColumn(dataTable, nCommentColumn),
                                                      ref sComment,
                                                      nMaxExcelRows))
                            {
@@ -423,7 +434,7 @@ namespace ToolboxConfiguration
                            {
                               // Hidden properties and list properties that create one
                               // configuration per value are skipped. Every other property is read
-                              // from its ColumnNumber + 1.
+                              // from the sheet column of its ColumnNumber.
                               foreach (RuleDefBase thePD in theFastener.Solver.RulesList)
                               {
                                  if (thePD is RuleDefCustomProperty)
@@ -444,9 +455,9 @@ namespace ToolboxConfiguration
                                     // Values missing from the spreadsheet keep the existing value
                                     if (GetValueInSpreadsheet(worksheet,
                                              sConfigurationName,
-                                             nConfigNameColumn + 1,
+                                             GetSheetColumn(dataTable, nConfigNameColumn),
                                              ref nRow,
-                                             cpProperty.ColumnNumber + 1,
+                                             GetSheetColumn(dataTable, cpProperty.ColumnNumber),
                                              ref sScratch,
                                              nMaxExcelRows))
                                     {
@@ -515,12 +526,51 @@ namespace ToolboxConfiguration
             }
             catch (Exception)
             {
+               if (excel != null)
+               {
+                  QuitExcel(excel);
+               }
                return false;
             }
          }
 
          return bRet;
 
+      }
+
+      /// <summary>
+      /// Returns the 1-based sheet column of a table column, with hidden_ columns skipped.
+      /// </summary>
+      private int GetSheetColumn(DataTable table, int nTableColumn)
+      {
+         int nSheetColumn = nTableColumn + 1;
+         for (int i = 0; i < nTableColumn; i++)
+         {
+            if (table.Columns[i].Caption.StartsWith("hidden_"))
+            {
+               nSheetColumn--;
+            }
+         }
+         return nSheetColumn;
+      }
+
+      /// <summary>
+      /// Quits Excel without saving and releases it.
+      /// </summary>
+      private void QuitExcel(Excel.Application excel)
+      {
+         try
+         {
+            excel.Quit();
+            while (Marshal.ReleaseComObject(excel) != 0)
+            {
+            }
+         }
+         catch (Exception)
+         {
+         }
+         GC.Collect();
+         GC.WaitForPendingFinalizers();
       }
 
       /// <summary>

@@ -35,5 +35,23 @@ namespace ToolboxConfiguration.Tests
                 }
             }
         }
+
+        [Fact]
+        public void ExportWritesColumnsPastTheTwentySixth()
+        {
+            using (TestLibrary lib = new TestLibrary())
+            {
+                ToolboxFile bolt = (ToolboxFile)lib.Open().LoadByPartNumberID("BOLT_PN");
+                Assert.Equal(ErrorEnums.eOk, bolt.Solver.SolveAllConfigs(null, null));
+                System.Data.DataTable table = bolt.Solver.SolveTable;
+                while (table.Columns.Count < 30) table.Columns.Add("Property " + table.Columns.Count);
+                string file = Path.Combine(lib.Folder, "bolt.xls");
+                string error = "";
+                Assert.True(new ExcelImportExport(file, null).Export(bolt, ref error), error);
+
+                using (XLWorkbook book = new XLWorkbook(new MemoryStream(File.ReadAllBytes(file))))
+                    Assert.Equal(table.Columns.Cast<System.Data.DataColumn>().Where(c => !c.Caption.StartsWith("hidden_")).ElementAt(26).Caption, book.Worksheet(1).Cell("AA4").GetString());
+            }
+        }
     }
 }
