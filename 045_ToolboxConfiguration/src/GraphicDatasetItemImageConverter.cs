@@ -1794,7 +1794,7 @@ namespace ToolboxConfiguration
             // returns null instead of building a URI from the bare prefix.
             if (!string.IsNullOrEmpty(uriString))
             {
-                uriString = "pack://application:,,/images/" + uriString;
+                uriString = "pack://application:,,,/images/" + uriString;
                 // A new BitmapImage is built on every call and nothing is cached here. Each
                 // rebinding of the same item loads the image again.
                 return new BitmapImage(new Uri(uriString));

@@ -269,7 +269,7 @@ namespace ToolboxConfiguration
             #endregion
 
             if (!string.IsNullOrEmpty(sIcon))
-                return "pack://application:,,/images/" + sIcon;
+                return "pack://application:,,,/images/" + sIcon;
             else
                 return "";
 
