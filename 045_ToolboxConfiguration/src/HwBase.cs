@@ -234,6 +234,7 @@ namespace ToolboxConfiguration
                                     if (dob.IsSelected)
                                     {
                                         EnableChildren(dob, (bool)value);
+                                        RaiseTriStateChanged(dob);
                                     }
                                 }
                             }
@@ -248,8 +249,21 @@ namespace ToolboxConfiguration
                     {
                         EnableChildren(dob, Enabled);
                     }
-                    OnPropertyChanged("TriStateEnabled");
+                    for (HwBase dob = Parent; dob != null; dob = dob.Parent)
+                    {
+                        dob.OnPropertyChanged("TriStateEnabled");
+                    }
+                    RaiseTriStateChanged(this);
                 }
+            }
+        }
+
+        private void RaiseTriStateChanged(HwBase dob)
+        {
+            dob.OnPropertyChanged("TriStateEnabled");
+            foreach (HwBase child in dob.Children)
+            {
+                RaiseTriStateChanged(child);
             }
         }
 

@@ -58,6 +58,21 @@ namespace ToolboxConfiguration.Tests
         }
 
         [Fact]
+        public void TurningAStandardOffRefreshesTheMixedStateOfItsParent()
+        {
+            using (HoleWizardDatabase browser = new HoleWizardDatabase())
+            {
+                HwStandards standards = Standards(browser);
+                Assert.Equal(true, standards.TriStateEnabled);
+                bool raised = false;
+                standards.PropertyChanged += (s, e) => raised |= e.PropertyName == "TriStateEnabled";
+                standards.Children[0].TriStateEnabled = false;
+                Assert.Null(standards.TriStateEnabled);
+                Assert.True(raised);
+            }
+        }
+
+        [Fact]
         public void CopiedStandardGetsItsOwnTablesAndDeletingItRemovesThem()
         {
             using (HoleWizardDatabase browser = new HoleWizardDatabase())
