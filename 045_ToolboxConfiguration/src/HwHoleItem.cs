@@ -102,7 +102,10 @@ namespace ToolboxConfiguration
                 {
                     foreach (HwDataTable dt in iDataTables)
                     {
-                        dt.Save();
+                        if (!dt.Save())
+                        {
+                            return false;
+                        }
                     }
                 }
                 App.Settings.SetSmartFastenerPartNumberID(iStandardName, iSwconstEnumValue, iSmartFastenerPartNumberID);
