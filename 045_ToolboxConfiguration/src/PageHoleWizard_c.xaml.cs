@@ -171,6 +171,8 @@ namespace ToolboxConfiguration
         {
             // This requires the tree selection to be an HwStandard whose Parent is an HwStandards.
             HwStandard stnd = (Standards_Tree.SelectedItem as HwStandard);
+            if (stnd == null)
+                return;
             HwStandards stnds = stnd.Parent as HwStandards;
             stnds.CopyStandard(stnd, stdName);
         }
