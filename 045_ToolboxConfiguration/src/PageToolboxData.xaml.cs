@@ -248,6 +248,11 @@ namespace ToolboxConfiguration
             if (_regen_table == true)
             {
                 _regen_table = false;// don't want to have a perpetual recalculation loop...
+                if (_regen_rules == true)
+                {
+                    _regen_rules = false;
+                    pTbFile.ResetSolver();
+                }
                 _worker_thread.RunWorkerAsync(pTbFile);
                 return;
             }
@@ -273,7 +278,7 @@ namespace ToolboxConfiguration
             }
             else
             {
-                if (pTbFile != null && pTbFile.Solver.SolveTable != null)
+                if (pTbFile != null && pTbFile.Solver != null && pTbFile.Solver.SolveTable != null)
                 {
                     ConfigGrid.ItemsSource = pTbFile.Solver.SolveTable.DefaultView;
                 }
@@ -1245,7 +1250,7 @@ namespace ToolboxConfiguration
 
                 // Grid needs to be refreshed since the pLengthColumnDataTableName field changed (which
                 // requires regeneration of the view and the components...
-                DataView dataView = pTbFile.Solver.SolveTable.DefaultView;
+                DataView dataView = (pTbFile.Solver != null && pTbFile.Solver.SolveTable != null) ? pTbFile.Solver.SolveTable.DefaultView : null;
                 if (dataView != null)
                 {
                     // kind of an odd way to detect error - just check count of the hidden fields...
@@ -1444,7 +1449,7 @@ namespace ToolboxConfiguration
 
             _regen_rules = bRegenRules;
             // Same handoff as on selection: cancel the running solve and let the completion
-            // handler restart it. The solver is then not reset here even when rules changed.
+            // handler restart it. That handler resets the solver first when rules changed.
             if (_worker_thread.IsBusy == true)
             {
                 _worker_thread.CancelAsync();
@@ -1504,6 +1509,7 @@ namespace ToolboxConfiguration
                 if (childType != null && childType.Name == name)
                 {
                     foundChild = (T)childType;
+                    break;
                 }
                 else
                 {
