@@ -478,7 +478,10 @@ namespace ToolboxConfiguration
             catch (Exception)
             {
             }
-            Marshal.ReleaseComObject(aDim);
+            if (aDim != null)
+            {
+                Marshal.ReleaseComObject(aDim);
+            }
         }
 
         public void SetToolBoxPartSpecArray(ToolboxSolve theSolve)
