@@ -60,6 +60,8 @@ namespace ToolboxConfiguration
         void _worker_thread_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             this.Close();
+            if (e.Error != null)
+                _error_msg = e.Error.Message;
             //If we had an error, show a message box now, when the progress dialog is closed
             if (_error_msg.Length > 0)
                 TbMessageBox.Show(_error_msg);
