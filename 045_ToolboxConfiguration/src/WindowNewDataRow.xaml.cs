@@ -48,8 +48,8 @@ namespace ToolboxConfiguration
 
 
         /// <summary>
-        /// Every field must pass validation first. Setting DialogResult closes a modal dialog, but
-        /// the row is still built after that.
+        /// Every field must pass validation first. Setting DialogResult closes a modal dialog, and
+        /// it is set only after the row has been added.
         /// </summary>
         private void OnOK(object sender, RoutedEventArgs e)
         {
@@ -59,29 +59,34 @@ namespace ToolboxConfiguration
                 TbMessageBox.ShowByKey(ResourceStrings.errBlankFieldValue);
                 return;
             }
-            this.DialogResult = true;
-
             // The owner's change notifications are suspended while the row is built and added.
-            // They are restored only after Rows.Add returns.
+            // They are restored once building and adding have finished.
             if (_data_owner != null) _data_owner.SuspendNotifications();
 
-            DataRow dRow = _data_table.NewRow();
-            using (WaitCursor wc = new WaitCursor())
+            try
             {
-                foreach (NewRowField nrf in _handler.DataFields)
+                DataRow dRow = _data_table.NewRow();
+                using (WaitCursor wc = new WaitCursor())
                 {
-                    dRow[nrf.FieldName] = nrf.FieldValue.Trim();
-                }
-                // The handler skips "enabled", so it is set here and new rows always start
-                // enabled. The table needs this column, and this assignment sits outside the try.
-                dRow["enabled"] = true;
+                    foreach (NewRowField nrf in _handler.DataFields)
+                    {
+                        dRow[nrf.FieldName] = nrf.FieldValue == null ? (object)DBNull.Value : nrf.FieldValue.Trim();
+                    }
+                    // The handler skips "enabled", so it is set here and new rows always start
+                    // enabled. The table needs this column, and this assignment sits outside the try.
+                    dRow["enabled"] = true;
 
-                try
-                {
-                    _data_table.Rows.Add(dRow);
-                    if (_data_owner != null) _data_owner.RestoreNotifications();
+                    try
+                    {
+                        _data_table.Rows.Add(dRow);
+                        this.DialogResult = true;
+                    }
+                    catch (Exception ex) { MessageBox.Show(this, ex.Message); }
                 }
-                catch (Exception) { }
+            }
+            finally
+            {
+                if (_data_owner != null) _data_owner.RestoreNotifications();
             }
         }
 
