@@ -51,6 +51,15 @@ namespace ToolboxConfiguration
         }
         void _worker_thread_CheckIn_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(this,
+                            string.Format(App.GetResourceString(ResourceStrings.errUnableToCheckInFile),
+                            iFile, e.Error.Message),
+                            App.GetResourceString(ResourceStrings.msgBoxTitle),
+                            MessageBoxButton.OK,
+                            MessageBoxImage.Error);
+            }
             this.Close();
         }
         /// <summary>
