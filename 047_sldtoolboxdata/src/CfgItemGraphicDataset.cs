@@ -164,8 +164,8 @@ namespace sldtoolboxdata
                     // Now iterate the data table
                     try
                     {
-                        // If anything below throws, _items keeps the entries added so far and is
-                        // never rebuilt, because it is no longer null.
+                        // If anything below throws, _items is reset to null so that the next read
+                        // builds it again, and the exception is passed on.
                         bool itemFound = false;
                         _items = new List<GraphicDatasetItem>();
 
@@ -222,7 +222,9 @@ namespace sldtoolboxdata
                     }
                     catch (System.Exception)
                     {
-                        // Never mind
+                        // Drop the partial list so it is rebuilt, and let the caller see the error
+                        _items = null;
+                        throw;
                     }
 
                 }
