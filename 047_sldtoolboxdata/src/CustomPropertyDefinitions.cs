@@ -141,7 +141,11 @@ namespace sldtoolboxdata
 
         public IEnumerator GetEnumerator()
         {
-            // Throws when no property was ever added, because the list is created lazily.
+            // The list is created lazily, so an empty enumeration is returned until a property is added.
+            if (iCustomPropertyDefinitions == null)
+            {
+                return new List<CustomPropertyDefinition>().GetEnumerator();
+            }
             return iCustomPropertyDefinitions.GetEnumerator();
         }
 
