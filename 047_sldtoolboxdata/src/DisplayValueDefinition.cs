@@ -12,12 +12,12 @@ namespace sldtoolboxdata
     public class DisplayValueDefinition : IEnumerable
     {
         private bool                    _is_valid;
-        private List<DisplayValueSegment>   _segment_list;
+        private List<DisplayValueSegment>   _segment_list = new List<DisplayValueSegment>();
 
         /// <summary>
         /// Scans one character at a time: '$' marks a conditional that ends on the fourth '$', '['
         /// and ']' wrap a field name, '&lt;' and '&gt;' wrap a rule value, and ',' outside braces
-        /// breaks multi-line text. An empty input leaves the segment list null.
+        /// breaks multi-line text. An empty input leaves the segment list empty.
         /// </summary>
         public DisplayValueDefinition (string sDbInput)
         {
@@ -32,6 +32,11 @@ namespace sldtoolboxdata
                 switch (c)
                 {
                     case '$':
+                        if (nCondLevel == 0 && sbSegment.Length != 0)
+                        {
+                            AddSegment (eType, sbSegment.ToString());
+                            sbSegment.Clear();
+                        }
                         sbSegment.Append (c);
                         if (nCondLevel == 0)
                         {
