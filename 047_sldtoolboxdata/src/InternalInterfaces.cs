@@ -303,7 +303,7 @@ namespace sldtoolboxdata
 		public static bool HasSectionName(string sFileName, string sSectionName)
 		{
 			uint MAX_BUFFER = 32767;
-			IntPtr pReturnedString = System.Runtime.InteropServices.Marshal.AllocCoTaskMem((int)MAX_BUFFER);
+			IntPtr pReturnedString = System.Runtime.InteropServices.Marshal.AllocCoTaskMem((int)MAX_BUFFER * System.Runtime.InteropServices.Marshal.SystemDefaultCharSize);
 			// The names come back as strings each ended by '\0', followed by a final '\0'. A
 			// return of 0 means either no sections or an unreadable file.
 			uint bytesReturned = GetPrivateProfileSectionNames(pReturnedString, MAX_BUFFER, sFileName);
@@ -314,7 +314,7 @@ namespace sldtoolboxdata
 				return false;
 			}
 
-			string local = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(pReturnedString, (int)bytesReturned).ToString();
+			string local = System.Runtime.InteropServices.Marshal.PtrToStringAuto(pReturnedString, (int)bytesReturned).ToString();
 			System.Runtime.InteropServices.Marshal.FreeCoTaskMem(pReturnedString);
 			// The final terminator is removed so that Split does not give a trailing empty entry.
 			local = local.Substring(0, local.Length - 1);
