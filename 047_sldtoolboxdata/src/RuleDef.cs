@@ -302,8 +302,9 @@ namespace sldtoolboxdata
 					while (_datarow_index <= _datarow_count)
 					{
 						displayValue = "";
-						// This throws if the rule has a data table but no value list, because
-						// _display_value_definition is null.
+						// A rule with a data table but no value list has no definition, so its
+						// rows give an empty value.
+						if (_display_value_definition != null)
 						foreach (DisplayValueSegment dvd in _display_value_definition)
 						{
 							fieldValue = dvd.GetItemValue(_solver,RuleId,ref bAtLeastOneTypedField);
@@ -492,9 +493,8 @@ namespace sldtoolboxdata
 					{
 						if (value == _display_values[i].DisplayValue)
 						{
-							// The setter stores the data row index, whereas iSetCurrentValue
-							// stores a list position. After de-duplication these can differ.
-							_datarow_index = _display_values[i].DataRowIndex;
+							// The setter stores a list position, as iSetCurrentValue does.
+							_datarow_index = i;
 							break;
 						}
 					}
@@ -1056,8 +1056,12 @@ namespace sldtoolboxdata
 						}
 
 						// Text comparison is the fallback when either value is not numeric. Later
-						// fields still run and overwrite this result, so the last field decides.
+						// fields only run when the text values are equal.
 						nReturn = x2.CompareTo(y2);
+						if (nReturn != 0)
+						{
+							break;
+						}
 						continue;
                     }
                 }
