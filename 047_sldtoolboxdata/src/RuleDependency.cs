@@ -7,12 +7,11 @@ namespace sldtoolboxdata
 {
     /// <summary>
     /// Parses input of the form "[Field=value][Field=value]" into one dependency per closing
-    /// bracket; text after the last ']' is dropped, and an input with no ']' leaves the list null,
-    /// so GetFilter, IsValid, the properties and enumeration would all throw.
+    /// bracket; text after the last ']' is dropped, and an input with no ']' leaves the list empty.
     /// </summary>
     public class RuleDependencies : IEnumerable
     {
-        private List<RuleDependency>    _rule_dependencies;
+        private List<RuleDependency>    _rule_dependencies = new List<RuleDependency>();
 
         public RuleDependencies (string sInput)
         {
@@ -168,11 +167,12 @@ namespace sldtoolboxdata
         }
 
         /// <summary>
-        /// Throws when the dependency has no segments, since the list is null; HasDependencyType
-        /// guards against that case and this method does not.
+        /// Returns false when the dependency has no segments, as HasDependencyType does.
         /// </summary>
         public bool HasDependency (int nRuleID)
         {
+            if (_segments == null)
+                return false;
             foreach (RuleDependencySegment rds in _segments)
             {
                 if ((rds.Type == RuleDependencyType.RuleFieldValue) || (rds.Type == RuleDependencyType.RuleValue))
@@ -213,6 +213,8 @@ namespace sldtoolboxdata
         public string Evaluate (ToolboxSolver theSolver)
         {
             string sValue = string.Empty;
+            if (_segments == null)
+                return sValue;
             foreach (RuleDependencySegment rds in _segments)
             {
                 switch (rds.Type)
