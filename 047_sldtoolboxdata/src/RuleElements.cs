@@ -29,8 +29,8 @@ namespace sldtoolboxdata
         [DispId(-4)]
         public IEnumerator GetEnumerator()
         {
-            // This throws if nothing was ever added, because the list is only created by Add.
-            return (iRuleElements.GetEnumerator());
+            // The list is only created by Add, so an empty one is enumerated when nothing was added.
+            return ((iRuleElements ?? new List<RuleElement>()).GetEnumerator());
         }
     }
 }
