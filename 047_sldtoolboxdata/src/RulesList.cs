@@ -251,9 +251,8 @@ namespace sldtoolboxdata
 				nFoundLength = double.Parse(rdbLength.CurrentValue, ci.NumberFormat);
 				while (nFoundLength > nLength)
 				{
-					// The loop only ends when the first value is reached or the length matches
-					// within 0.0001, so a previous-value move that fails without changing
-					// CurrentValue would keep this loop running.
+					// The loop ends when the first value is reached, the length matches
+					// within 0.0001, or a previous-value move fails.
 					if (rdbLength.AtFirstValue || Math.Abs(nFoundLength - nLength) < .0001)
 						break;
 
@@ -262,6 +261,8 @@ namespace sldtoolboxdata
 					{
 						nFoundLength = double.Parse(rdbLength.CurrentValue, ci.NumberFormat);
 					}
+					else
+						break;
 				}
 
 
@@ -400,7 +401,7 @@ namespace sldtoolboxdata
 					{
 						nFoundDiameter = double.Parse(rdbDiameterValue.CurrentValue, ci.NumberFormat);
 					}
-					catch (System.InvalidCastException)
+					catch (System.FormatException)
 					{
 						return ErrorEnums.eSizeNotFoundForDiameter;
 					}
@@ -432,7 +433,8 @@ namespace sldtoolboxdata
 					{
 						// For a bolt head which is not counterbored, inside diameter has to be greater than provided
 						// value.
-						if (nLoopCounter == 0 && nFoundDiameter >= nDiameter)
+						if (nLoopCounter == 0 && nFoundDiameter >= nDiameter
+							&& (bBoltGreaterOrEqual || Math.Abs(nFoundDiameter - nDiameter) >= .0001))
 						{
 							return ErrorEnums.eSizeNotFoundForDiameter;
 						}
@@ -699,6 +701,8 @@ namespace sldtoolboxdata
 			foreach (CustomPropertyDefinition cpDef in cprops)
 			{
 				RuleDefCustomProperty rdCustomProperty = new RuleDefCustomProperty(cpDef, nCustomPropertyRuleId++, this);
+				if (_rules_list == null)
+					_rules_list = new List<RuleDefBase>();
 				// Inserting by ID keeps the list ordered by rule ID, which the "after rule ID"
 				// solve loops depend on.
 				_rules_list.Insert(FindRuleListIndex(rdCustomProperty.RuleId), rdCustomProperty);
@@ -717,8 +721,9 @@ namespace sldtoolboxdata
 					// suffix for the rule so that the default value will show what has already
 					// been set.
 					RuleDef rdConfigurationName = FindById(999) as RuleDef;
-					// This assumes rule 999 is already loaded from the config table.
-					rdConfigurationName.DisplayValueDefinitions.AddCustomPropertySuffix(rdCustomProperty.RuleId);
+					// Rule 999 comes from the config table, which may have no rows.
+					if (rdConfigurationName != null)
+						rdConfigurationName.DisplayValueDefinitions.AddCustomPropertySuffix(rdCustomProperty.RuleId);
 				}
 			}
 		}
