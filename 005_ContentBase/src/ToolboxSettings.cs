@@ -510,7 +510,7 @@ namespace ContentBase
                 }
                 OnPropertyChanged("CreateParts");
                 OnPropertyChanged("CreateConfigs");
-                OnPropertyChanged("CreateConfigsOnDrag");
+                OnPropertyChanged("CreatePartsOnCtrlDrag");
                 OnPropertyChanged("UICopyPartFolderEnabled");
             } // set
         } 
@@ -527,7 +527,7 @@ namespace ContentBase
                 }
                 OnPropertyChanged("CreateParts");
                 OnPropertyChanged("CreateConfigs");
-                OnPropertyChanged("CreateConfigsOnDrag");
+                OnPropertyChanged("CreatePartsOnCtrlDrag");
                 OnPropertyChanged("UICopyPartFolderEnabled");
             } // set
         } 
@@ -544,7 +544,7 @@ namespace ContentBase
                 }
                 OnPropertyChanged("CreateParts");
                 OnPropertyChanged("CreateConfigs");
-                OnPropertyChanged("CreateConfigsOnDrag");
+                OnPropertyChanged("CreatePartsOnCtrlDrag");
                 OnPropertyChanged("UICopyPartFolderEnabled");
             } // set
         } 

@@ -660,7 +660,7 @@ namespace ToolboxConfiguration
                 // depends on _create_configs.
                 OnPropertyChanged("CreateParts");
                 OnPropertyChanged("CreateConfigs");
-                OnPropertyChanged("CreateConfigsOnDrag");
+                OnPropertyChanged("CreatePartsOnCtrlDrag");
                 OnPropertyChanged("UICopyPartFolderEnabled");
             }
         }
@@ -682,7 +682,7 @@ namespace ToolboxConfiguration
 
                 OnPropertyChanged("CreateParts");
                 OnPropertyChanged("CreateConfigs");
-                OnPropertyChanged("CreateConfigsOnDrag");
+                OnPropertyChanged("CreatePartsOnCtrlDrag");
 
                 OnPropertyChanged("UICopyPartFolderEnabled");
                 
@@ -706,7 +706,7 @@ namespace ToolboxConfiguration
 
                 OnPropertyChanged("CreateParts");
                 OnPropertyChanged("CreateConfigs");
-                OnPropertyChanged("CreateConfigsOnDrag");
+                OnPropertyChanged("CreatePartsOnCtrlDrag");
 
                 OnPropertyChanged("UICopyPartFolderEnabled");
             }

@@ -220,7 +220,7 @@ namespace sldtoolboxdata
                 // effect.
                 OnPropertyChanged("CreateParts");
                 OnPropertyChanged("CreateConfigs");
-                OnPropertyChanged("CreateConfigsOnDrag");
+                OnPropertyChanged("CreatePartsOnCtrlDrag");
                 OnPropertyChanged("UICopyPartFolderEnabled");
             }
         }
@@ -243,7 +243,7 @@ namespace sldtoolboxdata
                 }
                 OnPropertyChanged("CreateParts");
                 OnPropertyChanged("CreateConfigs");
-                OnPropertyChanged("CreateConfigsOnDrag");
+                OnPropertyChanged("CreatePartsOnCtrlDrag");
                 OnPropertyChanged("UICopyPartFolderEnabled");
             }
         }
@@ -266,7 +266,7 @@ namespace sldtoolboxdata
                 }
                 OnPropertyChanged("CreateParts");
                 OnPropertyChanged("CreateConfigs");
-                OnPropertyChanged("CreateConfigsOnDrag");
+                OnPropertyChanged("CreatePartsOnCtrlDrag");
                 OnPropertyChanged("UICopyPartFolderEnabled");
             }
         }
@@ -282,7 +282,7 @@ namespace sldtoolboxdata
             set
             {
                 _copy_part_folder = value;
-                OnPropertyChanged("copyPartFolder");
+                OnPropertyChanged("CopyPartFolder");
             }
         }
         /// <summary>
