@@ -60,7 +60,7 @@ namespace sldtoolboxdata
             if (iDirectories != null)
                 return iDirectories.GetEnumerator();
             else
-                return null;
+                return Enumerable.Empty<ToolboxDirectory>().GetEnumerator();
         }
         #endregion
 
@@ -69,7 +69,7 @@ namespace sldtoolboxdata
         {
             get
             {
-                return iDirectories.Count;
+                return iDirectories == null ? 0 : iDirectories.Count;
             }
         }
 
