@@ -945,15 +945,16 @@ namespace sldtoolboxdata
                     {
                         // Under the vault the folder is renamed there, and files below it are then
                         // reset to their new paths and checked in.
-                        ToolboxLibrary.PDMUtils.RenameFolder(pDir.FullPath + this.iFolder, this.iNewFolder);
+                        ToolboxLibrary.PDMUtils.RenameFolder(Path.Combine(pDir.FullPath, this.iFolder), this.iNewFolder);
+                        this.iFolder = this.iNewFolder;
                         this.iCheckInChildren(this);
                     }
                     else
                     {
-                        // This uses the parent's FullPath, which always ends with a backslash, so
-                        // plain concatenation gives a valid path. It also relies on iFolder still
-                        // holding the old name at this point.
-                        System.IO.Directory.Move(pDir.FullPath + this.iFolder, pDir.FullPath + this.iNewFolder);
+                        // This combines the parent's FullPath with the folder names, so a parent
+                        // path without a trailing backslash still gives a valid path. It also relies
+                        // on iFolder still holding the old name at this point.
+                        System.IO.Directory.Move(Path.Combine(pDir.FullPath, this.iFolder), Path.Combine(pDir.FullPath, this.iNewFolder));
                     }
                     this.iFolder = this.iNewFolder;
 
@@ -986,7 +987,7 @@ namespace sldtoolboxdata
                     else
                     {
                         DirectoryInfo dirInfo = new DirectoryInfo(this.OrigFullPath);
-                        dirInfo.MoveTo(pDir.FullPath + this.iNewFolder);
+                        dirInfo.MoveTo(Path.Combine(pDir.FullPath, this.iNewFolder));
                     }
 
                     OrigFullPath = string.Empty;
@@ -1015,13 +1016,22 @@ namespace sldtoolboxdata
             if (this is RootToolboxDirectory)
             {
                 RootToolboxDirectory rtd = this as RootToolboxDirectory;
-                // For the root, the result of processing deletions replaces any earlier child save
-                // error, so the returned code reflects only that step.
-                eErr = rtd.ProcessDeletedItems(workerThread);
+                // For the root, an earlier child save error is kept; otherwise the result of
+                // processing deletions is returned.
+                ErrorEnums eDelErr = rtd.ProcessDeletedItems(workerThread);
+                if (eErr == ErrorEnums.eOk)
+                {
+                    eErr = eDelErr;
+                }
             }
-            // Dirty is cleared even when a child failed to save, so those changes are not retried
-            // by a later Save on this folder.
+            // When a child failed to save, this folder stays marked as having dirty children so a
+            // later Save retries them. The flags are cleared first, because setting a flag adds to
+            // the old ones and a finished add, rename or move must not run again.
             this.Dirty = ToolboxDirtyFlags.None;
+            if (eErr != ErrorEnums.eOk)
+            {
+                this.Dirty = ToolboxDirtyFlags.ChildDirty;
+            }
             return eErr;
         }
 

@@ -1556,9 +1556,9 @@ namespace sldtoolboxdata
                     try
                     {
                         ToolboxDirectory parent = Parent as ToolboxDirectory;
-                        // The parent path is concatenated with no separator, so FullPath must
-                        // already end in a backslash.
-                        string sDestFilename = parent.FullPath + iNewFilename;
+                        // The parent path is combined with the name, so a root path without a
+                        // trailing backslash still gives a valid path.
+                        string sDestFilename = Path.Combine(parent.FullPath, iNewFilename);
                         if (ToolboxLibrary.PDMUtils != null
                             && ToolboxLibrary.PDMUtils.IsValid())
                         {
@@ -1589,7 +1589,7 @@ namespace sldtoolboxdata
                     try
                     {
                         ToolboxDirectory parent = Parent as ToolboxDirectory;
-                        string sDestFilename = parent.FullPath + iNewFilename;
+                        string sDestFilename = Path.Combine(parent.FullPath, iNewFilename);
                         // The path comparison ignores case. A name that differs only in case
                         // counts as unchanged and is not renamed.
                         if (string.Compare(sDestFilename, this.Filename, true) != 0) //different
