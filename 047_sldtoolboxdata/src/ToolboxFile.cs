@@ -43,10 +43,8 @@ namespace sldtoolboxdata
                     return eRetVal;
                 }
             }
-            // This overload always reports eOk once the vault step succeeds, even when the local
-            // load fails.
-            Load(sPartFilename);
-            return ErrorEnums.eOk;
+            // Once the vault step succeeds, this overload reports the result of the local load.
+            return Load(sPartFilename);
         }
         public ErrorEnums Load(string sPartFilename, bool bInitializeSolver)
         {
@@ -1390,12 +1388,16 @@ namespace sldtoolboxdata
             newRow["value"] = (999).ToString() ;
             dtPropertyTable.Rows.Add(newRow);
 
-            Random rng = new Random();
+            byte[] abRandom = new byte[4];
+            using (RNGCryptoServiceProvider rngCsp = new RNGCryptoServiceProvider())
+            {
+                rngCsp.GetBytes(abRandom);
+            }
             newRow = dtPropertyTable.NewRow();
             newRow["name"] = ToolboxProperties.TBOX_PartNumberID.ToString();
             // The part number ID is a random non-negative int with "_PN" appended. Uniqueness is
             // not checked.
-            newRow["value"] = rng.Next().ToString() + "_PN";
+            newRow["value"] = (BitConverter.ToInt32(abRandom, 0) & int.MaxValue).ToString() + "_PN";
             dtPropertyTable.Rows.Add(newRow);
 
             tbFile.DataSet.Tables.Add(dtPropertyTable);
@@ -1653,7 +1655,8 @@ namespace sldtoolboxdata
                         using (ToolboxStorage tsStorage = new ToolboxStorage(this.Filename))
                         {
                             // Properties go into the dataset before it is written. A property
-                            // failure can be overwritten by a successful write result below.
+                            // failure is kept even when a later write succeeds.
+                            eRetVal = ErrorEnums.eOk;
                             if (!iSaveProperties())
                             {
                                 eRetVal = ErrorEnums.eFailedToSaveProperties;
@@ -1668,14 +1671,21 @@ namespace sldtoolboxdata
                                 || (Dirty & ToolboxDirtyFlags.ApplySpecialLength) == ToolboxDirtyFlags.ApplySpecialLength
                                 )
                             {
-                                eRetVal = tsStorage.WriteDataset(ref iDataSet);
+                                ErrorEnums eWriteRetVal = tsStorage.WriteDataset(ref iDataSet);
+                                if (eRetVal == ErrorEnums.eOk)
+                                {
+                                    eRetVal = eWriteRetVal;
+                                }
                             }
 
-                            // Each write replaces eRetVal, so only the last step's result
-                            // survives.
+                            // A write result is kept only when no earlier step has failed.
                             if ((Dirty & ToolboxDirtyFlags.CustomProperties) == ToolboxDirtyFlags.CustomProperties)
                             {
-                                eRetVal = tsStorage.WriteCustomProperties(ref iCustomProperties);
+                                ErrorEnums eCustomRetVal = tsStorage.WriteCustomProperties(ref iCustomProperties);
+                                if (eRetVal == ErrorEnums.eOk)
+                                {
+                                    eRetVal = eCustomRetVal;
+                                }
                             }
 
                             if (eRetVal != ErrorEnums.eOk)
@@ -1688,14 +1698,22 @@ namespace sldtoolboxdata
                         {
                             // The Document Manager writes to the file after the storage object has
                             // been disposed.
-                            eRetVal = iSetIsToolboxFileProperty(true, this.Filename);
+                            ErrorEnums eMarkRetVal = iSetIsToolboxFileProperty(true, this.Filename);
+                            if (eRetVal == ErrorEnums.eOk)
+                            {
+                                eRetVal = eMarkRetVal;
+                            }
                         }
                         if (ToolboxLibrary.PDMUtils != null
                         && ToolboxLibrary.PDMUtils.IsValid())
                         {
                             // With a vault present, the method returns right after check-in, and
-                            // the dirty flags are never cleared.
+                            // the dirty flags are cleared only when the result is eOk.
                             ToolboxLibrary.PDMUtils.CheckInFile(this.Filename, true, 0, false, null, ref eRetVal);
+                            if (eRetVal == ErrorEnums.eOk)
+                            {
+                                Dirty = ToolboxDirtyFlags.None;
+                            }
                             return eRetVal;
                         }
                     }
