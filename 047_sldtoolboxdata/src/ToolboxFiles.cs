@@ -50,7 +50,7 @@ namespace sldtoolboxdata
 		{
 			get 
 			{ 
-				return iToolboxFiles.Count; 
+				return iToolboxFiles == null ? 0 : iToolboxFiles.Count; 
 			}
 		}
         public IToolboxFile GetElement(int nWhichOne)
@@ -72,7 +72,7 @@ namespace sldtoolboxdata
 		{
 			if (iToolboxFiles == null)
 			{
-				return null;
+				return new List<ToolboxFile>().GetEnumerator();
 			}
 			return iToolboxFiles.GetEnumerator();
 		}
