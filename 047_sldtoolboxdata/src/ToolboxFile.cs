@@ -1244,10 +1244,10 @@ namespace sldtoolboxdata
             if (nIndex != -1)
             {
                 // Cuts at the separator found above: the first 'x', else the first 'X', else the
-                // last '-'. The base size is the text before the character just ahead of that
-                // separator. Returns false, and the whole input, when none is found. A null sSize
+                // last '-'. The base size is the text before that separator, less trailing
+                // spaces. Returns false, and the whole input, when none is found. A null sSize
                 // throws here.
-                sBaseSize = sSize.Substring(0, nIndex - 1);
+                sBaseSize = sSize.Substring(0, nIndex).TrimEnd(' ');
                 bStatus = true;
             }
             else

@@ -164,7 +164,7 @@ namespace sldtoolboxdata
 
         /// <summary>
         /// For washers, the text after the size is cut off. The first 'x', then 'X', then the last
-        /// '-' marks the cut, and the character right before it is dropped too, e.g. "M8 x 20"
+        /// '-' marks the cut, and trailing spaces right before it are dropped too, e.g. "M8 x 20"
         /// becomes "M8". Only eSizeNotFound counts as no match; any other result, a failed rule
         /// load included, returns true. This runs a full SolveForSize and replaces the solve list.
         /// </summary>
@@ -185,7 +185,7 @@ namespace sldtoolboxdata
                 }
                 if (nIndex != -1)
                 {
-                    sSize = sIncomingSize.Substring(0, nIndex - 1);
+                    sSize = sIncomingSize.Substring(0, nIndex).TrimEnd(' ');
                 }
             }
             ErrorEnums eret = SolveForSize(sSize);
@@ -452,7 +452,7 @@ namespace sldtoolboxdata
                         }
                     }
                     //--- 1 - Then if we are at the top, we add that table entry....
-                    if (nIndex == nTopIndex)
+                    if (bForward && nIndex == nTopIndex)
                     {
                         // Custom property rule values are refreshed from rule 0 up before the
                         // configuration is taken, so it carries values for the current
