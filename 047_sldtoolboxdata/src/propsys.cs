@@ -218,10 +218,10 @@ namespace sldtoolboxdata
     };
 
     /// <summary>
-    /// Pack = 4 matches the native PROPSPEC layout; IntPtr carries either a numeric id or a string
+    /// Natural alignment matches the native PROPSPEC layout; IntPtr carries either a numeric id or a string
     /// pointer, as ulKind selects.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential, Pack = 4)]
+    [StructLayout(LayoutKind.Sequential)]
     [ComVisible(false)]
     public struct PROPSPEC_S
     {
@@ -278,6 +278,14 @@ namespace sldtoolboxdata
                 PROPSPEC_S[] rgpspec,
         [Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)]
         PROPVARIANT_S[] rgpropvar);
+
+        [PreserveSig]
+        HRESULT WriteMultiple(int cpspec,
+          [In, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)]
+        PROPSPEC_S[] rgpspec,
+        [In, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)]
+        PROPVARIANT_S[] rgpropvar,
+        int propidNameFirst);
 
         [PreserveSig]
         HRESULT DeleteMultiple(int cpspec,
