@@ -1294,6 +1294,7 @@ namespace ralrovik
                     }
                 }
 
+                bool isUserPartDefault = isUserPart;
                 string strsql = string.Empty;
                 if (updateManager.UseSQLiteDB)
                 {
@@ -1462,6 +1463,7 @@ namespace ralrovik
                                                                 }
                                                             }
                                                         }
+                                                        isUserPart = isUserPartDefault;
                                                         if (pFastSpecs.IsUserPart == "True")
                                                         {
                                                             isUserPart = true;

@@ -148,6 +148,30 @@ namespace ralrovik.Tests
         }
 
         [Fact]
+        public void ConvertToVer1602HandlesThePartAfterABadFileOnItsOwn()
+        {
+            _tb.Part("iso/bolts/screw_iso.sldprt", "SHSSCREW_AI_BS_PN");
+            _tb.Sql("create table [version] (CurrentVersion text)",
+                "insert into [version] values ('16.0')",
+                "create table [standards] (Name text, CategoryID text, TypeID text, IsToolbox integer, Protected integer, TableNamePrefix text, DefaultUnits text, SmartFastenerComponentTables text)",
+                "insert into [standards] values ('ISO', 'ISO_Categories', 'ISO_Types', 1, 0, 'ISO_', 'Metric', 'ISO_BOLTS')",
+                "create table [ISO_Categories] (Name text, TypeID text)",
+                "insert into [ISO_Categories] values ('Bolts', 'ISO_BOLTS')",
+                "create table [ISO_Types] (id text, Name text, CategoryID text)",
+                "insert into [ISO_Types] values ('HB', 'Hex Bolts', 'ISO_BOLTS')",
+                "create table [ISO_BOLTS] (id text, filename text, partnumberid text, AltFilename text, title text, StackComponent text, enabled text, PartUnits text, configurationtable text, datatable text, DataTableSortField text)",
+                "insert into [ISO_BOLTS] values ('HB', 'iso\\bolts\\screw_iso.sldprt', 'SHSSCREW_AI_BS_PN', '', 'Screw', 'False', 'True', '', '?_HB_CFG', '?_HB_DATA', 'size')",
+                "insert into [ISO_BOLTS] values ('HB', 'iso\\bolts\\bolt_iso.sldprt', 'HBOLT_ISO_PN', '', 'Bolt', 'False', 'True', '', '?_HB_CFG', '?_HB_DATA', 'size')");
+            ToolboxUpdateManager manager = _tb.Manager();
+            StepTests.Run(manager, new ConvertToVer1602(_tb.Folder, _tb.Database));
+
+            // the bolt (not yet in the library) of the smart fastener table is marked as one,
+            // although the bad file came first
+            ToolboxUpdateFile package = Generated(manager, "1603_Update ISO.tbox");
+            Assert.Contains(package.Updates.OfType<ToolboxUpdateChangeRecordValue>(), u => u.Filename.Contains("bolt_iso"));
+        }
+
+        [Fact]
         public void ConvertToVer1700OfTheManagerReadsTheLibraryOfTheBrowserFolder()
         {
             string bolt = _tb.Part("din/bolts/hex bolt_din.sldprt", "HBOLT_DIN_PN");
