@@ -372,7 +372,7 @@ namespace ralrovik
                 // rule named "Rivets Length", used only if it is a RuleDef.
                 specificationValue = "{<GRID1>";
 
-                RuleDef rd = ts.RulesList.GetLengthParameter();
+                RuleDef rd = ts != null ? ts.RulesList.GetLengthParameter() : null;
                 if (rd != null)
                 {
                     string gridRuleId = rd.RuleId.ToString();
@@ -380,7 +380,7 @@ namespace ralrovik
                 }
                 else
                 {
-                    RuleDefBase rdb = ts.RulesList.FindByName("Rivets Length");
+                    RuleDefBase rdb = ts != null ? ts.RulesList.FindByName("Rivets Length") : null;
                     if (rdb is RuleDef)
                     {
                         string gridRuleId = ((rdb as RuleDef).RuleId).ToString();
