@@ -271,7 +271,7 @@ namespace ralrovik
                 {
                     // For Pins the length rule is used directly. For type 150 the rule may be
                     // missing, and then only "<GRID1>" is kept.
-                    if (tf.ComponentType == ToolboxComponentType.Pin)
+                    if (tf.ComponentType == ToolboxComponentType.Pin && ts.RulesList.GetLengthParameter() != null)
                     {
                         string gridRuleId = ts.RulesList.GetLengthParameter().RuleId.ToString(); ;
                         specificationValue = specificationValue + " X <GRID" + gridRuleId + ">";
@@ -419,7 +419,7 @@ namespace ralrovik
             }
             else if (((int)tf.ComponentType == 160))
             {
-                if (ts != null)
+                if (ts != null && ts.RulesList.GetLengthParameter() != null)
                 {
                     string gridRuleId = ts.RulesList.GetLengthParameter().RuleId.ToString();
                     specificationValue = specificationValue + " X <GRID" + gridRuleId + ">";
@@ -537,7 +537,7 @@ namespace ralrovik
             else if ((tf.ComponentType == ToolboxComponentType.Pin))
             {
                 specificationValue = "{<GRID1>";
-                if (ts != null)
+                if (ts != null && ts.RulesList.GetLengthParameter() != null)
                 {
                     string gridRuleId = ts.RulesList.GetLengthParameter().RuleId.ToString();
                     specificationValue = specificationValue + " X <GRID" + gridRuleId + ">";
@@ -546,7 +546,7 @@ namespace ralrovik
             else if (((int)tf.ComponentType == 160))
             {
                 specificationValue = "{<GRID1>";
-                if (ts != null)
+                if (ts != null && ts.RulesList.GetLengthParameter() != null)
                 {
                     string gridRuleId = ts.RulesList.GetLengthParameter().RuleId.ToString();
                     specificationValue = specificationValue + " X <GRID" + gridRuleId + ">";
@@ -665,7 +665,7 @@ namespace ralrovik
                 // gridRuleId becomes the length rule tag, which the part-number overrides below
                 // reuse as the second field.
                 string gridRuleId = "<GRID";
-                if (ts != null)
+                if (ts != null && ts.RulesList.GetLengthParameter() != null)
                 {
                     string gridRuleIDString = ts.RulesList.GetLengthParameter().RuleId.ToString();
                     specificationValue = specificationValue + " X <GRID" + gridRuleIDString + ">";

@@ -41,7 +41,7 @@ namespace ralrovik
                 // The length grid number comes from the solver's length rule. For example, RuleId
                 // 10 gives "<GRID10>", so the template reads "{<GRID1> X <GRID10>}".
                 string dimensionString = "<GRID";
-                if (tSolver != null)
+                if (tSolver != null && tSolver.RulesList.GetLengthParameter() != null)
                 {
                     string val = tSolver.RulesList.GetLengthParameter().RuleId.ToString();
                     dimensionString = dimensionString + val + ">";
@@ -226,7 +226,7 @@ namespace ralrovik
                 // assignment that follows resets the template to "{<GRID1>" before any part-number
                 // test runs.
                 string dimensionString2 = "<GRID";
-                if (tSolver != null)
+                if (tSolver != null && tSolver.RulesList.GetLengthParameter() != null)
                 {
                     string val = tSolver.RulesList.GetLengthParameter().RuleId.ToString();
                     specification = specification + " X <GRID" + val + ">";
@@ -403,7 +403,7 @@ namespace ralrovik
             {
                 string dimensionString = "<GRID";
                 ToolboxSolver tSolver = tf.Solver;
-                if (tSolver != null)
+                if (tSolver != null && tSolver.RulesList.GetLengthParameter() != null)
                 {
                     string val = tSolver.RulesList.GetLengthParameter().RuleId.ToString();
                     dimensionString = dimensionString + val + ">";
@@ -500,7 +500,7 @@ namespace ralrovik
             // Refills specificationFieldValueList for this part. This must run before entry 12 is
             // set below, so that the template lands in the freshly built list.
             addSpecificationNameFieldValueList(tf);
-            string specificationString = "{<GRID1>";
+            string specificationString = "{<GRID1>}";
             string standard = tf.StandardName;
             // The standard checks run in a fixed order and the first match wins. Each check
             // compares case-insensitively. A match can come from the standard name, a USER part
