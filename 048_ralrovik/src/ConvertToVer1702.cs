@@ -320,14 +320,24 @@ namespace ralrovik
                         if (isDesignatedStandard(tf))
                         {
 
-                            //Add tag to Hex Head Bolt and Screw parts
+                            //Add tag to Hex Head Bolt and Screw parts, and to the listed nut parts
                             if (tf.ComponentType == ToolboxComponentType.HexHeadBolt ||
                                                   tf.PartNumberID.Contains("HBOLT8765_ISO_BS_PN") ||
                                                   tf.PartNumberID.Contains("HBOLT8676_ISO_BS_PN") ||
                                                   tf.PartNumberID.Contains("EYEBOLT580_DIN_BS_PN") ||
                                                   tf.PartNumberID.Contains("GB_BLOTS_HEXAGON_TYPE_01") ||
                                                   tf.PartNumberID.Contains("GB_BLOTS_HEXAGON_TYPE_02") ||
-                                                  tf.PartNumberID.Contains("GB_Fastener_Bolts_TYPE_13"))
+                                                  tf.PartNumberID.Contains("GB_Fastener_Bolts_TYPE_13") ||
+                                                  tf.PartNumberID.Contains("LENUT582_DIN_NUTS_PN") ||
+                                                  tf.PartNumberID.Contains("DCNUT1587_FINE_DIN_NUTS_PN") ||
+                                                  tf.PartNumberID.Contains("PTNUT12125_ISO_NUTS_PN") ||
+                                                  tf.PartNumberID.Contains("PTNUT12126_ISO_NUTS_PN") ||
+                                                  tf.PartNumberID.Contains("HNUTFINE6923_DIN_NUTS_PN") ||
+                                                  tf.PartNumberID.Contains("HNUT8675_ISO_NUTS_PN") ||
+                                                  tf.PartNumberID.Contains("HNUT8673_ISO_NUTS_PN") ||
+                                                  tf.PartNumberID.Contains("HNUT8674_ISO_NUTS_PN") ||
+                                                  tf.PartNumberID.Contains("PTNUT10512_ISO_NUTS_PN") ||
+                                                  tf.PartNumberID.Contains("PTNUT10513_ISO_NUTS_PN"))
                             {
 
 
