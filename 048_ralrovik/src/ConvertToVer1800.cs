@@ -150,6 +150,7 @@ namespace ralrovik
 									headHt = "4.96";
 									string where = "size='" + sizeValue + "'";
 									ToolboxUpdateChangeRecordValue tuDrillSizeMainData = new ToolboxUpdateChangeRecordValue(tf.Filename, "MainData",where,"HEAD_HT",headHt, true);
+									tuf1801.AddUpdate(tuDrillSizeMainData);
 								}
 							}
 						}
@@ -878,7 +879,7 @@ namespace ralrovik
 								    tf.PartNumberID.Contains("C1WDOG_AI_BS_PN") || tf.PartNumberID.Contains("C1WFLAT_AI_BS_PN") || 
 								    tf.PartNumberID.Contains("C1WOVAL_AI_BS_PN") || tf.PartNumberID.Contains("C2WCONE_AI_BS_PN") || 
 								    tf.PartNumberID.Contains("C2WCUP_AI_BS_PN") || tf.PartNumberID.Contains("C2WDOG_AI_BS_PN") || 
-								    tf.PartNumberID.Contains("C2WFLAT_AI_BS_PN"))
+								    tf.PartNumberID.Contains("C2WFLAT_AI_BS_PN") || tf.PartNumberID.Contains("C2WOVAL_AI_BS_PN"))
 								{
 									// handle exception, not provided in grid value, Type, THREAD PITCHES, DRIVE SIZES, HEAT TREATMENT
 									string oldGridValue = g1.ItemValue("1");
@@ -901,7 +902,7 @@ namespace ralrovik
 									}
 									else if (sNewValue.StartsWith("#12-24"))
 									{
-										newGridValue = "32";
+										newGridValue = "24";
 									}
 									else if (sNewValue.StartsWith("1/4-20"))
 									{
@@ -947,7 +948,7 @@ namespace ralrovik
 									}
 									else if (sNewValue.StartsWith("#12-24"))
 									{
-										newGridValue = "32";
+										newGridValue = "24";
 									}
 									else if (sNewValue.StartsWith("1/4-20"))
 									{
