@@ -383,11 +383,10 @@ namespace ralrovik {
                                         int iLen = sNewCfg.Length;
                                         string subs = cfg_name.Substring(iLen);
 
-                                        // The whole stored name is passed in, suffix included, and
-                                        // subs is appended again afterwards. The result therefore
-                                        // ends with the suffix twice unless the replacement
-                                        // removed it.
-                                        string configName = createNewConfigString(tf, cfg_name, sNewConfigData, g, cfg_name);
+                                        // Only the generated part, without the suffix, is passed
+                                        // in, and subs is appended afterwards, so the result ends
+                                        // with the suffix once.
+                                        string configName = createNewConfigString(tf, cfg_name, sNewConfigData, g, sNewCfg);
                                         configName += subs;
                                         g.SetItemValue("999", configName);
 
@@ -647,7 +646,7 @@ namespace ralrovik {
                 // replaced here.
                 configString = oldConfigStr.Replace("BS 4235-1", "BS 4235-2 - Flat Bottom");
             } else if (tf.PartNumberID.Contains("4235p2_BSI_KEYS_WFULL")) {
-                configString = oldConfigStr.Replace("BS 4235-1", "BS 4235-2 - Full Bottom");
+                configString = oldConfigStr.Replace("BS 4235-1", "BS 4235-2 - Full Radius");
             } else if (tf.PartNumberID.Contains("HNUT28673_BSI_NUTS_PN")) {
                 // For nuts, the descriptive prefix is dropped together with the designation. For
                 // example, "Hexagon Nut ISO - 8673 - M8 x 1 - 8" becomes "BS EN 28673 - M8 x 1 -
@@ -694,7 +693,7 @@ namespace ralrovik {
                 }
             } else if (tf.PartNumberID.Contains("PARALLEL28734_ISO_PINS_PN")) {
                 configString = oldConfigStr.Replace("Parallel Pin ISO 8734", "BS EN ISO 8734");
-            } else if (tf.PartNumberID.Contains("PARALLEL28338_ISO_PINS_PN")) {
+            } else if (tf.PartNumberID.Contains("PARALLEL22338_ISO_PINS_PN")) {
                 configString = oldConfigStr.Replace("Parallel Pin ISO 2338", "BS EN ISO 2338");
             } else if (tf.PartNumberID.Contains("SPRING213337_ISO_PINS_PN")) {
                 configString = oldConfigStr.Replace("Spring Pin ISO 13337", "BS EN 13337");
