@@ -24,6 +24,8 @@ namespace sldtoolboxdata
         STGM_READ = 0x0,
         STGM_READWRITE = 0x2,
         STGM_SHARE_EXCLUSIVE = 0x10,
+        STGM_SHARE_DENY_NONE = 0x40,
+        STGM_TRANSACTED = 0x10000,
         STGM_PRIORITY = 0x40000,
     }
 

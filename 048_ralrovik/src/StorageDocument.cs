@@ -66,13 +66,13 @@ namespace ralrovik
 
                 // Open the storage file
                 HRESULT hr = Ole32.StgOpenStorage(iFilename, null,
-                                      STGM.STGM_READWRITE | STGM.STGM_SHARE_EXCLUSIVE,
+                                      bOpenReadonly ? (STGM.STGM_TRANSACTED | STGM.STGM_READ | STGM.STGM_SHARE_DENY_NONE) : (STGM.STGM_READWRITE | STGM.STGM_SHARE_EXCLUSIVE),
                                       null,
                                       0,
                                       out iStgRoot);
 
-                // The storage is always opened read-write and share-exclusive, whatever
-                // bOpenReadonly says, so other writers to the file are blocked until Dispose.
+                // Unless bOpenReadonly is set, the storage is opened read-write and share-exclusive,
+                // so other writers to the file are blocked until Dispose.
                 if (HRESULT_UTILITY.FAILED(hr))
                 {
                     sErrorMessage = "Failed to open [" + iFilename + "], error" + hr;
@@ -84,10 +84,10 @@ namespace ralrovik
 
                 // Open the summary information stream property set
                 Guid IDualFMTID = new Guid("D5CDD505-2E9C-101B-9397-08002B2CF9AE");
-                // Opens the property set whose format ID is given above, with the same exclusive
-                // read-write mode.
+                // Opens the property set whose format ID is given above, exclusively, read-only
+                // or read-write as requested.
                 hr = iPropSetStorage.Open(ref IDualFMTID,
-                                          STGM.STGM_READWRITE | STGM.STGM_SHARE_EXCLUSIVE,
+                                          (bOpenReadonly ? STGM.STGM_READ : STGM.STGM_READWRITE) | STGM.STGM_SHARE_EXCLUSIVE,
                                           out iPropStorage);
                 if (HRESULT_UTILITY.FAILED(hr))
                 {
@@ -156,8 +156,14 @@ namespace ralrovik
                         return false;
                     }
 
-                    temp = ObjectFromPROPVARIANT_S(ref rgPropvarResult[0]);
-                    iPropertyDictionary.Add(sTemp, temp);
+                    try
+                    {
+                        temp = ObjectFromPROPVARIANT_S(ref rgPropvarResult[0]);
+                        iPropertyDictionary.Add(sTemp, temp);
+                    }
+                    catch (ArgumentException)
+                    {
+                    }
                 }
 
                 hr = pEnumPropStg.Next(1, rgProp, out c);
@@ -187,7 +193,7 @@ namespace ralrovik
                 // part representing the number of days since 1899/12/31. the fractal part is the time of day as a fraction
                 // of 1 day.
                 case VARTYPE.VT_DATE:
-                    return DateTime.FromOADate(BitConverter.Int64BitsToDouble((int)propvar.data1 | (int)propvar.data2));
+                    return DateTime.FromOADate(BitConverter.Int64BitsToDouble((long)(uint)(int)propvar.data1 | ((long)(int)propvar.data2 << 32)));
 
                 // BSTRs are wrapped in an unmanaged CLR structure
                 case VARTYPE.VT_BSTR:
@@ -202,9 +208,8 @@ namespace ralrovik
                     return Marshal.PtrToStringAnsi(propvar.data1);
 
                 case VARTYPE.VT_LPWSTR:
-                    // The wide-string pointer is read from data2, while the ANSI case above reads
-                    // data1.
-                    return Marshal.PtrToStringUni(propvar.data2);
+                    // The wide-string pointer is read from data1, like the ANSI case above.
+                    return Marshal.PtrToStringUni(propvar.data1);
 
                 default:
                     throw new ArgumentException();
