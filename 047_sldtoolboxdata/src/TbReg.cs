@@ -45,9 +45,9 @@ namespace sldtoolboxdata
                 if (File.Exists(sIniFile))
                 {
                     StringBuilder v1 = new StringBuilder(255);
-                    // A missing section or key returns "NONE", which has four characters and so
-                    // passes the length check below, becoming the root name.
-                    GetPrivateProfileString("OEMNAME", "OEMREGISTRYNAME", "NONE", v1, 255, sIniFile);
+                    // A missing section or key returns an empty string, which fails the length
+                    // check below, so the default root stays.
+                    GetPrivateProfileString("OEMNAME", "OEMREGISTRYNAME", "", v1, 255, sIniFile);
                     string oemName = v1.ToString();
                     // Names of three characters or fewer are ignored and the default root
                     // "solidworks" stays.
