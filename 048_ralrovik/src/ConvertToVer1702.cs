@@ -102,14 +102,15 @@ namespace ralrovik
                 {
                     // All three tables must be built before the walk, because getRecordValue reads
                     // specifedToolBoxValues (through isDesignatedStandard) and
-                    // ParmeterInNeedsUpdation for every file. An exception here is caught and
-                    // ignored, and the walk still runs.
+                    // ParmeterInNeedsUpdation for every file. An exception here is logged and
+                    // ends the update before the walk.
                     initializepartDesigStandardData();
                     initializepartStandardData();
                     initializepartPitchData();
                 } catch (Exception e)
                 {
-                    string ss = "Exception caught: " + e.Message;
+                    LogError("Exception caught: " + e.Message);
+                    return false;
                 }
 
 

@@ -106,7 +106,8 @@ namespace ralrovik
             }
             catch (Exception ex)
             {
-                string.Concat("Exception caught: ", ex.Message);
+                LogError("Exception caught: " + ex.Message);
+                return false;
             }
 
             iProcessToolboxFiles(tbLib.ToolboxDirectory, tuf1701, updateManager);
