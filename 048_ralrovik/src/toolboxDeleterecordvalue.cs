@@ -40,9 +40,9 @@ namespace ralrovik
                     return true;
                 }
 
-                // Fails only when the dataset exists but is flagged as absent. A null ItemDataSet
-                // falls through to the table lookup below.
-                if ((!tfile.HasDataset) && (tfile.ItemDataSet != null))
+                // Fails when the dataset is flagged as absent or when ItemDataSet is null,
+                // so the table lookup below always has a dataset.
+                if ((!tfile.HasDataset) || (tfile.ItemDataSet == null))
                 {
                     if (iErrorIfNotFound)
                     {
