@@ -26,6 +26,7 @@ namespace ralrovik
             iTableName = sTableName;
             iFilter = sFilter;
             iFieldValues = fieldValues;
+            iToolBox1900UpdateList = new List<updateList1900> { new updateList1900(sTableName, sFilter, fieldValues) };
             iErrorIfNotFound = bErrorIfNotFound;
             designatedStandard = false; // Initialize to false
         }
@@ -155,7 +156,7 @@ namespace ralrovik
                             if (sTableName.Equals("partnumbers"))
                             {
                                 // A row is added to the partnumbers table only if the sFilter names a configuration not yet listed in addedVariantTable.
-                                if ((addedVariantTable.Count > 0) && (!addedVariantTable.ContainsKey(sFilter)))
+                                if (!addedVariantTable.ContainsKey(sFilter))
                                 {
                                     bRowExists = false;
                                 }
