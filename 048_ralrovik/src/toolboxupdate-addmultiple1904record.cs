@@ -26,6 +26,7 @@ namespace ralrovik
             iTableName = sTableName;
             iFilter = sFilter;
             iFieldValues = fieldValues;
+            iToolBox1904UpdateList = new List<updateList1904> { new updateList1904(sTableName, sFilter, fieldValues) };
             iErrorIfNotFound = bErrorIfNotFound;
             designatedStandard = false; // Initialize to false
         }
