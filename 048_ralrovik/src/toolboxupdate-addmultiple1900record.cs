@@ -197,7 +197,7 @@ namespace ralrovik
                                 }
 
                                 // In "config", if no row has Grid_Item_Number 999 the new row is
-                                // never added at all.
+                                // added at the end.
                                 if (sTableName.Equals("config"))
                                 {
                                     var stmp = "Grid_Item_Number = 999";
@@ -237,6 +237,10 @@ namespace ralrovik
                                         {
                                             dataTable.Rows.Add(dataRowNew);
                                         }
+                                    }
+                                    else
+                                    {
+                                        dataTable.Rows.Add(dataRowNew);
                                     }
                                 }
                                 else

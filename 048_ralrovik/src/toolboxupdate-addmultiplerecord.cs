@@ -181,7 +181,7 @@ namespace ralrovik
                                     int insertCount = 0;
 
                                     // In "config", if no row has Grid_Item_Number 999 the new row
-                                    // is never added at all.
+                                    // is added at the end.
                                     if (targetRow.Length > 0)
                                     {
                                         // Finds the index of the 999 row so that inserting at that
@@ -213,6 +213,10 @@ namespace ralrovik
                                         {
                                             dataTable.Rows.Add(dataRowNew);
                                         }
+                                    }
+                                    else
+                                    {
+                                        dataTable.Rows.Add(dataRowNew);
                                     }
                                 }
                                 else

@@ -244,6 +244,10 @@ namespace ralrovik
                                     dt.Rows.Add(dr);
                                 }
                             }
+                            else
+                            {
+                                dt.Rows.Add(dr);
+                            }
 
                             // Once the row is placed, row 210 takes row 910's ValueList with
                             // "<grid900>" replaced by a space.
@@ -258,7 +262,7 @@ namespace ralrovik
                             }
                             string filter3 = "Grid_Item_Number = 210";
                             DataRow[] drs3 = dt.Select(filter3);
-                            if (drs3.Length != 0)
+                            if (drs3.Length != 0 && str != null)
                             {
 
                                 drs3[0]["ValueList"] = str;
