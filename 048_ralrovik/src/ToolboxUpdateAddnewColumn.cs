@@ -50,7 +50,7 @@ namespace ralrovik
                     }
                 }
 
-                if (!tf.HasDataset && tf.ItemDataSet != null)
+                if (!tf.HasDataset || tf.ItemDataSet == null)
                 {
                     if (iErrorIfNotFound)
                     {

@@ -47,7 +47,7 @@ namespace ralrovik
                     else
                         return true;
                 }
-                if (!file.HasDataset && file.ItemDataSet != null)
+                if (!file.HasDataset || file.ItemDataSet == null)
                 {
                     if (iErrorIfNotFound)
                     {
@@ -124,7 +124,7 @@ namespace ralrovik
                     // Both values are converted to the column type and compared as text, ignoring
                     // case. In a double column "1.50" and "1.5" both become 1.5, so no update is
                     // made.
-                    object valorg = Convert.ChangeType(dr[this.iFieldToUpdate], t);
+                    object valorg = dr.IsNull(this.iFieldToUpdate) ? String.Empty : Convert.ChangeType(dr[this.iFieldToUpdate], t);
                     object valnew = Convert.ChangeType(this.iNewValueString, t);
                     if (String.Compare(valorg.ToString(), valnew.ToString(), true) != 0)
                     {

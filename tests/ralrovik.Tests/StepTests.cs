@@ -131,6 +131,17 @@ namespace ralrovik.Tests
         }
 
         [Fact]
+        public void ChangeRecordValueFillsAnEmptyNumberField()
+        {
+            string part = _tb.Part("iso/nuts/hex nut.sldprt", "HNUT_PN", ds => ds.Tables["MainData"].Columns.Add("diameter", typeof(double)));
+            ToolboxUpdateChangeRecordValue change = new ToolboxUpdateChangeRecordValue(part, "MainData", "size='M6'", "diameter", "6", true);
+            Run(_tb.Manager(), change);
+
+            Assert.True(change.UpdateState == UpdateState.eCompleted, change.Status);
+            Assert.Equal(6.0, TestToolbox.Read(part).Tables["MainData"].Select("size='M6'")[0]["diameter"]);
+        }
+
+        [Fact]
         public void ReplaceDatasetAndAssignCustomProperties()
         {
             string part = _tb.Part("iso/nuts/hex nut.sldprt", "HNUT_PN");
