@@ -62,9 +62,8 @@ namespace swfeedback
                                                     true);
             result = Environment.GetFolderPath(folderBase) + "\\";
             // Collapses a doubled separator where GetFolderPath already ends in a backslash or
-            // returns an empty string. Note that it also folds a UNC "\\server" prefix down to one
-            // backslash.
-            result = result.Replace("\\\\", "\\");
+            // returns an empty string. A leading UNC "\\server" prefix is kept as two backslashes.
+            result = (result.StartsWith("\\\\") ? "\\" : "") + result.Replace("\\\\", "\\");
             return result;
         }
 
@@ -75,7 +74,7 @@ namespace swfeedback
             // SubPath gives the base folder plus "\", which the Replace folds back to one
             // separator.
             result = GetBasePath() + strSubPath + "\\";
-            result = result.Replace("\\\\", "\\");
+            result = (result.StartsWith("\\\\") ? "\\" : "") + result.Replace("\\\\", "\\");
             return result;
         }
         public string BasePath{
@@ -110,7 +109,7 @@ namespace swfeedback
             // GetPath already ends in a separator, so this adds a second one; the Replace removes
             // the doubled "\\".
             result = GetPath() + "\\" + strFileName;
-            result = result.Replace("\\\\", "\\");
+            result = (result.StartsWith("\\\\") ? "\\" : "") + result.Replace("\\\\", "\\");
             return result;
         }
 
@@ -222,7 +221,7 @@ namespace swfeedback
             // For example, GetPath "C:\Data\Logs\" plus folder "Sw" gives "C:\Data\Logs\\Sw",
             // which the Replace turns into "C:\Data\Logs\Sw".
             result = GetPath() + "\\" + strFolderName;
-            result = result.Replace("\\\\", "\\");
+            result = (result.StartsWith("\\\\") ? "\\" : "") + result.Replace("\\\\", "\\");
             return result;
         }
         public string FolderName
