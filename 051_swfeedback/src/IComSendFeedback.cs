@@ -459,8 +459,7 @@ namespace swfeedback
         {
             #region set up upload
             strException = "";
-            // Throws when any registry subkey or the value is missing; the caller sees this as -1,
-            // or as nothing in async mode.
+            // A missing registry subkey or value gives no serial number.
             string strSerialNumber = (string)objCurrentUploadSpec.SerialNumber.GetValueFromRegistry();
             string strUploadFolder = objCurrentUploadSpec.OutputFolder.GetPath();
             // For a synchronous call strGuid is empty, so these become plain "upload.xml" and

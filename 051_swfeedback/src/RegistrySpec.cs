@@ -21,13 +21,15 @@ namespace swfeedback
         /// </summary>
         public object GetValueFromRegistry()
         {
-            // Subkeys are opened read-only one level at a time. A missing level returns null and
-            // the next call throws NullReferenceException.
+            // Subkeys are opened read-only one level at a time. A missing level yields a null
+            // value, the same as a missing registry value.
             RegistryKey rk = GetBaseKey();
             RegistryKey rkWorking = rk;
             foreach (string strSubKey in lstSubKeys)
             {
                 rkWorking = rkWorking.OpenSubKey(strSubKey);
+                if (rkWorking == null)
+                    return null;
             }
             // The value comes back as object; DoSend casts it to string, so a non-string registry
             // value throws there.

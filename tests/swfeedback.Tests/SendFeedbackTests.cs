@@ -92,7 +92,7 @@ public class SendFeedbackTests : IDisposable
         Assert.Equal(-2, sender.Send(Product, "20", "", "ann", m_server.Server, false, false, 0));
 
         Registry.CurrentUser.DeleteSubKeyTree(@"Software\" + Product);
-        Assert.Equal(-1, sender.Send(Product, "20", "", "ann", m_server.Server, false, false, 0));
+        Assert.Equal(-2, sender.Send(Product, "20", "", "ann", m_server.Server, false, false, 0));
         Assert.NotEmpty(sender.GetErrorDetail());
     }
 }
