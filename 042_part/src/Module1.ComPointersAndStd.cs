@@ -5,7 +5,7 @@ internal unsafe partial class Module1
 
     internal static unsafe CrashDiagnosis.structSession* hhu(CrashDiagnosis.structSession* _Arg) => _Arg;
 
-    internal static unsafe void hhv(std.agn* __unnamed000, CrashDiagnosis.structSession* _Ptr, CrashDiagnosis.structSession* b) => lqv(_Ptr, b);
+    internal static unsafe void ConstructSession(std.agn* __unnamed000, CrashDiagnosis.structSession* _Ptr, CrashDiagnosis.structSession* b) => lqv(_Ptr, b);
 
     internal static unsafe CrashDiagnosis.structException* hhw(CrashDiagnosis.structException* _Arg) => _Arg;
 
@@ -27,7 +27,7 @@ internal unsafe partial class Module1
     /// Exchanges the stored pointer and returns the previous one. The caller takes over the old
     /// pointer.
     /// </summary>
-    internal static unsafe CrashDiagnosis.structException* hid(CrashDiagnosis.structException** _Val, void** _New_val)
+    internal static unsafe CrashDiagnosis.structException* ExchangeExceptionPtrRaw(CrashDiagnosis.structException** _Val, void** _New_val)
     {
         CrashDiagnosis.structException* _Old_val = *_Val;
         *_Val = (CrashDiagnosis.structException*)(*_New_val);
@@ -39,7 +39,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Any negative HRESULT raises a COM error. Zero and positive success codes pass through.
     /// </summary>
-    internal static void hig(int hr)
+    internal static void CheckError(int hr)
     {
         if (hr < 0)
         {
@@ -48,7 +48,7 @@ internal unsafe partial class Module1
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe _variant_t* hik(_variant_t* b, _variant_t* varSrc)
+    internal static unsafe _variant_t* VariantTConstruct(_variant_t* b, _variant_t* varSrc)
     {
         VariantInit((tagVARIANT*)b);
         var hr = VariantCopy((tagVARIANT*)b, (tagVARIANT*)varSrc);
@@ -59,7 +59,7 @@ internal unsafe partial class Module1
         return b;
     }
 
-    internal static unsafe void hil(_variant_t* b)
+    internal static unsafe void VariantTDestroy(_variant_t* b)
     {
         VariantClear((tagVARIANT*)b);
     }
@@ -69,7 +69,7 @@ internal unsafe partial class Module1
     /// null, null is stored and the next call tries again. If gws throws, gwx is run on the raw
     /// block so the memory is not leaked.
     /// </summary>
-    internal static unsafe CCmdLineInfo_c* hip()
+    internal static unsafe CCmdLineInfo_c* GetCmdLineInfo()
     {
         if (cpy == null)
         {
@@ -105,7 +105,7 @@ internal unsafe partial class Module1
     /// A null holder raises a COM error instead of handing back a null interface. The return after
     /// the raise is never expected to run.
     /// </summary>
-    internal static unsafe MSXML2.IXMLDOMNode* hiz(ahy* b)
+    internal static unsafe MSXML2.IXMLDOMNode* NodePtrArrow(ahy* b)
     {
         ulong node = (ulong)(*(long*)b);
         if (node != 0)
@@ -120,14 +120,14 @@ internal unsafe partial class Module1
     /// Moves the pointer and clears the source, so exactly one holder owns the reference. No
     /// reference count is changed here.
     /// </summary>
-    internal static unsafe ahy* lra(ahy* b, ahy* cp)
+    internal static unsafe ahy* NodePtrMoveConstruct(ahy* b, ahy* cp)
     {
         *(long*)b = *(long*)cp;
         *(long*)cp = 0L;
         return b;
     }
 
-    internal static unsafe MSXML2.IXMLDOMElement* hjc(ahx* b)
+    internal static unsafe MSXML2.IXMLDOMElement* ElementPtrArrow(ahx* b)
     {
         ulong element = (ulong)(*(long*)b);
         if (element != 0)
@@ -138,12 +138,12 @@ internal unsafe partial class Module1
         return null;
     }
 
-    internal static unsafe MSXML2.IXMLDOMElement* hje(ahx* b) => (MSXML2.IXMLDOMElement*)(*(long*)b);
+    internal static unsafe MSXML2.IXMLDOMElement* ElementPtrGet(ahx* b) => (MSXML2.IXMLDOMElement*)(*(long*)b);
 
     /// <summary>
-    /// Same move as lra. The source is left null.
+    /// Same move as NodePtrMoveConstruct. The source is left null.
     /// </summary>
-    internal static unsafe ahx* lrb(ahx* b, ahx* cp)
+    internal static unsafe ahx* ElementPtrMoveConstruct(ahx* b, ahx* cp)
     {
         *(long*)b = *(long*)cp;
         *(long*)cp = 0L;
@@ -154,7 +154,7 @@ internal unsafe partial class Module1
     /// Resets the holder to null. A nonzero argument raises an error, so only a literal null or
     /// zero may be assigned.
     /// </summary>
-    internal static unsafe ahx* hjg(ahx* b, int @null)
+    internal static unsafe ahx* ElementPtrConstruct(ahx* b, int @null)
     {
         *(long*)b = 0L;
         if (@null != 0)
@@ -164,9 +164,9 @@ internal unsafe partial class Module1
         return b;
     }
 
-    internal static unsafe MSXML2.IXMLDOMProcessingInstruction* hji(ahz* b) => (MSXML2.IXMLDOMProcessingInstruction*)(*(long*)b);
+    internal static unsafe MSXML2.IXMLDOMProcessingInstruction* ProcessingInstructionPtrGet(ahz* b) => (MSXML2.IXMLDOMProcessingInstruction*)(*(long*)b);
 
-    internal static unsafe ahz* hjk(ahz* b, int @null)
+    internal static unsafe ahz* ProcessingInstructionPtrConstruct(ahz* b, int @null)
     {
         *(long*)b = 0L;
         if (@null != 0)
@@ -177,12 +177,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// True when an interface is held. hkd and hom test the same way.
+    /// True when an interface is held. ElementPtrNotNull and NamedNodeMapPtrNotNull test the same way.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool hjm(aia* b) => (*(long*)b != 0L ? 1 : 0) != 0;
+    internal static unsafe bool Document2PtrNotNull(aia* b) => (*(long*)b != 0L ? 1 : 0) != 0;
 
-    internal static unsafe MSXML2.IXMLDOMDocument2* hjn(aia* b)
+    internal static unsafe MSXML2.IXMLDOMDocument2* Document2PtrArrow(aia* b)
     {
         ulong document = (ulong)(*(long*)b);
         if (document != 0)
@@ -193,7 +193,7 @@ internal unsafe partial class Module1
         return null;
     }
 
-    internal static unsafe aia* hjp(aia* b, int @null)
+    internal static unsafe aia* Document2PtrConstruct(aia* b, int @null)
     {
         *(long*)b = 0L;
         if (@null != 0)
@@ -204,12 +204,12 @@ internal unsafe partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool hkd(ahx* b) => (*(long*)b != 0L ? 1 : 0) != 0;
+    internal static unsafe bool ElementPtrNotNull(ahx* b) => (*(long*)b != 0L ? 1 : 0) != 0;
 
     /// <summary>
     /// A failed clear is handed to fqz instead of being ignored.
     /// </summary>
-    internal static unsafe void hkf(ATL.CComVariant* b)
+    internal static unsafe void ComVariantClearThrow(ATL.CComVariant* b)
     {
         int hr = VariantClear((tagVARIANT*)b);
         if (hr < 0)
@@ -222,7 +222,7 @@ internal unsafe partial class Module1
     /// Sets the type field to empty before hkg assigns. Any clear done during the assignment then
     /// sees a valid empty variant.
     /// </summary>
-    internal static unsafe ATL.CComVariant* fsz(ATL.CComVariant* b, char* lpszSrc)
+    internal static unsafe ATL.CComVariant* ComVariantConstruct(ATL.CComVariant* b, char* lpszSrc)
     {
         *(short*)b = 0;
         hkg(b, lpszSrc);
@@ -240,12 +240,12 @@ internal unsafe partial class Module1
     /// <summary>
     /// Returns 1 when the rectangles differ, which is the inverse of EqualRect.
     /// </summary>
-    internal static unsafe int hkq(CRect* b, tagRECT* rect) => EqualRect((tagRECT*)b, rect) == 0 ? 1 : 0;
+    internal static unsafe int RectNotEquals(CRect* b, tagRECT* rect) => EqualRect((tagRECT*)b, rect) == 0 ? 1 : 0;
 
-    internal static unsafe int hkr(CRect* b, tagRECT* lpRect1, tagRECT* lpRect2) => UnionRect((tagRECT*)b, lpRect1, lpRect2);
+    internal static unsafe int RectUnion(CRect* b, tagRECT* lpRect1, tagRECT* lpRect2) => UnionRect((tagRECT*)b, lpRect1, lpRect2);
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool hlg(char* _Wchar, _iobuf* _File)
+    internal static unsafe bool GetWideChar(char* _Wchar, _iobuf* _File)
     {
         ushort input;
         if ((input = fgetwc(_File)) == 65535)
@@ -257,12 +257,12 @@ internal unsafe partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool hlh([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U2)] char _Wchar, _iobuf* _File) => (fputwc(_Wchar, _File) != 65535 ? 1 : 0) != 0;
+    internal static unsafe bool PutWideChar([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U2)] char _Wchar, _iobuf* _File) => (fputwc(_Wchar, _File) != 65535 ? 1 : 0) != 0;
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool hli(char* _Wchar, _iobuf* _File) => (ungetwc(*(ushort*)_Wchar, _File) != 65535 ? 1 : 0) != 0;
+    internal static unsafe bool UngetWideChar(char* _Wchar, _iobuf* _File) => (ungetwc(*(ushort*)_Wchar, _File) != 65535 ? 1 : 0) != 0;
 
-    internal static unsafe _bstr_t* hih(_bstr_t* b)
+    internal static unsafe _bstr_t* BstrTConstruct(_bstr_t* b)
     {
         *(long*)b = 0L;
         return b;
@@ -295,7 +295,7 @@ internal unsafe partial class Module1
     /// Copies by byte length, not by character count, so embedded nulls and odd byte counts
     /// survive. A failed allocation raises a COM error. A null source returns null without error.
     /// </summary>
-    internal static unsafe char* hls(_bstr_t.Data_t* b)
+    internal static unsafe char* BstrDataCopy(_bstr_t.Data_t* b)
     {
         if ((ulong)(*(long*)b) != 0)
         {
@@ -312,9 +312,9 @@ internal unsafe partial class Module1
 
     internal static unsafe void* hlt(ulong sz) => Module1.@new(sz);
 
-    internal static unsafe void hlu(_bstr_t.Data_t* b) { hlv(b); }
+    internal static unsafe void BstrDataDestroy(_bstr_t.Data_t* b) { hlv(b); }
 
-    internal static unsafe _variant_t* hik(_variant_t* b)
+    internal static unsafe _variant_t* VariantTConstruct(_variant_t* b)
     {
         VariantInit((tagVARIANT*)b);
         return b;
@@ -325,12 +325,12 @@ internal unsafe partial class Module1
     /// unsigned cast makes codes below the base wrap to large values, so they also return 0.
     /// Example: -2147220992 gives 0 and -2147220991 gives 1.
     /// </summary>
-    internal static ushort hly(int hr) => (uint)(hr + 2147220992) <= 65023u ? (ushort)(hr + 2147220992) : (ushort)0;
+    internal static ushort HResultToWCode(int hr) => (uint)(hr + 2147220992) <= 65023u ? (ushort)(hr + 2147220992) : (ushort)0;
 
     /// <summary>
     /// Frees 24 bytes only when bit 0 is set. Otherwise the storage stays with the caller.
     /// </summary>
-    internal static unsafe void* hlz(_bstr_t.Data_t* b, uint A_0)
+    internal static unsafe void* BstrDataDelete(_bstr_t.Data_t* b, uint A_0)
     {
         hlv(b);
         if ((A_0 & 1) != 0)
@@ -345,7 +345,7 @@ internal unsafe partial class Module1
     /// must match the object's allocation. The same pattern holds for the other deleting helpers
     /// with their own sizes.
     /// </summary>
-    internal static unsafe void* hmf(XMLHTTP_c* b, uint A_0)
+    internal static unsafe void* XmlHttpDelete(XMLHTTP_c* b, uint A_0)
     {
         ilu(b);
         if ((A_0 & 1) != 0)
@@ -355,7 +355,7 @@ internal unsafe partial class Module1
         return b;
     }
 
-    internal static unsafe void* hmg(CrashDiagnosis.CrashDiagnosis_c* b, uint A_0)
+    internal static unsafe void* CrashDiagnosisDelete(CrashDiagnosis.CrashDiagnosis_c* b, uint A_0)
     {
         gzl(b);
         if ((A_0 & 1) != 0)
@@ -383,7 +383,7 @@ internal unsafe partial class Module1
     /// Example: 0x2153 gives 2*10 + 1 + 5*0.1 + 3*0.01 = 21.53. Higher bits are ignored, and the
     /// result is a double, so it may not be exact.
     /// </summary>
-    internal static unsafe double hnh(CEventLogManager* b, uint inVersion)
+    internal static unsafe double VersionToDouble(CEventLogManager* b, uint inVersion)
     {
         uint uPatch = inVersion & 15;
         inVersion >>= 4;
@@ -396,25 +396,25 @@ internal unsafe partial class Module1
         return result;
     }
 
-    internal static unsafe aiw* hno(aiw* b)
+    internal static unsafe aiw* NamedNodeMapPtrConstruct(aiw* b)
     {
         *(long*)b = 0L;
         return b;
     }
 
-    internal static unsafe ahy* hjb(ahy* b)
+    internal static unsafe ahy* NodePtrConstruct(ahy* b)
     {
         *(long*)b = 0L;
         return b;
     }
 
-    internal static unsafe aix* hnr(aix* b)
+    internal static unsafe aix* DocumentPtrConstruct(aix* b)
     {
         *(long*)b = 0L;
         return b;
     }
 
-    internal static unsafe aiy* hns(aiy* b)
+    internal static unsafe aiy* NodeListPtrConstruct(aiy* b)
     {
         *(long*)b = 0L;
         return b;
@@ -424,7 +424,7 @@ internal unsafe partial class Module1
     /// True when the holder is empty. The argument must be zero, as with the assignment helpers.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool hnz(aix* b, int @null)
+    internal static unsafe bool DocumentPtrEqualsNull(aix* b, int @null)
     {
         if (@null != 0)
         {
@@ -433,7 +433,7 @@ internal unsafe partial class Module1
         return ((*(long*)b == 0L ? 1 : 0) != 0 ? 1 : 0) != 0;
     }
 
-    internal static unsafe MSXML2.IXMLDOMDocument* hoa(aix* b)
+    internal static unsafe MSXML2.IXMLDOMDocument* DocumentPtrArrow(aix* b)
     {
         ulong document = (ulong)(*(long*)b);
         if (document != 0)
@@ -448,14 +448,14 @@ internal unsafe partial class Module1
     /// Elements are 8 bytes apart. Example: _Pos 3 is 24 bytes past the base. No bounds check is
     /// done.
     /// </summary>
-    internal static unsafe ATL.fm* hoc(std.aiz* b, ulong _Pos) => (ATL.fm*)((long)(_Pos * 8uL) + *(long*)b);
+    internal static unsafe ATL.fm* StringVectorAt(std.aiz* b, ulong _Pos) => (ATL.fm*)((long)(_Pos * 8uL) + *(long*)b);
 
-    internal static unsafe void hoe(std.aiz* b, ATL.fm* _Val) => hrs(b, _Val);
+    internal static unsafe void StringVectorPushBack(std.aiz* b, ATL.fm* _Val) => hrs(b, _Val);
 
     internal static unsafe void hof(std.aiz* b) => hpw(b);
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool hoh(aiy* b, int @null)
+    internal static unsafe bool NodeListPtrEqualsNull(aiy* b, int @null)
     {
         if (@null != 0)
         {
@@ -464,7 +464,7 @@ internal unsafe partial class Module1
         return ((*(long*)b == 0L ? 1 : 0) != 0 ? 1 : 0) != 0;
     }
 
-    internal static unsafe MSXML2.IXMLDOMNodeList* hoi(aiy* b)
+    internal static unsafe MSXML2.IXMLDOMNodeList* NodeListPtrArrow(aiy* b)
     {
         ulong nodeList = (ulong)(*(long*)b);
         if (nodeList != 0)
@@ -475,7 +475,7 @@ internal unsafe partial class Module1
         return null;
     }
 
-    internal static unsafe aiy* hns(aiy* b, int @null)
+    internal static unsafe aiy* NodeListPtrConstruct(aiy* b, int @null)
     {
         *(long*)b = 0L;
         if (@null != 0)
@@ -486,7 +486,7 @@ internal unsafe partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool hol(ahx* b, int @null)
+    internal static unsafe bool ElementPtrEqualsNull(ahx* b, int @null)
     {
         if (@null != 0)
         {
@@ -496,9 +496,9 @@ internal unsafe partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool hom(aiw* b) => (*(long*)b != 0L ? 1 : 0) != 0;
+    internal static unsafe bool NamedNodeMapPtrNotNull(aiw* b) => (*(long*)b != 0L ? 1 : 0) != 0;
 
-    internal static unsafe MSXML2.IXMLDOMNamedNodeMap* hon(aiw* b)
+    internal static unsafe MSXML2.IXMLDOMNamedNodeMap* NamedNodeMapPtrArrow(aiw* b)
     {
         ulong namedNodeMap = (ulong)(*(long*)b);
         if (namedNodeMap != 0)
@@ -510,7 +510,7 @@ internal unsafe partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool hoq(ahy* b, int @null)
+    internal static unsafe bool NodePtrNotEqualsNull(ahy* b, int @null)
     {
         if (@null != 0)
         {
@@ -520,9 +520,9 @@ internal unsafe partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool hor(ahy* b) => (*(long*)b != 0L ? 1 : 0) != 0;
+    internal static unsafe bool NodePtrNotNull(ahy* b) => (*(long*)b != 0L ? 1 : 0) != 0;
 
-    internal static unsafe ahy* hjb(ahy* b, int @null)
+    internal static unsafe ahy* NodePtrConstruct(ahy* b, int @null)
     {
         *(long*)b = 0L;
         if (@null != 0)
@@ -532,7 +532,7 @@ internal unsafe partial class Module1
         return b;
     }
 
-    internal static unsafe swfeedback.ISendFeedback* hot(aja* b)
+    internal static unsafe swfeedback.ISendFeedback* SendFeedbackPtrArrow(aja* b)
     {
         ulong sendFeedback = (ulong)(*(long*)b);
         if (sendFeedback != 0)
@@ -547,7 +547,7 @@ internal unsafe partial class Module1
     /// Clears the holder before creating the object. For the one failure code that is tolerated, no
     /// error is raised and the holder can stay null, so callers must test it before use.
     /// </summary>
-    internal static unsafe aja* hov(aja* b, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    internal static unsafe aja* SendFeedbackPtrConstruct(aja* b, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
     {
         *(long*)b = 0L;
         int hr = hqa(b, clsid, pOuter, dwClsContext);
@@ -565,7 +565,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Elements are 56 bytes apart. No bounds check is done.
     /// </summary>
-    internal static unsafe CrashDiagnosis.structDiagnosis* lqn(std.agm* b, ulong _Pos) => (CrashDiagnosis.structDiagnosis*)((long)(_Pos * 56uL) + *(long*)b);
+    internal static unsafe CrashDiagnosis.structDiagnosis* DiagnosisVectorAt(std.agm* b, ulong _Pos) => (CrashDiagnosis.structDiagnosis*)((long)(_Pos * 56uL) + *(long*)b);
 
     internal static unsafe char* hpn(std.jk* b) => hqm((std.of*)b);
 
@@ -596,20 +596,20 @@ internal unsafe partial class Module1
     /// <summary>
     /// End-of-file marker for wide characters.
     /// </summary>
-    internal static ushort hqn() => 65535;
+    internal static ushort WCharTraitsEof() => 65535;
 
     /// <summary>
     /// Maps the end-of-file marker to 0, so a real character is never confused with it.
     /// </summary>
-    internal static ushort hqo(ushort _Meta) => (ushort)((_Meta == 65535 ? 0 : _Meta));
+    internal static ushort WCharTraitsNotEof(ushort _Meta) => (ushort)((_Meta == 65535 ? 0 : _Meta));
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool hqp(ushort _Left, ushort _Right) => (_Left == _Right ? 1 : 0) != 0;
+    internal static bool WCharTraitsEqIntType(ushort _Left, ushort _Right) => (_Left == _Right ? 1 : 0) != 0;
 
-    internal static ushort hqq([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U2)] char _Ch) => _Ch;
+    internal static ushort WCharTraitsToIntType([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U2)] char _Ch) => _Ch;
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U2)]
-    internal static char hqr(ushort _Meta) => (char)(_Meta);
+    internal static char WCharTraitsToCharType(ushort _Meta) => (char)(_Meta);
 
     internal static unsafe std.aje* hqv(std.aiz* b) => (std.aje*)b;
 
@@ -627,7 +627,7 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static unsafe void hrh(char* _Left, char* _Right) => *_Left = *_Right;
+    internal static unsafe void WCharTraitsAssign(char* _Left, char* _Right) => *_Left = *_Right;
 
     internal static unsafe std.aje* hri(std.ajf* b) => (std.aje*)b;
 
@@ -635,7 +635,7 @@ internal unsafe partial class Module1
     /// memmove is used, so overlapping ranges are allowed. _Count is in characters, and the byte
     /// count is _Count * 2.
     /// </summary>
-    internal static unsafe char* hrm(char* _First1, char* _First2, ulong _Count)
+    internal static unsafe char* WCharTraitsMove(char* _First1, char* _First2, ulong _Count)
     {
         memmove(_First1, _First2, _Count * 2uL);
         return _First1;
@@ -661,7 +661,7 @@ internal unsafe partial class Module1
 
     internal static unsafe std.aje* hsm(std.aje* b) => b;
 
-    internal static unsafe ulong hso(std.jk* b) => 9223372036854775806ul;
+    internal static unsafe ulong WStringMaxSize(std.jk* b) => 9223372036854775806ul;
 
     internal static unsafe char* hsp(std.jk* b) => hqm((std.of*)b);
 
@@ -671,7 +671,7 @@ internal unsafe partial class Module1
 
     internal static unsafe std.ok* hsu(std.ok* b, std.ok* _Al) => b;
 
-    internal static unsafe ulong hsv(std.ok* A_0) => 9223372036854775807ul;
+    internal static unsafe ulong WCharAllocatorMaxSize(std.ok* A_0) => 9223372036854775807ul;
 
     internal static unsafe std.ok* lrg(std.nv* b) => (std.ok*)b;
 
@@ -683,11 +683,11 @@ internal unsafe partial class Module1
     /// Allocates one element more than the stored capacity, then restores the capacity. The
     /// caller's value is therefore unchanged on return, while the buffer has one extra slot.
     /// </summary>
-    internal static unsafe char* htc(std.ok* _Al, ulong* _Capacity)
+    internal static unsafe char* WCharAllocateForCapacity(std.ok* _Al, ulong* _Capacity)
     {
         (*(long*)_Capacity)++;
         var _Count = (ulong)(*(long*)_Capacity);
-        var _Result = Module1.huh(_Al, _Count);
+        var _Result = Module1.WCharAllocate(_Al, _Count);
         (*(long*)_Capacity)--;
         return _Result;
     }
@@ -696,7 +696,7 @@ internal unsafe partial class Module1
 
     internal static unsafe ATL.fm* hte(ATL.fm* _Ptr) => _Ptr;
 
-    internal static unsafe void htf(std.aje* __unnamed000, ATL.fm* _Ptr) => itm(_Ptr);
+    internal static unsafe void DestroyString(std.aje* __unnamed000, ATL.fm* _Ptr) => itm(_Ptr);
 
     internal static unsafe char** htg(char** _Val) => _Val;
 
@@ -707,7 +707,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// The 8-byte size matches one element of the std.aiz array.
     /// </summary>
-    internal static unsafe void* htj(ATL.fm* b, uint A_0)
+    internal static unsafe void* StringDelete(ATL.fm* b, uint A_0)
     {
         itm(b);
         if ((A_0 & 1) != 0)
@@ -721,27 +721,27 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static unsafe ulong hto(std.aiz* b) => 2305843009213693951uL;
+    internal static unsafe ulong StringVectorMaxSize(std.aiz* b) => 2305843009213693951uL;
 
     internal static unsafe std.aje* lrf(std.aiz* b) => (std.aje*)b;
 
-    internal static unsafe ulong htt(std.aje* A_0) => 2305843009213693951uL;
+    internal static unsafe ulong StringAllocatorMaxSize(std.aje* A_0) => 2305843009213693951uL;
 
     internal static unsafe std.aje* lrh(std.ajf* b) => (std.aje*)b;
 
     internal static unsafe void htv(std.aje* __unnamed000, ATL.fm* _Ptr, ATL.fm* b) => itn(_Ptr, b);
 
-    internal static unsafe ATL.fm* htw(std.aje* _Al, ulong* _Count) => hug(_Al, (ulong)(*(long*)_Count));
+    internal static unsafe ATL.fm* StringAllocateAtLeast(std.aje* _Al, ulong* _Count) => StringAllocate(_Al, (ulong)(*(long*)_Count));
 
     internal static unsafe ATL.fm* hty(ATL.fm** _It) => (ATL.fm*)(*(long*)_It);
 
     internal static unsafe ATL.fm* hua(ATL.fm** _It) => (ATL.fm*)(*(long*)_It);
 
-    internal static unsafe char* hub(std.ok* _Al, ulong* _Count) => huh(_Al, (ulong)(*(long*)_Count));
+    internal static unsafe char* WCharAllocateAtLeast(std.ok* _Al, ulong* _Count) => WCharAllocate(_Al, (ulong)(*(long*)_Count));
 
     internal static unsafe char** huc(char** _Arg) => _Arg;
 
-    internal static unsafe ATL.fm* hug(std.aje* b, ulong _Count)
+    internal static unsafe ATL.fm* StringAllocate(std.aje* b, ulong _Count)
     {
         if (_Count > 2305843009213693951uL)
         {
@@ -753,9 +753,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same sizing rule as hug for 2-byte elements. The limit keeps _Count * 2 below 2^64.
+    /// Same sizing rule as StringAllocate for 2-byte elements. The limit keeps _Count * 2 below 2^64.
     /// </summary>
-    internal static unsafe char* huh(std.ok* b, ulong _Count)
+    internal static unsafe char* WCharAllocate(std.ok* b, ulong _Count)
     {
         if (_Count > 9223372036854775807uL)
         {
@@ -773,7 +773,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// The limit keeps _Count * 8 within 64 bits. Larger counts go to fwk before the multiply.
     /// </summary>
-    internal static ulong hum(ulong _Count)
+    internal static ulong EightByteElementsSize(ulong _Count)
     {
         if (_Count > 2305843009213693951uL)
         {
@@ -785,7 +785,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// The limit keeps _Count * 2 within 64 bits.
     /// </summary>
-    internal static ulong hun(ulong _Count)
+    internal static ulong TwoByteElementsSize(ulong _Count)
     {
         if (_Count > 9223372036854775807uL)
         {
@@ -805,9 +805,9 @@ internal unsafe partial class Module1
     /// <summary>
     /// Passes 0 and -1 to izf.
     /// </summary>
-    internal static unsafe void huv(CStringArray* b) => izf(b, 0, -1);
+    internal static unsafe void StringArrayRemoveAll(CStringArray* b) => izf(b, 0, -1);
 
-    internal static unsafe long huw(long* _Time) => _time64(_Time);
+    internal static unsafe long time(long* _Time) => _time64(_Time);
 
     internal static unsafe int DeleteFile(char* lpFileName) => DeleteFileW(lpFileName);
 
@@ -824,7 +824,7 @@ internal unsafe partial class Module1
     internal static unsafe void* @new(ulong __unnamed000, void* _Where, ab.__clr_placement_new_t __unnamed002) => _Where;
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool hbd(ATL.fm* str1, char* psz2) => (itq(str1, psz2) != 0 ? 1 : 0) != 0;
+    internal static unsafe bool StringNotEquals(ATL.fm* str1, char* psz2) => (itq(str1, psz2) != 0 ? 1 : 0) != 0;
 
     /// <summary>
     /// The resource ID is passed in place of a name pointer, in its low 16 bits.
@@ -834,7 +834,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Stores the raw time value unchanged.
     /// </summary>
-    internal static unsafe ATL.CTime* gln(ATL.CTime* b, long time)
+    internal static unsafe ATL.CTime* TimeConstruct(ATL.CTime* b, long time)
     {
         *(long*)b = time;
         return b;
@@ -845,18 +845,18 @@ internal unsafe partial class Module1
     /// <summary>
     /// The min/max data is ignored. Only izl is called.
     /// </summary>
-    internal static unsafe void hvn(CWnd* b, tagMINMAXINFO* lpMMI) => izl((CWnd*)b);
+    internal static unsafe void WndOnGetMinMaxInfo(CWnd* b, tagMINMAXINFO* lpMMI) => izl((CWnd*)b);
 
     /// <summary>
-    /// Size and type are ignored. Only izl is called, as in hvn.
+    /// Size and type are ignored. Only izl is called, as in WndOnGetMinMaxInfo.
     /// </summary>
-    internal static unsafe void hvo(CWnd* b, uint nType, int cx, int cy) => izl((CWnd*)b);
+    internal static unsafe void WndOnSize(CWnd* b, uint nType, int cx, int cy) => izl((CWnd*)b);
 
     /// <summary>
     /// The handle from CreateFontIndirectW is attached directly, so a failed create passes a null
     /// handle to izn.
     /// </summary>
-    internal static unsafe int hvz(CFont* b, tagLOGFONTW* lpLogFont) => izn((CGdiObject*)b, (void*)CreateFontIndirectW(lpLogFont));
+    internal static unsafe int FontCreateIndirect(CFont* b, tagLOGFONTW* lpLogFont) => izn((CGdiObject*)b, (void*)CreateFontIndirectW(lpLogFont));
 
     internal static unsafe int GetObject(void* h, int c, void* pv) => GetObjectW(h, c, pv);
 
@@ -864,23 +864,23 @@ internal unsafe partial class Module1
     /// Looks up the module that holds the resource, then loads the icon from it. The ID is passed
     /// as a pointer-sized integer.
     /// </summary>
-    internal static unsafe HICON__* hwc(CWinApp* b, uint nIDResource)
+    internal static unsafe HICON__* AppLoadIcon(CWinApp* b, uint nIDResource)
     {
         char* resourceName = (char*)(ushort)nIDResource;
         return LoadIconW(AfxFindResourceHandle(resourceName, (char*)14L), resourceName);
     }
 
-    internal static unsafe void hwi(CWnd* b, CDataExchange* pDX)
+    internal static unsafe void WndDoDataExchange(CWnd* b, CDataExchange* pDX)
     {
     }
 
     internal static unsafe CObject* hwm(CObject* b) => b;
 
     /// <summary>
-    /// Same lazy creation as hip. A constructor throw frees the 56-byte block directly. The size
+    /// Same lazy creation as GetCmdLineInfo. A constructor throw frees the 56-byte block directly. The size
     /// must match the allocation.
     /// </summary>
-    internal static unsafe belnezoRegistrationMgr_c* hww()
+    internal static unsafe belnezoRegistrationMgr_c* GetRegistrationMgr()
     {
         belnezoRegistrationMgr_c* result;
         if (eji == null)
@@ -912,7 +912,7 @@ internal unsafe partial class Module1
         return eji;
     }
 
-    internal static unsafe void* hwy(belnezoRegistrationMgr_c* b, uint A_0)
+    internal static unsafe void* RegistrationMgrDelete(belnezoRegistrationMgr_c* b, uint A_0)
     {
         hxa(b);
         if ((A_0 & 1) != 0)
@@ -944,7 +944,7 @@ internal unsafe partial class Module1
         return b;
     }
 
-    internal static unsafe void hxj(DLLInfo_t* b) => itm((ATL.fm*)b);
+    internal static unsafe void DllInfoDestroy(DLLInfo_t* b) => itm((ATL.fm*)b);
 
     internal static unsafe DLLInfo_t* hxp(std.ajx* b) => (DLLInfo_t*)(*(long*)b);
 
@@ -968,23 +968,23 @@ internal unsafe partial class Module1
         return b;
     }
 
-    internal static unsafe std.ajx* hxx(std.aka* b, std.ajx* c)
+    internal static unsafe std.ajx* DllInfoVectorBegin(std.aka* b, std.ajx* c)
     {
         *(long*)c = *(long*)b;
         return c;
     }
 
-    internal static unsafe void hxz(std.aka* b, DLLInfo_t* _Val) => hzg(b, _Val);
+    internal static unsafe void DllInfoVectorPushBack(std.aka* b, DLLInfo_t* _Val) => hzg(b, _Val);
 
     internal static unsafe void hya(std.aka* b) => hys(b);
 
-    internal static unsafe std.ajw* hyd(std.akb* b, std.ajw* c)
+    internal static unsafe std.ajw* TlbInfoVectorBegin(std.akb* b, std.ajw* c)
     {
         *(long*)c = *(long*)b;
         return c;
     }
 
-    internal static unsafe void hyf(std.akb* b, TlbInfo_t* _Val) => hzl(b, _Val);
+    internal static unsafe void TlbInfoVectorPushBack(std.akb* b, TlbInfo_t* _Val) => hzl(b, _Val);
 
     internal static unsafe void hyg(std.akb* b) => hyu(b);
 

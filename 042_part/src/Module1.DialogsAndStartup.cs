@@ -48,7 +48,7 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal static unsafe void hzs(std.akc* __unnamed000, DLLInfo_t* _Ptr)
+    internal static unsafe void DestroyDllInfo(std.akc* __unnamed000, DLLInfo_t* _Ptr)
     {
         itm((ATL.fm*)_Ptr);
     }
@@ -72,7 +72,7 @@ internal partial class Module1
     /// Bit 0 of A_0 decides whether the 16-byte block is freed after itm runs. The pointer is
     /// returned either way, so with bit 0 set it no longer points to live memory.
     /// </summary>
-    internal static unsafe void* iab(DLLInfo_t* b, uint A_0)
+    internal static unsafe void* DllInfoDelete(DLLInfo_t* b, uint A_0)
     {
         itm((ATL.fm*)b);
         if ((A_0 & 1) != 0)
@@ -85,10 +85,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// This maximum element count equals ulong.MaxValue / 16, the same bound that ibj and ibk
+    /// This maximum element count equals ulong.MaxValue / 16, the same bound that DllInfoAllocate and TlbInfoAllocate
     /// enforce.
     /// </summary>
-    internal static unsafe ulong iah(std.aka* b)
+    internal static unsafe ulong DllInfoVectorMaxSize(std.aka* b)
     {
         return 1152921504606846975UL;
     }
@@ -97,7 +97,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe ulong iam(std.akb* b)
+    internal static unsafe ulong TlbInfoVectorMaxSize(std.akb* b)
     {
         return 1152921504606846975UL;
     }
@@ -107,7 +107,7 @@ internal partial class Module1
         return (std.akc*)b;
     }
 
-    internal static unsafe ulong iao(std.akc* A_0)
+    internal static unsafe ulong DllInfoAllocatorMaxSize(std.akc* A_0)
     {
         return 1152921504606846975UL;
     }
@@ -117,7 +117,7 @@ internal partial class Module1
         return (std.akd*)b;
     }
 
-    internal static unsafe ulong iaq(std.akd* A_0)
+    internal static unsafe ulong TlbInfoAllocatorMaxSize(std.akd* A_0)
     {
         return 1152921504606846975UL;
     }
@@ -132,9 +132,9 @@ internal partial class Module1
         return (std.akd*)b;
     }
 
-    internal static unsafe DLLInfo_t* ias(std.akc* _Al, ulong* _Count)
+    internal static unsafe DLLInfo_t* DllInfoAllocateAtLeast(std.akc* _Al, ulong* _Count)
     {
-        return ibj(_Al, (ulong)(*(long*)_Count));
+        return DllInfoAllocate(_Al, (ulong)(*(long*)_Count));
     }
 
     internal static unsafe DLLInfo_t* iau(DLLInfo_t** _It)
@@ -147,9 +147,9 @@ internal partial class Module1
         return *_It;
     }
 
-    internal static unsafe TlbInfo_t* iay(std.akd* _Al, ulong* _Count)
+    internal static unsafe TlbInfo_t* TlbInfoAllocateAtLeast(std.akd* _Al, ulong* _Count)
     {
-        return ibk(_Al, (ulong)(*(long*)_Count));
+        return TlbInfoAllocate(_Al, (ulong)(*(long*)_Count));
     }
 
     internal static unsafe TlbInfo_t* iba(TlbInfo_t** _It)
@@ -162,7 +162,7 @@ internal partial class Module1
         return *_It;
     }
 
-    internal static unsafe DLLInfo_t* ibj(std.akc* b, ulong _Count)
+    internal static unsafe DLLInfo_t* DllInfoAllocate(std.akc* b, ulong _Count)
     {
         if (_Count > 1152921504606846975UL)
             fwk();
@@ -175,9 +175,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same sizing rule as ibj, applied to 16-byte TlbInfo_t elements.
+    /// Same sizing rule as DllInfoAllocate, applied to 16-byte TlbInfo_t elements.
     /// </summary>
-    internal static unsafe TlbInfo_t* ibk(std.akd* b, ulong _Count)
+    internal static unsafe TlbInfo_t* TlbInfoAllocate(std.akd* b, ulong _Count)
     {
         if (_Count > 1152921504606846975UL)
             fwk();
@@ -201,9 +201,9 @@ internal partial class Module1
 
     /// <summary>
     /// Returns the byte size for _Count 16-byte elements after applying the same overflow bound as
-    /// ibj.
+    /// DllInfoAllocate.
     /// </summary>
-    internal static ulong ibr(ulong _Count)
+    internal static ulong SixteenByteElementsSize(ulong _Count)
     {
         if (_Count > 1152921504606846975UL)
             fwk();
@@ -227,7 +227,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe ITypeLib* ibw(ATL.mv* b)
+    internal static unsafe ITypeLib* TypeLibPtrGet(ATL.mv* b)
     {
         return (ITypeLib*)*(long*)b;
     }
@@ -282,29 +282,29 @@ internal partial class Module1
         return CopyFileW(lpExistingFileName, lpNewFileName, bFailIfExists);
     }
 
-    internal static uint icn()
+    internal static uint _AtlGetConversionACP()
     {
         return 3U;
     }
 
     /// <summary>
-    /// Code page 3 is the current thread's ANSI code page, matching icn. A length of -1 treats
+    /// Code page 3 is the current thread's ANSI code page, matching _AtlGetConversionACP. A length of -1 treats
     /// wcstr as null-terminated, and the terminator is included in the returned count. A zero count
     /// with a non-null buffer returns 0 instead of asking for the required size.
     /// </summary>
-    internal static unsafe int ico(sbyte* mbstr, char* wcstr, uint count)
+    internal static unsafe int _wcstombsz(sbyte* mbstr, char* wcstr, uint count)
     {
         if (count == 0U && mbstr != null)
             return 0;
         return WideCharToMultiByte(3U, 0U, wcstr, -1, mbstr, (int)count, null, null);
     }
 
-    internal static unsafe void icv(Gdiplus.GraphicsPath* b, Gdiplus.GpPath* nativePathArg)
+    internal static unsafe void GraphicsPathSetNativePath(Gdiplus.GraphicsPath* b, Gdiplus.GpPath* nativePathArg)
     {
         *(long*)b = (long)nativePathArg;
     }
 
-    internal static unsafe ATL.ATLImplementationDetails.CImageStaticInitializer* idb(
+    internal static unsafe ATL.ATLImplementationDetails.CImageStaticInitializer* ImageStaticInitializerConstruct(
       ATL.ATLImplementationDetails.CImageStaticInitializer* b)
     {
         icx();
@@ -312,7 +312,7 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe void ide(ATL.CImage.CInitGDIPlus* b)
+    internal static unsafe void InitGdiPlusDestroy(ATL.CImage.CInitGDIPlus* b)
     {
         idf(b);
     }
@@ -322,21 +322,21 @@ internal partial class Module1
         return jag();
     }
 
-    internal static unsafe void ido(belnezoConfirmationDlg* b, CDataExchange* pDX)
+    internal static unsafe void ConfirmationDlgDoDataExchange(belnezoConfirmationDlg* b, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* idp(belnezoConfirmationDlg* b)
+    internal static unsafe AFX_MSGMAP* ConfirmationDlgGetMessageMap(belnezoConfirmationDlg* b)
     {
         return idq();
     }
 
-    internal static unsafe int idr(belnezoConfirmationDlg* b, CDC* pDC)
+    internal static unsafe int ConfirmationDlgOnEraseBkgnd(belnezoConfirmationDlg* b, CDC* pDC)
     {
         return (int)izl((CWnd*)b);
     }
 
-    internal static unsafe int idv(CWnd* b, CDC* pDC)
+    internal static unsafe int WndOnEraseBkgnd(CWnd* b, CDC* pDC)
     {
         return (int)izl(b);
     }
@@ -346,7 +346,7 @@ internal partial class Module1
     /// 200-byte block is freed only if hma throws, which leaves flag false. A null allocation
     /// leaves dsj null, so the next call tries again.
     /// </summary>
-    internal static unsafe CEventLogManager* idz()
+    internal static unsafe CEventLogManager* GetEventLogManager()
     {
         if (dsj == null)
         {
@@ -382,12 +382,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int sendSWFeedbackNoUi(int bIsInternal)
     {
-        if (hmi(idz()) != 0)
-            hmh(idz(), bIsInternal);
+        if (hmi(GetEventLogManager()) != 0)
+            hmh(GetEventLogManager(), bIsInternal);
         return 1;
     }
 
-    internal static unsafe AFX_MSGMAP* iea(CBrasaNo* b)
+    internal static unsafe AFX_MSGMAP* BrasaNoGetMessageMap(CBrasaNo* b)
     {
         return ieb();
     }
@@ -418,12 +418,12 @@ internal partial class Module1
         return _Where;
     }
 
-    internal static unsafe long iew(CWnd* b, CPoint point)
+    internal static unsafe long WndOnNcHitTest(CWnd* b, CPoint point)
     {
         return izl(b);
     }
 
-    internal static unsafe int ifb(
+    internal static unsafe int WndMessageBox(
       CWnd* b,
       char* lpszText,
       char* lpszCaption,
@@ -432,7 +432,7 @@ internal partial class Module1
         return jaq(b, lpszText, lpszCaption, nType);
     }
 
-    internal static unsafe int ifd(CPen* b, int nPenStyle, int nWidth, uint crColor)
+    internal static unsafe int PenCreate(CPen* b, int nPenStyle, int nWidth, uint crColor)
     {
         return izn((CGdiObject*)b, (void*)CreatePen(nPenStyle, nWidth, crColor));
     }
@@ -444,12 +444,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe int ifn(CBrush* b, uint crColor)
+    internal static unsafe int BrushCreateSolid(CBrush* b, uint crColor)
     {
         return izn((CGdiObject*)b, (void*)CreateSolidBrush(crColor));
     }
 
-    internal static unsafe void ifo(CRect* b, int x, int y)
+    internal static unsafe void RectOffset(CRect* b, int x, int y)
     {
         OffsetRect((tagRECT*)b, x, y);
     }
@@ -466,35 +466,35 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* ifv() => jag();
 
-    internal static unsafe void igb(CBrasaNoWaitDlg* b, CDataExchange* pDX)
+    internal static unsafe void WaitDlgDoDataExchange(CBrasaNoWaitDlg* b, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* igc(CBrasaNoWaitDlg* b) => igd();
+    internal static unsafe AFX_MSGMAP* WaitDlgGetMessageMap(CBrasaNoWaitDlg* b) => igd();
 
     /// <summary>
     /// Only the low 16 bits of nID are passed on.
     /// </summary>
-    internal static unsafe int ige(CBrasaNoWaitDlg* b, uint nID, CWnd* pWnd) => hvi((CDialog*)b, (ulong)(uint)(ushort)nID, pWnd);
+    internal static unsafe int WaitDlgCreate(CBrasaNoWaitDlg* b, uint nID, CWnd* pWnd) => hvi((CDialog*)b, (ulong)(uint)(ushort)nID, pWnd);
 
     internal static unsafe CRuntimeClass* igh() => jbe();
 
-    internal static unsafe AFX_MSGMAP* ign(belnezoSolnsListBox* b) => igo();
+    internal static unsafe AFX_MSGMAP* SolnsListBoxGetMessageMap(belnezoSolnsListBox* b) => igo();
 
-    internal static unsafe int igs(belnezoSolnsListBox* b, tagCOMPAREITEMSTRUCT* A_0) => 0;
+    internal static unsafe int SolnsListBoxCompareItem(belnezoSolnsListBox* b, tagCOMPAREITEMSTRUCT* A_0) => 0;
 
-    internal static unsafe CRect* ftk(CRect* b, tagRECT* srcRect)
+    internal static unsafe CRect* RectConstruct(CRect* b, tagRECT* srcRect)
     {
         CopyRect((tagRECT*)b, srcRect);
         return b;
     }
 
-    internal static unsafe void igw()
+    internal static unsafe void LoadHandCursor()
     {
         ezr = LoadCursorW(0L, 32649L);
     }
 
-    internal static unsafe void igx()
+    internal static unsafe void LoadArrowCursor()
     {
         ezp = LoadCursorW(0L, 32512L);
     }
@@ -503,7 +503,7 @@ internal partial class Module1
     /// A null base font leaves the control unchanged. When moLF is null, the base font is also used
     /// for the second font that ihc sets.
     /// </summary>
-    internal static unsafe void ihi(
+    internal static unsafe void StaticLinkSetFonts(
       rxStaticLink* b,
       tagLOGFONTW* baseLF,
       tagLOGFONTW* moLF)
@@ -522,11 +522,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Hit-test code 1 gets the cursor in ezr and every other code gets ezp. igw and igx must have
+    /// Hit-test code 1 gets the cursor in ezr and every other code gets ezp. LoadHandCursor and LoadArrowCursor must have
     /// run before this, or the cursor passed to SetCursor is null. The return value is 0 for code 1
     /// and 1 otherwise.
     /// </summary>
-    internal static unsafe int iho(
+    internal static unsafe int StaticLinkOnSetCursor(
       rxStaticLink* b,
       CWnd* pWnd,
       uint nHitTest,
@@ -536,11 +536,11 @@ internal partial class Module1
         return 1 != nHitTest ? 1 : 0;
     }
 
-    internal static unsafe AFX_MSGMAP* ihp(rxStaticLink* b) => ihq();
+    internal static unsafe AFX_MSGMAP* StaticLinkGetMessageMap(rxStaticLink* b) => ihq();
 
-    internal static unsafe AFX_MSGMAP* ihu(rxStaticText* b) => ihv();
+    internal static unsafe AFX_MSGMAP* StaticTextGetMessageMap(rxStaticText* b) => ihv();
 
-    internal static unsafe AFX_MSGMAP* iid(rxMultiLineText* b) => iie();
+    internal static unsafe AFX_MSGMAP* MultiLineTextGetMessageMap(rxMultiLineText* b) => iie();
 
     internal static unsafe void iii(CWnd* b, uint nFlags, CPoint point)
     {
@@ -552,7 +552,7 @@ internal partial class Module1
         izl(b);
     }
 
-    internal static unsafe int iil(CRect* b, tagPOINT point) => PtInRect((tagRECT*)b, point);
+    internal static unsafe int RectContains(CRect* b, tagPOINT point) => PtInRect((tagRECT*)b, point);
 
     internal static unsafe void iim(CWnd* b, uint nFlags, CPoint point)
     {
@@ -607,12 +607,12 @@ internal partial class Module1
         return lro(_String, _C);
     }
 
-    internal static unsafe long ilh(ATL.CTimeSpan* b)
+    internal static unsafe long TimeSpanGetValue(ATL.CTimeSpan* b)
     {
         return *(long*)b;
     }
 
-    internal static unsafe ATL.CTimeSpan* ili(ATL.CTimeSpan* b, long time)
+    internal static unsafe ATL.CTimeSpan* TimeSpanConstruct(ATL.CTimeSpan* b, long time)
     {
         *(long*)b = time;
         return b;
@@ -621,7 +621,7 @@ internal partial class Module1
     /// <summary>
     /// Sets the CTime to the current time in seconds, since _time64 is given no output pointer.
     /// </summary>
-    internal static unsafe ATL.CTime* ilk(ATL.CTime* b)
+    internal static unsafe ATL.CTime* TimeGetCurrentTime(ATL.CTime* b)
     {
         *(long*)b = _time64(0L);
         return b;
@@ -636,10 +636,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same construct-in-place pattern as idz, for a 24-byte Data_t. The pointer is stored before
+    /// Same construct-in-place pattern as GetEventLogManager, for a 24-byte Data_t. The pointer is stored before
     /// the null check, and a null result raises E_OUTOFMEMORY through _com_issue_error.
     /// </summary>
-    internal static unsafe _bstr_t* hih(
+    internal static unsafe _bstr_t* BstrTConstruct(
       _bstr_t* b,
       char* bstr,
       [MarshalAs(UnmanagedType.U1)] bool fCopy)
@@ -776,9 +776,9 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe std.anc* ims(std.anc* b, std.anc* _Right)
+    internal static unsafe std.anc* StringMapAssign(std.anc* b, std.anc* _Right)
     {
-        inj((std.aoy*)b, (std.aoy*)_Right);
+        StringTreeAssign((std.aoy*)b, (std.aoy*)_Right);
         return b;
     }
 
@@ -842,7 +842,7 @@ internal partial class Module1
     /// The self-assignment check must come first. Otherwise imu would clear b, which is also
     /// _Right, before ioc copies from it.
     /// </summary>
-    internal static unsafe std.aoy* inj(std.aoy* b, std.aoy* _Right)
+    internal static unsafe std.aoy* StringTreeAssign(std.aoy* b, std.aoy* _Right)
     {
         if (b == _Right)
             return b;
@@ -925,7 +925,7 @@ internal partial class Module1
     /// Sizes of 4096 bytes or more (86 nodes or more) go through ghj, and a zero count returns
     /// null.
     /// </summary>
-    internal static unsafe std.aoz* iok(std.ape* b, ulong _Count)
+    internal static unsafe std.aoz* StringTreeAllocateNodes(std.ape* b, ulong _Count)
     {
         if (_Count > 384307168202282325UL)
             fwk();
@@ -945,14 +945,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// This maximum count equals the node-size bound checked in iok.
+    /// This maximum count equals the node-size bound checked in StringTreeAllocateNodes.
     /// </summary>
-    internal static unsafe ulong iop(std.aoy* b)
+    internal static unsafe ulong StringTreeMaxSize(std.aoy* b)
     {
         return 384307168202282325UL;
     }
 
-    internal static unsafe ulong ioq(std.ape* A_0)
+    internal static unsafe ulong StringTreeAllocatorMaxSize(std.ape* A_0)
     {
         return 384307168202282325UL;
     }
@@ -972,14 +972,14 @@ internal partial class Module1
     /// Stores the new node pointer and returns the previous one, so the caller can still release
     /// the old node.
     /// </summary>
-    internal static unsafe std.aoz* ipa(std.aoz** _Val, std.aoz** _New_val)
+    internal static unsafe std.aoz* ExchangeStringTreeNodePtr(std.aoz** _Val, std.aoz** _New_val)
     {
         long num = *(long*)_Val;
         *(long*)_Val = *(long*)_New_val;
         return (std.aoz*)num;
     }
 
-    internal static unsafe void ipc(std.ape* _Al, std.aoz* _Ptr)
+    internal static unsafe void StringTreeFreeNode(std.ape* _Al, std.aoz* _Ptr)
     {
         delete(_Ptr, (ulong)48);
     }
@@ -998,7 +998,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.aoz* ipi(std.aoz** _Val, void** _New_val)
+    internal static unsafe std.aoz* ExchangeStringTreeNodePtrRaw(std.aoz** _Val, void** _New_val)
     {
         long num = *(long*)_Val;
         *(long*)_Val = *(long*)_New_val;
@@ -1015,7 +1015,7 @@ internal partial class Module1
     /// _Right. Tree keys rely on this strict ordering.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ipp(std.apf* b, ATL.fm* _Left, ATL.fm* _Right)
+    internal static unsafe bool StringKeyLess(std.apf* b, ATL.fm* _Left, ATL.fm* _Right)
     {
         return (itq(_Left, itp((ATL.nj*)_Right)) < 0 ? 1 : 0) != 0;
     }
@@ -1026,7 +1026,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ipu(ATL.fm* str1, ATL.fm* str2)
+    internal static unsafe bool StringLess(ATL.fm* str1, ATL.fm* str2)
     {
         return (itq(str1, itp((ATL.nj*)str2)) < 0 ? 1 : 0) != 0;
     }
@@ -1150,7 +1150,7 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe ValueType iqv()
+    internal static unsafe ValueType AtExitLockHandle()
     {
         if (flu == null)
             return (ValueType)null;
@@ -1160,7 +1160,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void iqw(object value)
+    internal static unsafe void AtExitLockConstruct(object value)
     {
         flu = null;
         iqx(value);
@@ -1169,7 +1169,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     [SecurityCritical]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ira()
+    internal static bool AtExitLockIsInitialized()
     {
         int num;
         if (iqy() != null)
@@ -1181,26 +1181,26 @@ internal partial class Module1
 
     /// <summary>
     /// The lock object is created on first use, and the count restarts at 0 before being
-    /// incremented. Every call must be matched by one irc.
+    /// incremented. Every call must be matched by one AtExitLockRemoveRef.
     /// </summary>
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static void irb()
+    internal static void AtExitLockAddRef()
     {
-        if (!ira())
+        if (!AtExitLockIsInitialized())
         {
-            iqw(new object());
+            AtExitLockConstruct(new object());
             flv = 0;
         }
         ++flv;
     }
 
     /// <summary>
-    /// The lock is released through iqz only when the last matching irb is undone.
+    /// The lock is released through iqz only when the last matching AtExitLockAddRef is undone.
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static void irc()
+    internal static void AtExitLockRemoveRef()
     {
         --flv;
         if (flv != 0)
@@ -1210,25 +1210,25 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static void ird() => Monitor.Enter(iqy());
+    internal static void AtExitLockEnter() => Monitor.Enter(iqy());
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static void ire() => Monitor.Exit(iqy());
+    internal static void AtExitLockExit() => Monitor.Exit(iqy());
 
     /// <summary>
-    /// Locks only when the lock object exists and reports whether it did. Call irg only if this
+    /// Locks only when the lock object exists and reports whether it did. Call __global_unlock only if this
     /// returned true.
     /// </summary>
     [SecurityCritical]
     [DebuggerStepThrough]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool irf()
+    internal static bool __global_lock()
     {
         bool flag = false;
-        if (ira())
+        if (AtExitLockIsInitialized())
         {
-            ird();
+            AtExitLockEnter();
             flag = true;
         }
         return flag;
@@ -1237,12 +1237,12 @@ internal partial class Module1
     [DebuggerStepThrough]
     [SecurityCritical]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool irg()
+    internal static bool __global_unlock()
     {
         bool flag = false;
-        if (ira())
+        if (AtExitLockIsInitialized())
         {
-            ire();
+            AtExitLockExit();
             flag = true;
         }
         return flag;
@@ -1251,17 +1251,17 @@ internal partial class Module1
     [SecurityCritical]
     [return: MarshalAs(UnmanagedType.U1)]
     [DebuggerStepThrough]
-    internal static bool irh()
+    internal static bool __alloc_global_lock()
     {
-        irb();
-        return ira();
+        AtExitLockAddRef();
+        return AtExitLockIsInitialized();
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static void iri()
+    internal static void __dealloc_global_lock()
     {
-        irc();
+        AtExitLockRemoveRef();
     }
 
     /// <summary>
@@ -1275,7 +1275,7 @@ internal partial class Module1
     {
         bool flag = true;
         int num1 = 0;
-        if (irh() == flag)
+        if (__alloc_global_lock() == flag)
         {
             IntPtr num2 = Marshal.AllocHGlobal(256);
             fls = (delegate*<void>*)EncodePointer(num2.ToPointer());
@@ -1287,14 +1287,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Unlike _initatexit_m, this returns 1 even when irh fails and no list is allocated.
+    /// Unlike _initatexit_m, this returns 1 even when __alloc_global_lock fails and no list is allocated.
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static unsafe int _initatexit_app_domain()
     {
         bool flag = true;
-        if (irh() == flag)
+        if (__alloc_global_lock() == flag)
         {
             IntPtr num = Marshal.AllocHGlobal(256);
             __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(num.ToPointer());
@@ -1315,22 +1315,22 @@ internal partial class Module1
         __ehvec_dtor(ptr, size, (ulong)count, destructor);
     }
 
-    internal static void irk(Exception innerException, Exception nestedException)
+    internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
     {
         throw new d.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
-    internal static void irl(string errorMessage)
+    internal static void ThrowModuleLoadException(string errorMessage)
     {
         throw new d.ModuleLoadException(errorMessage);
     }
 
-    internal static void irl(string errorMessage, Exception innerException)
+    internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
     {
         throw new d.ModuleLoadException(errorMessage, innerException);
     }
 
-    internal static void irm(EventHandler handler)
+    internal static void RegisterModuleUninitializer(EventHandler handler)
     {
         d.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
