@@ -74,13 +74,13 @@ internal unsafe partial class Module1
         if (cpy == null)
         {
             CCmdLineInfo_c* result;
-            CCmdLineInfo_c* criticalSection = (CCmdLineInfo_c*)Module1.@new(112uL);
+            CCmdLineInfo_c* memory = (CCmdLineInfo_c*)Module1.@new(112uL);
             bool successfulInit = false;
             try
             {
-                if (criticalSection != null)
+                if (memory != null)
                 {
-                    result = gws(criticalSection);
+                    result = gws(memory);
                     successfulInit = true;
                 }
                 else
@@ -93,7 +93,7 @@ internal unsafe partial class Module1
             {
                 if (!successfulInit)
                 {
-                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&gwx), criticalSection);
+                    ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&gwx), memory);
                 }
             }
             cpy = result;
@@ -885,13 +885,13 @@ internal unsafe partial class Module1
         belnezoRegistrationMgr_c* result;
         if (eji == null)
         {
-            belnezoRegistrationMgr_c* criticalSection = (belnezoRegistrationMgr_c*)Module1.@new(56uL);
+            belnezoRegistrationMgr_c* memory = (belnezoRegistrationMgr_c*)Module1.@new(56uL);
             bool successfulInit = false;
             try
             {
-                if (criticalSection != null)
+                if (memory != null)
                 {
-                    result = hwz(criticalSection);
+                    result = hwz(memory);
                     successfulInit = true;
                 }
                 else
@@ -904,7 +904,7 @@ internal unsafe partial class Module1
             {
                 if (!successfulInit)
                 {
-                    Module1.delete(criticalSection, 56uL);
+                    Module1.delete(memory, 56uL);
                 }
             }
             eji = result;

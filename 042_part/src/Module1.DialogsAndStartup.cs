@@ -1154,8 +1154,8 @@ internal partial class Module1
     {
         if (flu == null)
             return (ValueType)null;
-        IntPtr pressureData = new IntPtr(flu);
-        return (ValueType)GCHandle.FromIntPtr(pressureData);
+        IntPtr lockPointer = new IntPtr(flu);
+        return (ValueType)GCHandle.FromIntPtr(lockPointer);
     }
 
     [DebuggerStepThrough]
