@@ -829,7 +829,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// The resource ID is passed in place of a name pointer, in its low 16 bits.
     /// </summary>
-    internal static unsafe int hvi(CDialog* b, uint nIDTemplate, CWnd* pParentWnd) => hvi(b, (char*)(ushort)nIDTemplate, (CWnd*)pParentWnd);
+    internal static unsafe int hvi(CDialog* b, uint nIDTemplate, CWnd* pParentWnd) => hvi(b, (char*)(ushort)nIDTemplate, pParentWnd);
 
     /// <summary>
     /// Stores the raw time value unchanged.
@@ -845,12 +845,12 @@ internal unsafe partial class Module1
     /// <summary>
     /// The min/max data is ignored. Only izl is called.
     /// </summary>
-    internal static unsafe void WndOnGetMinMaxInfo(CWnd* b, tagMINMAXINFO* lpMMI) => izl((CWnd*)b);
+    internal static unsafe void WndOnGetMinMaxInfo(CWnd* b, tagMINMAXINFO* lpMMI) => izl(b);
 
     /// <summary>
     /// Size and type are ignored. Only izl is called, as in WndOnGetMinMaxInfo.
     /// </summary>
-    internal static unsafe void WndOnSize(CWnd* b, uint nType, int cx, int cy) => izl((CWnd*)b);
+    internal static unsafe void WndOnSize(CWnd* b, uint nType, int cx, int cy) => izl(b);
 
     /// <summary>
     /// The handle from CreateFontIndirectW is attached directly, so a failed create passes a null

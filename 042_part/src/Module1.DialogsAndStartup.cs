@@ -166,8 +166,7 @@ internal partial class Module1
     {
         if (_Count > 1152921504606846975UL)
             fwk();
-        ulong l = _Count * (ulong)16;
-        ulong _Count_layout_1 = l;
+        ulong _Count_layout_1 = _Count * (ulong)16;
         if (_Count_layout_1 == 0)
             return null;
         else if (_Count_layout_1 >= (ulong)4096) return (DLLInfo_t*)ghj(_Count_layout_1);
@@ -181,8 +180,7 @@ internal partial class Module1
     {
         if (_Count > 1152921504606846975UL)
             fwk();
-        ulong l = _Count * (ulong)16;
-        ulong _Count_layout_1 = l;
+        ulong _Count_layout_1 = _Count * (ulong)16;
         if (_Count_layout_1 == 0)
             return null;
         else if (_Count_layout_1 >= (ulong)4096) return (TlbInfo_t*)ghj(_Count_layout_1);
@@ -929,8 +927,7 @@ internal partial class Module1
     {
         if (_Count > 384307168202282325UL)
             fwk();
-        ulong l = _Count * 48UL;
-        ulong _Count_layout_1 = l;
+        ulong _Count_layout_1 = _Count * 48UL;
         if (_Count_layout_1 == 0UL)
             return (std.aoz*)null;
         else if (_Count_layout_1 >= 4096UL)
