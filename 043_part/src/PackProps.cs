@@ -179,14 +179,14 @@ internal partial class PackProps : IDisposable
             int result;
             try
             {
-                string a = new string(bsBlockName);
-                if (string.Compare(a, "Summary", true) != 0 && string.Compare(a, "Core", true) != 0)
+                string blockName = new string(bsBlockName);
+                if (string.Compare(blockName, "Summary", true) != 0 && string.Compare(blockName, "Core", true) != 0)
                 {
-                    if (string.Compare(a, "CustomProperty", true) == 0)
+                    if (string.Compare(blockName, "CustomProperty", true) == 0)
                     {
                         result = mhGetCustomOrAppPropVal(bsAttribName, poValue, true);
                     }
-                    else if (string.Compare(a, "DocSummary", true) == 0 || string.Compare(a, "Extended", true) == 0 || string.Compare(a, "App", true) == 0)
+                    else if (string.Compare(blockName, "DocSummary", true) == 0 || string.Compare(blockName, "Extended", true) == 0 || string.Compare(blockName, "App", true) == 0)
                     {
                         result = mhGetCustomOrAppPropVal(bsAttribName, poValue, false);
                     }
@@ -229,12 +229,12 @@ internal partial class PackProps : IDisposable
             int result;
             try
             {
-                string a = new string(bsBlockName);
-                if (string.Compare(a, "Summary", true) != 0 && string.Compare(a, "Core", true) != 0)
+                string blockName = new string(bsBlockName);
+                if (string.Compare(blockName, "Summary", true) != 0 && string.Compare(blockName, "Core", true) != 0)
                 {
-                    if (string.Compare(a, "DocSummary", true) != 0 && string.Compare(a, "Extended", true) != 0 && string.Compare(a, "App", true) != 0)
+                    if (string.Compare(blockName, "DocSummary", true) != 0 && string.Compare(blockName, "Extended", true) != 0 && string.Compare(blockName, "App", true) != 0)
                     {
-                        if (string.Compare(a, "CustomProperty", true) != 0)
+                        if (string.Compare(blockName, "CustomProperty", true) != 0)
                         {
                             result = 0;
                             GC.KeepAlive(this);
@@ -280,14 +280,14 @@ internal partial class PackProps : IDisposable
             int result;
             try
             {
-                string a = new string(bsBlockName);
-                if (string.Compare(a, "Summary", true) != 0 && string.Compare(a, "Core", true) != 0)
+                string blockName = new string(bsBlockName);
+                if (string.Compare(blockName, "Summary", true) != 0 && string.Compare(blockName, "Core", true) != 0)
                 {
-                    if (string.Compare(a, "CustomProperty", true) == 0)
+                    if (string.Compare(blockName, "CustomProperty", true) == 0)
                     {
                         result = mhGetAllCustomOrAppProperties(true, roProperties);
                     }
-                    else if (string.Compare(a, "DocSummary", true) == 0 || string.Compare(a, "Extended", true) == 0 || string.Compare(a, "App", true) == 0)
+                    else if (string.Compare(blockName, "DocSummary", true) == 0 || string.Compare(blockName, "Extended", true) == 0 || string.Compare(blockName, "App", true) == 0)
                     {
                         result = mhGetAllCustomOrAppProperties(false, roProperties);
                     }
@@ -347,8 +347,8 @@ internal partial class PackProps : IDisposable
                 result = -2147467259;
                 return result;
             }
-            string relationshipType2 = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/oleObject";
-            using (IEnumerator<PackageRelationship> enumerator = packagePart.GetRelationshipsByType(relationshipType2).GetEnumerator())
+            string oleObjectRelType = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/oleObject";
+            using (IEnumerator<PackageRelationship> enumerator = packagePart.GetRelationshipsByType(oleObjectRelType).GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
@@ -410,8 +410,8 @@ internal partial class PackProps : IDisposable
             XmlNameTable nameTable = new NameTable();
             XmlNamespaceManager xmlNamespaceManager = new XmlNamespaceManager(nameTable);
             xmlNamespaceManager.AddNamespace("r", relationships);
-            string relationshipType2 = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/oleObject";
-            using (IEnumerator<PackageRelationship> enumerator = System.Linq.Enumerable.ToList(packagePart.GetRelationshipsByType(relationshipType2)).GetEnumerator())
+            string oleObjectRelType = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/oleObject";
+            using (IEnumerator<PackageRelationship> enumerator = System.Linq.Enumerable.ToList(packagePart.GetRelationshipsByType(oleObjectRelType)).GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
@@ -420,14 +420,14 @@ internal partial class PackProps : IDisposable
                     {
                         for (int i = 0; i < roPaths.Count; i++)
                         {
-                            string relationship = roPaths[i];
-                            string strA = roIds[i];
-                            if (string.Compare(packageRelationship.Id, strA, true) == 0)
+                            string path = roPaths[i];
+                            string id = roIds[i];
+                            if (string.Compare(packageRelationship.Id, id, true) == 0)
                             {
                                 // A relationship's target is fixed, so the link is made anew under its id.
-                                Uri targetUri = new Uri(relationship, UriKind.Absolute);
+                                Uri targetUri = new Uri(path, UriKind.Absolute);
                                 packagePart.DeleteRelationship(packageRelationship.Id);
-                                packagePart.CreateRelationship(targetUri, TargetMode.External, relationshipType2, packageRelationship.Id);
+                                packagePart.CreateRelationship(targetUri, TargetMode.External, oleObjectRelType, packageRelationship.Id);
                             }
                         }
                     }
@@ -493,9 +493,9 @@ internal partial class PackProps : IDisposable
             }
             if (xmlNodeList != null)
             {
-                for (int num = 0; num < xmlNodeList.Count; num++)
+                for (int i = 0; i < xmlNodeList.Count; i++)
                 {
-                    XmlNode xmlNode = xmlNodeList[num];
+                    XmlNode xmlNode = xmlNodeList[i];
                     if (xmlNode != null)
                     {
                         if (flag)
