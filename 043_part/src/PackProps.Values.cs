@@ -278,7 +278,7 @@ internal partial class PackProps
     {
         if (value is DateTime)
         {
-            poValue->vt = 7;
+            poValue->vt = (ushort)VarEnum.VT_DATE;
             poValue->date = ((DateTime)value).ToOADate();
         }
         else
@@ -289,7 +289,7 @@ internal partial class PackProps
 
     private static unsafe object TakeVariant(tagVARIANT* roValue)
     {
-        if (roValue->vt == 7)
+        if (roValue->vt == (ushort)VarEnum.VT_DATE)
         {
             return DateTime.FromOADate(roValue->date);
         }

@@ -388,7 +388,6 @@ internal partial class PackProps : IDisposable
         try
         {
             string relationshipType = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument";
-            string relationships = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
             PackageRelationshipCollection relationshipsByType = moPackage.GetRelationshipsByType(relationshipType);
             Uri partUri;
             PackagePart packagePart = null;
@@ -407,9 +406,6 @@ internal partial class PackProps : IDisposable
                 result = -2147467259;
                 return result;
             }
-            XmlNameTable nameTable = new NameTable();
-            XmlNamespaceManager xmlNamespaceManager = new XmlNamespaceManager(nameTable);
-            xmlNamespaceManager.AddNamespace("r", relationships);
             string oleObjectRelType = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/oleObject";
             using (IEnumerator<PackageRelationship> enumerator = System.Linq.Enumerable.ToList(packagePart.GetRelationshipsByType(oleObjectRelType)).GetEnumerator())
             {
@@ -453,10 +449,8 @@ internal partial class PackProps : IDisposable
 
     private int mhGetAllCustomOrAppProperties(bool bGetCustomProp, StringCollection roProperties)
     {
-        bool flag = bGetCustomProp;
-        string relationshipType = flag ? msCustomPropsRel : msAppPropsRel;
-        string namespaceURI = flag ? msCustomPropsNs : msAppPropsNs;
-        string namespaceURI2 = "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes";
+        string relationshipType = bGetCustomProp ? msCustomPropsRel : msAppPropsRel;
+        string namespaceURI = bGetCustomProp ? msCustomPropsNs : msAppPropsNs;
         PackageRelationshipCollection relationshipsByType = moPackage.GetRelationshipsByType(relationshipType);
         Uri partUri;
         PackagePart packagePart = null;
@@ -476,14 +470,14 @@ internal partial class PackProps : IDisposable
             NameTable nameTable = new NameTable();
             XsltExtensionsContext xsltExtensionsContext = new XsltExtensionsContext(nameTable);
             xsltExtensionsContext.AddNamespace("d", namespaceURI);
-            if (flag)
+            if (bGetCustomProp)
             {
-                xsltExtensionsContext.AddNamespace("vt", namespaceURI2);
+                xsltExtensionsContext.AddNamespace("vt", msVTypesNs);
             }
             XmlDocument xmlDocument = new XmlDocument(nameTable);
             xmlDocument.Load(packagePart.GetStream());
             XmlNodeList xmlNodeList;
-            if (flag)
+            if (bGetCustomProp)
             {
                 xmlNodeList = xmlDocument.SelectNodes("d:Properties/d:property", xsltExtensionsContext);
             }
@@ -498,7 +492,7 @@ internal partial class PackProps : IDisposable
                     XmlNode xmlNode = xmlNodeList[i];
                     if (xmlNode != null)
                     {
-                        if (flag)
+                        if (bGetCustomProp)
                         {
                             XmlAttribute xmlAttribute = xmlNode.Attributes["name"];
                             if (xmlAttribute != null)
