@@ -14,71 +14,71 @@ public unsafe class LoadUi_c
     if (Module1.cj != null)
       return;
 
-    LoadAnnotationBase_c* annotationStack = (LoadAnnotationBase_c*)Module1.@new(16ul);
+    LoadAnnotationBase_c* annotationLoader = (LoadAnnotationBase_c*)Module1.@new(16ul);
     try
     {
-      Module1.cj = annotationStack != null ? Module1.rq(annotationStack) : null;
+      Module1.cj = annotationLoader != null ? Module1.rq(annotationLoader) : null;
     }
     catch
     {
       // Frees the block only when the setup call throws, then rethrows so the caller sees the
       // failure.
-      Module1.delete(annotationStack, 16ul);
+      Module1.delete(annotationLoader, 16ul);
       throw;
     }
 
-    LoadAsmFeatureBase_c* asmFeatureStack = (LoadAsmFeatureBase_c*)Module1.@new(16ul);
+    LoadAsmFeatureBase_c* asmFeatureLoader = (LoadAsmFeatureBase_c*)Module1.@new(16ul);
     try
     {
-      Module1.eg = asmFeatureStack != null ? Module1.rm(asmFeatureStack) : null;
+      Module1.eg = asmFeatureLoader != null ? Module1.rm(asmFeatureLoader) : null;
     }
     catch
     {
-      Module1.delete(asmFeatureStack, 16ul);
+      Module1.delete(asmFeatureLoader, 16ul);
       throw;
     }
 
-    LoadContentBase_c* contentStack = (LoadContentBase_c*)Module1.@new(16ul);
+    LoadContentBase_c* contentLoader = (LoadContentBase_c*)Module1.@new(16ul);
     try
     {
-      Module1.ik = contentStack != null ? Module1.rl(contentStack) : null;
+      Module1.ik = contentLoader != null ? Module1.rl(contentLoader) : null;
     }
     catch
     {
-      Module1.delete(contentStack, 16ul);
+      Module1.delete(contentLoader, 16ul);
       throw;
     }
 
-    LoadRefGeomBase_c* refGeomStack = (LoadRefGeomBase_c*)Module1.@new(16ul);
+    LoadRefGeomBase_c* refGeomLoader = (LoadRefGeomBase_c*)Module1.@new(16ul);
     try
     {
-      Module1.ev = refGeomStack != null ? Module1.rn(refGeomStack) : null;
+      Module1.ev = refGeomLoader != null ? Module1.rn(refGeomLoader) : null;
     }
     catch
     {
-      Module1.delete(refGeomStack, 16ul);
+      Module1.delete(refGeomLoader, 16ul);
       throw;
     }
 
-    LoadSheetMetalBase_c* sheetMetalStack = (LoadSheetMetalBase_c*)Module1.@new(16ul);
+    LoadSheetMetalBase_c* sheetMetalLoader = (LoadSheetMetalBase_c*)Module1.@new(16ul);
     try
     {
-      Module1.fo = sheetMetalStack != null ? Module1.ro(sheetMetalStack) : null;
+      Module1.fo = sheetMetalLoader != null ? Module1.ro(sheetMetalLoader) : null;
     }
     catch
     {
-      Module1.delete(sheetMetalStack, 16ul);
+      Module1.delete(sheetMetalLoader, 16ul);
       throw;
     }
 
-    LoadSketchBase_c* nativeStack1 = (LoadSketchBase_c*)Module1.@new(16ul);
+    LoadSketchBase_c* sketchLoader = (LoadSketchBase_c*)Module1.@new(16ul);
     try
     {
-      Module1.cv = nativeStack1 != null ? Module1.rp(nativeStack1) : null;
+      Module1.cv = sketchLoader != null ? Module1.rp(sketchLoader) : null;
     }
     catch
     {
-      Module1.delete(nativeStack1, 16ul);
+      Module1.delete(sketchLoader, 16ul);
       throw;
     }
   }
