@@ -181,7 +181,7 @@ namespace SheetMetalUi
                     addFilesToComboBox(m_bendCalculationTablePath.Value, 0);
                 }
 
-                m_bendAllowTablePath.Value = envCoupler.getFolders(11);
+                m_bendAllowTablePath.Value = envCoupler.getFolders((int)RegProfileContents_e.MachineDataPath);
                 addFilesToComboBox(m_bendAllowTablePath.Value, 1);
             }
             if (operation.IsCreate() == false)
@@ -530,7 +530,7 @@ namespace SheetMetalUi
             {
                 if (m_tablesComboBox.getItemCount() < 1)
                 {
-                    this.m_bendAllowTablePath.Value = this.EnvironmentCoupler.getFolders(11);
+                    this.m_bendAllowTablePath.Value = this.EnvironmentCoupler.getFolders((int)RegProfileContents_e.MachineDataPath);
                     if (this.m_bendAllowTablePath.Value != "")
                     {
                         addFilesToComboBox(m_bendAllowTablePath.Value, 1);
@@ -541,7 +541,7 @@ namespace SheetMetalUi
             {
                 if (this.m_bendCalculationtablesComboBox.getItemCount() < 1)
                 {
-                    this.m_bendCalculationTablePath.Value = this.EnvironmentCoupler.getFolders(11);
+                    this.m_bendCalculationTablePath.Value = this.EnvironmentCoupler.getFolders((int)RegProfileContents_e.MachineDataPath);
                     if (this.m_bendCalculationTablePath.Value != "")
                     {
                         addFilesToComboBox(m_bendCalculationTablePath.Value, 2);
