@@ -612,11 +612,11 @@ namespace SheetMetalUi {
         [ModelParameter(typeof(IxreLor.HemRequest_c.HemMainPacket_c), "ActivePacket.ReliefRatioExpanderSel")]
         public Controls.ExpanderBinding_c ReliefDisplayGroup {
             get {
-                return m_customReliefTypeChecked;
+                return m_reliefDisplayGroup;
             }
         }
 
-        private Controls.ExpanderBinding_c m_customReliefTypeChecked = new Controls.ExpanderBinding_c();
+        private Controls.ExpanderBinding_c m_reliefDisplayGroup = new Controls.ExpanderBinding_c();
 
         /**  Relief Type */
         [ModalGroupContainer(typeof(IxreLor.HemRequest_c.HemMainPacket_c), "CustomReliefPacket")]
@@ -636,11 +636,11 @@ namespace SheetMetalUi {
         [BoolDependent("ReliefDisplayGroup")]
         public Controls.BoolBinding_c ReliefDisplayCheckbox {
             get {
-                return m_customReliefTypeExpander;
+                return m_reliefDisplayCheckbox;
             }
         }
 
-        private Controls.BoolBinding_c m_customReliefTypeExpander = new Controls.BoolBinding_c();
+        private Controls.BoolBinding_c m_reliefDisplayCheckbox = new Controls.BoolBinding_c();
 
         
 
