@@ -27,15 +27,14 @@ namespace SketchUI
     }
 
     /// <summary>
-    /// Shows the packet's closed-status text as a looked-up string; despite the property name, the
-    /// backing field is m_updateStatus.
+    /// Shows the packet's closed-status text as a looked-up string.
     /// </summary>
     [ModelParameter(typeof(ProfileRequest_c.SplitEntityPacket_c), "ActivePacket.ClosedStatus")]
     public StringLookupBinding_c Info_message
     {
       get
       {
-        return this.m_updateStatus;
+        return this.m_closedStatus;
       }
     }
 
@@ -57,7 +56,7 @@ namespace SketchUI
       }
     }
 
-    private StringLookupBinding_c m_updateStatus = new StringLookupBinding_c();
+    private StringLookupBinding_c m_closedStatus = new StringLookupBinding_c();
 
     private SingleSelectionBinding_c m_selection = new SingleSelectionBinding_c();
 
