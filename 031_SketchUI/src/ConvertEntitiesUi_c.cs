@@ -18,9 +18,7 @@ namespace SketchUI
       this.PageTitleKey = "ConvertEntitiesWin_c.CommandTitle";
       // Auto-saved settings are off, so the pin state comes only from the dialog entry read below.
       this.UseAutoSavedSettings = false;
-      string text = "ConvertEntities_opts";
-      string text2 = "pin";
-      this.IsPinned = envCoupler.GetBoolDlgEntry(text, text2);
+      this.IsPinned = envCoupler.GetBoolDlgEntry("ConvertEntities_opts", "pin");
       // Takes the inference engine from the SelectionList attribute and assigns it only when that
       // attribute is a ConvertEntityInferenceEngine; otherwise the list keeps its default.
       BindingNode_c bindingNode = this.Binding("SelectionList");
