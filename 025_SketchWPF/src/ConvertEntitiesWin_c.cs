@@ -14,8 +14,8 @@ namespace SketchWPF
         /// InitializeComponent creates the named XAML elements, so it must run before InitUi
         /// touches them.
         /// </summary>
-        public ConvertEntitiesWin_c(UserInterface_c constructionGeom, IWpfRes iRes)
-            : base(constructionGeom, iRes)
+        public ConvertEntitiesWin_c(UserInterface_c convertEntitiesUi, IWpfRes iRes)
+            : base(convertEntitiesUi, iRes)
         {
             InitializeComponent();
             InitUi();

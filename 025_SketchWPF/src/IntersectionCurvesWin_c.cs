@@ -13,8 +13,8 @@ namespace SketchWPF
         /// The selection grid's SizeChanged handler is wired by InitializeComponent, which must run
         /// before InitUi.
         /// </summary>
-        public IntersectionCurvesWin_c(UserInterface_c constructionGeom, IWpfRes iRes)
-            : base(constructionGeom, iRes)
+        public IntersectionCurvesWin_c(UserInterface_c intersectionCurvesUi, IWpfRes iRes)
+            : base(intersectionCurvesUi, iRes)
         {
             InitializeComponent();
             InitUi();

@@ -12,8 +12,8 @@ namespace SketchWPF
         /// <summary>
         /// Like the split panel, this page offers cancel and pin but no OK button.
         /// </summary>
-        public JogLineWin_c(UserInterface_c constructionGeom, IWpfRes iRes)
-            : base(constructionGeom, iRes)
+        public JogLineWin_c(UserInterface_c jogLineUi, IWpfRes iRes)
+            : base(jogLineUi, iRes)
         {
             InitializeComponent();
             InitUi();

@@ -13,8 +13,8 @@ namespace SketchWPF
         /// InitializeComponent builds the checkboxes and selection list before InitUi runs, so keep
         /// this order.
         /// </summary>
-        public OffsetEntitiesWin_c(UserInterface_c constructionGeom, IWpfRes iRes)
-            : base(constructionGeom, iRes)
+        public OffsetEntitiesWin_c(UserInterface_c offsetEntitiesUi, IWpfRes iRes)
+            : base(offsetEntitiesUi, iRes)
         {
             InitializeComponent();
             InitUi();

@@ -13,8 +13,8 @@ namespace SketchWPF
         /// The fillet radius control and checkboxes exist only after InitializeComponent, so InitUi
         /// must follow it.
         /// </summary>
-        public SketchFilletWin_c(UserInterface_c constructionGeom, IWpfRes iRes)
-            : base(constructionGeom, iRes)
+        public SketchFilletWin_c(UserInterface_c sketchFilletUi, IWpfRes iRes)
+            : base(sketchFilletUi, iRes)
         {
             InitializeComponent();
             InitUi();

@@ -12,8 +12,8 @@ namespace SketchWPF
         /// <summary>
         /// This panel has only cancel and pin buttons; InitializeComponent must precede InitUi.
         /// </summary>
-        public SplitLineWin_c(UserInterface_c constructionGeom, IWpfRes iRes)
-            : base(constructionGeom, iRes)
+        public SplitLineWin_c(UserInterface_c splitLineUi, IWpfRes iRes)
+            : base(splitLineUi, iRes)
         {
             InitializeComponent();
             InitUi();
