@@ -51,7 +51,7 @@ namespace DveSupport
             else
             {
                 iRes.IncrementalTimerStartHelper("LoadResources");
-                DveResourceLoader_c resourceLoader = new DveResourceLoader_c(this, iRes);
+                new DveResourceLoader_c(this, iRes);
                 iRes.IncrementalTimerPauseHelper("LoadResources");
             }
             Ui.DestroyToolTip = DestroyToolTip;
@@ -294,7 +294,7 @@ namespace DveSupport
             }
             catch (System.Windows.ResourceReferenceKeyNotFoundException)
             {
-                DveResourceLoader_c resourceLoader = new DveResourceLoader_c(this, m_iRes);
+                new DveResourceLoader_c(this, m_iRes);
                 brush = FindResource("Selection1Color") as SolidColorBrush;
             }
 			if (brush != null)
