@@ -682,18 +682,17 @@ namespace DveSupport
                             node.Autosize = false;
                         }
 
-                        int y = 2;
-                        y = Grid.GetRow(lb);
+                        int row = Grid.GetRow(lb);
 
                         // The row minimum is set before its actual height is copied, so the list
                         // box never shrinks below LBMinHeight.
-                        if (panel.RowDefinitions[y].MinHeight != node.LBMinHeight)
+                        if (panel.RowDefinitions[row].MinHeight != node.LBMinHeight)
                         {
-                            panel.RowDefinitions[y].MinHeight = node.LBMinHeight;
+                            panel.RowDefinitions[row].MinHeight = node.LBMinHeight;
                         }
-                        if (panel.RowDefinitions[y].ActualHeight >= node.LBMinHeight)
+                        if (panel.RowDefinitions[row].ActualHeight >= node.LBMinHeight)
                         {
-                            lb.Height = panel.RowDefinitions[y].ActualHeight;
+                            lb.Height = panel.RowDefinitions[row].ActualHeight;
                         }
                     }
                 }
