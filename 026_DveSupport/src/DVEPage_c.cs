@@ -836,10 +836,10 @@ namespace DveSupport
             message.Title = "SOLIDWORKS";
             // Owning the dialog by the host main window keeps it modal over that window and in
             // front of it.
-            System.Windows.Interop.WindowInteropHelper messageWindowWindow = new WindowInteropHelper(message);
+            System.Windows.Interop.WindowInteropHelper messageOwnerHelper = new WindowInteropHelper(message);
 
             IntPtr hwndMain = m_iRes.MainWindowHandle();
-            messageWindowWindow.Owner = hwndMain;
+            messageOwnerHelper.Owner = hwndMain;
             if (status.StatusDisplayType == CoreDisplayType_e.MessageBox_Ok_Cancel ||
                 status.StatusDisplayType == CoreDisplayType_e.MessageBox_Yes_No ||
                 status.StatusDisplayType == CoreDisplayType_e.MessageBox_Ok)
