@@ -1182,7 +1182,7 @@ namespace SheetMetalUi {
 
             if (sender != null && sender is System.Windows.Controls.Button) {
                 System.Windows.Controls.Button button = sender as System.Windows.Controls.Button;
-                if ((sender as System.Windows.Controls.Button).Name == "BrowseButton") {
+                if (button.Name == "BrowseButton") {
                     string root = "";
                     string selectedFolder = "";
 

@@ -2023,8 +2023,8 @@ namespace SheetMetalUi
         {
             if (sender != null && sender is System.Windows.Controls.Button)
             {
-                System.Windows.Controls.Button butt = sender as System.Windows.Controls.Button;
-                if ((sender as System.Windows.Controls.Button).Name == "BrowseButton")
+                System.Windows.Controls.Button button = sender as System.Windows.Controls.Button;
+                if (button.Name == "BrowseButton")
                 {
                     if (SheetMetalTools.showFileBrowserDialog(m_GaugeTablePath) > 0)
                     {
@@ -2046,7 +2046,7 @@ namespace SheetMetalUi
                         }
                     }
                 }
-                if (butt.Name == "BendBrowseButton")
+                if (button.Name == "BendBrowseButton")
                 {
                     if (SheetMetalTools.showFileBrowserDialog(m_bendAllowTablePath.Value) > 0)
                     {
@@ -2057,7 +2057,7 @@ namespace SheetMetalUi
                     }
                 }
 
-                if (butt.Name == "BendCalculationBrowseButton")
+                if (button.Name == "BendCalculationBrowseButton")
                 {
                     if (SheetMetalTools.showFileBrowserDialog(m_bendCalculationTablePath.Value) > 0)
                     {
