@@ -977,8 +977,7 @@ namespace SheetMetalUi {
             if (BendAllowanceType.ComboBoxIndex == 5) {
                 HemGaugeText.Enabled = false;
                 HemGaugeText.Visible = Visibility.Visible;
-                string strGaugeTable = FindStringResource("HemDVE_c.GaugeTableText");
-                HemGaugeText.Value = strGaugeTable; 
+                HemGaugeText.Value = FindStringResource("HemDVE_c.GaugeTableText");
             }
             else {
                 HemGaugeText.Visible = Visibility.Collapsed;
@@ -1365,8 +1364,7 @@ namespace SheetMetalUi {
             {
                 HemGaugeText.Enabled = false;
                 HemGaugeText.Visible = Visibility.Visible;
-                string strGaugeTable = FindStringResource( "HemDVE_c.GaugeTableText");
-                HemGaugeText.Value = strGaugeTable; 
+                HemGaugeText.Value = FindStringResource( "HemDVE_c.GaugeTableText");
             } else {
                 HemGaugeText.Visible = Visibility.Collapsed;
             }

@@ -308,10 +308,9 @@ namespace SheetMetalUi
                 string procName = "";
                 System.Collections.Generic.List<string> gaugeList = new System.Collections.Generic.List<string>(0);
 
-                string gaugeTableName = selTableName;
                 // procName and gaugeList are filled by the coupler. An empty gaugeList after this
                 // call is treated as a table that could not be read.
-                m_sheetMetalTools.getGaugeTableData(gaugeTableName, procName, gaugeList);
+                m_sheetMetalTools.getGaugeTableData(selTableName, procName, gaugeList);
 
                 if (gaugeList.Count > 0)
                 {
@@ -488,8 +487,7 @@ namespace SheetMetalUi
                     this.m_gaugeTableValueList.Visible = Visibility.Collapsed;
                 }
                 this.m_smBendAlloaceText.Enabled = false;
-                string selectTableText = FindStringResource("SheetMetalWPF.GaugeTableText");
-                this.m_smBendAlloaceText.Value = selectTableText;
+                this.m_smBendAlloaceText.Value = FindStringResource("SheetMetalWPF.GaugeTableText");
 
                 string gaugeTableName = "SelectGaugeTable";
                 string selText = this.FindStringResource("SheetMetalUi.SelectGaugeTable");
@@ -1011,8 +1009,7 @@ namespace SheetMetalUi
                 // DefaultBendRadius from radii[0] directly.
                 if (GaugeRadiusValueList.ComboBoxIndex > 0)
                 {
-                    string s = GaugeRadiusValueList.getCurrentValue();
-                    DefaultBendRadius.Value = s;
+                    DefaultBendRadius.Value = GaugeRadiusValueList.getCurrentValue();
                 }
             }
             if (corePropertyChanged == "ActivePacket.DefaultRadius" && UseGaugeOption.IsChecked == true)
