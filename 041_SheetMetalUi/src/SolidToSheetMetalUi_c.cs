@@ -1014,17 +1014,17 @@ namespace SheetMetalUi
             }
             if (corePropertyChanged == "ActivePacket.DefaultRadius" && UseGaugeOption.IsChecked == true)
             {
-                int index_ = this.GaugeRadiusValueList.ComboBoxIndex;
+                int radiusIndex = this.GaugeRadiusValueList.ComboBoxIndex;
                 // A negative index means no gauge radius is chosen, so manual radius entry is
                 // shown instead.
-                if (index_ < 0 || this.OverrideRadius.IsChecked == true)
+                if (radiusIndex < 0 || this.OverrideRadius.IsChecked == true)
                 {
                     this.m_gaugeRadiusValueList.Visible = Visibility.Collapsed;
                     this.DefaultBendRadius.Visible = Visibility.Visible;
                     this.DefaultBendRadius.Enabled = true;
 
                 }
-                if (this.OverrideThickness.IsChecked == false && this.OverrideRadius.IsChecked == false && index_ >= 0)
+                if (this.OverrideThickness.IsChecked == false && this.OverrideRadius.IsChecked == false && radiusIndex >= 0)
                 {
                     this.m_gaugeRadiusValueList.Visible = Visibility.Visible;
                     this.m_gaugeRadiusLable.Visible = Visibility.Visible;
@@ -1588,11 +1588,11 @@ namespace SheetMetalUi
             if (sender != null && sender is System.Windows.Controls.ComboBox &&
                 (sender as System.Windows.Controls.ComboBox).Name == "GaugeTableNames")
             {
-                string S = this.FindStringResource("SheetMetalUi.SelectGaugeTable");
-                if (this.m_tablesComboBox.ContainsItem(S))
+                string selText = this.FindStringResource("SheetMetalUi.SelectGaugeTable");
+                if (this.m_tablesComboBox.ContainsItem(selText))
                 {
                     UpdateFlag = true;
-                    this.m_tablesComboBox.RemoveItemString(S);
+                    this.m_tablesComboBox.RemoveItemString(selText);
                     // After the placeholder is removed the combo is left with no selection (-1),
                     // so the user must pick a real table.
                     this.m_tablesComboBox.ComboBoxIndex = -1;
