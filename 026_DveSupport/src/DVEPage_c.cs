@@ -51,7 +51,7 @@ namespace DveSupport
             else
             {
                 iRes.IncrementalTimerStartHelper("LoadResources");
-                DveResourceLoader_c resourceLoader = new DveResourceLoader_c(this, iRes);
+                new DveResourceLoader_c(this, iRes);
                 iRes.IncrementalTimerPauseHelper("LoadResources");
             }
             Ui.DestroyToolTip = DestroyToolTip;
@@ -294,7 +294,7 @@ namespace DveSupport
             }
             catch (System.Windows.ResourceReferenceKeyNotFoundException)
             {
-                DveResourceLoader_c resourceLoader = new DveResourceLoader_c(this, m_iRes);
+                new DveResourceLoader_c(this, m_iRes);
                 brush = FindResource("Selection1Color") as SolidColorBrush;
             }
 			if (brush != null)
@@ -682,18 +682,17 @@ namespace DveSupport
                             node.Autosize = false;
                         }
 
-                        int y = 2;
-                        y = Grid.GetRow(lb);
+                        int row = Grid.GetRow(lb);
 
                         // The row minimum is set before its actual height is copied, so the list
                         // box never shrinks below LBMinHeight.
-                        if (panel.RowDefinitions[y].MinHeight != node.LBMinHeight)
+                        if (panel.RowDefinitions[row].MinHeight != node.LBMinHeight)
                         {
-                            panel.RowDefinitions[y].MinHeight = node.LBMinHeight;
+                            panel.RowDefinitions[row].MinHeight = node.LBMinHeight;
                         }
-                        if (panel.RowDefinitions[y].ActualHeight >= node.LBMinHeight)
+                        if (panel.RowDefinitions[row].ActualHeight >= node.LBMinHeight)
                         {
-                            lb.Height = panel.RowDefinitions[y].ActualHeight;
+                            lb.Height = panel.RowDefinitions[row].ActualHeight;
                         }
                     }
                 }
@@ -837,10 +836,10 @@ namespace DveSupport
             message.Title = "SOLIDWORKS";
             // Owning the dialog by the host main window keeps it modal over that window and in
             // front of it.
-            System.Windows.Interop.WindowInteropHelper messageWindowWindow = new WindowInteropHelper(message);
+            System.Windows.Interop.WindowInteropHelper messageOwnerHelper = new WindowInteropHelper(message);
 
             IntPtr hwndMain = m_iRes.MainWindowHandle();
-            messageWindowWindow.Owner = hwndMain;
+            messageOwnerHelper.Owner = hwndMain;
             if (status.StatusDisplayType == CoreDisplayType_e.MessageBox_Ok_Cancel ||
                 status.StatusDisplayType == CoreDisplayType_e.MessageBox_Yes_No ||
                 status.StatusDisplayType == CoreDisplayType_e.MessageBox_Ok)

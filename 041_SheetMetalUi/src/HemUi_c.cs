@@ -612,11 +612,11 @@ namespace SheetMetalUi {
         [ModelParameter(typeof(IxreLor.HemRequest_c.HemMainPacket_c), "ActivePacket.ReliefRatioExpanderSel")]
         public Controls.ExpanderBinding_c ReliefDisplayGroup {
             get {
-                return m_customReliefTypeChecked;
+                return m_reliefDisplayGroup;
             }
         }
 
-        private Controls.ExpanderBinding_c m_customReliefTypeChecked = new Controls.ExpanderBinding_c();
+        private Controls.ExpanderBinding_c m_reliefDisplayGroup = new Controls.ExpanderBinding_c();
 
         /**  Relief Type */
         [ModalGroupContainer(typeof(IxreLor.HemRequest_c.HemMainPacket_c), "CustomReliefPacket")]
@@ -636,11 +636,11 @@ namespace SheetMetalUi {
         [BoolDependent("ReliefDisplayGroup")]
         public Controls.BoolBinding_c ReliefDisplayCheckbox {
             get {
-                return m_customReliefTypeExpander;
+                return m_reliefDisplayCheckbox;
             }
         }
 
-        private Controls.BoolBinding_c m_customReliefTypeExpander = new Controls.BoolBinding_c();
+        private Controls.BoolBinding_c m_reliefDisplayCheckbox = new Controls.BoolBinding_c();
 
         
 
@@ -977,8 +977,7 @@ namespace SheetMetalUi {
             if (BendAllowanceType.ComboBoxIndex == 5) {
                 HemGaugeText.Enabled = false;
                 HemGaugeText.Visible = Visibility.Visible;
-                string strGaugeTable = FindStringResource("HemDVE_c.GaugeTableText");
-                HemGaugeText.Value = strGaugeTable; 
+                HemGaugeText.Value = FindStringResource("HemDVE_c.GaugeTableText");
             }
             else {
                 HemGaugeText.Visible = Visibility.Collapsed;
@@ -1182,7 +1181,7 @@ namespace SheetMetalUi {
 
             if (sender != null && sender is System.Windows.Controls.Button) {
                 System.Windows.Controls.Button button = sender as System.Windows.Controls.Button;
-                if ((sender as System.Windows.Controls.Button).Name == "BrowseButton") {
+                if (button.Name == "BrowseButton") {
                     string root = "";
                     string selectedFolder = "";
 
@@ -1365,8 +1364,7 @@ namespace SheetMetalUi {
             {
                 HemGaugeText.Enabled = false;
                 HemGaugeText.Visible = Visibility.Visible;
-                string strGaugeTable = FindStringResource( "HemDVE_c.GaugeTableText");
-                HemGaugeText.Value = strGaugeTable; 
+                HemGaugeText.Value = FindStringResource( "HemDVE_c.GaugeTableText");
             } else {
                 HemGaugeText.Visible = Visibility.Collapsed;
             }

@@ -181,7 +181,7 @@ namespace SheetMetalUi
                     addFilesToComboBox(m_bendCalculationTablePath.Value, 0);
                 }
 
-                m_bendAllowTablePath.Value = envCoupler.getFolders(11);
+                m_bendAllowTablePath.Value = envCoupler.getFolders((int)RegProfileContents_e.MachineDataPath);
                 addFilesToComboBox(m_bendAllowTablePath.Value, 1);
             }
             if (operation.IsCreate() == false)
@@ -308,10 +308,9 @@ namespace SheetMetalUi
                 string procName = "";
                 System.Collections.Generic.List<string> gaugeList = new System.Collections.Generic.List<string>(0);
 
-                string gaugeTableName = selTableName;
                 // procName and gaugeList are filled by the coupler. An empty gaugeList after this
                 // call is treated as a table that could not be read.
-                m_sheetMetalTools.getGaugeTableData(gaugeTableName, procName, gaugeList);
+                m_sheetMetalTools.getGaugeTableData(selTableName, procName, gaugeList);
 
                 if (gaugeList.Count > 0)
                 {
@@ -488,8 +487,7 @@ namespace SheetMetalUi
                     this.m_gaugeTableValueList.Visible = Visibility.Collapsed;
                 }
                 this.m_smBendAlloaceText.Enabled = false;
-                string selectTableText = FindStringResource("SheetMetalWPF.GaugeTableText");
-                this.m_smBendAlloaceText.Value = selectTableText;
+                this.m_smBendAlloaceText.Value = FindStringResource("SheetMetalWPF.GaugeTableText");
 
                 string gaugeTableName = "SelectGaugeTable";
                 string selText = this.FindStringResource("SheetMetalUi.SelectGaugeTable");
@@ -530,7 +528,7 @@ namespace SheetMetalUi
             {
                 if (m_tablesComboBox.getItemCount() < 1)
                 {
-                    this.m_bendAllowTablePath.Value = this.EnvironmentCoupler.getFolders(11);
+                    this.m_bendAllowTablePath.Value = this.EnvironmentCoupler.getFolders((int)RegProfileContents_e.MachineDataPath);
                     if (this.m_bendAllowTablePath.Value != "")
                     {
                         addFilesToComboBox(m_bendAllowTablePath.Value, 1);
@@ -541,7 +539,7 @@ namespace SheetMetalUi
             {
                 if (this.m_bendCalculationtablesComboBox.getItemCount() < 1)
                 {
-                    this.m_bendCalculationTablePath.Value = this.EnvironmentCoupler.getFolders(11);
+                    this.m_bendCalculationTablePath.Value = this.EnvironmentCoupler.getFolders((int)RegProfileContents_e.MachineDataPath);
                     if (this.m_bendCalculationTablePath.Value != "")
                     {
                         addFilesToComboBox(m_bendCalculationTablePath.Value, 2);
@@ -1011,23 +1009,22 @@ namespace SheetMetalUi
                 // DefaultBendRadius from radii[0] directly.
                 if (GaugeRadiusValueList.ComboBoxIndex > 0)
                 {
-                    string s = GaugeRadiusValueList.getCurrentValue();
-                    DefaultBendRadius.Value = s;
+                    DefaultBendRadius.Value = GaugeRadiusValueList.getCurrentValue();
                 }
             }
             if (corePropertyChanged == "ActivePacket.DefaultRadius" && UseGaugeOption.IsChecked == true)
             {
-                int index_ = this.GaugeRadiusValueList.ComboBoxIndex;
+                int radiusIndex = this.GaugeRadiusValueList.ComboBoxIndex;
                 // A negative index means no gauge radius is chosen, so manual radius entry is
                 // shown instead.
-                if (index_ < 0 || this.OverrideRadius.IsChecked == true)
+                if (radiusIndex < 0 || this.OverrideRadius.IsChecked == true)
                 {
                     this.m_gaugeRadiusValueList.Visible = Visibility.Collapsed;
                     this.DefaultBendRadius.Visible = Visibility.Visible;
                     this.DefaultBendRadius.Enabled = true;
 
                 }
-                if (this.OverrideThickness.IsChecked == false && this.OverrideRadius.IsChecked == false && index_ >= 0)
+                if (this.OverrideThickness.IsChecked == false && this.OverrideRadius.IsChecked == false && radiusIndex >= 0)
                 {
                     this.m_gaugeRadiusValueList.Visible = Visibility.Visible;
                     this.m_gaugeRadiusLable.Visible = Visibility.Visible;
@@ -1591,11 +1588,11 @@ namespace SheetMetalUi
             if (sender != null && sender is System.Windows.Controls.ComboBox &&
                 (sender as System.Windows.Controls.ComboBox).Name == "GaugeTableNames")
             {
-                string S = this.FindStringResource("SheetMetalUi.SelectGaugeTable");
-                if (this.m_tablesComboBox.ContainsItem(S))
+                string selText = this.FindStringResource("SheetMetalUi.SelectGaugeTable");
+                if (this.m_tablesComboBox.ContainsItem(selText))
                 {
                     UpdateFlag = true;
-                    this.m_tablesComboBox.RemoveItemString(S);
+                    this.m_tablesComboBox.RemoveItemString(selText);
                     // After the placeholder is removed the combo is left with no selection (-1),
                     // so the user must pick a real table.
                     this.m_tablesComboBox.ComboBoxIndex = -1;
@@ -2023,8 +2020,8 @@ namespace SheetMetalUi
         {
             if (sender != null && sender is System.Windows.Controls.Button)
             {
-                System.Windows.Controls.Button butt = sender as System.Windows.Controls.Button;
-                if ((sender as System.Windows.Controls.Button).Name == "BrowseButton")
+                System.Windows.Controls.Button button = sender as System.Windows.Controls.Button;
+                if (button.Name == "BrowseButton")
                 {
                     if (SheetMetalTools.showFileBrowserDialog(m_GaugeTablePath) > 0)
                     {
@@ -2046,7 +2043,7 @@ namespace SheetMetalUi
                         }
                     }
                 }
-                if (butt.Name == "BendBrowseButton")
+                if (button.Name == "BendBrowseButton")
                 {
                     if (SheetMetalTools.showFileBrowserDialog(m_bendAllowTablePath.Value) > 0)
                     {
@@ -2057,7 +2054,7 @@ namespace SheetMetalUi
                     }
                 }
 
-                if (butt.Name == "BendCalculationBrowseButton")
+                if (button.Name == "BendCalculationBrowseButton")
                 {
                     if (SheetMetalTools.showFileBrowserDialog(m_bendCalculationTablePath.Value) > 0)
                     {
