@@ -28,7 +28,7 @@ namespace APICoupler
     {
         /// <summary>
         /// Nothing to hand on: the call's data names only the model, and the part number request
-        /// (037) takes no value and writes no XML; the first commit stops there.
+        /// (037) takes no value and writes no XML.
         /// </summary>
         protected override void iPopulateOperation()
         {
