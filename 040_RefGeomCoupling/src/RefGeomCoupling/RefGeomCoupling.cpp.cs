@@ -544,16 +544,16 @@ namespace RefGeomCoupling
     }
 
     /// <summary>
-    /// Maps a plane status to a temporary display colour index: status 0 gives 14, status 2 gives
-    /// 3, and every other status, including unknown values, gives 16.
+    /// Maps a plane status to a temporary display colour index: fully defined gives 14, conflicting
+    /// gives 3, and every other status, including unknown values, gives 16.
     /// </summary>
     private int getTempDisplayColor(PlaneStatus_e ps)
     {
       switch (ps)
       {
-        case (PlaneStatus_e) 0:
+        case PlaneStatus_e.eFullyDefined:
           return 14;
-        case (PlaneStatus_e) 2:
+        case PlaneStatus_e.eConflicting:
           return 3;
         default:
           return 16;
@@ -637,11 +637,11 @@ namespace RefGeomCoupling
         this.m_dragmode = 0;
         // Dropping the coupler means Done and Abort skip the manipulator step after a drag has
         // been finished.
-        this.m_mplCoupler = (DistanceManipulatorCoupler_c) null;
+        this.m_mplCoupler = null;
         // Passing null clears the focused text box instead of moving focus to another data packet.
         this.Ui.ResetFocusTextBox((DataPacket_c) null);
       }
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return true;
     }
 
@@ -649,7 +649,7 @@ namespace RefGeomCoupling
     {
       // The window is built over this coupler's Ui, so Ui must already be set when this is called.
       // The resource coupler is used through its IWpfRes interface.
-      this.Win = (FrameworkElement) new RefGeomWPF.ConstrRefPlaneWin_c(this.Ui, (IWpfRes) resCplr);
+      this.Win = new RefGeomWPF.ConstrRefPlaneWin_c(this.Ui, resCplr);
     }
   }
 }
