@@ -31,11 +31,11 @@ namespace ContentCoupling
         public override bool Run()
         {
             base.Run();
-            if (!((FeatureCmdCoupler_c) this).Ui.OperationComplete)
+            if (!Ui.OperationComplete)
             {
                 // The window is kept only while the operation is still open. If the UI reports it
                 // complete, m_win keeps its previous value, which may be null.
-                m_win = ((FeatureCmdCoupler_c) this).Win as DTFormsComponentWin_c;
+                m_win = Win as DTFormsComponentWin_c;
             }
             return true;
         }
@@ -66,20 +66,20 @@ namespace ContentCoupling
         protected override unsafe void InitWindow(ResourceCoupler_c resCplr)
         {
             uiBaseDoc_c* storage = Module1.bzr((undoableItem*) base.CouplingCmdBase);
-            ContentXmlCoupler_c content_c = new ContentXmlCoupler_c();
-            content_c.setStorage(storage);
-            ContentFileCoupler_c content_c2 = null;
-            ContentDTCoupler_c content_c3 = null;
-            CRuleSolverCoupler coupler = null;
+            ContentXmlCoupler_c xmlContent = new ContentXmlCoupler_c();
+            xmlContent.setStorage(storage);
+            ContentFileCoupler_c fileContent = null;
+            ContentDTCoupler_c dtContent = null;
+            CRuleSolverCoupler ruleSolver = null;
             // Only kCT_MSC gets file, design-table and rule-solver access. Other command types
             // pass null for all three to the window.
             if (this.m_commandType == eCommandType.kCT_MSC)
             {
-                content_c2 = new ContentFileCoupler_c(storage);
-                content_c3 = new ContentDTCoupler_c(storage, false);
-                coupler = new CRuleSolverCoupler((uiModelDoc_c*) storage);
+                fileContent = new ContentFileCoupler_c(storage);
+                dtContent = new ContentDTCoupler_c(storage, false);
+                ruleSolver = new CRuleSolverCoupler((uiModelDoc_c*) storage);
             }
-            base.Win = new DTFormsComponentWin_c(base.Ui, resCplr as IWpfRes, this.m_commandType, content_c as IContentXml, content_c2 as IContentFile, content_c3 as IContentDT, coupler as IRuleSolver);
+            base.Win = new DTFormsComponentWin_c(base.Ui, resCplr, this.m_commandType, xmlContent, fileContent, dtContent, ruleSolver);
         }
 
         private void iDestroyOnScreenWnd()
