@@ -152,10 +152,9 @@ namespace APICoupler
                 // The type is registered before UoSelectType is called, so the lookup on the next
                 // line has an entry even for a type seen for the first time.
                 m_selTypeConverter.Add(aType);             // in case the type is not aleady known.
-                SelTypeConverter_c c = m_selTypeConverter;
                 // Each type is added with 0 as the second argument; a type listed twice is added
                 // twice.
-                request->AddRequest(c.UoSelectType(aType), 0);
+                request->AddRequest(m_selTypeConverter.UoSelectType(aType), 0);
             }
             GC.KeepAlive(this);
             return request;

@@ -28,8 +28,6 @@ namespace APICoupler
         unsafe protected override System.Boolean populateDataPacket()
         {
 
-            System.Boolean returnValue = true;
-
             // Type 1 keeps graphics; every other value, including 0 and negatives, removes them.
             if(m_type == 1)
             {
@@ -81,7 +79,7 @@ namespace APICoupler
             }
             // Keeps the coupler alive across the native selection and packet calls above.
             System.GC.KeepAlive(this);
-            return returnValue;
+            return true;
         }
 
         //-------------------------------------------------------------------
