@@ -586,7 +586,7 @@ namespace RefGeomUI
     [EditVisibilityDependency(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.AngleGeom_c), "Geometry0.Count", "Collapsed")]
     public StaticBinding_c AnglePatternCountIcon0
     {
-      get { return m_anlglePatternCountIcon0; }
+      get { return m_anglePatternCountIcon0; }
     }
 
     /// <summary>
@@ -775,7 +775,7 @@ namespace RefGeomUI
     [EditVisibilityDependency(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.AngleGeom_c), "Geometry1.Count", "Collapsed")]
     public StaticBinding_c AnglePatternCountIcon1
     {
-      get { return m_anlglePatternCountIcon1; }
+      get { return m_anglePatternCountIcon1; }
     }
 
     [InactiveState(InactiveState_e.ShowOnly)]
@@ -956,7 +956,7 @@ namespace RefGeomUI
     [EditVisibilityDependency(typeof(IxreLor.ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.AngleGeom_c), "Geometry2.Count", "Collapsed")]
     public StaticBinding_c AnglePatternCountIcon2
     {
-      get { return m_anlglePatternCountIcon2; }
+      get { return m_anglePatternCountIcon2; }
     }
 
     [InactiveState(InactiveState_e.ShowOnly)]
@@ -1200,7 +1200,7 @@ namespace RefGeomUI
     BoolBinding_c m_projectionCheckBox0 = new BoolBinding_c();
     BoolBinding_c m_perpendicularSetOrigin0 = new BoolBinding_c();
     BoolBinding_c m_angleDirection0 = new BoolBinding_c();
-    StaticBinding_c m_anlglePatternCountIcon0 = new StaticBinding_c();
+    StaticBinding_c m_anglePatternCountIcon0 = new StaticBinding_c();
     IntBinding_c m_anglePatternCount0 = new IntBinding_c();
     BoolBinding_c m_tangentDirection0 = new BoolBinding_c();
     BoolBinding_c m_midPlaneDirection0 = new BoolBinding_c();
@@ -1219,7 +1219,7 @@ namespace RefGeomUI
     BoolBinding_c m_projectionCheckBox1 = new BoolBinding_c();
     BoolBinding_c m_perpendicularSetOrigin1 = new BoolBinding_c();
     BoolBinding_c m_angleDirection1 = new BoolBinding_c();
-    StaticBinding_c m_anlglePatternCountIcon1 = new StaticBinding_c();
+    StaticBinding_c m_anglePatternCountIcon1 = new StaticBinding_c();
     IntBinding_c m_anglePatternCount1 = new IntBinding_c();
     BoolBinding_c m_tangentDirection1 = new BoolBinding_c();
     BoolBinding_c m_midPlaneDirection1 = new BoolBinding_c();
@@ -1238,7 +1238,7 @@ namespace RefGeomUI
     BoolBinding_c m_projectionCheckBox2 = new BoolBinding_c();
     BoolBinding_c m_perpendicularSetOrigin2 = new BoolBinding_c();
     BoolBinding_c m_angleDirection2 = new BoolBinding_c();
-    StaticBinding_c m_anlglePatternCountIcon2 = new StaticBinding_c();
+    StaticBinding_c m_anglePatternCountIcon2 = new StaticBinding_c();
     IntBinding_c m_anglePatternCount2 = new IntBinding_c();
     BoolBinding_c m_tangentDirection2 = new BoolBinding_c();
     BoolBinding_c m_midPlaneDirection2 = new BoolBinding_c();
