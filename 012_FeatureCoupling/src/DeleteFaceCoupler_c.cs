@@ -58,9 +58,7 @@ namespace FeatureCoupling
         {
             if (m_onScreenWin != null) 
             {
-                // The cast throws if the stored window is of any other type.
-                DeleteFaceOnScreenWnd temp = (DeleteFaceOnScreenWnd)m_onScreenWin;
-                temp.Close();
+                m_onScreenWin.Close();
                 m_onScreenWin = null;
             }
         }

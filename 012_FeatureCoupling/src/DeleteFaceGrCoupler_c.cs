@@ -26,7 +26,7 @@ namespace FeatureCoupling
         {
             // clear display list
             m_modelView->ClearDisplayList(m_graphicsID, (int)ActionOnGraphicsClosure_e.MOD_ACTION_DELETE_LAYER, 0);
-            suPtrArray* modelBodies = (suPtrArray*)request.PreviewBodies;
+            suPtrArray* modelBodies = request.PreviewBodies;
 			// With preview bodies present, drawing them is the whole update; highlight clearing
 			// and repaint are skipped.
 			if (modelBodies != null)
