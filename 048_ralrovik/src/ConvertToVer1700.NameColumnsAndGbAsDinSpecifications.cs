@@ -265,7 +265,7 @@ namespace ralrovik
             }
 
             else if (((tf.ComponentType == ToolboxComponentType.Pin)) ||
-                    ((int)tf.ComponentType == 150))
+                    (tf.ComponentType == ToolboxComponentType.Keys))
             {
                 if (ts != null)
                 {
@@ -454,7 +454,7 @@ namespace ralrovik
                     specificationValue = "{<GRID20>-<GRID30>";
                 }
             }
-            else if (((int)tf.ComponentType == 999) && (tf.PartNumberID.Contains("WASHER_TYPE")))
+            else if ((tf.ComponentType == ToolboxComponentType.UserPart) && (tf.PartNumberID.Contains("WASHER_TYPE")))
             {
                 specificationValue = "{<GRID1> X <GRID20>";
                 if (tf.PartNumberID.Contains("GB_WASHER_TYPE_20") ||
@@ -510,7 +510,7 @@ namespace ralrovik
                     specificationValue = specificationValue + "-<GRID130>";
                 }
             }
-            else if (((int)tf.ComponentType == 150))
+            else if ((tf.ComponentType == ToolboxComponentType.Keys))
             {
                 // Type 150 changes only the square and Woodruff keys; all other type-150 parts
                 // keep "{<GRID1>".
@@ -629,7 +629,7 @@ namespace ralrovik
                     specificationValue = "{[sort_specification_Size]";
                 }
             }
-            else if (((int)tf.ComponentType == 150))
+            else if ((tf.ComponentType == ToolboxComponentType.Keys))
             {
                 if (tf.PartNumberID.Contains("DIN_KEY_Parrallel"))
                 {
