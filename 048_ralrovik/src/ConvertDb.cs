@@ -591,8 +591,7 @@ namespace ralrovik
             {
                 return sBaseName;
             }
-            string sReturn = sBaseName.Substring(sBaseName.Length - 31);
-            return sReturn;
+            return sBaseName.Substring(sBaseName.Length - 31);
         }
         private static unsafe bool iReadFromTboxGeneralStorage(ref IStorage ITboxComponentStgRoot, ref string sReadValue)
         {

@@ -1635,8 +1635,7 @@ namespace ralrovik
                             filename += pFastSpecs.Standard;
                             filename += ".sldprt";
                         
-                            dupFileSpec newSpec = new dupFileSpec(masterPartNumberID, atItem, Path.GetFileName(pFastSpecs.fileName), filename);
-                            return newSpec;
+                            return new dupFileSpec(masterPartNumberID, atItem, Path.GetFileName(pFastSpecs.fileName), filename);
                         }
                     }
                 }

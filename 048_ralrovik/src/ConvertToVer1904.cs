@@ -205,7 +205,7 @@ namespace ralrovik
                                             List<FieldValue> updateFields = new List<FieldValue>();
                                             // A DBNull value becomes an empty string through
                                             // ToString.
-                                            string sizeData = (string)dr["Nominal_size_string"].ToString();
+                                            string sizeData = dr["Nominal_size_string"].ToString();
                                             updateFields.Add(new FieldValue("Nominal_size", sizeData));
                                             updateMade2.Add(new updateList1904("MainData", maindatafilter, updateFields));
                                         }

@@ -58,7 +58,7 @@ namespace ralrovik
                 treg.SetValue("UseSQLITEDB", newInstall);
             } else {
                 // registry could be wiped due to sqlite db changes. default to new installation so we are sure we update to the sqlite db.
-                treg.SetValue("UseSQLITEDB", (bool)true);
+                treg.SetValue("UseSQLITEDB", true);
             }
 
             String strNewInstall = String.Empty;
