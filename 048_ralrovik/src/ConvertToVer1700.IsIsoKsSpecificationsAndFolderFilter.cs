@@ -504,30 +504,30 @@ namespace ralrovik
             string standard = tf.StandardName;
             // The standard checks run in a fixed order and the first match wins. Each check
             // compares case-insensitively. A match can come from the standard name, a USER part
-            // number that contains the code, or the result of isNewDerivedStandard. A USER part
+            // number that contains the code, or the result of getNewDerivedStandard. A USER part
             // number containing "ISO" also contains "IS", so it reaches the IS branch before the
             // ISO branch.
-            if (string.Compare(standard, "gb", true) == 0 || (tf.PartNumberID.StartsWith("USER") && tf.PartNumberID.Contains("GB")) || (string.Compare(isNewDerivedStandard(tf), "gb", true) == 0))
+            if (string.Compare(standard, "gb", true) == 0 || (tf.PartNumberID.StartsWith("USER") && tf.PartNumberID.Contains("GB")) || (string.Compare(getNewDerivedStandard(tf), "gb", true) == 0))
             {
                 specificationString = getGBStandardSpecificationString(tf);
             }
-            else if (string.Compare(standard, "as", true) == 0 || (tf.PartNumberID.StartsWith("USER") && tf.PartNumberID.Contains("AS")) || (string.Compare(isNewDerivedStandard(tf), "as", true) == 0))
+            else if (string.Compare(standard, "as", true) == 0 || (tf.PartNumberID.StartsWith("USER") && tf.PartNumberID.Contains("AS")) || (string.Compare(getNewDerivedStandard(tf), "as", true) == 0))
             {
                 specificationString = getASStandardSpecificationString(tf);
             }
-            else if (string.Compare(standard, "is", true) == 0 || (tf.PartNumberID.StartsWith("USER") && tf.PartNumberID.Contains("IS")) || (string.Compare(isNewDerivedStandard(tf), "is", true) == 0))
+            else if (string.Compare(standard, "is", true) == 0 || (tf.PartNumberID.StartsWith("USER") && tf.PartNumberID.Contains("IS")) || (string.Compare(getNewDerivedStandard(tf), "is", true) == 0))
             {
                 specificationString = this.getISStandardSpecificationString(tf);
             }
-            else if (string.Compare(standard, "iso", true) == 0 || (tf.PartNumberID.StartsWith("USER") && tf.PartNumberID.Contains("ISO")) || (string.Compare(isNewDerivedStandard(tf), "iso", true) == 0))
+            else if (string.Compare(standard, "iso", true) == 0 || (tf.PartNumberID.StartsWith("USER") && tf.PartNumberID.Contains("ISO")) || (string.Compare(getNewDerivedStandard(tf), "iso", true) == 0))
             {
                 specificationString = this.getISOStandardSpecificationString(tf);
             }
-            else if (string.Compare(standard, "din", true) == 0 || (tf.PartNumberID.StartsWith("USER") && tf.PartNumberID.Contains("DIN")) || (string.Compare(isNewDerivedStandard(tf), "din", true) == 0))
+            else if (string.Compare(standard, "din", true) == 0 || (tf.PartNumberID.StartsWith("USER") && tf.PartNumberID.Contains("DIN")) || (string.Compare(getNewDerivedStandard(tf), "din", true) == 0))
             {
                 specificationString = getDINStandardSpecificationString(tf);
             }
-            else if (string.Compare(standard, "ks", true) == 0 || (tf.PartNumberID.StartsWith("USER") && tf.PartNumberID.Contains("KS")) || (string.Compare(isNewDerivedStandard(tf), "ks", true) == 0))
+            else if (string.Compare(standard, "ks", true) == 0 || (tf.PartNumberID.StartsWith("USER") && tf.PartNumberID.Contains("KS")) || (string.Compare(getNewDerivedStandard(tf), "ks", true) == 0))
             {
                 specificationString = getKSStandardSpecificationString(tf);
             }

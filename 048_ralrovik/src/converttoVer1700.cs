@@ -688,7 +688,7 @@ namespace ralrovik
         /// Returns the tfStandard of the matching dictionary entry, using the same "_PN" and token
         /// rules as the designated-standard check. Returns an empty string when nothing matches.
         /// </summary>
-        private string isNewDerivedStandard(sldtoolboxdata.ToolboxFile tf)
+        private string getNewDerivedStandard(sldtoolboxdata.ToolboxFile tf)
         {
             String standard = String.Empty;
             {
@@ -762,18 +762,18 @@ namespace ralrovik
             {
                 if (tib.Children != null)
                 {
-                    foreach (sldtoolboxdata.ToolboxItemBase tibClone in tib.Children)
+                    foreach (sldtoolboxdata.ToolboxItemBase tibChild in tib.Children)
                     {
-                        if (tibClone is sldtoolboxdata.ToolboxDirectory)
+                        if (tibChild is sldtoolboxdata.ToolboxDirectory)
                         {
-                            if (isValidFolder(tibClone as sldtoolboxdata.ToolboxDirectory))
+                            if (isValidFolder(tibChild as sldtoolboxdata.ToolboxDirectory))
                             {
-                                iProcessToolboxFiles(tibClone, tuf1701, updateManager);
+                                iProcessToolboxFiles(tibChild, tuf1701, updateManager);
                             }
                         }
-                        else if (tibClone is sldtoolboxdata.ToolboxFile)
+                        else if (tibChild is sldtoolboxdata.ToolboxFile)
                         {
-                            iProcessToolboxFile(tibClone as sldtoolboxdata.ToolboxFile, tuf1701, updateManager);
+                            iProcessToolboxFile(tibChild as sldtoolboxdata.ToolboxFile, tuf1701, updateManager);
                         }
                     }
                 }
