@@ -281,8 +281,6 @@ namespace ralrovik
 
                     if (indexOfPn > 0 && cpartNumberId.Length > indexOfPn + 2)
                     {
-                        string pn = tf.PartNumberID.Substring(indexOfPn);
-
                         string partNumberID = tf.PartNumberID.Substring(0, indexOfPn);
                         partNumberID = partNumberID + "_PN";
 
@@ -641,8 +639,6 @@ namespace ralrovik
 
                 if (indexOfPn > 0 && cpartNumberId.Length > indexOfPn + 2)
                 {
-                    string pn = tf.PartNumberID.Substring(indexOfPn);
-
                     string partNumberID = tf.PartNumberID.Substring(0, indexOfPn);
                     partNumberID = partNumberID + "_PN";
 
@@ -698,8 +694,6 @@ namespace ralrovik
 
                 if (indexOfPn > 0 && cpartNumberId.Length > indexOfPn + 2)
                 {
-                    string pn = tf.PartNumberID.Substring(indexOfPn);
-
                     string partNumberID = tf.PartNumberID.Substring(0, indexOfPn);
                     partNumberID = partNumberID + "_PN";
 
