@@ -920,23 +920,23 @@ namespace swfeedback
             /// <param name="rc">Return code from zip software.</param>
             public void ZipRenameCallback_event(ref string ItemName, ref UInt32 iDate, ref UInt32 iTime, ref UInt32 lAttrib, string OrigItemName, ref int rc)
             {
-                FileInfoData strNewRelativePath;
+                FileInfoData objFileInfo;
                 // DynaZip reports paths with '/'; they are converted to match the dictionary keys,
                 // which use the platform separator.
                 string strAbsolutePath = OrigItemName.Replace('/', System.IO.Path.DirectorySeparatorChar);
                 string strZipLocation = ItemName;
                 // Get the relative path by checking in FileInfoData
                 //checking in dictinary structure and get what original ItemName (full path)
-                if(m_fileData.TryGetValue(strAbsolutePath, out strNewRelativePath))
+                if(m_fileData.TryGetValue(strAbsolutePath, out objFileInfo))
                 {                    
-                    if (strNewRelativePath.Path.Length !=0)
+                    if (objFileInfo.Path.Length !=0)
                     {    
-                        strZipLocation = strNewRelativePath.Path + 
-                            System.IO.Path.DirectorySeparatorChar + strNewRelativePath.FileName;
+                        strZipLocation = objFileInfo.Path + 
+                            System.IO.Path.DirectorySeparatorChar + objFileInfo.FileName;
                     }
                     else
                     {
-                        strZipLocation = strNewRelativePath.FileName;
+                        strZipLocation = objFileInfo.FileName;
                     }
                 }
                 else
