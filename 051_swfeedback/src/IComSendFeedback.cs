@@ -884,8 +884,7 @@ namespace swfeedback
             {
                 strVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             }
-            string SessionId = objCurrent.ToString("yyyyMMddHHmmss") + "_" + strVersion;
-            return SessionId;
+            return objCurrent.ToString("yyyyMMddHHmmss") + "_" + strVersion;
         }
         #endregion SWSID methods
         #endregion private methods

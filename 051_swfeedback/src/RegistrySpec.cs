@@ -23,8 +23,7 @@ namespace swfeedback
         {
             // Subkeys are opened read-only one level at a time. A missing level yields a null
             // value, the same as a missing registry value.
-            RegistryKey rk = GetBaseKey();
-            RegistryKey rkWorking = rk;
+            RegistryKey rkWorking = GetBaseKey();
             foreach (string strSubKey in lstSubKeys)
             {
                 rkWorking = rkWorking.OpenSubKey(strSubKey);
