@@ -39,7 +39,7 @@ namespace ContentBase
 
         private DataRow[] _datarows;
         private int _datarow_index;
-        private int _datarow_count;
+        private int _datarow_last_index;
         private string _current_value;
         private string _filter;
         private ObservableCollection<RuleDefValue> _display_values;
@@ -278,8 +278,8 @@ namespace ContentBase
                     _datarows = dt.Select(_filter);
                     // GetUpperBound(0) gives the last index, which is -1 when no rows match. The
                     // loop below therefore uses <=, so that 3 rows give indexes 0..2.
-                    _datarow_count = _datarows.GetUpperBound(0);
-                    if (_datarow_count == -1)
+                    _datarow_last_index = _datarows.GetUpperBound(0);
+                    if (_datarow_last_index == -1)
                     {
                         // With no matching rows, the display list stays empty and the current
                         // value stays "". This counts as success unless the caller asks for an
@@ -302,7 +302,7 @@ namespace ContentBase
                     _datarow_index = 0;
                     // Each row is evaluated while _datarow_index points at it, so field segments
                     // read from that row.
-                    while (_datarow_index <= _datarow_count)
+                    while (_datarow_index <= _datarow_last_index)
                     {
                         string sDisplay = "";
                         if (_display_value_definition != null)

@@ -45,7 +45,7 @@ namespace sldtoolboxdata
 
         private DataRow[] _datarows;
 		private int _datarow_index;
-		private int _datarow_count;
+		private int _datarow_last_index;
 
 		private List<DisplayValueItem> _display_values;
 		private string _current_value;
@@ -277,8 +277,8 @@ namespace sldtoolboxdata
                     }
 					// GetUpperBound gives the last index, not the count. So -1 means no rows, and
 					// the loop below uses <=.
-					_datarow_count = _datarows.GetUpperBound(0);
-                    if (_datarow_count == -1)
+					_datarow_last_index = _datarows.GetUpperBound(0);
+                    if (_datarow_last_index == -1)
                     {
                         if (bErrorOnEmptyValues)
                         {
@@ -299,7 +299,7 @@ namespace sldtoolboxdata
 
 					//checks if there are any duplicate rows in the dataset, 
 					//if there are then the user will only be offered one of each instance of it
-					while (_datarow_index <= _datarow_count)
+					while (_datarow_index <= _datarow_last_index)
 					{
 						displayValue = "";
 						// A rule with a data table but no value list has no definition, so its
