@@ -24,14 +24,14 @@ namespace ContentBase
             // Once a '{' has been seen, commas stay literal text for the rest of the string, and
             // braces themselves are never stored.
             bool bIsSpecifiedLength = false;
-            int conditionalCommaCount = 0;
+            int conditionalDollarCount = 0;
 
             foreach (Char ch in sDbInput)
             {
                 switch (ch)
                 {
                     case '$':
-                        if (conditionalCommaCount == 0 && item != "")
+                        if (conditionalDollarCount == 0 && item != "")
                         {
                             AddSegment(segmentType, item);
                             item = "";
@@ -39,17 +39,17 @@ namespace ContentBase
                        
                         item += ch;
 
-                        if (conditionalCommaCount == 0)
+                        if (conditionalDollarCount == 0)
                         {
                             segmentType = ValueSegmentType.Conditional;
                             
                         }
 
                         // wait for the end of the conditional, marked by the fourth '$'
-                        if (++conditionalCommaCount == 4)
+                        if (++conditionalDollarCount == 4)
                         {
                             AddSegment(segmentType, item);
-                            conditionalCommaCount = 0;
+                            conditionalDollarCount = 0;
                             item = "";
                             segmentType = ValueSegmentType.StringSegment;
                         }
@@ -120,7 +120,7 @@ namespace ContentBase
                         break;
 
                     case '<':
-                        if (conditionalCommaCount > 0)
+                        if (conditionalDollarCount > 0)
                         {
                             item += ch;
                         }
@@ -136,7 +136,7 @@ namespace ContentBase
                         break;
 
                     case '>':
-                        if (conditionalCommaCount > 0)
+                        if (conditionalDollarCount > 0)
                         {
                             item += ch;
                         }

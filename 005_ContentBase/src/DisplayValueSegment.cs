@@ -55,36 +55,36 @@ namespace ContentBase
             string sOut = "";
 
             bNewLine = false;
-            bool justthis = false;
+            bool bDummyLine = false;
 
-            string origString = _item_value;
+            string sItemValue = _item_value;
 
             // A leading '~' requests a line break before this segment. It is stripped from the
             // text used for lookup or output.
             if (!string.IsNullOrEmpty(_item_value) && _item_value[0] == '~')
             {
                 bNewLine = true;
-                origString = _item_value.Substring(1);
+                sItemValue = _item_value.Substring(1);
             }
 
             switch (_item_type)
             {
                 case ValueSegmentType.FieldValue:
-                    sOut = theFastener.GetRuleDefFieldValue(nDataTableRuleID, origString);
+                    sOut = theFastener.GetRuleDefFieldValue(nDataTableRuleID, sItemValue);
                     break;
                 case ValueSegmentType.RuleValue:
                     sOut = theFastener.GetRuleDefValue(_rule_id);
                     break;
                 case ValueSegmentType.MultiLineStringSegment:
-                    sOut = origString;
+                    sOut = sItemValue;
                     bNewLine = true;
                     break;
                 case ValueSegmentType.StringSegment:
-                    sOut = origString;
+                    sOut = sItemValue;
                     break;
                 case ValueSegmentType.Conditional:
                     // The solved text is parsed as a new definition and evaluated recursively. The
-                    // nested segments' new-line flags land in justthis and are discarded, so only
+                    // nested segments' new-line flags land in bDummyLine and are discarded, so only
                     // this segment's own flag reaches the caller.
                     string val = _conditional.Solve(theFastener);
                     if (val.Length > 0)
@@ -92,7 +92,7 @@ namespace ContentBase
                         DisplayValueDefinition newdef = new DisplayValueDefinition(val);
                         foreach (DisplayValueSegment item in newdef)
                         {
-                            sOut += item.GetItemValue(theFastener, nDataTableRuleID, ref justthis);
+                            sOut += item.GetItemValue(theFastener, nDataTableRuleID, ref bDummyLine);
                         }
                     }
                     break;
