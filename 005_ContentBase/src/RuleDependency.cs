@@ -133,16 +133,15 @@ namespace ContentBase
         /// </summary>
         public RuleDependency(string sInput)
         {
-            string sLineCopy = sInput;
-            int equals = sLineCopy.IndexOf('=');
+            int equals = sInput.IndexOf('=');
             if (equals == -1)
             {
                 return;
             }
                 
             _is_valid = true;
-            _field_name = sLineCopy.Substring(0, equals).Trim();
-            string sMeta = sLineCopy.Substring(equals + 1).Trim();
+            _field_name = sInput.Substring(0, equals).Trim();
+            string sMeta = sInput.Substring(equals + 1).Trim();
             string sSegment = string.Empty;
             // Splits the value into static text and <n> references. For example, "M<3>x" gives
             // "M", "<3>" and "x". Text containing '@' is parsed later as rule@field.

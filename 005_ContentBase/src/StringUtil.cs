@@ -48,12 +48,9 @@ namespace ContentBase
 
         public static Boolean FindOneOf(string sInput, string sCharsToFind)
         {
-            string sIn = sInput;
-            string sSearch = sCharsToFind;
-
-            foreach (char cIn in sIn )
+            foreach (char cIn in sInput )
             {
-                foreach (char cSearch in sSearch)
+                foreach (char cSearch in sCharsToFind)
                 {
                     if (cIn == cSearch)
                         return true;
