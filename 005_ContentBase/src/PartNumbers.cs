@@ -29,7 +29,7 @@ namespace ContentBase {
         #region Methods
 
         public PartNumbers(Fastener theFastener) {
-            DbRecordset rsCams = new DbRecordset(theFastener.Database);
+            DbRecordset rsPartNumbers = new DbRecordset(theFastener.Database);
 
             _the_fastener = theFastener;
 
@@ -41,14 +41,14 @@ namespace ContentBase {
 
             // Only rows with a non-empty configuration name are loaded. When the query fails or
             // returns nothing, the collection stays null.
-            if (rsCams.Open(sQuery, true)) {
-                while (!rsCams.IsEOF()) {
+            if (rsPartNumbers.Open(sQuery, true)) {
+                while (!rsPartNumbers.IsEOF()) {
                     if (_partnumbers == null) {
                         _partnumbers = new ObservableCollection<PartNumberItem>();
                     }
 
-                    _partnumbers.Add(new PartNumberItem(rsCams));
-                    rsCams.MoveNext();
+                    _partnumbers.Add(new PartNumberItem(rsPartNumbers));
+                    rsPartNumbers.MoveNext();
                 }
             }
         }

@@ -104,7 +104,7 @@ namespace ContentBase
             // case. With "Size" and "Size1" taken, the result is "Size2". The scan restarts after
             // each bump because an earlier rule may match the new candidate.
             string sBase = sInput;
-            string sRevert = sBase;
+            string sSrch = sBase;
             int nNum = 0;
 
             do 
@@ -114,11 +114,11 @@ namespace ContentBase
                 {
                     if (!string.IsNullOrEmpty(rd.ColumnName))
                     {
-                        if (rd.ColumnName.Equals(sRevert, StringComparison.CurrentCultureIgnoreCase ) )
+                        if (rd.ColumnName.Equals(sSrch, StringComparison.CurrentCultureIgnoreCase ) )
                         {
                             bOk = false;
                             nNum++;
-                            sRevert = sBase + nNum.ToString();
+                            sSrch = sBase + nNum.ToString();
                             break;
                         }
                     }
@@ -129,7 +129,7 @@ namespace ContentBase
 
             } while( true );
 
-            return sRevert;
+            return sSrch;
         }
 
         /// <summary>
@@ -182,11 +182,11 @@ namespace ContentBase
             // Input is "id=value" pairs separated by the 0x1E character. A non-numeric id throws,
             // a pair without '=' throws, and a duplicate id throws. Text after a second '=' in a
             // pair is dropped.
-            string[] pair1 = sGridValuesInput.Split('\x1E');
-            foreach (string pair2 in pair1)
+            string[] sPairs = sGridValuesInput.Split('\x1E');
+            foreach (string sPair in sPairs)
             {
-                string[] reallyin = pair2.Split('=');
-                _gridvalues.Add(Convert.ToInt32(reallyin[0]),reallyin[1]);
+                string[] sIdAndValue = sPair.Split('=');
+                _gridvalues.Add(Convert.ToInt32(sIdAndValue[0]),sIdAndValue[1]);
             }
         }
         /// <summary>

@@ -106,9 +106,9 @@ namespace ContentBase
                         _rules_list.Insert(FindRuleListIndex(newRule2.RuleId), newRule2);
 
                         // We know that this needs to be added to the custom property valueRule
-                        RuleDef thePropValuesRule = FindById(999);
-                        if (thePropValuesRule != null)
-                            thePropValuesRule.DisplayValueDefinitions.AddCustomPropertySuffix(newRule2.RuleId);
+                        RuleDef rdConfigurationName = FindById(999);
+                        if (rdConfigurationName != null)
+                            rdConfigurationName.DisplayValueDefinitions.AddCustomPropertySuffix(newRule2.RuleId);
 
                     }
                 }
