@@ -162,8 +162,8 @@ namespace ContentBase
             {
                 if (dob is Fastener)
                 {
-                    Fastener frt =(Fastener) dob;
-                    if (frt.PartNumberID == _fastener)
+                    Fastener fastener =(Fastener) dob;
+                    if (fastener.PartNumberID == _fastener)
                         return true;
                     else
                         return false;

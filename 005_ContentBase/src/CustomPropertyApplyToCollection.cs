@@ -59,7 +59,7 @@ namespace ContentBase
                 cpat.Saved = true;
                 cpat.Index = rsApplyTo.Index;
 
-                cpd = mgr.AllCustomProperties.Find(dti => dti.Name == rsApplyTo.Name);
+                cpd = mgr.AllCustomProperties.Find(def => def.Name == rsApplyTo.Name);
                 if (cpd == null)
                 {
                     rsApplyTo.MoveNext();
@@ -429,12 +429,12 @@ namespace ContentBase
                     string std = string.Empty;
                     string cat = string.Empty;
                     string subcat = string.Empty;
-                    string frt = string.Empty;
+                    string fastener = string.Empty;
                     string vals = string.Empty;
 
                     if (dob.IsFastener)
                     {
-                        frt = (dob as Fastener).PartNumberID;
+                        fastener = (dob as Fastener).PartNumberID;
                         subcat = dob.Subcategory.ID;
                         cat = dob.Category.TypeID;
                         std = dob.Standard.CategoryID;
@@ -484,7 +484,7 @@ namespace ContentBase
 
                     if (app == null)
                     {
-                        app = new CustomPropertyApplyTo(prop.Name, applyToMode, std, cat, subcat, frt, vals);
+                        app = new CustomPropertyApplyTo(prop.Name, applyToMode, std, cat, subcat, fastener, vals);
                         app.CustomValue = sCustomValue;
                         app.PropertyIndex = prop.Index;
                         app.Saved = false;
@@ -500,7 +500,7 @@ namespace ContentBase
                         app.Standard = std;
                         app.Category = cat;
                         app.Subcategory = subcat;
-                        app.Fastener = frt;
+                        app.Fastener = fastener;
                         app.ApplyToMode = applyToMode;
                         app.CustomValue = sCustomValue;
 

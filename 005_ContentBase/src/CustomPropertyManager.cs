@@ -309,12 +309,12 @@ namespace ContentBase
         /// Recreates the collection if it is missing, then always notifies listeners and marks the
         /// manager dirty, even when the collection reports failure.
         /// </summary>
-        internal bool ChangeApplyTo(DisplayObjectBase _dob, CustomPropertyDefinition prop, CustomPropertyApplyToMode value)
+        internal bool ChangeApplyTo(DisplayObjectBase dob, CustomPropertyDefinition prop, CustomPropertyApplyToMode value)
         {
             if (_apply_to_collection == null)
                 _apply_to_collection = new CustomPropertyApplyToCollection(_db, this);
 
-            bool retVal = _apply_to_collection.ChangeApplyTo(_dob, prop, value);
+            bool retVal = _apply_to_collection.ChangeApplyTo(dob, prop, value);
 
             PropertyChanged(prop, CustomPropertyChangeType.AssignProperty);
             _dirty = true;
