@@ -12,12 +12,12 @@ namespace ContentBase
     {
         public string m_szCopyPartFolder;
 
-        public bool m_lWritingReadOnlyDocStatus;
-        public bool m_lAllowDuplicatePN;
-        public bool m_lShowAsCompNameInFeatMgr;
-        public bool m_lShowAsDescInBOM;
-        public bool m_lShowAsPartNumInBOM;
-        public Int32 m_szCreatePartMode;
+        public bool m_bWritingReadOnlyDocStatus;
+        public bool m_bAllowDuplicatePN;
+        public bool m_bShowAsCompNameInFeatMgr;
+        public bool m_bShowAsDescInBOM;
+        public bool m_bShowAsPartNumInBOM;
+        public Int32 m_nCreatePartMode;
         #region Constructor
         public ToolboxSettingRS(DbDatabase db) : base(db)
         {
@@ -25,13 +25,13 @@ namespace ContentBase
             // If Open fails, every field keeps its language default: null, false or 0.
             if (this.Open(szSQL, true))
             {
-                m_szCreatePartMode = this.GetFieldValueInt("CreatePartMode");
-                m_lWritingReadOnlyDocStatus = this.GetFieldValueBool("WritingReadOnlyDocStatus");
-                m_lAllowDuplicatePN = this.GetFieldValueBool("AllowDuplicatePN");
+                m_nCreatePartMode = this.GetFieldValueInt("CreatePartMode");
+                m_bWritingReadOnlyDocStatus = this.GetFieldValueBool("WritingReadOnlyDocStatus");
+                m_bAllowDuplicatePN = this.GetFieldValueBool("AllowDuplicatePN");
                 m_szCopyPartFolder = this.GetFieldValue("CopyPartFolder");
-                m_lShowAsCompNameInFeatMgr = this.GetFieldValueBool("ShowAsCompNameInFeatMgr");
-                m_lShowAsDescInBOM = this.GetFieldValueBool("ShowAsDescInBOM");
-                m_lShowAsPartNumInBOM = this.GetFieldValueBool("ShowAsPartNumInBOM");
+                m_bShowAsCompNameInFeatMgr = this.GetFieldValueBool("ShowAsCompNameInFeatMgr");
+                m_bShowAsDescInBOM = this.GetFieldValueBool("ShowAsDescInBOM");
+                m_bShowAsPartNumInBOM = this.GetFieldValueBool("ShowAsPartNumInBOM");
             }
         }
         #endregion
@@ -67,13 +67,13 @@ namespace ContentBase
             }
             // The int is written as its decimal text, e.g. 2 becomes "2".
             this.SetFieldValue("CreatePartMode",
-                Convert.ToString(m_szCreatePartMode));
-            this.SetFieldValue("WritingReadOnlyDocStatus", m_lWritingReadOnlyDocStatus);
-            this.SetFieldValue("AllowDuplicatePN", m_lAllowDuplicatePN);
+                Convert.ToString(m_nCreatePartMode));
+            this.SetFieldValue("WritingReadOnlyDocStatus", m_bWritingReadOnlyDocStatus);
+            this.SetFieldValue("AllowDuplicatePN", m_bAllowDuplicatePN);
             this.SetFieldValue("CopyPartFolder", m_szCopyPartFolder);
-            this.SetFieldValue("ShowAsCompNameInFeatMgr", m_lShowAsCompNameInFeatMgr);
-            this.SetFieldValue("ShowAsDescInBOM", m_lShowAsDescInBOM);
-            this.SetFieldValue("ShowAsPartNumInBOM", m_lShowAsPartNumInBOM);
+            this.SetFieldValue("ShowAsCompNameInFeatMgr", m_bShowAsCompNameInFeatMgr);
+            this.SetFieldValue("ShowAsDescInBOM", m_bShowAsDescInBOM);
+            this.SetFieldValue("ShowAsPartNumInBOM", m_bShowAsPartNumInBOM);
             this.Update();
         }
     }

@@ -98,15 +98,15 @@ namespace ContentBase
                 using (ToolboxSettingRS rs = new ToolboxSettingRS(_the_database))
                 {
                     _global_toolbox_setting_mode = true;
-                    _allow_duplicate_part_numbers = rs.m_lAllowDuplicatePN;
-                    _show_as_compname_in_featmgr = rs.m_lShowAsCompNameInFeatMgr;
-                    _show_as_desc_in_bom = rs.m_lShowAsDescInBOM;
-                    _show_as_partnumber_in_bom = rs.m_lShowAsPartNumInBOM;
-                    _change_read_only_mode = rs.m_lWritingReadOnlyDocStatus;
+                    _allow_duplicate_part_numbers = rs.m_bAllowDuplicatePN;
+                    _show_as_compname_in_featmgr = rs.m_bShowAsCompNameInFeatMgr;
+                    _show_as_desc_in_bom = rs.m_bShowAsDescInBOM;
+                    _show_as_partnumber_in_bom = rs.m_bShowAsPartNumInBOM;
+                    _change_read_only_mode = rs.m_bWritingReadOnlyDocStatus;
                     // Create-part mode: 0 means configurations, 1 means separate parts, 2 means
                     // parts on ctrl-drag. Any other value leaves the defaults, i.e.
                     // configurations.
-                    int i = rs.m_szCreatePartMode;
+                    int i = rs.m_nCreatePartMode;
                     _copy_part_folder = rs.m_szCopyPartFolder;
                     switch (i)
                     {
@@ -219,27 +219,27 @@ namespace ContentBase
                 {
                     using (ToolboxSettingRS rs = new ToolboxSettingRS(_the_database))
                     {
-                        rs.m_lAllowDuplicatePN = _allow_duplicate_part_numbers;
-                        rs.m_lShowAsCompNameInFeatMgr = _show_as_compname_in_featmgr;
-                        rs.m_lShowAsDescInBOM = _show_as_desc_in_bom;
-                        rs.m_lShowAsPartNumInBOM = _show_as_partnumber_in_bom;
-                        rs.m_lWritingReadOnlyDocStatus = _change_read_only_mode;
+                        rs.m_bAllowDuplicatePN = _allow_duplicate_part_numbers;
+                        rs.m_bShowAsCompNameInFeatMgr = _show_as_compname_in_featmgr;
+                        rs.m_bShowAsDescInBOM = _show_as_desc_in_bom;
+                        rs.m_bShowAsPartNumInBOM = _show_as_partnumber_in_bom;
+                        rs.m_bWritingReadOnlyDocStatus = _change_read_only_mode;
                         rs.m_szCopyPartFolder = _copy_part_folder;
 
                         // Later checks win, and the setters keep at most one of the three flags
-                        // true. If none is true, rs.m_szCreatePartMode is left as it was, while
+                        // true. If none is true, rs.m_nCreatePartMode is left as it was, while
                         // the registry branch writes 0.
                         if (_create_configs)
                         {
-                            rs.m_szCreatePartMode = 0;
+                            rs.m_nCreatePartMode = 0;
                         }
                         if (_create_parts)
                         {
-                            rs.m_szCreatePartMode = 1;
+                            rs.m_nCreatePartMode = 1;
                         }
                         if (_create_parts_on_ctrl_drag)
                         {
-                            rs.m_szCreatePartMode = 2;
+                            rs.m_nCreatePartMode = 2;
                         }
                         rs.Save();
                     }

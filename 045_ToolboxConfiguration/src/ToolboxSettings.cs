@@ -105,13 +105,13 @@ namespace ToolboxConfiguration
                 using (ToolboxSettingRS rs = new ToolboxSettingRS(App.Database))
                 {
                     _global_toolbox_setting_mode = true;
-                    _allow_duplicate_part_numbers = rs.m_lAllowDuplicatePN;
-                    _show_as_compname_in_featmgr = rs.m_lShowAsCompNameInFeatMgr;
-                    _show_as_desc_in_bom = rs.m_lShowAsDescInBOM;
-                    _show_as_partnumber_in_bom = rs.m_lShowAsPartNumInBOM;
-                    _change_read_only_mode = rs.m_lWritingReadOnlyDocStatus;
+                    _allow_duplicate_part_numbers = rs.m_bAllowDuplicatePN;
+                    _show_as_compname_in_featmgr = rs.m_bShowAsCompNameInFeatMgr;
+                    _show_as_desc_in_bom = rs.m_bShowAsDescInBOM;
+                    _show_as_partnumber_in_bom = rs.m_bShowAsPartNumInBOM;
+                    _change_read_only_mode = rs.m_bWritingReadOnlyDocStatus;
 
-                    int mode = rs.m_szCreatePartMode;
+                    int mode = rs.m_nCreatePartMode;
                     _copy_part_folder = rs.m_szCopyPartFolder;
 
                     // Each case only turns one flag on and configs off. Any other number keeps
@@ -358,24 +358,24 @@ namespace ToolboxConfiguration
                 {
                     using (ToolboxSettingRS rs = new ToolboxSettingRS(App.Database))
                     {
-                        rs.m_lAllowDuplicatePN = _allow_duplicate_part_numbers;
-                        rs.m_lShowAsCompNameInFeatMgr = _show_as_compname_in_featmgr;
-                        rs.m_lShowAsDescInBOM = _show_as_desc_in_bom;
-                        rs.m_lShowAsPartNumInBOM = _show_as_partnumber_in_bom;
-                        rs.m_lWritingReadOnlyDocStatus = _change_read_only_mode;
+                        rs.m_bAllowDuplicatePN = _allow_duplicate_part_numbers;
+                        rs.m_bShowAsCompNameInFeatMgr = _show_as_compname_in_featmgr;
+                        rs.m_bShowAsDescInBOM = _show_as_desc_in_bom;
+                        rs.m_bShowAsPartNumInBOM = _show_as_partnumber_in_bom;
+                        rs.m_bWritingReadOnlyDocStatus = _change_read_only_mode;
 
                         rs.m_szCopyPartFolder = _copy_part_folder;
                         // The flags are checked in the order configs, parts, ctrl-drag, so the
                         // last true one wins. When all three are false, the record keeps whatever
                         // mode it already held.
                         if (_create_configs)
-                            rs.m_szCreatePartMode = (int)TBEnums.CreatePartModes.SameConfigNameAsPart;
+                            rs.m_nCreatePartMode = (int)TBEnums.CreatePartModes.SameConfigNameAsPart;
 
                         if (_create_parts)
-                            rs.m_szCreatePartMode = (int)TBEnums.CreatePartModes.NewPart;
+                            rs.m_nCreatePartMode = (int)TBEnums.CreatePartModes.NewPart;
 
                         if (_create_parts_on_ctrl_drag)
-                            rs.m_szCreatePartMode = (int)TBEnums.CreatePartModes.NewPartWithControlDrag;
+                            rs.m_nCreatePartMode = (int)TBEnums.CreatePartModes.NewPartWithControlDrag;
 
                         rs.Save();
                     }
