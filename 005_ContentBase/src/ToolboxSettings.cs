@@ -106,18 +106,18 @@ namespace ContentBase
                     // Create-part mode: 0 means configurations, 1 means separate parts, 2 means
                     // parts on ctrl-drag. Any other value leaves the defaults, i.e.
                     // configurations.
-                    int i = rs.m_nCreatePartMode;
+                    int mode = rs.m_nCreatePartMode;
                     _copy_part_folder = rs.m_szCopyPartFolder;
-                    switch (i)
+                    switch (mode)
                     {
-                        case 0:
+                        case (int)CopyFileType.eCreateConfigs:
                             _create_configs = true;
                             break;
-                        case 1:
+                        case (int)CopyFileType.eCreateParts:
                             _create_parts = true;
                             _create_configs = false;
                             break;
-                        case 2:
+                        case (int)CopyFileType.eCtrlDrag:
                             _create_parts_on_ctrl_drag = true;
                             _create_configs = false;
                             break;
@@ -141,14 +141,14 @@ namespace ContentBase
                     // Same mapping as in the table branch.
                     switch (mode)
                     {
-                        case 0:
+                        case (int)CopyFileType.eCreateConfigs:
                             _create_configs = true;
                             break;
-                        case 1:
+                        case (int)CopyFileType.eCreateParts:
                             _create_parts = true;
                             _create_configs = false;
                             break;
-                        case 2:
+                        case (int)CopyFileType.eCtrlDrag:
                             _create_parts_on_ctrl_drag = true;
                             _create_configs = false;
                             break;
@@ -231,15 +231,15 @@ namespace ContentBase
                         // the registry branch writes 0.
                         if (_create_configs)
                         {
-                            rs.m_nCreatePartMode = 0;
+                            rs.m_nCreatePartMode = (int)CopyFileType.eCreateConfigs;
                         }
                         if (_create_parts)
                         {
-                            rs.m_nCreatePartMode = 1;
+                            rs.m_nCreatePartMode = (int)CopyFileType.eCreateParts;
                         }
                         if (_create_parts_on_ctrl_drag)
                         {
-                            rs.m_nCreatePartMode = 2;
+                            rs.m_nCreatePartMode = (int)CopyFileType.eCtrlDrag;
                         }
                         rs.Save();
                     }
@@ -255,18 +255,18 @@ namespace ContentBase
 	                   _the_database.ExecuteSQL("drop table [sw_toolboxsettings]", ref errmessage);
                     }
                     TbReg reg = new TbReg(REG_PATH);
-                    int iValue = 0;
+                    int iValue = (int)CopyFileType.eCreateConfigs;
                     if (_create_configs)
                     {
-                        iValue = 0;
+                        iValue = (int)CopyFileType.eCreateConfigs;
                     }
                     if (_create_parts)
                     {
-                        iValue = 1;
+                        iValue = (int)CopyFileType.eCreateParts;
                     }
                     if (_create_parts_on_ctrl_drag)
                     {
-                        iValue = 2;
+                        iValue = (int)CopyFileType.eCtrlDrag;
                     }
                     reg.SetValue("CopyFileType", iValue);
                     reg.SetValue("CopyFileDirectory", _copy_part_folder);
