@@ -122,8 +122,7 @@ namespace ContentBase
                 {
                     pos+=4;
                     int lastpos = _gridvalues.IndexOf( '\u001e', pos );
-                    string result = _gridvalues.Substring(pos, lastpos - pos);
-                    return result;
+                    return _gridvalues.Substring(pos, lastpos - pos);
                 }
                 return "";
             }

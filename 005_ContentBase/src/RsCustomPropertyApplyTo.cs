@@ -148,8 +148,7 @@ namespace ContentBase
 		{
 			get
 			{
-				string fieldValue = GetFieldValue("Values1");
-				return fieldValue;
+				return GetFieldValue("Values1");
 			}
 			set
 			{

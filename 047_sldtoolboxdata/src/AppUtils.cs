@@ -79,8 +79,7 @@ namespace sldtoolboxdata
 
         public static string GetToolboxDatabaseFilename()
         {
-            string sFilename = GetBaseToolboxFolder() + "lang\\english\\swbrowser.mdb";
-            return sFilename;
+            return GetBaseToolboxFolder() + "lang\\english\\swbrowser.mdb";
         }
 
         /// <summary>

@@ -99,8 +99,7 @@ namespace sldtoolboxdata
         private int ConvertToColorInt(System.Windows.Media.Color cInput)
         {
             // Same packing as ConvertToColorref, kept as a number for the item's Color value.
-            int nInt = ((cInput.B & 0xff) << 16) | ((cInput.G & 0xff) << 8) | (cInput.R & 0xff);
-            return nInt;
+            return ((cInput.B & 0xff) << 16) | ((cInput.G & 0xff) << 8) | (cInput.R & 0xff);
         }
 
         /// <summary>

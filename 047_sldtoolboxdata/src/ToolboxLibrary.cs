@@ -558,9 +558,7 @@ namespace sldtoolboxdata
             else
                 sSearch = sFilename;
 
-            ToolboxFile tbif = iToolboxDirectory.FindToolboxFileByFilename(sSearch, bIgnorePath);
-
-            return tbif;
+            return iToolboxDirectory.FindToolboxFileByFilename(sSearch, bIgnorePath);
         }
 
         public IToolboxFile LoadByFileName(
