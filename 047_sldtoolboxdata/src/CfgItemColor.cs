@@ -77,10 +77,10 @@ namespace sldtoolboxdata
         {
             // The low byte is red, bits 8-15 green and bits 16-23 blue; the top byte is ignored
             // and alpha forced to 255. Example: 0x0080FF gives R=255, G=128, B=0.
-            byte bbAB = (byte )(nColor & 0xFF);
-            byte bbAG = (byte)((nColor & 0xff00) >> 8);
-            byte bbAR = (byte)((nColor & 0xff0000) >> 16);
-            return System.Windows.Media.Color.FromArgb(255, bbAB, bbAG, bbAR);
+            byte red = (byte )(nColor & 0xFF);
+            byte green = (byte)((nColor & 0xff00) >> 8);
+            byte blue = (byte)((nColor & 0xff0000) >> 16);
+            return System.Windows.Media.Color.FromArgb(255, red, green, blue);
         }
 
         /// <summary>
