@@ -61,7 +61,7 @@ namespace ToolboxConfiguration
 
                // This cap limits both the text-formatted range and the rows written. Table rows
                // past row 32000 are dropped.
-               int nMaxRows = (int)32000;
+               int nMaxRows = 32000;
                if (nTableRows > nMaxRows)
                {
                   nTableRows = nMaxRows;

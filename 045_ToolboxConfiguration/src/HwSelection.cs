@@ -114,7 +114,7 @@ namespace ToolboxConfiguration
                         sldtoolboxdata.ToolboxFile tfile = tib as sldtoolboxdata.ToolboxFile;
                         if (!tfile.IsUserPart && tfile.IsSmartFastener)
                         {
-                            iChildren.Add(new ToolboxFileSelection(tib as sldtoolboxdata.ToolboxFile, this));
+                            iChildren.Add(new ToolboxFileSelection(tfile, this));
                         }
                     }
                 }

@@ -30,11 +30,11 @@ namespace ToolboxConfiguration
             this._worker_thread.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(_worker_thread_ProgressChanged);
             this._worker_thread.WorkerSupportsCancellation = true;
             this._worker_thread.WorkerReportsProgress = true;
-            this.ctlProgress.Maximum = (double)tbLibrary.DirtyFileCount;
+            this.ctlProgress.Maximum = tbLibrary.DirtyFileCount;
 
             if (sldtoolboxdata.ToolboxLibrary.PDMUtils != null
             && sldtoolboxdata.ToolboxLibrary.PDMUtils.IsValid())
-                this.ctlProgress.Maximum = (double)(tbLibrary.DirtyFileCount * 2);
+                this.ctlProgress.Maximum = tbLibrary.DirtyFileCount * 2;
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace ToolboxConfiguration
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             this.Title = App.GetResourceString(ResourceStrings.msgBoxTitle);
-            this.ctlLabel.Content = (object)App.GetResourceString(ResourceStrings.msgSavingChanges);
+            this.ctlLabel.Content = App.GetResourceString(ResourceStrings.msgSavingChanges);
             _worker_thread.RunWorkerAsync();
         }
         /// <summary>

@@ -35,7 +35,7 @@ namespace ToolboxConfiguration
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             this.Title = App.GetResourceString(ResourceStrings.msgBoxTitle);
-            this.ctlLabel.Content = (object)App.GetResourceString(ResourceStrings.textSavingDatabase);
+            this.ctlLabel.Content = App.GetResourceString(ResourceStrings.textSavingDatabase);
             this._worker_thread.RunWorkerAsync();
         }
         private void OnClickCancel(object sender, RoutedEventArgs e)
