@@ -42,11 +42,11 @@ namespace ToolboxConfiguration
                FieldType ft = FieldType.Text;
                // An integer column (OleDbType.Integer) whose COLUMN_FLAGS are exactly 90 counts as
                // Autonumber. Any other flags fall through to the switch and give Integer.
-               if ((int)theRow["DATA_TYPE"] == 3 && (long)theRow["COLUMN_FLAGS"] == 90)
+               if ((int)theRow["DATA_TYPE"] == (int)OleDbType.Integer && (long)theRow["COLUMN_FLAGS"] == 90)
                {
                   ft = FieldType.Autonumber;
                }
-               else if ((int)theRow["DATA_TYPE"] == 130 && (long)theRow["COLUMN_FLAGS"] == 234)
+               else if ((int)theRow["DATA_TYPE"] == (int)OleDbType.WChar && (long)theRow["COLUMN_FLAGS"] == 234)
                {
                   ft = FieldType.Text;
                }
@@ -83,15 +83,15 @@ namespace ToolboxConfiguration
                // Every index row is checked against this column. A column that appears in several
                // indexes becomes PrimaryKey if any one of them is the primary key. Rows with no
                // column name are matched by their index name instead.
-               foreach (DataRow keyColumn in indexes.Rows)
+               foreach (DataRow indexRow in indexes.Rows)
                {
-                  if (keyColumn["COLUMN_NAME"] != DBNull.Value)
+                  if (indexRow["COLUMN_NAME"] != DBNull.Value)
                   {
-                     sKeyColumn = keyColumn["COLUMN_NAME"].ToString();
+                     sKeyColumn = indexRow["COLUMN_NAME"].ToString();
                   }
-                  else if (keyColumn["INDEX_NAME"] != DBNull.Value)
+                  else if (indexRow["INDEX_NAME"] != DBNull.Value)
                   {
-                     sKeyColumn = keyColumn["INDEX_NAME"].ToString();
+                     sKeyColumn = indexRow["INDEX_NAME"].ToString();
                   }
                   else
                   {
@@ -101,7 +101,7 @@ namespace ToolboxConfiguration
                   if (sKeyColumn.Equals(sColName, StringComparison.CurrentCultureIgnoreCase))
                   {
                      fd.Indexed = true;
-                     if ((bool)keyColumn["PRIMARY_KEY"])
+                     if ((bool)indexRow["PRIMARY_KEY"])
                      {
                         fd.PrimaryKey = true;
                      }
