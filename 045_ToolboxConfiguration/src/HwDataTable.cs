@@ -51,12 +51,12 @@ namespace ToolboxConfiguration
             iDataTable = new DataTable(iTableName);
             try
             {
-                string name = "Select [Enabled], * from [" + iTableName + "]";
+                string query = "Select [Enabled], * from [" + iTableName + "]";
                 if (!string.IsNullOrEmpty(iOrderBy))
                 {
-                    name += " order by " + iOrderBy;
+                    query += " order by " + iOrderBy;
                 }
-                iAdapter = new OleDbDataAdapter(name, iDatabase.DbConn);
+                iAdapter = new OleDbDataAdapter(query, iDatabase.DbConn);
                 iCmdBuilder = new OleDbCommandBuilder(iAdapter);
                 // Brackets quote the generated table and column names, so names with spaces still
                 // form valid SQL.

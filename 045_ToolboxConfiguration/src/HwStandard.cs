@@ -30,9 +30,9 @@ namespace ToolboxConfiguration
 
             // Collects each distinct category ID that has holes, read from the type table named by
             // TypeID.
-            string name = "Select * from [" + rs.TypeID + "] where [HasHoles]=true order by [CategoryID]";
+            string query = "Select * from [" + rs.TypeID + "] where [HasHoles]=true order by [CategoryID]";
             List<string> CategoryList = new List<string>();
-            using (RsTypes rsTypes = new RsTypes(Database, name, true))
+            using (RsTypes rsTypes = new RsTypes(Database, query, true))
             {
                 while (!rsTypes.IsEOF())
                 {
