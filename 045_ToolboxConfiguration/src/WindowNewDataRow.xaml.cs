@@ -163,14 +163,14 @@ namespace ToolboxConfiguration
     public class NewRowField
     {
         string _field_name;
-        string _field_translated_value;
+        string _translated_field_name;
         string _field_value;
         Type _field_type;
 
         public NewRowField(string sFieldName, string sTranslation, Type fieldType) 
         {
             _field_name = sFieldName;
-            _field_translated_value = sTranslation;
+            _translated_field_name = sTranslation;
             _field_type = fieldType;
         }
 
@@ -217,7 +217,7 @@ namespace ToolboxConfiguration
 
         public string TranslatedFieldName
         {
-            get { return _field_translated_value; }
+            get { return _translated_field_name; }
         }
 
         public string FieldValue
