@@ -59,13 +59,13 @@ namespace ToolboxConfiguration
             if (this._copy_standard)
             {
                 // Single quotes are doubled for the SQL literal, so A'B becomes A''B.
-                RsStandards srcStandards = new RsStandards(_all_stds.Database,
+                RsStandards rsNewStandard = new RsStandards(_all_stds.Database,
                         "Select * from Standards where [name]='" + (_standard_name ?? "").Replace("'", "''") + "'",true
                         );
                 // If no row matches the name, nothing is added.
-                if (!srcStandards.IsEOF())
+                if (!rsNewStandard.IsEOF())
                 {
-                    _all_stds.Children.Add(new HwStandard(_all_stds.Database,srcStandards,_all_stds));
+                    _all_stds.Children.Add(new HwStandard(_all_stds.Database,rsNewStandard,_all_stds));
                 }
             }
         }
