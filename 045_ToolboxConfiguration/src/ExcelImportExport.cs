@@ -279,46 +279,46 @@ namespace ToolboxConfiguration
       /// </summary>
       internal string GetRange(int nRow, int nCol)
       {
-         string sRow = "";
+         string sCell = "";
 
          switch (nCol)
          {
-            case 1: sRow = "A"; break;
-            case 2: sRow = "B"; break;
-            case 3: sRow = "C"; break;
-            case 4: sRow = "D"; break;
-            case 5: sRow = "E"; break;
-            case 6: sRow = "F"; break;
-            case 7: sRow = "G"; break;
-            case 8: sRow = "H"; break;
-            case 9: sRow = "I"; break;
-            case 10: sRow = "J"; break;
-            case 11: sRow = "K"; break;
-            case 12: sRow = "L"; break;
-            case 13: sRow = "M"; break;
-            case 14: sRow = "N"; break;
-            case 15: sRow = "O"; break;
-            case 16: sRow = "P"; break;
-            case 17: sRow = "Q"; break;
-            case 18: sRow = "R"; break;
-            case 19: sRow = "S"; break;
-            case 20: sRow = "T"; break;
-            case 21: sRow = "U"; break;
-            case 22: sRow = "V"; break;
-            case 23: sRow = "W"; break;
-            case 24: sRow = "X"; break;
-            case 25: sRow = "Y"; break;
-            case 26: sRow = "Z"; break;
+            case 1: sCell = "A"; break;
+            case 2: sCell = "B"; break;
+            case 3: sCell = "C"; break;
+            case 4: sCell = "D"; break;
+            case 5: sCell = "E"; break;
+            case 6: sCell = "F"; break;
+            case 7: sCell = "G"; break;
+            case 8: sCell = "H"; break;
+            case 9: sCell = "I"; break;
+            case 10: sCell = "J"; break;
+            case 11: sCell = "K"; break;
+            case 12: sCell = "L"; break;
+            case 13: sCell = "M"; break;
+            case 14: sCell = "N"; break;
+            case 15: sCell = "O"; break;
+            case 16: sCell = "P"; break;
+            case 17: sCell = "Q"; break;
+            case 18: sCell = "R"; break;
+            case 19: sCell = "S"; break;
+            case 20: sCell = "T"; break;
+            case 21: sCell = "U"; break;
+            case 22: sCell = "V"; break;
+            case 23: sCell = "W"; break;
+            case 24: sCell = "X"; break;
+            case 25: sCell = "Y"; break;
+            case 26: sCell = "Z"; break;
             default:
                for (int n = nCol; n > 0; n = (n - 1) / 26)
                {
-                  sRow = (char)('A' + (n - 1) % 26) + sRow;
+                  sCell = (char)('A' + (n - 1) % 26) + sCell;
                }
                break;
          }
 
-         sRow += nRow.ToString();
-         return sRow;
+         sCell += nRow.ToString();
+         return sCell;
       }
 
       /// <summary>
@@ -435,11 +435,11 @@ namespace ToolboxConfiguration
                               // Hidden properties and list properties that create one
                               // configuration per value are skipped. Every other property is read
                               // from the sheet column of its ColumnNumber.
-                              foreach (RuleDefBase thePD in theFastener.Solver.RulesList)
+                              foreach (RuleDefBase rule in theFastener.Solver.RulesList)
                               {
-                                 if (thePD is RuleDefCustomProperty)
+                                 if (rule is RuleDefCustomProperty)
                                  {
-                                    RuleDefCustomProperty cpProperty = thePD as RuleDefCustomProperty;
+                                    RuleDefCustomProperty cpProperty = rule as RuleDefCustomProperty;
                                     if (cpProperty.DisplayType == RuleDisplayTypeEnum.Hidden)
                                     {
                                        continue;
