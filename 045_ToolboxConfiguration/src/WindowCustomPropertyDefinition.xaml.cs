@@ -221,11 +221,11 @@ namespace ToolboxConfiguration
         {
             // OriginalSource is the clicked button inside the row. The enclosing ListViewItem
             // carries the value as its DataContext.
-            var theSender = GetAncestorByType(e.OriginalSource as DependencyObject, typeof(ListViewItem)) as ListViewItem;
+            var row = GetAncestorByType(e.OriginalSource as DependencyObject, typeof(ListViewItem)) as ListViewItem;
 
-            if (theSender != null)
+            if (row != null)
             {
-                CustomPropertyValue d = theSender.DataContext as CustomPropertyValue;
+                CustomPropertyValue d = row.DataContext as CustomPropertyValue;
                 _custprop.RemoveCustomPropertyValue(d);
 
                 // CollectionViewSource does not re-run its filter when an item changes, so the
@@ -237,11 +237,11 @@ namespace ToolboxConfiguration
 
         private void EditMaterial(object sender, RoutedEventArgs e)
         {
-			var theSender = GetAncestorByType(e.OriginalSource as DependencyObject, typeof(ListViewItem)) as ListViewItem;
+			var row = GetAncestorByType(e.OriginalSource as DependencyObject, typeof(ListViewItem)) as ListViewItem;
 
-            if (theSender != null)
+            if (row != null)
             {
-				CustomPropertyValue d = theSender.DataContext as CustomPropertyValue;
+				CustomPropertyValue d = row.DataContext as CustomPropertyValue;
 
 		        // A row's materials are loaded only the first time its popup is opened.
 		        if (d.Materials == null)
