@@ -108,7 +108,7 @@ namespace ToolboxConfiguration
 
         public bool BuildConfigs()
         {
-            // On failure the solver never runs, and the reason is left in ErrorMesssage.
+            // On failure the solver never runs, and the reason is left in ErrorMessage.
             if (!InitFastener(ref _error_message))
             {
                 return false;
@@ -645,7 +645,7 @@ namespace ToolboxConfiguration
             }
         }
 
-        public String ErrorMesssage
+        public String ErrorMessage
         {
             get { return _error_message; }
             set { _error_message = value; }

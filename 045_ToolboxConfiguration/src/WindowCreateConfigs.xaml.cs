@@ -24,7 +24,7 @@ namespace ToolboxConfiguration
             {
                 SwConfigBuilder builder = new SwConfigBuilder(_the_fastener, _worker_thread);
                 if (!builder.BuildConfigs())
-                    _error_msg = builder.ErrorMesssage ?? string.Empty;
+                    _error_msg = builder.ErrorMessage ?? string.Empty;
             };
             _worker_thread.RunWorkerCompleted += delegate
             {
