@@ -571,7 +571,7 @@ namespace ToolboxConfiguration
                 {
                     case ModelFeatureType.eDimension:
                         {
-                            arrSpecification[5] = NumberUtil.ConverToDouble(anElement.FeatureValue);
+                            arrSpecification[5] = NumberUtil.ConvertToDouble(anElement.FeatureValue);
                             // The English flag is the inverse of ConvertUnit.
                             arrSpecification[6] = !anElement.ConvertUnit;
                             break;

@@ -74,7 +74,7 @@ namespace sldtoolboxdata
         /// <summary>
         /// Reads a number written with '.' as the decimal point; text that is no number gives 0.
         /// </summary>
-        public static double ConverToDouble(string sValue)
+        public static double ConvertToDouble(string sValue)
         {
             double dValue;
             if (double.TryParse(sValue, NumberStyles.Float, CultureInfo.InvariantCulture, out dValue))

@@ -755,7 +755,7 @@ namespace sldtoolboxdata
                         DataRow dRow = drRow[0];
                         // The first matching row wins. A value that is not a string reaches the
                         // converter as null.
-                        return NumberUtil.ConverToDouble(dRow["thd_dia"] as string);
+                        return NumberUtil.ConvertToDouble(dRow["thd_dia"] as string);
                     }
 
                     try
@@ -769,7 +769,7 @@ namespace sldtoolboxdata
                         && drRow.Length > 0)
                     {
                         DataRow dRow = drRow[0];
-                        return NumberUtil.ConverToDouble(dRow["thd_dia"] as string);
+                        return NumberUtil.ConvertToDouble(dRow["thd_dia"] as string);
                     }
                 }
             }
@@ -829,7 +829,7 @@ namespace sldtoolboxdata
                         && drRow.Length > 0)
                     {
                         DataRow dRow = drRow[0];
-                        return NumberUtil.ConverToDouble(dRow["advance"] as string);
+                        return NumberUtil.ConvertToDouble(dRow["advance"] as string);
                     }
 
                     try
@@ -842,7 +842,7 @@ namespace sldtoolboxdata
                     if (drRow != null && drRow.Length > 0)
                     {
                         DataRow dRow = drRow[0];
-                        return NumberUtil.ConverToDouble(dRow["advance"] as string);
+                        return NumberUtil.ConvertToDouble(dRow["advance"] as string);
                     }
                 }
             }
