@@ -716,7 +716,7 @@ namespace sldtoolboxdata
             if (dRetVal <= 0)
             {
                 string sSizeToUse = "";
-                if (sGetBaseSizeFromTrueSize(sSize, out sSizeToUse))
+                if (iGetBaseSizeFromTrueSize(sSize, out sSizeToUse))
                 {
                     dRetVal = iGetThreadDiameterForSize(sSizeToUse);
                 }
@@ -802,7 +802,7 @@ namespace sldtoolboxdata
             if (dRetVal <= 0)
             {
                 string sSizeToUse = "";
-                if (sGetBaseSizeFromTrueSize(sSize, out sSizeToUse))
+                if (iGetBaseSizeFromTrueSize(sSize, out sSizeToUse))
                 {
                     dRetVal = iGetThreadAdvanceForSize(sSizeToUse);
                 }
@@ -1215,7 +1215,7 @@ namespace sldtoolboxdata
         /// <param name="sSize"></param>
         /// <param name="sBaseSize"></param>
         /// <returns></returns>
-        private bool sGetBaseSizeFromTrueSize(string sSize, out string sBaseSize)
+        private bool iGetBaseSizeFromTrueSize(string sSize, out string sBaseSize)
         {
             sBaseSize = "";
             bool bStatus = false;
