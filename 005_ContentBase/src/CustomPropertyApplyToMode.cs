@@ -1,7 +1,7 @@
 namespace ContentBase
 {
     /// <summary>
-    /// eNotSet is 4, not 0, so default(CustomPropertyToApplyMode) is eAnything.
+    /// eNotSet is 4, not 0, so default(CustomPropertyApplyToMode) is eAnything.
     /// </summary>
     public enum CustomPropertyApplyToMode
     {
