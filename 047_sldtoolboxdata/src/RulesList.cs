@@ -161,7 +161,7 @@ namespace sldtoolboxdata
 		/// </summary>
 		public ErrorEnums SolveForSize(string sSize, string sGridValues)
 		{
-			ErrorEnums xSolveSuccess = ErrorEnums.eSizeNotFound;
+			ErrorEnums eSolveResult = ErrorEnums.eSizeNotFound;
 
 			// Restore to valid rules
 			RestoreMode = RestoreMode_e.eRestoreSome;
@@ -173,12 +173,12 @@ namespace sldtoolboxdata
 			if (rdbSearch != null)
 			{
 				string sErrorMsg = string.Empty;
-				xSolveSuccess = SolveAllRules(0, sGridValues, ref sErrorMsg);
+				eSolveResult = SolveAllRules(0, sGridValues, ref sErrorMsg);
 
 				// Each pass compares the size rule (case-insensitively) and then advances the
 				// controller, re-solving only the rules after the size rule. The loop ends on a
 				// match, on the last controller value or on a solve error.
-				while (xSolveSuccess == ErrorEnums.eOk)
+				while (eSolveResult == ErrorEnums.eOk)
 				{
 					if (string.Compare(rdbSearch.CurrentValue, sSize, true) == 0)
 						return ErrorEnums.eOk;
@@ -186,10 +186,10 @@ namespace sldtoolboxdata
 					if (!IncrementController())
 						return ErrorEnums.eSizeNotFound;
 
-					xSolveSuccess = SolveAllRules(rdbSearch.RuleId, sGridValues, ref sErrorMsg);
+					eSolveResult = SolveAllRules(rdbSearch.RuleId, sGridValues, ref sErrorMsg);
 				}
 			}
-			return xSolveSuccess;
+			return eSolveResult;
 		}
 
 		/// <summary>
@@ -200,14 +200,14 @@ namespace sldtoolboxdata
 		public ErrorEnums SolveForSizeAndLength(string sSize, double nLength,
 			bool bGreaterLengthNeeded, string sGridValues)
 		{
-			ErrorEnums xSolveSuccess = ErrorEnums.eSizeNotFound;
-			xSolveSuccess = SolveForSize(sSize, sGridValues);
+			ErrorEnums eSolveResult = ErrorEnums.eSizeNotFound;
+			eSolveResult = SolveForSize(sSize, sGridValues);
 
 			// Bring up the length and configure accordingly.
-			if (xSolveSuccess == ErrorEnums.eOk)
-				xSolveSuccess = SolveForLength(nLength, bGreaterLengthNeeded, sGridValues);
+			if (eSolveResult == ErrorEnums.eOk)
+				eSolveResult = SolveForLength(nLength, bGreaterLengthNeeded, sGridValues);
 
-			return xSolveSuccess;
+			return eSolveResult;
 		}
 
 		/// <summary>
@@ -219,11 +219,11 @@ namespace sldtoolboxdata
 			RestoreMode = RestoreMode_e.eRestoreSome;
 
 			// Find the length parameter ID of type BoltLength or PinLength
-			ParameterType xSearchLength = ParameterType.eBoltLength;
+			ParameterType eLengthType = ParameterType.eBoltLength;
 			if (iToolboxItem.ComponentType == ToolboxComponentType.Pin)
-				xSearchLength = ParameterType.ePinLength;
+				eLengthType = ParameterType.ePinLength;
 
-			RuleDef rdbLength = FindByParameterType(xSearchLength);
+			RuleDef rdbLength = FindByParameterType(eLengthType);
 
 			// For the thread tapping bolt the length parameter type is BoltLength 
 			// but the thread length is PinLength
@@ -337,11 +337,11 @@ namespace sldtoolboxdata
 			// Restore to valid rules
 			RestoreMode = RestoreMode_e.eRestoreSome;
 
-			ErrorEnums xSuccessfulSolve = SolveForDiameter(nDiameter, bInsideDiameter, sGridValues);
-			if (xSuccessfulSolve == ErrorEnums.eOk)
-				xSuccessfulSolve = SolveForLength(nLength, bGreaterLengthNeeded, sGridValues);
+			ErrorEnums eSolveResult = SolveForDiameter(nDiameter, bInsideDiameter, sGridValues);
+			if (eSolveResult == ErrorEnums.eOk)
+				eSolveResult = SolveForLength(nLength, bGreaterLengthNeeded, sGridValues);
 
-			return xSuccessfulSolve;
+			return eSolveResult;
 		}
 
 		/// <summary>
