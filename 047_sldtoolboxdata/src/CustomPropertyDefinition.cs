@@ -959,11 +959,11 @@ namespace sldtoolboxdata
         /// </summary>
         public int CompareTo(CustomPropertyDefinition other)
         {
-            int ilastop = 0;
-            ilastop = string.Compare(Name, other.Name, true);
-            if (ilastop != 0)
+            int nCompare = 0;
+            nCompare = string.Compare(Name, other.Name, true);
+            if (nCompare != 0)
             {
-                return ilastop;
+                return nCompare;
             }
             if (Type != other.Type)
             {

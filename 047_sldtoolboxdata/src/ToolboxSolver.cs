@@ -1193,12 +1193,12 @@ namespace sldtoolboxdata
         /// </summary>
         internal void AddSolve(bool bInitialize)
         {
-            bool bmake = bInitialize;
+            bool bNewList = bInitialize;
             if (!bInitialize)
             {
-                bmake = iSolveList == null;
+                bNewList = iSolveList == null;
             }
-            if (bmake)
+            if (bNewList)
             {
                 iSolveList = new List<ToolboxSolve>();
             }
