@@ -58,7 +58,7 @@ namespace sldtoolboxdata
                     return System.Windows.Media.Colors.DarkOliveGreen;
                 }
 
-                return ConvertFromColorref((int)iToolboxItem.Color);
+                return ConvertFromColorref(iToolboxItem.Color);
             }
         }
 
