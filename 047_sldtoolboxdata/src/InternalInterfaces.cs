@@ -314,16 +314,16 @@ namespace sldtoolboxdata
 				return false;
 			}
 
-			string local = System.Runtime.InteropServices.Marshal.PtrToStringAuto(pReturnedString, (int)bytesReturned).ToString();
+			string sSectionNames = System.Runtime.InteropServices.Marshal.PtrToStringAuto(pReturnedString, (int)bytesReturned).ToString();
 			System.Runtime.InteropServices.Marshal.FreeCoTaskMem(pReturnedString);
 			// The final terminator is removed so that Split does not give a trailing empty entry.
-			local = local.Substring(0, local.Length - 1);
-			string[] sdata = local.Split(new char[] { '\0' });
+			sSectionNames = sSectionNames.Substring(0, sSectionNames.Length - 1);
+			string[] sNames = sSectionNames.Split(new char[] { '\0' });
 
-			if (sdata == null)
+			if (sNames == null)
 				return false;
 
-			foreach (string s in sdata)
+			foreach (string s in sNames)
 			{
 				// Section names are matched ignoring case.
 				if (string.Compare(s, sSectionName, true) == 0)
