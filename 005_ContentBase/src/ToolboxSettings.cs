@@ -98,26 +98,26 @@ namespace ContentBase
                 using (ToolboxSettingRS rs = new ToolboxSettingRS(_the_database))
                 {
                     _global_toolbox_setting_mode = true;
-                    _allow_duplicate_part_numbers = rs.m_lAllowDuplicatePN;
-                    _show_as_compname_in_featmgr = rs.m_lShowAsCompNameInFeatMgr;
-                    _show_as_desc_in_bom = rs.m_lShowAsDescInBOM;
-                    _show_as_partnumber_in_bom = rs.m_lShowAsPartNumInBOM;
-                    _change_read_only_mode = rs.m_lWritingReadOnlyDocStatus;
+                    _allow_duplicate_part_numbers = rs.m_bAllowDuplicatePN;
+                    _show_as_compname_in_featmgr = rs.m_bShowAsCompNameInFeatMgr;
+                    _show_as_desc_in_bom = rs.m_bShowAsDescInBOM;
+                    _show_as_partnumber_in_bom = rs.m_bShowAsPartNumInBOM;
+                    _change_read_only_mode = rs.m_bWritingReadOnlyDocStatus;
                     // Create-part mode: 0 means configurations, 1 means separate parts, 2 means
                     // parts on ctrl-drag. Any other value leaves the defaults, i.e.
                     // configurations.
-                    int i = rs.m_szCreatePartMode;
+                    int mode = rs.m_nCreatePartMode;
                     _copy_part_folder = rs.m_szCopyPartFolder;
-                    switch (i)
+                    switch (mode)
                     {
-                        case 0:
+                        case (int)CopyFileType.eCreateConfigs:
                             _create_configs = true;
                             break;
-                        case 1:
+                        case (int)CopyFileType.eCreateParts:
                             _create_parts = true;
                             _create_configs = false;
                             break;
-                        case 2:
+                        case (int)CopyFileType.eCtrlDrag:
                             _create_parts_on_ctrl_drag = true;
                             _create_configs = false;
                             break;
@@ -141,14 +141,14 @@ namespace ContentBase
                     // Same mapping as in the table branch.
                     switch (mode)
                     {
-                        case 0:
+                        case (int)CopyFileType.eCreateConfigs:
                             _create_configs = true;
                             break;
-                        case 1:
+                        case (int)CopyFileType.eCreateParts:
                             _create_parts = true;
                             _create_configs = false;
                             break;
-                        case 2:
+                        case (int)CopyFileType.eCtrlDrag:
                             _create_parts_on_ctrl_drag = true;
                             _create_configs = false;
                             break;
@@ -219,27 +219,27 @@ namespace ContentBase
                 {
                     using (ToolboxSettingRS rs = new ToolboxSettingRS(_the_database))
                     {
-                        rs.m_lAllowDuplicatePN = _allow_duplicate_part_numbers;
-                        rs.m_lShowAsCompNameInFeatMgr = _show_as_compname_in_featmgr;
-                        rs.m_lShowAsDescInBOM = _show_as_desc_in_bom;
-                        rs.m_lShowAsPartNumInBOM = _show_as_partnumber_in_bom;
-                        rs.m_lWritingReadOnlyDocStatus = _change_read_only_mode;
+                        rs.m_bAllowDuplicatePN = _allow_duplicate_part_numbers;
+                        rs.m_bShowAsCompNameInFeatMgr = _show_as_compname_in_featmgr;
+                        rs.m_bShowAsDescInBOM = _show_as_desc_in_bom;
+                        rs.m_bShowAsPartNumInBOM = _show_as_partnumber_in_bom;
+                        rs.m_bWritingReadOnlyDocStatus = _change_read_only_mode;
                         rs.m_szCopyPartFolder = _copy_part_folder;
 
                         // Later checks win, and the setters keep at most one of the three flags
-                        // true. If none is true, rs.m_szCreatePartMode is left as it was, while
+                        // true. If none is true, rs.m_nCreatePartMode is left as it was, while
                         // the registry branch writes 0.
                         if (_create_configs)
                         {
-                            rs.m_szCreatePartMode = 0;
+                            rs.m_nCreatePartMode = (int)CopyFileType.eCreateConfigs;
                         }
                         if (_create_parts)
                         {
-                            rs.m_szCreatePartMode = 1;
+                            rs.m_nCreatePartMode = (int)CopyFileType.eCreateParts;
                         }
                         if (_create_parts_on_ctrl_drag)
                         {
-                            rs.m_szCreatePartMode = 2;
+                            rs.m_nCreatePartMode = (int)CopyFileType.eCtrlDrag;
                         }
                         rs.Save();
                     }
@@ -255,18 +255,18 @@ namespace ContentBase
 	                   _the_database.ExecuteSQL("drop table [sw_toolboxsettings]", ref errmessage);
                     }
                     TbReg reg = new TbReg(REG_PATH);
-                    int iValue = 0;
+                    int iValue = (int)CopyFileType.eCreateConfigs;
                     if (_create_configs)
                     {
-                        iValue = 0;
+                        iValue = (int)CopyFileType.eCreateConfigs;
                     }
                     if (_create_parts)
                     {
-                        iValue = 1;
+                        iValue = (int)CopyFileType.eCreateParts;
                     }
                     if (_create_parts_on_ctrl_drag)
                     {
-                        iValue = 2;
+                        iValue = (int)CopyFileType.eCtrlDrag;
                     }
                     reg.SetValue("CopyFileType", iValue);
                     reg.SetValue("CopyFileDirectory", _copy_part_folder);

@@ -58,7 +58,7 @@ namespace sldtoolboxdata
                     return System.Windows.Media.Colors.DarkOliveGreen;
                 }
 
-                return ConvertFromColorref((int)iToolboxItem.Color);
+                return ConvertFromColorref(iToolboxItem.Color);
             }
         }
 
@@ -77,10 +77,10 @@ namespace sldtoolboxdata
         {
             // The low byte is red, bits 8-15 green and bits 16-23 blue; the top byte is ignored
             // and alpha forced to 255. Example: 0x0080FF gives R=255, G=128, B=0.
-            byte bbAB = (byte )(nColor & 0xFF);
-            byte bbAG = (byte)((nColor & 0xff00) >> 8);
-            byte bbAR = (byte)((nColor & 0xff0000) >> 16);
-            return System.Windows.Media.Color.FromArgb(255, bbAB, bbAG, bbAR);
+            byte red = (byte )(nColor & 0xFF);
+            byte green = (byte)((nColor & 0xff00) >> 8);
+            byte blue = (byte)((nColor & 0xff0000) >> 16);
+            return System.Windows.Media.Color.FromArgb(255, red, green, blue);
         }
 
         /// <summary>
@@ -99,8 +99,7 @@ namespace sldtoolboxdata
         private int ConvertToColorInt(System.Windows.Media.Color cInput)
         {
             // Same packing as ConvertToColorref, kept as a number for the item's Color value.
-            int nInt = ((cInput.B & 0xff) << 16) | ((cInput.G & 0xff) << 8) | (cInput.R & 0xff);
-            return nInt;
+            return ((cInput.B & 0xff) << 16) | ((cInput.G & 0xff) << 8) | (cInput.R & 0xff);
         }
 
         /// <summary>
