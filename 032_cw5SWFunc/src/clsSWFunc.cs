@@ -608,33 +608,14 @@ namespace cw5SWFunc
 
             //*************** CreateBottomPlane ***************
 
-            double[] ptAn1 = new double[3];
-            double[] ptAn2 = new double[3];
-            double[] ptAn3 = new double[3];
-
             //remove the error handler
             Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 
-            //Define 3 points, take Z of board's bottom as
-            //ZHeight is one of the coords of the 3 points
-            //that define a plane
             try
             {
-                // "centre" origin
-                ptAn1[0] = 0.0;
-                ptAn1[1] = 0;
-                ptAn1[2] = BoardThickness / 1000.0;
                 // using the bottom of the board here
                 // as reference surface is "centred"
                 // therefore use boardthickness not halfboardthickness
-                // point on +ve x-axis
-                ptAn2[0] = 0.1;
-                ptAn2[1] = 0.0;
-                ptAn2[2] = BoardThickness / 1000.0;
-                // point on the +ve y-axis
-                ptAn3[0] = 0.0;
-                ptAn3[1] = 0.1;
-                ptAn3[2] = BoardThickness / 1000.0;
                 // create new plane
                 SelectPlaneByName(SketchPlaneName);
                 object objReturnPlane = Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateGet(swPartDoc, null, "CreatePlaneAtOffset3", new object[] { BoardThickness / 1000.0, false, true }, null, null, null);
