@@ -640,7 +640,7 @@ namespace cw5SWFunc
 
             try
             {
-                // 25/11/14 - CW PROD307 - bring into foreground
+                // 25/11/14 - bring into foreground
                 // doesnt seem to do anything
                 Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateCall(swPartDoc, null, "ResetBlockingState", new object[] { }, null, null, null, true);
                 Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateSet(swPartDoc, null, "Visible", new object[] { true }, null, null);
