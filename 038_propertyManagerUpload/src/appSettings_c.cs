@@ -42,9 +42,8 @@ namespace propertyManagerUpload
         /// </summary>
         public bool isValid()
         {
-            bool bRC = m_swVersion != null &&
+            return m_swVersion != null &&
                 m_wsSettings != null && m_wsSettings.isValid();
-            return bRC;
         }
 
         public string baseURL

@@ -50,8 +50,7 @@ namespace propertyManagerUpload
         public T createWebService<T>() where T : class, IDisposable
         {
 
-            T ws  = m_factory.createWebService<T>();
-            return ws;
+            return m_factory.createWebService<T>();
         }
     }
 }

@@ -82,8 +82,7 @@ namespace propertyManagerUpload
 		if (1 != nodeList.Count)   
 			return null;
 
-		XmlElement ret = (XmlElement)nodeList.Item(0);
-			return ret;
+		return (XmlElement)nodeList.Item(0);
 		}		
 	}
 
