@@ -44,7 +44,7 @@ namespace propertyManagerUpload
                 return;
             }
 
-            if( ! iRetriveSpplierList( ccLoginSession, e ) )
+            if( ! iRetriveSupplierList( ccLoginSession, e ) )
             {
                 return;
             }
@@ -105,7 +105,7 @@ namespace propertyManagerUpload
         }
 
         /// <returns>False means canceled or fail.</returns>
-        private Boolean iRetriveSpplierList( string loginSession, DoWorkEventArgs e )
+        private Boolean iRetriveSupplierList( string loginSession, DoWorkEventArgs e )
         {
             // When a catalogue is already given and the list is already filled, the lookup is
             // skipped and that list is kept.

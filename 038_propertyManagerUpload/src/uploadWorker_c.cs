@@ -85,14 +85,14 @@ namespace propertyManagerUpload
 					int start=1;
 
 
-					long numchatsToRead=0;
+					long numBytesToRead=0;
 
 					//last one partial size
 					if (chnkData.Chunk <chnkData.NumChunks)
-						numchatsToRead=CHNKSIZE;
+						numBytesToRead=CHNKSIZE;
 					else
-						numchatsToRead=fileLength-(chnkData.Chunk-1)*CHNKSIZE;
-					chnkData.Data=new byte[numchatsToRead];
+						numBytesToRead=fileLength-(chnkData.Chunk-1)*CHNKSIZE;
+					chnkData.Data=new byte[numBytesToRead];
 					
 					while ((b = fs.ReadByte()) > -1)
 					{
