@@ -279,7 +279,7 @@ namespace customPropsManaged
         /// Reloads label, material and text-box controls with the multi-mode flag set to false. In
         /// multi mode reloadPropsForCtrl then returns at once, so this has no effect there.
         /// </summary>
-        public void reloadBrimeZa()
+        public void reloadSWProps()
         {
             foreach (FrameworkElement child in m_parentSheet.CPPage.Children)
             {

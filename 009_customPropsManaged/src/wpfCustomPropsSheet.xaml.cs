@@ -281,7 +281,7 @@ namespace customPropsManaged
                 // Writes the sheet's state with the second flag set before reading properties
                 // back, so edits made in the panel do not survive the reload.
                 PageLayout.commitToSW(false, true); //this is needed to overwrite changes made by the task pane
-                PageLayout.reloadBrimeZa();
+                PageLayout.reloadSWProps();
             }
             Dirty = false;
         }
