@@ -170,12 +170,12 @@ namespace customPropsManaged
 
             // An empty translation falls back to the English caption, so the header is never
             // blank.
-            string csaption = m_parentSheet.SwSessionInterface.getTranslatedString("cp_Selected_Items");
-            if (csaption.Equals(string.Empty))
+            string caption = m_parentSheet.SwSessionInterface.getTranslatedString("cp_Selected_Items");
+            if (caption.Equals(string.Empty))
             {
-                csaption = "Selected Items";
+                caption = "Selected Items";
             }
-            groupBox.setLabel(csaption);
+            groupBox.setLabel(caption);
             wpfCPReadOnlyListBox readOnlyListBox = new wpfCPReadOnlyListBox();
             readOnlyListBox.Margin = new Thickness(2, 2, 2, 2);
             groupBox.GBPanel.Children.Add(readOnlyListBox);

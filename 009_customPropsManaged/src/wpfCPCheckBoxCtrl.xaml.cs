@@ -72,13 +72,13 @@ namespace customPropsManaged
             wpfCustomPropsSheet theSheet = customPropsSheetCreator.getSheet();
             if (theSheet != null && theSheet.DocsListBox != null)
             {
-                CPListBoxItemsList vArray = theSheet.DocsListBox.ItemsList;
+                CPListBoxItemsList docList = theSheet.DocsListBox.ItemsList;
                 // PropList must have at least as many entries as the documents list, or
                 // PropList[prop] throws.
-                for (int prop = 0; prop < vArray.Count; prop++)
+                for (int prop = 0; prop < docList.Count; prop++)
                 {
                     TextBlock tb = new TextBlock();
-                    tb.Text = vArray[prop] + "::";
+                    tb.Text = docList[prop] + "::";
 
                     CheckBox cbCtrl = new CheckBox();
                     if (PropList[prop].Equals(((CPCheckBox)m_BaseCtrl).PropValueChecked))

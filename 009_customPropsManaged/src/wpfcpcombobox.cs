@@ -89,16 +89,16 @@ namespace customPropsManaged
             // building do not count as edits.
             if (!Inited) return;
 
-            wpfCustomPropsSheet w = customPropsSheetCreator.getSheet();
+            wpfCustomPropsSheet sheet = customPropsSheetCreator.getSheet();
  
-            if (w != null)
+            if (sheet != null)
             {
-                w.Dirty = true;
-                w.TextBoxWithFocus = null;
+                sheet.Dirty = true;
+                sheet.TextBoxWithFocus = null;
 
                 if (!CBCtrl.IsDropDownOpen)
                 {
-                    w.getActivePageLayout().checkIfLWAndReloadProps(this);
+                    sheet.getActivePageLayout().checkIfLWAndReloadProps(this);
                 }
             }
         }
@@ -107,15 +107,15 @@ namespace customPropsManaged
         {
             if (!Inited) return;
 
-			wpfCustomPropsSheet w = customPropsSheetCreator.getSheet();
-			if (w != null)
+			wpfCustomPropsSheet sheet = customPropsSheetCreator.getSheet();
+			if (sheet != null)
 			{
-				w.Dirty = true;
-				w.TextBoxWithFocus = null;
+				sheet.Dirty = true;
+				sheet.TextBoxWithFocus = null;
 
 				if (!CBCtrl.IsDropDownOpen)
 				{
-					w.getActivePageLayout().checkIfLWAndReloadProps(this);
+					sheet.getActivePageLayout().checkIfLWAndReloadProps(this);
 				}
 			}
         }
@@ -127,25 +127,25 @@ namespace customPropsManaged
 		{
 			if (!Inited) return;
 
-			wpfCustomPropsSheet w = customPropsSheetCreator.getSheet();
-			if (w != null)
+			wpfCustomPropsSheet sheet = customPropsSheetCreator.getSheet();
+			if (sheet != null)
 			{
-				w.Dirty = true;
-				w.TextBoxWithFocus = null;
+				sheet.Dirty = true;
+				sheet.TextBoxWithFocus = null;
 
 				if (!CBCtrl.IsEditable || CBCtrl.IsDropDownOpen)
 				{
-					w.getActivePageLayout().checkIfLWAndReloadProps(this);
+					sheet.getActivePageLayout().checkIfLWAndReloadProps(this);
 				}
 			}
 		}
 		private void OnGotFocus(object sender, RoutedEventArgs e)
 		{
-			wpfCustomPropsSheet w = customPropsSheetCreator.getSheet();
-			if (w != null)
+			wpfCustomPropsSheet sheet = customPropsSheetCreator.getSheet();
+			if (sheet != null)
 			{
-				w.Dirty = true;
-				w.TextBoxWithFocus = null;
+				sheet.Dirty = true;
+				sheet.TextBoxWithFocus = null;
 			}
 		}
         /// <summary>
@@ -254,18 +254,18 @@ namespace customPropsManaged
             
             StackPanel panel = new StackPanel();
         
-            wpfCustomPropsSheet w = customPropsSheetCreator.getSheet();
+            wpfCustomPropsSheet sheet = customPropsSheetCreator.getSheet();
 
-            if (w != null)
+            if (sheet != null)
             {
-                if (w.DocsListBox != null)
+                if (sheet.DocsListBox != null)
                 {
-                    CPListBoxItemsList l = w.DocsListBox.ItemsList;
+                    CPListBoxItemsList docList = sheet.DocsListBox.ItemsList;
 
-                    for (int i = 0; i < l.Count; i++)
+                    for (int i = 0; i < docList.Count; i++)
                     {
                         TextBlock block = new TextBlock();
-                        block.Text = l[i] + "::" + PropList[i];
+                        block.Text = docList[i] + "::" + PropList[i];
                         panel.Children.Add(block);
                     }
                 }

@@ -35,12 +35,12 @@ namespace customPropsManaged
                 TextBox tb = (TextBox)sender;
                 if (tb.IsFocused)
                 {
-                    wpfCustomPropsSheet w = customPropsSheetCreator.getSheet();
-                    if (w != null)
+                    wpfCustomPropsSheet sheet = customPropsSheetCreator.getSheet();
+                    if (sheet != null)
                     {
                         if (!m_bSelBeingChanged)
                         {
-                            w.getActivePageLayout().checkIfLWAndReloadProps(m_container);
+                            sheet.getActivePageLayout().checkIfLWAndReloadProps(m_container);
                             m_bAskForLW = false;
                             return;
                         }
@@ -66,10 +66,10 @@ namespace customPropsManaged
 
             if (m_bAskForLW)
             {
-                wpfCustomPropsSheet w = customPropsSheetCreator.getSheet();
-                if (w != null)
+                wpfCustomPropsSheet sheet = customPropsSheetCreator.getSheet();
+                if (sheet != null)
                 {
-                    w.getActivePageLayout().checkIfLWAndReloadProps(m_container);
+                    sheet.getActivePageLayout().checkIfLWAndReloadProps(m_container);
                 }
             }
             m_bAskForLW = false;
@@ -104,10 +104,10 @@ namespace customPropsManaged
 
             datePicker.ShowingStars = false;
 
-            wpfCustomPropsSheet w = customPropsSheetCreator.getSheet();
-            if (w != null)
+            wpfCustomPropsSheet sheet = customPropsSheetCreator.getSheet();
+            if (sheet != null)
             {
-                w.Dirty = true;
+                sheet.Dirty = true;
             }
         }
 
@@ -118,21 +118,21 @@ namespace customPropsManaged
         /// </summary>
         private void OnGotFocus(object sender, RoutedEventArgs e)
         {
-            wpfCustomPropsSheet w = customPropsSheetCreator.getSheet();
+            wpfCustomPropsSheet sheet = customPropsSheetCreator.getSheet();
 
-            if (w != null)
+            if (sheet != null)
             {
-                w.TextBoxWithFocus = null;
+                sheet.TextBoxWithFocus = null;
             }
 
             if (!Inited) return;
 
-            if (w != null)
+            if (sheet != null)
             {
-                w.Dirty = true;
+                sheet.Dirty = true;
 
                 //move focus away from the control (esp date picker to prevent it from getting typed into
-                w.SwSessionInterface.setFocusOnHostedWnd();
+                sheet.SwSessionInterface.setFocusOnHostedWnd();
             }
         }
 
@@ -142,11 +142,11 @@ namespace customPropsManaged
         protected override void OnPreviewMouseLeftButtonDown(MouseButtonEventArgs e)
         {
             datePicker.ShowingStars = false;
-            wpfCustomPropsSheet w = customPropsSheetCreator.getSheet();
-            if (w != null)
+            wpfCustomPropsSheet sheet = customPropsSheetCreator.getSheet();
+            if (sheet != null)
             {
                 //move focus away from the control (esp date picker to prevent it from getting typed into
-                w.SwSessionInterface.setFocusOnHostedWnd();
+                sheet.SwSessionInterface.setFocusOnHostedWnd();
             }
         }
 
@@ -184,18 +184,18 @@ namespace customPropsManaged
             
             StackPanel panel = new StackPanel();
         
-            wpfCustomPropsSheet w = customPropsSheetCreator.getSheet();
+            wpfCustomPropsSheet sheet = customPropsSheetCreator.getSheet();
 
-            if (w != null)
+            if (sheet != null)
             {
-                if (w.DocsListBox != null)
+                if (sheet.DocsListBox != null)
                 {
-                    CPListBoxItemsList l = w.DocsListBox.ItemsList;
+                    CPListBoxItemsList docList = sheet.DocsListBox.ItemsList;
 
-                    for (int i = 0; i < l.Count; i++)
+                    for (int i = 0; i < docList.Count; i++)
                     {
                         TextBlock block = new TextBlock();
-                        block.Text = l[i] + "::" + PropList[i];
+                        block.Text = docList[i] + "::" + PropList[i];
                         panel.Children.Add(block);
                     }
                 }
