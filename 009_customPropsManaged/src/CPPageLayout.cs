@@ -143,7 +143,7 @@ namespace customPropsManaged
                     string propName = "";
                     if (attributeCollection["PropName"] != null)
                     {
-                        propName = (string)attributeCollection["PropName"].Value;
+                        propName = attributeCollection["PropName"].Value;
                     }
                     // Group boxes without a PropName attribute, or with an empty one, are still
                     // shown. They are not registered, so no visibility condition can target them.

@@ -44,7 +44,7 @@ namespace customPropsManaged
             wpfCustomPropsSheet sheet = customPropsSheetCreator.getSheet();
             // Focus is cleared only when this box still holds it, so a focus change to another box
             // is not undone.
-            if  ( (sheet != null) && (sheet.TextBoxWithFocus != null) && (sheet.TextBoxWithFocus.TBRich == (Object)sender))
+            if  ( (sheet != null) && (sheet.TextBoxWithFocus != null) && (sheet.TextBoxWithFocus.TBRich == sender))
                 sheet.TextBoxWithFocus = null;
            
         }

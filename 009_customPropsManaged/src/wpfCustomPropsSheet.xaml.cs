@@ -779,7 +779,7 @@ namespace customPropsManaged
            //for instance culture in bulkprops dlg may have changed. Keep the culture in task pane same as bulkprops dlg
            if (thr.CurrentCulture.LCID != newLCID && thr.CurrentCulture.LCID == m_ciOld.LCID)
            {
-               thr.CurrentCulture = (CultureInfo)new CultureInfo(newLCID);
+               thr.CurrentCulture = new CultureInfo(newLCID);
            }
               
            else 

@@ -240,8 +240,7 @@ namespace customPropsManaged
             // Anything that is not a DateTime, null included, shows as an empty string.
             if ((value != null) && (value is DateTime)) 
             {
-                string pr = ((DateTime)value).ToString(dateFormat.ShortDatePattern, dateFormat);
-                return pr;
+                return ((DateTime)value).ToString(dateFormat.ShortDatePattern, dateFormat);
             } 
             return string.Empty;
             
