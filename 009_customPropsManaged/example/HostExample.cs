@@ -21,12 +21,12 @@ class InMemorySession : ISwSession
     public String getSWLinkedPropertyVal(String strProp, bool bFromActiveConfig, ref String unresolvedValOut)
     {
         string value = string.Empty;
-        getSWProperty(strProp, bFromActiveConfig, 30, ref unresolvedValOut, ref value);
+        getSWProperty(strProp, bFromActiveConfig, (int)PropValueTypes_e.Text, ref unresolvedValOut, ref value);
         return value;
     }
     public void getSWLinkedProperties(String propName, bool bFromActiveConfig, List<String> propVals, List<String> unresolvedPropVals, ref bool bAllSame)
     {
-        getSWProperties(propName, bFromActiveConfig, 30, propVals, ref bAllSame);
+        getSWProperties(propName, bFromActiveConfig, (int)PropValueTypes_e.Text, propVals, ref bAllSame);
         unresolvedPropVals.AddRange(propVals);
     }
     public void getSWProperties(String propName, bool bFromActiveConfig, int valTypeIn, List<String> propVals, ref bool bAllSame)
