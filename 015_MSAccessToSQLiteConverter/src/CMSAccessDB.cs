@@ -149,9 +149,9 @@ namespace MSAccessToSQLiteConverter {
                 m_MSAccessCommand.CommandText = "select * from [" + tableIn.Name + "];";
                 
                 DataTable tb = new DataTable();
-                OleDbDataAdapter City_sda = new OleDbDataAdapter(m_MSAccessCommand);
+                OleDbDataAdapter adapter = new OleDbDataAdapter(m_MSAccessCommand);
                 // Fill loads the whole table into memory before any row is copied.
-                City_sda.Fill(tb);
+                adapter.Fill(tb);
                         
                 foreach (DataRow tableRow in tb.Rows) {
                     CRowData RowData = new CRowData ();

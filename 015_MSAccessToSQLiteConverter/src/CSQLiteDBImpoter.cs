@@ -70,13 +70,13 @@ namespace MSAccessToSQLiteConverter {
 
         public bool getIsVersion18Upgrade (string tableNameIn) {
             
-            bool  bCnd2 =false;
+            bool  bIsUpgrade =false;
             // The match is case-sensitive: PARTS_VER18 matches, but parts_ver18 does not.
             if (tableNameIn.IndexOf ("VER18") != -1) {
-                bCnd2 = true;
+                bIsUpgrade = true;
             }
             
-            return bCnd2;
+            return bIsUpgrade;
         }
 
         /// <summary>
