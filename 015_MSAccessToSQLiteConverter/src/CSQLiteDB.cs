@@ -75,7 +75,6 @@ namespace MSAccessToSQLiteConverter {
             }
             catch (Exception ex){
                 bSucced = false;
-                string stErrorMessage = ex.Message;
                 MessageBox.Show(ex.Message);
                 m_SqlCon.Close();
             }

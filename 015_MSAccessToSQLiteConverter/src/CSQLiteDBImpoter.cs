@@ -134,20 +134,16 @@ namespace MSAccessToSQLiteConverter {
                 // AUTOINCREMENT takes precedence over the key and unique flags. SQLite accepts it
                 // only on an INTEGER PRIMARY KEY column, so the column's type must map to INTEGER.
                 if (bAuto) { 
-                    string s = " PRIMARY KEY AUTOINCREMENT ";
-                    sqlQuery += s;
+                    sqlQuery += " PRIMARY KEY AUTOINCREMENT ";
                 }
                 else if (bPri) {
-                    string s = " PRIMARY KEY ";
-                    sqlQuery += s;
+                    sqlQuery += " PRIMARY KEY ";
                 }
                 else if (bUnique) { 
-                    string s = " UNIQUE ";
-                    sqlQuery += s;
+                    sqlQuery += " UNIQUE ";
                 }
                 if (tableName == "sw_access" && colName == "operations" && bPri == false) {
-                    string s = " PRIMARY KEY ";
-                    sqlQuery += s;
+                    sqlQuery += " PRIMARY KEY ";
                 }
                 sqlQuery += ", ";
             }

@@ -106,7 +106,6 @@ namespace MSAccessToSQLiteConverter {
                 fileNamemdbold = fileNamemdb + "old";
                 m_txtBoxSource.Text = fileNamemdb;
                 FileNameSqlite = fileNamemdb;
-                int len = FileNameSqlite.Length;
                 int pos = FileNameSqlite.LastIndexOf('.');
                 // The output keeps the folder and base name with a new extension.
                 // C:\tb\swbrowser.mdb gives C:\tb\swbrowser.sldedb, and the report becomes
@@ -115,7 +114,6 @@ namespace MSAccessToSQLiteConverter {
                 fileNameSqlite += ".sldedb";
                 m_txtBoxDestination.Text = fileNameSqlite;
                 fileNameReport = m_txtBoxSource.Text;
-                len = fileNameReport.Length;
                 pos = fileNameReport.LastIndexOf('.');
                 fileNameReport = fileNameReport.Remove(pos);
                 fileNameReport += "Report.txt";
@@ -131,7 +129,6 @@ namespace MSAccessToSQLiteConverter {
                 fileNamemdbold = fileNamemdb + "old";
                 m_txtBoxSource.Text = fileNamemdb;
                 FileNameSqlite = fileNamemdb;
-                int len = FileNameSqlite.Length;
                 // The chosen path needs a '.', because with none LastIndexOf returns -1 and Remove
                 // throws.
                 int pos = FileNameSqlite.LastIndexOf('.');
@@ -139,7 +136,6 @@ namespace MSAccessToSQLiteConverter {
                 fileNameSqlite += ".sldedb";
                 m_txtBoxDestination.Text = fileNameSqlite;
                 fileNameReport = m_txtBoxSource.Text;
-                len = fileNameReport.Length;
                 pos = fileNameReport.LastIndexOf('.');
                 fileNameReport = fileNameReport.Remove(pos);
                 fileNameReport += "Report.txt";
