@@ -43,7 +43,6 @@ namespace cw5UDTDEF
         /// </summary>
         public object AddLineSegment()
         {
-            object functionReturnValue = default;
             clsLineSegment NewLineSegment;
             NewLineSegment = new clsLineSegment();
             // CopyArray copies the old entries into the larger array and accepts null, which lets
@@ -51,9 +50,7 @@ namespace cw5UDTDEF
             LineSegments = (clsLineSegment[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(LineSegments, new clsLineSegment[nLineSegments + 1]);
             LineSegments[nLineSegments] = NewLineSegment;
             nLineSegments += 1;
-            functionReturnValue = NewLineSegment;
-            NewLineSegment = null;
-            return functionReturnValue;
+            return NewLineSegment;
         }
     }
 }

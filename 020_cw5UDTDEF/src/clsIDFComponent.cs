@@ -43,7 +43,6 @@ namespace cw5UDTDEF
         /// </summary>
         public clsCADLoop AddComponentLoop()
         {
-            clsCADLoop functionReturnValue = default;
             clsCADLoop NewComponentLoop;
             NewComponentLoop = new clsCADLoop();
             // Each call reallocates and copies the whole array, so adding n loops costs time
@@ -51,9 +50,7 @@ namespace cw5UDTDEF
             ComponentLoops = (clsCADLoop[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(ComponentLoops, new clsCADLoop[nComponentLoops + 1]);
             ComponentLoops[nComponentLoops] = NewComponentLoop;
             nComponentLoops += 1;
-            functionReturnValue = NewComponentLoop;
-            NewComponentLoop = null;
-            return functionReturnValue;
+            return NewComponentLoop;
         }
 
         /// <summary>
@@ -61,15 +58,12 @@ namespace cw5UDTDEF
         /// </summary>
         public clsIDFProperty AddProperty()
         {
-            clsIDFProperty functionReturnValue = default;
             var newProperty = new clsIDFProperty();
 
             Properties = (clsIDFProperty[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(Properties, new clsIDFProperty[nProperties + 1]);
             Properties[nProperties] = newProperty;
             nProperties += 1;
-            functionReturnValue = newProperty;
-            newProperty = null;
-            return functionReturnValue;
+            return newProperty;
         }
     }
 }

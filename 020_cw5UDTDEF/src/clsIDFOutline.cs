@@ -71,15 +71,12 @@ namespace cw5UDTDEF
         /// </summary>
         public clsCADLoop AddOutlineLoop()
         {
-            clsCADLoop AddOutlineLoopRet = default;
             var newLoop = new clsCADLoop();
             // CopyArray keeps the existing loops and handles the null array on the first call.
             OutlineLoops = (clsCADLoop[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(OutlineLoops, new clsCADLoop[nOutlineLoops + 1]);
             OutlineLoops[nOutlineLoops] = newLoop;
             nOutlineLoops += 1;
-            AddOutlineLoopRet = newLoop;
-            newLoop = null;
-            return AddOutlineLoopRet;
+            return newLoop;
         }
 
         public void SetCurrentOutlineType(OutlineType OutlineTypeIn)
@@ -113,9 +110,7 @@ namespace cw5UDTDEF
         public clsCADLoop[] GetLoops()
         {
             // Public subroutine to return the Loops of the current outline being worked on
-            clsCADLoop[] GetLoopsRet = null;
-            GetLoopsRet = OutlineLoops;
-            return GetLoopsRet;
+            return OutlineLoops;
         }
     }
 }

@@ -83,14 +83,11 @@ namespace cw5UDTDEF
         /// </summary>
         public clsIDFOutline AddOutline()
         {
-            clsIDFOutline AddOutlineRet = default;
             var newOutline = new clsIDFOutline();
             Outlines = (clsIDFOutline[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(Outlines, new clsIDFOutline[nOutlines + 1]);
             Outlines[nOutlines] = newOutline;
             nOutlines += 1;
-            AddOutlineRet = newOutline;
-            newOutline = null;
-            return AddOutlineRet;
+            return newOutline;
         }
 
         /// <summary>
@@ -99,7 +96,6 @@ namespace cw5UDTDEF
         /// </summary>
         public clsIDFHole AddHole(bool Plated)
         {
-            clsIDFHole AddHoleRet = default;
             clsIDFHole newHole = new clsIDFHole();
             // Holes is null before the first call; CopyArray accepts that and returns a
             // one-element array.
@@ -115,45 +111,34 @@ namespace cw5UDTDEF
                 nNonPlatedHoles += 1;
             }
 
-            AddHoleRet = newHole;
-            newHole = null;
-            return AddHoleRet;
+            return newHole;
         }
 
         public clsIDFNote AddNote()
         {
-            clsIDFNote AddNoteRet = default;
             clsIDFNote newNote = new clsIDFNote();
             Notes = (clsIDFNote[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(Notes, new clsIDFNote[nNotes + 1]);
             Notes[nNotes] = newNote;
             nNotes += 1;
-            AddNoteRet = newNote;
-            newNote = null;
-            return AddNoteRet;
+            return newNote;
         }
 
         public clsIDFComponentInstance AddComponentInstance()
         {
-            clsIDFComponentInstance AddComponentInstanceRet = default;
             clsIDFComponentInstance newComponentInstance = new clsIDFComponentInstance();
             ComponentInstances = (clsIDFComponentInstance[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(ComponentInstances, new clsIDFComponentInstance[nComponentInstances + 1]);
             ComponentInstances[nComponentInstances] = newComponentInstance;
             nComponentInstances += 1;
-            AddComponentInstanceRet = newComponentInstance;
-            newComponentInstance = null;
-            return AddComponentInstanceRet;
+            return newComponentInstance;
         }
 
         public clsIDFComponent AddComponent()
         {
-            clsIDFComponent AddComponentRet = default;
             clsIDFComponent newComponent = new clsIDFComponent();
             Components = (clsIDFComponent[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(Components, new clsIDFComponent[nComponents + 1]);
             Components[nComponents] = newComponent;
             nComponents += 1;
-            AddComponentRet = newComponent;
-            newComponent = null;
-            return AddComponentRet;
+            return newComponent;
         }
 
         /// <summary>
@@ -162,7 +147,6 @@ namespace cw5UDTDEF
         /// </summary>
         public clsIDFComponent GetComponentByName(string PackageNameIn, ref bool Found)
         {
-            clsIDFComponent GetComponentByNameRet = default;
             int i;
 
             // The null check stops the loop straight away when no component has been added yet,
@@ -174,9 +158,8 @@ namespace cw5UDTDEF
                 // throws.
                 if (Operators.CompareString(Components[i].PackageName.ToUpper(), PackageNameIn.ToUpper(), false) == 0)
                 {
-                    GetComponentByNameRet = Components[i];
                     Found = true;
-                    return GetComponentByNameRet;
+                    return Components[i];
                 }
             }
 
