@@ -740,9 +740,7 @@ namespace cw5SWFunc
                     {
                         if ((n == Alignment))
                         {
-                            string functionReturnValue = objFeature.Name;
-                            objFeature = null;
-                            return functionReturnValue;
+                            return objFeature.Name;
                         }
                         else
                         {
