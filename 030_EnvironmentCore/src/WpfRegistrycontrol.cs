@@ -86,18 +86,18 @@ namespace EnvironmentCore
         /// <summary>
         /// Returns the first non-null value found, in this order: the current version under the
         /// user hive, then under the machine hive, then the user hive for 2008, 2007, 2006 and
-        /// 2005. The machine hive is checked only for the current version. The bReadOnly flag is
+        /// 2005. The machine hive is checked only for the current version. The bWritable flag is
         /// passed as OpenSubKey's writable argument for the user hive, so true asks for write access
         /// there; the machine hive is always opened read-only.
         /// </summary>
-        private object GetVersionKey(string sKeyName, bool bReadOnly)
+        private object GetVersionKey(string sKeyName, bool bWritable)
         {
             RegistryKey reg = null;
             object oValue = null;
             // First try to locate the appropriate settings key
             // Look in user for solidworks
             string sKey = "software\\" + _appname + "\\" + _version + "\\WPF\\" + _subkey;
-            reg = Registry.CurrentUser.OpenSubKey(sKey, bReadOnly);
+            reg = Registry.CurrentUser.OpenSubKey(sKey, bWritable);
             if (reg != null)
             {
                 oValue = reg.GetValue(sKeyName);
@@ -120,7 +120,7 @@ namespace EnvironmentCore
 
             // Look in user for solidworks 2008
             sKey = "software\\" + _appname + "\\solidworks 2008\\WPF\\" + _subkey;
-            reg = Registry.CurrentUser.OpenSubKey(sKey, bReadOnly);
+            reg = Registry.CurrentUser.OpenSubKey(sKey, bWritable);
             if (reg != null)
             {
                 oValue = reg.GetValue(sKeyName);
@@ -132,7 +132,7 @@ namespace EnvironmentCore
 
             // Look in user for solidworks 2007
             sKey = "software\\" + _appname + "\\solidworks 2007\\WPF\\" + _subkey;
-            reg = Registry.CurrentUser.OpenSubKey(sKey, bReadOnly);
+            reg = Registry.CurrentUser.OpenSubKey(sKey, bWritable);
             if (reg != null)
             {
                 oValue = reg.GetValue(sKeyName);
@@ -144,7 +144,7 @@ namespace EnvironmentCore
 
             // Look in user for solidworks 2006
             sKey = "software\\" + _appname + "\\solidworks 2006\\WPF\\" + _subkey;
-            reg = Registry.CurrentUser.OpenSubKey(sKey, bReadOnly);
+            reg = Registry.CurrentUser.OpenSubKey(sKey, bWritable);
             if (reg != null)
             {
                 oValue = reg.GetValue(sKeyName);
@@ -156,7 +156,7 @@ namespace EnvironmentCore
 
             // Look in user for solidworks 2005
             sKey = "software\\" + _appname + "\\solidworks 2005\\" + _subkey;
-            reg = Registry.CurrentUser.OpenSubKey(sKey, bReadOnly);
+            reg = Registry.CurrentUser.OpenSubKey(sKey, bWritable);
             if (reg != null)
             {
                 oValue = reg.GetValue(sKeyName);
@@ -221,13 +221,13 @@ namespace EnvironmentCore
                      * This will fail if the Windows display culture is such that commas are the 
                      * decimal point and periods are thousands separators
                      */
-                    string nvalue = oValue as string;
-                    if (nvalue.Contains(","))
-                        nvalue = nvalue.Replace(",", ".");
+                    string sValue = oValue as string;
+                    if (sValue.Contains(","))
+                        sValue = sValue.Replace(",", ".");
                     // Commas are turned into periods before an invariant-culture parse, so "2,5"
                     // reads as 2.5. A value holding both separators, such as "1,234.5", becomes
                     // "1.234.5", fails to parse and returns false.
-                    nValue = double.Parse(nvalue, CultureInfo.InvariantCulture);
+                    nValue = double.Parse(sValue, CultureInfo.InvariantCulture);
              
                     return true;
                 }
