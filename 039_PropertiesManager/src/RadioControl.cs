@@ -304,8 +304,8 @@ namespace PropertiesManager
             ColumnDefinition col2 = new ColumnDefinition();
             valuesGrid.ColumnDefinitions.Add(col1);
             valuesGrid.ColumnDefinitions.Add(col2);
-            RowDefinition refinitoioenirofe = new RowDefinition();
-            valuesGrid.RowDefinitions.Add(refinitoioenirofe);
+            RowDefinition rowDef = new RowDefinition();
+            valuesGrid.RowDefinitions.Add(rowDef);
             valuesGrid.VerticalAlignment = VerticalAlignment.Top;
             labelLabel.Content = Application.Current.Windows[0].FindResource("radioLabelText").ToString();
             labelLabel.Style = defaultLabelStyle;

@@ -55,8 +55,8 @@ namespace PropertiesManager
         {
             // FileInfo.IsReadOnly reports the file attribute only; a file that does not exist also
             // reports read-only here.
-            System.IO.FileInfo plist = new System.IO.FileInfo(FileName);
-            return plist.IsReadOnly;
+            System.IO.FileInfo fileInfo = new System.IO.FileInfo(FileName);
+            return fileInfo.IsReadOnly;
         }
        
         /*

@@ -221,9 +221,9 @@ namespace PropertiesManager
                     // Chinese variant keeps the English defaults.
                     case "zho":
                         {
-                            string zho_cn = System.Globalization.CultureInfo.CurrentCulture.ThreeLetterWindowsLanguageName;
+                            string windowsLangName = System.Globalization.CultureInfo.CurrentCulture.ThreeLetterWindowsLanguageName;
 
-                            switch (zho_cn)
+                            switch (windowsLangName)
                             {
                                 case "CHS":
                                     _resource_lang = "chinese-simplified";
@@ -739,18 +739,18 @@ namespace PropertiesManager
             {
                 case "System.Windows.Controls.Expander":
                     {
-                        Expander entempory = (Expander)felt;
-                        object eltcontent = entempory.Content;
+                        Expander expander = (Expander)felt;
+                        object eltcontent = expander.Content;
                         if (eltcontent is StackPanel)
                         {
-                            StackPanel entemporyCotent = (StackPanel)eltcontent;
+                            StackPanel expanderContent = (StackPanel)eltcontent;
                             // Groups accept drops on their inner panel and the expander itself so
                             // fields can be dropped anywhere inside.
-                            entemporyCotent.AddHandler(DropEvent, new DragEventHandler(placeInnerObject));
-                            entemporyCotent.AddHandler(PreviewDragOverEvent, new DragEventHandler(previewObject));
+                            expanderContent.AddHandler(DropEvent, new DragEventHandler(placeInnerObject));
+                            expanderContent.AddHandler(PreviewDragOverEvent, new DragEventHandler(previewObject));
                         }
-                        entempory.AddHandler(PreviewDropEvent, new DragEventHandler(placeInnerObject));
-                        control = new GroupBoxControl(entempory);
+                        expander.AddHandler(PreviewDropEvent, new DragEventHandler(placeInnerObject));
+                        control = new GroupBoxControl(expander);
                         break;
                     }
                 case "System.Windows.Controls.TextBox":
