@@ -283,9 +283,7 @@ namespace customPropsManaged
                 tbNewCtrl.setValue(ctrl.PropVal);
             }
 
-            newCtrl = tbNewCtrl;
-
-            return newCtrl;
+            return tbNewCtrl;
         }
 
         /// <summary>
@@ -413,9 +411,7 @@ namespace customPropsManaged
                 }
             }
 
-            newCBCtrl = cb;
-
-            return newCBCtrl;
+            return cb;
         }
 
         /// <summary>
