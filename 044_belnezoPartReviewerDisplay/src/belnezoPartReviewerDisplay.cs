@@ -65,7 +65,7 @@ namespace belnezoPartReviewerDisplay
 
     void _rvMgr_TaskPaneEvent(object sender)
     {
-      string sComment;
+      string sFeatureName;
       bool isRoot;
       bool isEnd;
       bool isLastFeat;
@@ -76,7 +76,7 @@ namespace belnezoPartReviewerDisplay
       {
         _rvMgr.Pause();
         IsPlaying = false;
-        _rvMgr.GetFeatureComment(out sComment, out isRoot, out isEnd, out isLastFeat, out isFrozen);
+        _rvMgr.GetFeatureComment(out sFeatureName, out isRoot, out isEnd, out isLastFeat, out isFrozen);
         // A last or frozen feature is handled as if at the root, so First and StepBack are
         // disabled.
         if (isLastFeat || isFrozen)
@@ -167,14 +167,14 @@ namespace belnezoPartReviewerDisplay
     {
       if (!_StepForwardEnabled)
         return;
-      string sComment;
+      string sFeatureName;
       bool isEnd;
       bool isRoot = false;
       bool isLastFeat;
       bool isFrozen;
       // The comment is read only for its flags. When the flag received in isRoot is set, stepping
       // forward jumps back to the start instead.
-      _rvMgr.GetFeatureComment(out sComment, out isEnd, out isRoot, out isLastFeat, out isFrozen);
+      _rvMgr.GetFeatureComment(out sFeatureName, out isEnd, out isRoot, out isLastFeat, out isFrozen);
       _rvMgr.DetachEvents();
       if (isRoot)
       {
@@ -205,7 +205,7 @@ namespace belnezoPartReviewerDisplay
     {
       bool isLast;
       bool isRoot;
-      string sComment;
+      string sFeatureName;
       bool isEnd;
       bool isLastFeat;
       bool isFrozen;
@@ -235,7 +235,7 @@ namespace belnezoPartReviewerDisplay
         }
 
         SetFormState(true);
-        Comment oComment = _rvMgr.GetFeatureComment(out sComment, out isEnd, out isRoot, out isLastFeat, out isFrozen);
+        Comment oComment = _rvMgr.GetFeatureComment(out sFeatureName, out isEnd, out isRoot, out isLastFeat, out isFrozen);
         if (isLastFeat)
         {
           isLast = true;
@@ -259,7 +259,7 @@ namespace belnezoPartReviewerDisplay
           else
           {
             FlowDocument document = new FlowDocument();
-            Paragraph paragraph = new Paragraph(new Run(sComment));
+            Paragraph paragraph = new Paragraph(new Run(sFeatureName));
             paragraph.FontStyle = FontStyles.Normal;
             paragraph.FontWeight = FontWeights.Bold;
             document.Blocks.Add(paragraph);
@@ -293,7 +293,7 @@ namespace belnezoPartReviewerDisplay
             else
             {
               FlowDocument document = new FlowDocument();
-              Paragraph paragraph = new Paragraph(new Run(sComment));
+              Paragraph paragraph = new Paragraph(new Run(sFeatureName));
               paragraph.FontStyle = FontStyles.Normal;
               paragraph.FontWeight = FontWeights.Bold;
               document.Blocks.Add(paragraph);
@@ -728,12 +728,12 @@ namespace belnezoPartReviewerDisplay
     {
       // Each enum name must match an x:Key in the language dictionary. Missing keys are skipped
       // here and retried on demand.
-      foreach (ResourceStrings finenum in Enum.GetValues(typeof(ResourceStrings)))
+      foreach (ResourceStrings resourceKey in Enum.GetValues(typeof(ResourceStrings)))
       {
         object resource = null;
         try
         {
-          resource = _MainWindow.FindResource(finenum.ToString());
+          resource = _MainWindow.FindResource(resourceKey.ToString());
         }
         catch (ResourceReferenceKeyNotFoundException)
         {
@@ -748,7 +748,7 @@ namespace belnezoPartReviewerDisplay
           }
           // Each key is added once: the enum values are distinct and the dictionary starts empty
           // in the constructor.
-          _resource_strings.Add(finenum, resource.ToString());
+          _resource_strings.Add(resourceKey, resource.ToString());
         }
       }
     }
