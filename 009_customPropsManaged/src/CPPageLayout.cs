@@ -143,7 +143,7 @@ namespace customPropsManaged
                     string propName = "";
                     if (attributeCollection["PropName"] != null)
                     {
-                        propName = (string)attributeCollection["PropName"].Value;
+                        propName = attributeCollection["PropName"].Value;
                     }
                     // Group boxes without a PropName attribute, or with an empty one, are still
                     // shown. They are not registered, so no visibility condition can target them.
@@ -170,12 +170,12 @@ namespace customPropsManaged
 
             // An empty translation falls back to the English caption, so the header is never
             // blank.
-            string csaption = m_parentSheet.SwSessionInterface.getTranslatedString("cp_Selected_Items");
-            if (csaption.Equals(string.Empty))
+            string caption = m_parentSheet.SwSessionInterface.getTranslatedString("cp_Selected_Items");
+            if (caption.Equals(string.Empty))
             {
-                csaption = "Selected Items";
+                caption = "Selected Items";
             }
-            groupBox.setLabel(csaption);
+            groupBox.setLabel(caption);
             wpfCPReadOnlyListBox readOnlyListBox = new wpfCPReadOnlyListBox();
             readOnlyListBox.Margin = new Thickness(2, 2, 2, 2);
             groupBox.GBPanel.Children.Add(readOnlyListBox);
@@ -279,7 +279,7 @@ namespace customPropsManaged
         /// Reloads label, material and text-box controls with the multi-mode flag set to false. In
         /// multi mode reloadPropsForCtrl then returns at once, so this has no effect there.
         /// </summary>
-        public void reloadBrimeZa()
+        public void reloadSWProps()
         {
             foreach (FrameworkElement child in m_parentSheet.CPPage.Children)
             {

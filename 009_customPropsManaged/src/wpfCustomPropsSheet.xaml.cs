@@ -281,7 +281,7 @@ namespace customPropsManaged
                 // Writes the sheet's state with the second flag set before reading properties
                 // back, so edits made in the panel do not survive the reload.
                 PageLayout.commitToSW(false, true); //this is needed to overwrite changes made by the task pane
-                PageLayout.reloadBrimeZa();
+                PageLayout.reloadSWProps();
             }
             Dirty = false;
         }
@@ -779,7 +779,7 @@ namespace customPropsManaged
            //for instance culture in bulkprops dlg may have changed. Keep the culture in task pane same as bulkprops dlg
            if (thr.CurrentCulture.LCID != newLCID && thr.CurrentCulture.LCID == m_ciOld.LCID)
            {
-               thr.CurrentCulture = (CultureInfo)new CultureInfo(newLCID);
+               thr.CurrentCulture = new CultureInfo(newLCID);
            }
               
            else 

@@ -608,33 +608,14 @@ namespace cw5SWFunc
 
             //*************** CreateBottomPlane ***************
 
-            double[] ptAn1 = new double[3];
-            double[] ptAn2 = new double[3];
-            double[] ptAn3 = new double[3];
-
             //remove the error handler
             Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
 
-            //Define 3 points, take Z of board's bottom as
-            //ZHeight is one of the coords of the 3 points
-            //that define a plane
             try
             {
-                // "centre" origin
-                ptAn1[0] = 0.0;
-                ptAn1[1] = 0;
-                ptAn1[2] = BoardThickness / 1000.0;
                 // using the bottom of the board here
                 // as reference surface is "centred"
                 // therefore use boardthickness not halfboardthickness
-                // point on +ve x-axis
-                ptAn2[0] = 0.1;
-                ptAn2[1] = 0.0;
-                ptAn2[2] = BoardThickness / 1000.0;
-                // point on the +ve y-axis
-                ptAn3[0] = 0.0;
-                ptAn3[1] = 0.1;
-                ptAn3[2] = BoardThickness / 1000.0;
                 // create new plane
                 SelectPlaneByName(SketchPlaneName);
                 object objReturnPlane = Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateGet(swPartDoc, null, "CreatePlaneAtOffset3", new object[] { BoardThickness / 1000.0, false, true }, null, null, null);
@@ -659,7 +640,7 @@ namespace cw5SWFunc
 
             try
             {
-                // 25/11/14 - CW PROD307 - bring into foreground
+                // 25/11/14 - bring into foreground
                 // doesnt seem to do anything
                 Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateCall(swPartDoc, null, "ResetBlockingState", new object[] { }, null, null, null, true);
                 Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateSet(swPartDoc, null, "Visible", new object[] { true }, null, null);
@@ -759,9 +740,7 @@ namespace cw5SWFunc
                     {
                         if ((n == Alignment))
                         {
-                            string functionReturnValue = objFeature.Name;
-                            objFeature = null;
-                            return functionReturnValue;
+                            return objFeature.Name;
                         }
                         else
                         {
