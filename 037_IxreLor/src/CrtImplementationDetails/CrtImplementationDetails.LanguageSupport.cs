@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace g
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// Eight bytes holds exactly one pointer-sized value.
