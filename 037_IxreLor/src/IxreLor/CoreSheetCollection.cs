@@ -186,7 +186,7 @@ namespace IxreLor
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(bool disposing)
         {
-            bsbz();
+            DeleteResources();
         }
         public void Dispose()
         {

@@ -35,7 +35,7 @@ namespace IxreLor
 
 		private void ReleaseRef()
 		{
-			brsp();
+			disposeMembers();
 		}
 
 		public unsafe moRefWrapper_c* Ref
@@ -75,7 +75,7 @@ namespace IxreLor
 
 		protected virtual void Dispose([MarshalAs( UnmanagedType.U1 )]bool disposing)
 		{
-			brsp();
+			disposeMembers();
 		}
 
 		/// <summary>

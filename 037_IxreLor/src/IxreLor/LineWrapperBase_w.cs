@@ -32,7 +32,7 @@ namespace IxreLor
 
 		private void ReleaseRef()
 		{
-			brst();
+			disposeMembers();
 		}
 
 		public unsafe moLineRef_w* Ref
@@ -61,7 +61,7 @@ namespace IxreLor
 
 		protected virtual void Dispose([MarshalAs( UnmanagedType.U1 )]bool disposing)
 		{
-			brst();
+			disposeMembers();
 		}
 
 		/// <summary>

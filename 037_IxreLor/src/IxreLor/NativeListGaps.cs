@@ -122,7 +122,7 @@ namespace IxreLor
 
     public abstract partial class CoreSheetCollection
     {
-        private unsafe void bsbz()
+        private unsafe void DeleteResources()
         {
             m_array = null;
         }

@@ -47,7 +47,7 @@ namespace IxreLor
 
 		private void ReleaseRef()
 		{
-			brsv();
+			disposeMembers();
 		}
 
 		public unsafe moPlaneRef_w* Ref
@@ -76,7 +76,7 @@ namespace IxreLor
 
 		protected virtual void Dispose([MarshalAs( UnmanagedType.U1 )]bool disposing)
 		{
-			brsv();
+			disposeMembers();
 		}
 
 		/// <summary>

@@ -29,7 +29,7 @@ namespace IxreLor
 
 		private void ReleaseRef()
 		{
-			brsr();
+			disposeMembers();
 		}
 
 		public unsafe moPointRef_w* Ref
@@ -58,7 +58,7 @@ namespace IxreLor
 
 		protected virtual void Dispose([MarshalAs( UnmanagedType.U1 )]bool disposing)
 		{
-			brsr();
+			disposeMembers();
 		}
 
 		/// <summary>

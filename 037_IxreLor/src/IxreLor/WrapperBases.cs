@@ -112,7 +112,7 @@ namespace IxreLor
         }
 
         /// <summary>The native reference is owned by the kernel; the wrapper only lets go of it.</summary>
-        private unsafe void brst()
+        private unsafe void disposeMembers()
         {
             m_ref = null;
         }
@@ -136,7 +136,7 @@ namespace IxreLor
         }
 
         /// <summary>The native reference is owned by the kernel; the wrapper only lets go of it.</summary>
-        private unsafe void brsv()
+        private unsafe void disposeMembers()
         {
             m_ref = null;
         }
@@ -160,7 +160,7 @@ namespace IxreLor
         }
 
         /// <summary>The native reference is owned by the kernel; the wrapper only lets go of it.</summary>
-        private unsafe void brsr()
+        private unsafe void disposeMembers()
         {
             m_ref = null;
         }
@@ -256,7 +256,7 @@ namespace IxreLor
         }
 
         /// <summary>The native reference is owned by the kernel; the wrapper only lets go of it.</summary>
-        private unsafe void brsp()
+        private unsafe void disposeMembers()
         {
             m_ref = null;
         }
