@@ -15,11 +15,11 @@ namespace IxreLor
         /// Each read builds a new list holding every configuration type. The caller owns the list
         /// and should dispose it.
         /// </summary>
-        public unsafe ConfigList2 Configs
+        public unsafe ConfigList Configs
         {
             get
             {
-                ConfigList2 retval = new ConfigList2();
+                ConfigList retval = new ConfigList();
                 moConfigurationMgr_c *configurationMgr_c = m_configMgr;
                 suObList *obList = retval.ObList;
                 configurationMgr_c->getConfigs(obList, IncludeConfigTypes_e.All, 1);

@@ -2,7 +2,7 @@ using System;
 using IxreLor;
 namespace IxreLor
 {
-    public class ConfigList2 : BaseConfigList
+    public class ConfigList : BaseConfigList
     {
         
 
@@ -24,7 +24,7 @@ namespace IxreLor
             }
         }
 
-        public ConfigList2()
+        public ConfigList()
         {
         }
     }
