@@ -4,7 +4,7 @@ namespace IxreLor;
 /// Anstract FeatureRequest class
 /// </summary>
 /// <container> Abstract</container>
-public abstract class CopyingFeatureRequest : FeatureRequestBase2
+public abstract class CopyingFeatureRequest : ConfigurationFeatureRequest
 {
     /// <summary>
     /// Feature Request Constructor, called by the FeatRequest implementations.

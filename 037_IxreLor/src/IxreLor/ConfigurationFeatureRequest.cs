@@ -6,7 +6,7 @@ namespace IxreLor;
 /// 
 /// </summary>
 /// <container>Abstract</container>
-public abstract class FeatureRequestBase2 : FeatureRequest_c
+public abstract class ConfigurationFeatureRequest : FeatureRequest_c
 {
     /// <summary>
     /// Model Feature (Actually 1st feature to start with on the model)
@@ -44,7 +44,7 @@ public abstract class FeatureRequestBase2 : FeatureRequest_c
     /// Feature Request Constructor, called by the derived request implementations.
     /// </summary>
     /// <param name="coreComp">CoreComponent</param>
-    public FeatureRequestBase2(CoreComponent_c coreComp)
+    public ConfigurationFeatureRequest(CoreComponent_c coreComp)
          : base(coreComp)
 
     {
@@ -54,7 +54,7 @@ public abstract class FeatureRequestBase2 : FeatureRequest_c
     /// </summary>
     /// <param name="coreComp">Core Component</param>
     /// <param name="f">Core Feature</param>
-    public FeatureRequestBase2(CoreComponent_c coreComp, CoreFeature_c f)
+    public ConfigurationFeatureRequest(CoreComponent_c coreComp, CoreFeature_c f)
          : base(coreComp, f)
 
     {
