@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 
 namespace IxreLor
 {
-public partial class ConstrRefPlaneRequest_c : ModelFeatureRequest2
+public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
 {
 
     #region Members

@@ -6,7 +6,7 @@ namespace IxreLor
     /// <summary>
     /// Feature request that sets reference-plane model features.
     /// </summary>
-    public abstract class ModelFeatureRequest2 : FeatureRequest_c
+    public abstract class RefPlaneFeatureRequest : FeatureRequest_c
     {
         #region Properties
 
@@ -40,7 +40,7 @@ namespace IxreLor
         /// Default constructor
         /// </summary>
         /// <param name="coreComp"> CoreComponent_c object that is the parent of the CoreFeature_c objects</param>
-        public ModelFeatureRequest2( CoreComponent_c coreComp) : base( coreComp)
+        public RefPlaneFeatureRequest( CoreComponent_c coreComp) : base( coreComp)
         {
         }
 
@@ -49,7 +49,7 @@ namespace IxreLor
         /// </summary>
         /// <param name="coreComp"> CoreComponent_c object that is the parent of the CoreFeature_c objects</param>
         /// <param name="f"> CoreFeature_c object to initialize features with</param>
-        public ModelFeatureRequest2( CoreComponent_c coreComp, CoreFeature_c f) : base( coreComp, f)
+        public RefPlaneFeatureRequest( CoreComponent_c coreComp, CoreFeature_c f) : base( coreComp, f)
         {
         }
         #endregion
