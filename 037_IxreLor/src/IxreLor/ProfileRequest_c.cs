@@ -9,7 +9,7 @@ namespace IxreLor
   /// <summary>
   /// Summary description for ProfileRequest_c.
   /// </summary>
-  public partial class ProfileRequest_c : ModelFeatureRequest3
+  public partial class ProfileRequest_c : ProfileFeatureRequest
   {
     public Type m_packetType;
     public unsafe uoSketch* m_sketch;

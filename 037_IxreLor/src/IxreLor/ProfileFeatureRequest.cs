@@ -2,7 +2,7 @@ using System;
 
 namespace IxreLor
 {
-    public abstract class ModelFeatureRequest3 : FeatureRequest_c
+    public abstract class ProfileFeatureRequest : FeatureRequest_c
     {
         /// <summary>
         /// Write-only. The profile feature pointer is stored as a plain feature pointer on the
@@ -32,12 +32,12 @@ namespace IxreLor
                 GC.KeepAlive(this);
             }
         }
-        public ModelFeatureRequest3(CoreComponent_c coreComp)
+        public ProfileFeatureRequest(CoreComponent_c coreComp)
             : base(coreComp)
         {
 
         }
-        public ModelFeatureRequest3(CoreComponent_c coreComp, CoreFeature_c f)
+        public ProfileFeatureRequest(CoreComponent_c coreComp, CoreFeature_c f)
             : base(coreComp, f)
         {
         }
