@@ -80,21 +80,21 @@ namespace IxreLor
 
         /// <summary>
         /// Writes every entry of the native list into the array starting at slot index,
-        /// because num2 + num equals index plus num. With index 2 and five entries, entries 0
+        /// because offset + idx equals index plus idx. With index 2 and five entries, entries 0
         /// to 4 go to slots 2 to 6. An empty list writes nothing.
         /// </summary>
         public virtual unsafe void CopyTo(Array arr, int index)
         {
             __POSITION *pos = ((su_CObList *) m_list)->getHeadPosition();
-            int num = 0;
+            int idx = 0;
             if (pos != null)
             {
-                int num2 = index;
+                int offset = index;
                 do
                 {
                     CObject **cObjectPPtr = ((su_CObList *) m_list)->getCObjectPPtr(pos);
-                    arr.SetValue(Create(*cObjectPPtr), num2 + num);
-                    num++;
+                    arr.SetValue(Create(*cObjectPPtr), offset + idx);
+                    idx++;
                     pos = ((su_CObList *) m_list)->getNext(pos);
                 }
                 while (pos != null);

@@ -79,13 +79,13 @@ namespace IxreLor
                 {
                     // Adding this offset to idx turns a list position into an array slot, so the
                     // first item goes to slot index.
-                    int remove = index;
+                    int offset = index;
                     do
                     {
                         if (idx >= 0)
                         {
                             CObject** ppvItem = NativeMethods.suObList_getAt(m_list, position);
-                            arr.SetValue(Create((CObject*)*ppvItem), remove + idx);
+                            arr.SetValue(Create((CObject*)*ppvItem), offset + idx);
                         }
                         idx++;
                         position = NativeMethods.suObList_getNext(m_list, position);

@@ -76,24 +76,24 @@ namespace IxreLor
 
         /// <summary>
         /// Writes every entry of the list to the array starting at slot index, because
-        /// num2 + num equals index plus num. With index 1 and three entries, entries 0, 1 and 2 go to
+        /// offset + idx equals index plus idx. With index 1 and three entries, entries 0, 1 and 2 go to
         /// slots 1, 2 and 3. An empty list writes nothing.
         /// </summary>
         public virtual unsafe void CopyTo(Array arr, int index)
         {
             __POSITION *pos = ((su_CObList *) m_list)->getHeadPosition();
-            int num = 0;
+            int idx = 0;
             if (pos != null)
             {
-                int num2 = index;
+                int offset = index;
                 do
                 {
-                    if (num >= 0)
+                    if (idx >= 0)
                     {
                         CObject **cObjectPPtr = ((su_CObList *) m_list)->getCObjectPPtr(pos);
-                        arr.SetValue(Create(*cObjectPPtr), num2 + num);
+                        arr.SetValue(Create(*cObjectPPtr), offset + idx);
                     }
-                    num++;
+                    idx++;
                     pos = ((su_CObList *) m_list)->getNext(pos);
                 }
                 while (pos != null);

@@ -92,13 +92,13 @@ namespace IxreLor
                 int idx = 0;
                 if (position != null)
                 {
-                    int remove = index;
+                    int offset = index;
                     do
                     {
                         if (idx >= 0)
                         {
                             CObject** ppvItem = NativeMethods.suObList_getAt(m_list, position);
-                            arr.SetValue(Create((CObject*)*ppvItem), remove + idx);
+                            arr.SetValue(Create((CObject*)*ppvItem), offset + idx);
                         }
                         idx++;
                         position = NativeMethods.suObList_getNext(m_list, position);
