@@ -434,26 +434,26 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
         public override bool Initialize(Request_c request, int index)
         {
             // Every call is passed on to the packet that is active at the time of the call.
-            bool _temp_bool_ = ActivePacket.Initialize(request, index);
+            bool result = ActivePacket.Initialize(request, index);
             GC.KeepAlive(this);
-            return _temp_bool_;
+            return result;
         }
 
         [return: MarshalAs(UnmanagedType.I1)]
         public override bool Validate(Request_c request)
         {
-            bool _temp_bool_ = ActivePacket.Validate(request);
+            bool result = ActivePacket.Validate(request);
             GC.KeepAlive(this);
-            return _temp_bool_;
+            return result;
         }
 
 
 
         public override int getCount()
         {
-            int _temp_int_ = ActivePacket.getCount();
+            int result = ActivePacket.getCount();
             GC.KeepAlive(this);
-            return _temp_int_;
+            return result;
         }
         #endregion
     }
@@ -564,15 +564,15 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             {
                 if (triplet is DistanceGeom_c)
                 {
-                    int _temp_int_ = ((DistanceGeom_c)triplet).Count;
+                    int count = ((DistanceGeom_c)triplet).Count;
                     GC.KeepAlive(this);
-                    return _temp_int_;
+                    return count;
                 }
                 else if (triplet is AngleGeom_c)
                 {
-                    int _temp_int_ = ((AngleGeom_c)triplet).Count;
+                    int count = ((AngleGeom_c)triplet).Count;
                     GC.KeepAlive(this);
-                    return _temp_int_;
+                    return count;
                 }
             }
             return 1;
@@ -618,7 +618,7 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
 
         public unsafe PlaneStatus_e getPlaneStatus(moRefPlnData_c* planeData)
         {
-            PlaneStatus_e _temp_AutoPrepVal__ = PlaneStatus_e.eUnderdefined;
+            PlaneStatus_e status = PlaneStatus_e.eUnderdefined;
 
             // Retrieve the solving state of the moRefPlanData
             moRefPlaneSolvingState_e retrievedState = Module1.bqng(planeData);
@@ -628,34 +628,34 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             if (retrievedState == moRefPlaneSolvingState_e.moRefPlaneSolvingState_Undefined_c)
             {
 
-                _temp_AutoPrepVal__ = PlaneStatus_e.eUnderdefined;
+                status = PlaneStatus_e.eUnderdefined;
             }
 
 
             else if (retrievedState == moRefPlaneSolvingState_e.moRefPlaneSolvingState_Solving_c)
             {
 
-                _temp_AutoPrepVal__ = PlaneStatus_e.eUnderdefined;
+                status = PlaneStatus_e.eUnderdefined;
             }
             else if (retrievedState == moRefPlaneSolvingState_e.moRefPlaneSolvingState_NotFulldefined_c)
             {
 
-                _temp_AutoPrepVal__ = PlaneStatus_e.eUnderdefined;
+                status = PlaneStatus_e.eUnderdefined;
             }
 
             else if (retrievedState == moRefPlaneSolvingState_e.moRefPlaneSolvingState_Conflicting_c)
             {
 
-                _temp_AutoPrepVal__ = PlaneStatus_e.eConflicting;
+                status = PlaneStatus_e.eConflicting;
             }
 
             else if (retrievedState == moRefPlaneSolvingState_e.moRefPlaneSolvingState_Redundant_c)
             {
 
-                _temp_AutoPrepVal__ = PlaneStatus_e.eRedundant;
+                status = PlaneStatus_e.eRedundant;
             }
             GC.KeepAlive(this);
-            return _temp_AutoPrepVal__;
+            return status;
         }
 
         public void setCoreStatusMessage(string msg, [MarshalAs(UnmanagedType.I1)] bool isError)
@@ -918,9 +918,9 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             {
                 if (Geometry0 != null)
                 {
-                    bool _temp_bool_ = Geometry0.ShowGroup;
+                    bool showGroup = Geometry0.ShowGroup;
                     GC.KeepAlive(this);
-                    return _temp_bool_;
+                    return showGroup;
                 }
                 GC.KeepAlive(this);
                 return false;
@@ -939,9 +939,9 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             {
                 if (Geometry1 != null)
                 {
-                    bool _temp_bool_ = Geometry1.ShowGroup;
+                    bool showGroup = Geometry1.ShowGroup;
                     GC.KeepAlive(this);
-                    return _temp_bool_;
+                    return showGroup;
                 }
                 GC.KeepAlive(this);
                 return false;
@@ -960,9 +960,9 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             {
                 if (Geometry2 != null)
                 {
-                    bool _temp_bool_ = Geometry2.ShowGroup;
+                    bool showGroup = Geometry2.ShowGroup;
                     GC.KeepAlive(this);
-                    return _temp_bool_;
+                    return showGroup;
                 }
                 GC.KeepAlive(this);
                 return false;
@@ -1219,15 +1219,15 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             [return: MarshalAs(UnmanagedType.I1)]
             public override unsafe bool Validate(Request_c request)
             {
-                int _temp_bool_;
+                int valid;
                 if (GeomWrapper != null &&
                     GeomWrapper.RefWrapper != null)
-                    _temp_bool_ = 1;
+                    valid = 1;
                 else
-                    _temp_bool_ = 0;
+                    valid = 0;
 
                 GC.KeepAlive(this);
-                return _temp_bool_ != 0;
+                return valid != 0;
             }
 
             #region Properties
@@ -1291,7 +1291,7 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             {
 
                 // The native object is allocated first. If the constructor call throws, the
-                // finally block frees the allocation because _clup1_ is still false.
+                // finally block frees the allocation because constructed is still false.
                 moRefPlaneCoincidentGeom_c* geomCoinc = (moRefPlaneCoincidentGeom_c*)Module1.bqaw(56ul);
                 moRefWrapper_c* GeomWrapper_w;
                 if (GeomWrapper == null)
@@ -1299,23 +1299,23 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                 else
                     GeomWrapper_w = GeomWrapper.RefCopy();
 
-                bool _clup1_ = false;
+                bool constructed = false;
                 try
                 {
                     moRefPlaneGeometry_c* retVal;
                     if (geomCoinc != null)
                     {
                         retVal = (moRefPlaneGeometry_c*)Module1.bqrc(geomCoinc, GeomWrapper_w);
-                        _clup1_ = true;
+                        constructed = true;
                     }
                     else
-                        retVal = null; _clup1_ = true;
+                        retVal = null; constructed = true;
 
                     return retVal;
                 }
                 finally
                 {
-                    if (!_clup1_)
+                    if (!constructed)
                         Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.bqck), (void*)geomCoinc);
                 }
             }
@@ -1422,17 +1422,17 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                     if (m_dragFlip != value)
                     {
                         m_dragFlip = value;
-                        bool _tmp_vl_val_;
-                        int _temp_AutoPrep_val_;
+                        bool newReverse;
+                        int flipped;
                         // Each change of the drag state toggles Reverse once. Setting the same
                         // value twice does nothing, so a repeated drag event does not flip the
                         // direction back.
                         if (m_reverse == false)
-                            _temp_AutoPrep_val_ = 1;
+                            flipped = 1;
                         else
-                            _temp_AutoPrep_val_ = 0;
-                        _tmp_vl_val_ = _temp_AutoPrep_val_ != 0;
-                        m_reverse = _tmp_vl_val_;
+                            flipped = 0;
+                        newReverse = flipped != 0;
+                        m_reverse = newReverse;
                         NotifyPropertyChanged("Reverse");
 
                     }
@@ -1454,29 +1454,29 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                 else
                     GeomWrapper_w = GeomWrapper.RefCopy();
 
-                bool _clup1_ = false;
+                bool constructed = false;
                 try
                 {
                     moRefPlaneGeometry_c* retVal;
                     if (distanceGeom != null)
                     {
-                        double _temp_AutoPrepVal__;
-                        int temp1 = Count;
-                        byte temp2 = (Reverse == true) ? (byte)1 : (byte)0;
-                        _temp_AutoPrepVal__ = Distance;
+                        double distance;
+                        int count = Count;
+                        byte reverse = (Reverse == true) ? (byte)1 : (byte)0;
+                        distance = Distance;
                         // The count is passed so that the native distance relation knows how many
                         // offset planes to make.
-                        retVal = (moRefPlaneGeometry_c*)Module1.bqrk(distanceGeom, GeomWrapper_w, _temp_AutoPrepVal__, temp2 != 0, temp1);
-                        _clup1_ = true;
+                        retVal = (moRefPlaneGeometry_c*)Module1.bqrk(distanceGeom, GeomWrapper_w, distance, reverse != 0, count);
+                        constructed = true;
                     }
                     else
-                        retVal = null; _clup1_ = true;
+                        retVal = null; constructed = true;
 
                     return retVal;
                 }
                 finally
                 {
-                    if (!_clup1_)
+                    if (!constructed)
                         Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.bqck), (void*)distanceGeom);
                 }
             }
@@ -1641,28 +1641,28 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                 else
                     GeomWrapper_w = GeomWrapper.RefCopy();
 
-                bool _clup1_ = false;
+                bool constructed = false;
                 try
                 {
                     moRefPlaneGeometry_c* retVal;
                     if (angleGeom != null)
                     {
-                        double _temp_AutoPrepVal__;
-                        byte temp2 = (Reverse == true) ? (byte)1 : (byte)0;
-                        _temp_AutoPrepVal__ = Angle;
+                        double angle;
+                        byte reverse = (Reverse == true) ? (byte)1 : (byte)0;
+                        angle = Angle;
                         // Count is not passed here. Multiple angle planes are made through
                         // updateDataForMultiplePlanes on the packet instead.
-                        retVal = (moRefPlaneGeometry_c*)Module1.bqpv(angleGeom, GeomWrapper_w, _temp_AutoPrepVal__, temp2 != 0);
-                        _clup1_ = true;
+                        retVal = (moRefPlaneGeometry_c*)Module1.bqpv(angleGeom, GeomWrapper_w, angle, reverse != 0);
+                        constructed = true;
                     }
                     else
-                        retVal = null; _clup1_ = true;
+                        retVal = null; constructed = true;
 
                     return retVal;
                 }
                 finally
                 {
-                    if (!_clup1_)
+                    if (!constructed)
                         Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.bqck), (void*)angleGeom);
                 }
             }
@@ -1713,23 +1713,23 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                 else
                     GeomWrapper_w = GeomWrapper.RefCopy();
 
-                bool _clup1_ = false;
+                bool constructed = false;
                 try
                 {
                     moRefPlaneGeometry_c* retVal;
                     if (geomPara != null)
                     {
                         retVal = (moRefPlaneGeometry_c*)Module1.bqqo(geomPara, GeomWrapper_w);
-                        _clup1_ = true;
+                        constructed = true;
                     }
                     else
-                        retVal = null; _clup1_ = true;
+                        retVal = null; constructed = true;
 
                     return retVal;
                 }
                 finally
                 {
-                    if (!_clup1_)
+                    if (!constructed)
                         Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.bqck), (void*)geomPara);
                 }
             }
@@ -1799,7 +1799,7 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                 else
                     GeomWrapper_w = GeomWrapper.RefCopy();
 
-                bool _clup1_ = false;
+                bool constructed = false;
                 try
                 {
                     moRefPlaneGeometry_c* retVal;
@@ -1807,17 +1807,17 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                     if (Perpender != null)
                     {
                         retVal = (moRefPlaneGeometry_c*)Module1.bqpu(Perpender, GeomWrapper_w);
-                        _clup1_ = true;
+                        constructed = true;
                     }
 
                     else
-                        retVal = null; _clup1_ = true;
+                        retVal = null; constructed = true;
 
                     return retVal;
                 }
                 finally
                 {
-                    if (!_clup1_)
+                    if (!constructed)
                         Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.bqck), (void*)Perpender);
                 }
             }
@@ -1917,25 +1917,25 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                 else
                     GeomWrapper_w = GeomWrapper.RefCopy();
 
-                bool _clup1_ = false;
+                bool constructed = false;
                 try
                 {
-                    bool temp1 = m_reverse;
+                    bool reverse = m_reverse;
                     moRefPlaneGeometry_c* retVal;
                     if (geomTangent != null)
                     {
-                        retVal = (moRefPlaneGeometry_c*)Module1.bqqe(geomTangent, GeomWrapper_w, temp1);
-                        _clup1_ = true;
+                        retVal = (moRefPlaneGeometry_c*)Module1.bqqe(geomTangent, GeomWrapper_w, reverse);
+                        constructed = true;
                     }
                     else
-                        retVal = null; _clup1_ = true;
+                        retVal = null; constructed = true;
 
                     return retVal;
 
                 }
                 finally
                 {
-                    if (!_clup1_)
+                    if (!constructed)
                         Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.bqck), (void*)geomTangent);
                 }
 
@@ -2009,28 +2009,28 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                 else
                     GeomWrapper_w = GeomWrapper.RefCopy();
 
-                bool _clup1_ = false;
+                bool constructed = false;
                 try
                 {
                     moRefPlaneGeometry_c* retVal;
                     if (geomProject != null)
                     {
-                        byte temp2 = (Reverse == true) ? (byte)1 : (byte)0;
-                        bool temp1 = ProjectionType == ProjectionType_e.eSketchNormal;
+                        byte reverse = (Reverse == true) ? (byte)1 : (byte)0;
+                        bool sketchNormal = ProjectionType == ProjectionType_e.eSketchNormal;
 
-                        retVal = (moRefPlaneGeometry_c*)Module1.bqrb(geomProject, GeomWrapper_w, temp1, temp2 != 0);
+                        retVal = (moRefPlaneGeometry_c*)Module1.bqrb(geomProject, GeomWrapper_w, sketchNormal, reverse != 0);
 
-                        _clup1_ = true;
+                        constructed = true;
                     }
                     else
-                        retVal = null; _clup1_ = true;
+                        retVal = null; constructed = true;
 
                     return retVal;
 
                 }
                 finally
                 {
-                    if (!_clup1_)
+                    if (!constructed)
                         Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.bqck), (void*)geomProject);
                 }
             }
@@ -2097,23 +2097,23 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                 else
                     GeomWrapper_w = GeomWrapper.RefCopy();
 
-                bool _clup1_ = false;
+                bool constructed = false;
                 try
                 {
                     moRefPlaneGeometry_c* retVal;
                     if (thruAxisGeom != null)
                     {
                         retVal = (moRefPlaneGeometry_c*)Module1.bqph(thruAxisGeom, GeomWrapper_w);
-                        _clup1_ = true;
+                        constructed = true;
                     }
                     else
-                        retVal = null; _clup1_ = true;
+                        retVal = null; constructed = true;
 
                     return retVal;
                 }
                 finally
                 {
-                    if (!_clup1_)
+                    if (!constructed)
                         Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.bqck), (void*)thruAxisGeom);
                 }
             }
@@ -2204,25 +2204,25 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                 else
                     GeomWrapper_w = GeomWrapper.RefCopy();
 
-                bool _clup1_ = false;
+                bool constructed = false;
                 try
                 {
-                    bool temp1 = m_reverse;
+                    bool reverse = m_reverse;
                     moRefPlaneGeometry_c* retVal;
                     if (geomMidPlane != null)
                     {
-                        retVal = (moRefPlaneGeometry_c*)Module1.bqpi(geomMidPlane, GeomWrapper_w, temp1);
-                        _clup1_ = true;
+                        retVal = (moRefPlaneGeometry_c*)Module1.bqpi(geomMidPlane, GeomWrapper_w, reverse);
+                        constructed = true;
                     }
                     else
-                        retVal = null; _clup1_ = true;
+                        retVal = null; constructed = true;
 
                     return retVal;
 
                 }
                 finally
                 {
-                    if (!_clup1_)
+                    if (!constructed)
                         Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.bqck), (void*)geomMidPlane);
                 }
 
@@ -2310,28 +2310,28 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                 else
                     GeomWrapper_w = GeomWrapper.RefCopy();
 
-                bool _clup1_ = false;
+                bool constructed = false;
                 try
                 {
                     moRefPlaneGeometry_c* retVal;
                     if (geomPTS != null)
                     {
-                        double _temp_AutoPrepVal__;
-                        byte temp2 = (PTSReverse == true) ? (byte)1 : (byte)0;
-                        _temp_AutoPrepVal__ = PTSDistance;
+                        double distance;
+                        byte reverse = (PTSReverse == true) ? (byte)1 : (byte)0;
+                        distance = PTSDistance;
                         // The plane count is fixed at 1, because parallel-to-screen does not
                         // support multiple planes.
-                        retVal = (moRefPlaneGeometry_c*)Module1.bqrr(geomPTS, GeomWrapper_w, _temp_AutoPrepVal__, temp2 != 0, 1);
-                        _clup1_ = true;
+                        retVal = (moRefPlaneGeometry_c*)Module1.bqrr(geomPTS, GeomWrapper_w, distance, reverse != 0, 1);
+                        constructed = true;
                     }
                     else
-                        retVal = null; _clup1_ = true;
+                        retVal = null; constructed = true;
 
                     return retVal;
                 }
                 finally
                 {
-                    if (!_clup1_)
+                    if (!constructed)
                         Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.bqck), (void*)geomPTS);
                 }
             }
@@ -2430,20 +2430,20 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                     switch (m_geom)
                     {
                         case 0:
-                            bool _temp_bool_ = geomTriplet.geometry0IsSubmittable(newGeom);
+                            bool submittable0 = geomTriplet.geometry0IsSubmittable(newGeom);
                             GC.KeepAlive(this);
 
-                            return _temp_bool_;
+                            return submittable0;
                         case 1:
-                            bool _temp_bool_1 = geomTriplet.geometry1IsSubmittable(newGeom);
+                            bool submittable1 = geomTriplet.geometry1IsSubmittable(newGeom);
                             GC.KeepAlive(this);
 
-                            return _temp_bool_1;
+                            return submittable1;
                         case 2:
-                            bool _temp_bool_2 = geomTriplet.geometry2IsSubmittable(newGeom);
+                            bool submittable2 = geomTriplet.geometry2IsSubmittable(newGeom);
                             GC.KeepAlive(this);
 
-                            return _temp_bool_2;
+                            return submittable2;
                     }
                 }
 
@@ -3206,12 +3206,12 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             GeometryConstraintTriplet_c.ConstrainedGeom_c slot0 = null;
             GeometryConstraintTriplet_c.ConstrainedGeom_c slot1 = null;
 
-            bool temp1 = false;
+            bool reverse = false;
 
             if (ReverseDirection != -1)
-                temp1 = false;
+                reverse = false;
             else
-                temp1 = true;
+                reverse = true;
 
             // A planar surface is used as coincident. A curved one becomes tangent, with its flip
             // control hidden.
@@ -3232,7 +3232,7 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             else
             {
 
-                slot1 = new GeometryConstraintTriplet_c.ProjectionGeom_c(PointRefIndex, ptWrapper, projType, temp1);
+                slot1 = new GeometryConstraintTriplet_c.ProjectionGeom_c(PointRefIndex, ptWrapper, projType, reverse);
                 // The along-sketch-normal option is shown only when the point's reference passes
                 // this check.
                 if (Module1.bqqu(slot1.GeomWrapper.Point.Ref) != null)
