@@ -145,8 +145,7 @@ namespace IxreLor {
             if (!isInputGeomAvailable())
                 return null;
 
-            ConstrRefPlaneRequest_c.ConstrRefPlaneDataPacket_c data = new ConstrRefPlaneRequest_c.ConstraintCoincCurveRefPlane_c(Triplet.Geometry0, Triplet.Geometry1, Triplet.Geometry2);
-            return data;
+            return new ConstrRefPlaneRequest_c.ConstraintCoincCurveRefPlane_c(Triplet.Geometry0, Triplet.Geometry1, Triplet.Geometry2);
         }
 
         public override ConstrRefPlaneRequest_c.ConstrRefPlaneDataPacket_c createRefPlaneDataPacket()

@@ -38,9 +38,7 @@ namespace IxreLor
             m_coreFeature = new CoreFeature_c();
             m_profile = null;
             m_coreFeatureList = new List<CoreFeature_c>(8);
-            List<CoreFeature_c> retval = m_coreFeatureList;
-            CoreFeature_c temp2 = m_coreFeature;
-            retval.Insert(0, temp2);
+            m_coreFeatureList.Insert(0, m_coreFeature);
             GC.KeepAlive(this);
         }
 
@@ -179,9 +177,7 @@ namespace IxreLor
                 {
                     do
                     {
-                        List<CoreFeature_c> retval = m_coreFeatureList;
-                        CoreFeature_c temp = new CoreFeature_c();
-                        retval.Insert(num, temp);
+                        m_coreFeatureList.Insert(num, new CoreFeature_c());
                         num++;
                     }
 

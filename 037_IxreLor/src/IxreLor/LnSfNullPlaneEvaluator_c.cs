@@ -216,8 +216,7 @@ namespace IxreLor {
             // Returns false when the surface is not a cone or cylinder, so the native test below
             // only ever receives one of those.
             if (hasOneConeOrCylSurface() != null) {
-                bool line = isLineAndConeOrCylAxisPerpendicular(m_line.GeomWrapper, m_surf.GeomWrapper);
-                return line;
+                return isLineAndConeOrCylAxisPerpendicular(m_line.GeomWrapper, m_surf.GeomWrapper);
             } else {
                     return false;
             }
@@ -428,8 +427,7 @@ namespace IxreLor {
             if (!isInputGeomAvailable()) {
                 return null;
             }
-            ConstrRefPlaneRequest_c.ConstrRefPlaneDataPacket_c data = new ConstrRefPlaneRequest_c.ConstraintCoincLineTanOneCylinderRefPlane_c(Triplet.Geometry0,Triplet.Geometry1,Triplet.Geometry2);
-            return data;
+            return new ConstrRefPlaneRequest_c.ConstraintCoincLineTanOneCylinderRefPlane_c(Triplet.Geometry0,Triplet.Geometry1,Triplet.Geometry2);
         }
 
         /// <summary>
@@ -440,8 +438,7 @@ namespace IxreLor {
             if (!isInputGeomAvailable()) {
                 return null;
             }
-            ConstrRefPlaneRequest_c.ConstrRefPlaneDataPacket_c data = new ConstrRefPlaneRequest_c.ConstraintPerpLineTanOneCylinderRefPlane_c(Triplet.Geometry0, Triplet.Geometry1, Triplet.Geometry2);
-            return data;
+            return new ConstrRefPlaneRequest_c.ConstraintPerpLineTanOneCylinderRefPlane_c(Triplet.Geometry0, Triplet.Geometry1, Triplet.Geometry2);
         }
 
         /// <summary>

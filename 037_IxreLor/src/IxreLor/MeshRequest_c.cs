@@ -87,9 +87,8 @@ public partial class MeshRequest_c : ModelRequest_c
             gcTessellation_c* ptr = m_tess;
             if (ptr != null)
             {
-                gcTessellation_c* ptr2 = ptr;
-                Module1.brln(ptr2);
-                Module1.delete((void*)ptr2, 816ul);
+                Module1.brln(ptr);
+                Module1.delete((void*)ptr, 816ul);
                 m_tess = null;
             }
         }
@@ -172,9 +171,8 @@ public partial class MeshRequest_c : ModelRequest_c
                 gcTessellation_c* ptr = m_tess;
                 if (ptr != null)
                 {
-                    gcTessellation_c* ptr2 = ptr;
-                    Module1.brln(ptr2);
-                    Module1.delete((void*)ptr2, 816ul);
+                    Module1.brln(ptr);
+                    Module1.delete((void*)ptr, 816ul);
                     m_tess = null;
                     m_indices = null;
                     m_points = null;

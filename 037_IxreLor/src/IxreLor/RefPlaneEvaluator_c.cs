@@ -119,8 +119,7 @@ namespace IxreLor
 					return false;
                 }
 
-                bool isLinear = this.isLinear(constrainedGeom);
-                return isLinear;
+                return this.isLinear(constrainedGeom);
             }
             return false;
         }

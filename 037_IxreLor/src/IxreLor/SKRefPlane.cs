@@ -430,8 +430,7 @@ namespace IxreLor
                 return false;
             if (!(m_point is ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.ProjectionGeom_c))
                 return false;
-            bool surfIsTangent = m_surf as ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.TangentGeom_c != null;
-            return surfIsTangent;
+            return m_surf as ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.TangentGeom_c != null;
         }
         [return: MarshalAsAttribute(UnmanagedType.U1)]
         public bool isCoincPointTangentCone()
@@ -447,8 +446,7 @@ namespace IxreLor
                 return false;
             if (this.m_point as ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.CoincidentGeom_c == null)
                 return false;
-            bool surfIsTangent = this.m_surf as ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.TangentGeom_c != null;
-            return surfIsTangent;
+            return this.m_surf as ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.TangentGeom_c != null;
         }
         [return: MarshalAsAttribute(UnmanagedType.U1)]
         public bool isCoincPointTangentSurfCase()
@@ -457,8 +455,7 @@ namespace IxreLor
                 return false;
             if (!(this.m_point is ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.CoincidentGeom_c))
                 return false;
-            bool surfIsTangent = this.m_surf as ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.TangentGeom_c != null;
-            return surfIsTangent;
+            return this.m_surf as ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.TangentGeom_c != null;
         }
         [return: MarshalAsAttribute(UnmanagedType.U1)]
         public bool isCoincPointTangentSurf()
