@@ -38,14 +38,14 @@ namespace IxreLor
                 // A null array enumerates as empty instead of failing.
                 if (m_array != null)
                 {
-                    int num;
-                    num = m_next;
+                    int next;
+                    next = m_next;
                     // The count is read again on every step, so items added or removed natively
                     // during enumeration change where the walk stops.
-                    if (num < Module1.bqdq((su_CObArray*)m_array))
+                    if (next < Module1.bqdq((su_CObArray*)m_array))
                     {
-                        m_pos = num;
-                        m_next = (int)(num + 1);
+                        m_pos = next;
+                        m_next = (int)(next + 1);
                         return true;
                     }
 
@@ -57,11 +57,11 @@ namespace IxreLor
                 get
                 {
                     CoreSheetCollection re;
-                    CObject* temp;
+                    CObject* obj;
                     CoreSheet_c cur;
                     re = m_enumerableArray;
-                    temp = Module1.bqdr((su_CObArray*)m_array, m_pos);
-                    cur = re.Create(temp);
+                    obj = Module1.bqdr((su_CObArray*)m_array, m_pos);
+                    cur = re.Create(obj);
                     System.GC.KeepAlive(this);
                     return cur;
                 }
@@ -71,11 +71,11 @@ namespace IxreLor
                 get
                 {
                     CoreSheetCollection re;
-                    CObject* temp;
+                    CObject* obj;
                     CoreSheet_c cur;
                     re = m_enumerableArray;
-                    temp = Module1.bqdr((su_CObArray*)m_array, m_pos);
-                    cur = re.Create(temp);
+                    obj = Module1.bqdr((su_CObArray*)m_array, m_pos);
+                    cur = re.Create(obj);
                     System.GC.KeepAlive(this);
                     return cur;
                 }

@@ -138,11 +138,11 @@ namespace IxreLor
         [return: MarshalAs(UnmanagedType.U1)]
         public override unsafe bool ApplyPacket(DataPacket_c packet, int index)
         {
-            CoreFeature_c temp = m_coreFeatureList[index];
+            CoreFeature_c feature = m_coreFeatureList[index];
             GC.KeepAlive(this);
             // Creates the feature only when the slot has no native feature yet; if creation fails,
             // the apply step is skipped.
-            if (temp.Feature == null && !packet.CreateFeature(this, index))
+            if (feature.Feature == null && !packet.CreateFeature(this, index))
             {
                 packet.CoreStatus = packet.CoreStatus;
                 GC.KeepAlive(this);
@@ -172,16 +172,16 @@ namespace IxreLor
         {
             if (count > m_coreFeatureList.Count)
             {
-                int num = 1;
+                int index = 1;
                 if (1 < count)
                 {
                     do
                     {
-                        m_coreFeatureList.Insert(num, new CoreFeature_c());
-                        num++;
+                        m_coreFeatureList.Insert(index, new CoreFeature_c());
+                        index++;
                     }
 
-                    while (num < count);
+                    while (index < count);
                 }
             }
             GC.KeepAlive(this);
@@ -194,9 +194,9 @@ namespace IxreLor
         /// </summary>
         public override unsafe CoreStatus_c RequiresWarning(DataPacket_c packet)
         {
-            CoreFeature_c temp = m_coreFeatureList[0];
+            CoreFeature_c feature = m_coreFeatureList[0];
             GC.KeepAlive(this);
-            if (temp.Feature != null)
+            if (feature.Feature != null)
             {
                 GC.KeepAlive(this);
                 return packet.DataRequiresPreApplyWarning(this);
@@ -210,13 +210,13 @@ namespace IxreLor
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool isEditFeatureMode()
         {
-            CoreFeature_c temp = m_coreFeatureList[0];
+            CoreFeature_c feature = m_coreFeatureList[0];
             GC.KeepAlive(this);
-            if ((object) temp != null)
+            if ((object) feature != null)
             {
-                temp = m_coreFeatureList[0];
+                feature = m_coreFeatureList[0];
                 GC.KeepAlive(this);
-                if (temp.Feature != null)
+                if (feature.Feature != null)
                 {
                     return true;
                 }
@@ -236,16 +236,16 @@ namespace IxreLor
             {
                 m_serializers = new Dictionary<serializerCache, XmlSerializer>(new CompareSerializers());
             }
-            serializerCache temp = new serializerCache(packetType, types);
+            serializerCache key = new serializerCache(packetType, types);
             result = null;
-            if (m_serializers.TryGetValue(temp, out result))
+            if (m_serializers.TryGetValue(key, out result))
             {
                 return result;
             }
             else
             {
                 result = new XmlSerializer(packetType, types);
-                m_serializers[temp] = result;
+                m_serializers[key] = result;
                 return result;
             }
         }
@@ -268,17 +268,17 @@ namespace IxreLor
                 m_types = types;
                 m_packetType = packetType;
                 m_key = packetType.GetHashCode();
-                int num = 0;
+                int i = 0;
                 if (0 < types.Length)
                 {
                     do
                     {
-                        int temp = types[num].GetHashCode();
-                        m_key = m_key + temp;
-                        num++;
+                        int hash = types[i].GetHashCode();
+                        m_key = m_key + hash;
+                        i++;
                     }
 
-                    while (num < types.Length);
+                    while (i < types.Length);
                 }
                 GC.KeepAlive(this);
             }

@@ -249,9 +249,9 @@ namespace IxreLor
                     {
                         if (packet is RevolveRequest_c.MainRevolvePacket_c)
                         {
-                            bool flag1 = (packet as RevolveRequest_c.MainRevolvePacket_c).isAxisSubmittable(wrapper, request);
+                            bool submittable = (packet as RevolveRequest_c.MainRevolvePacket_c).isAxisSubmittable(wrapper, request);
                             GC.KeepAlive(this);
-                            return flag1;
+                            return submittable;
                         }
                         return false;
                     }
@@ -350,9 +350,9 @@ namespace IxreLor
                     {
                         if (packet is RevolveRequest_c.MainRevolvePacket_c)
                         {
-                            bool flag1 = (packet as RevolveRequest_c.MainRevolvePacket_c.ToPointEndSpec_c).isToPointSubmittable(wrapper, request);
+                            bool submittable = (packet as RevolveRequest_c.MainRevolvePacket_c.ToPointEndSpec_c).isToPointSubmittable(wrapper, request);
                             GC.KeepAlive(this);
-                            return flag1;
+                            return submittable;
                         }
                         return false;
                     }
