@@ -332,7 +332,7 @@ internal static unsafe partial class Module1 {
         // Converting a zero value throws InvalidOperationException, so self must already hold an
         // allocated handle.
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePointer;
-        handle.Target = (object)t;
+        handle.Target = t;
         // Returns self so the call can be chained.
         return self;
     }

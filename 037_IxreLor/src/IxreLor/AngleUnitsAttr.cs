@@ -124,7 +124,7 @@ namespace IxreLor
         {
             // Angles have no length-based UI value, so this always returns zero whatever the input
             // string is.
-            double retVal = (double)0;
+            double retVal = 0;
 
             return (retVal);
         }

@@ -52,13 +52,13 @@ namespace IxreLor
                     Module1.destructArchiveHelperObject(aho);
                     // The helper object is destroyed explicitly before its 2192-byte block is
                     // freed; freeing it alone would skip the destructor.
-                    Module1.delete((void *)aho, 2192UL);
+                    Module1.delete(aho, 2192UL);
                 }
                 m_aho = null;
 
                 // The 16-byte helper block is freed even when it is null, and the pointer is
                 // cleared so Close can run again.
-                Module1.delete((void *)m_ah, 16UL);
+                Module1.delete(m_ah, 16UL);
                 m_ah = null;
 
                 if (m_attachedToStream)

@@ -356,7 +356,7 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
         // registered evaluator.
         if (m_evalDictionary.ContainsKey(tripler))
         {
-            Type currentEvaluatorType = (Type)m_evalDictionary[tripler];
+            Type currentEvaluatorType = m_evalDictionary[tripler];
             GC.KeepAlive(this);
             return currentEvaluatorType;
         }
@@ -857,12 +857,12 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
         {
             // The same entity cannot be picked into two slots, so a candidate that is already in
             // slot 1 or 2 is refused.
-            if (Geometry1 != null && Geometry1.GeomWrapper != null && ((CoreWrapper_w)Geometry1.GeomWrapper).Equals(gw))
+            if (Geometry1 != null && Geometry1.GeomWrapper != null && Geometry1.GeomWrapper.Equals(gw))
             {
                 GC.KeepAlive(this);
                 return false;
             }
-            if (Geometry2 != null && Geometry2.GeomWrapper != null && ((CoreWrapper_w)Geometry2.GeomWrapper).Equals(gw))
+            if (Geometry2 != null && Geometry2.GeomWrapper != null && Geometry2.GeomWrapper.Equals(gw))
             {
                 GC.KeepAlive(this);
                 return false;
@@ -873,12 +873,12 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
         [return: MarshalAs(UnmanagedType.I1)]
         public bool geometry1IsSubmittable(GeometryWrapper_w gw)
         {
-            if (Geometry0 != null && Geometry0.GeomWrapper != null && ((CoreWrapper_w)Geometry0.GeomWrapper).Equals(gw))
+            if (Geometry0 != null && Geometry0.GeomWrapper != null && Geometry0.GeomWrapper.Equals(gw))
             {
                 GC.KeepAlive(this);
                 return false;
             }
-            if (Geometry2 != null && Geometry2.GeomWrapper != null && ((CoreWrapper_w)Geometry2.GeomWrapper).Equals(gw))
+            if (Geometry2 != null && Geometry2.GeomWrapper != null && Geometry2.GeomWrapper.Equals(gw))
             {
                 GC.KeepAlive(this);
                 return false;
@@ -889,12 +889,12 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
         [return: MarshalAs(UnmanagedType.I1)]
         public bool geometry2IsSubmittable(GeometryWrapper_w gw)
         {
-            if (Geometry0 != null && Geometry0.GeomWrapper != null && ((CoreWrapper_w)Geometry0.GeomWrapper).Equals(gw))
+            if (Geometry0 != null && Geometry0.GeomWrapper != null && Geometry0.GeomWrapper.Equals(gw))
             {
                 GC.KeepAlive(this);
                 return false;
             }
-            if (Geometry1 != null && Geometry1.GeomWrapper != null && ((CoreWrapper_w)Geometry1.GeomWrapper).Equals(gw))
+            if (Geometry1 != null && Geometry1.GeomWrapper != null && Geometry1.GeomWrapper.Equals(gw))
             {
                 GC.KeepAlive(this);
                 return false;

@@ -93,7 +93,7 @@ namespace IxreLor
 
                     enumerableList = m_enumerableList;
                     obj = *m_list->GetAt(m_pos);
-                    ret = (CoreDimension_c)enumerableList.Create(obj);
+                    ret = enumerableList.Create(obj);
 
                     GC.KeepAlive(this);
                     return ret;

@@ -110,7 +110,7 @@ namespace IxreLor
                     enumerableList = m_enumerableList;
                     obj = *m_list->GetAt(m_pos);
                     // The cast only confirms the type Create already returns.
-                    ret = (CoreFeature_c)enumerableList.Create(obj);
+                    ret = enumerableList.Create(obj);
 
                     GC.KeepAlive(this);
                     return ret;

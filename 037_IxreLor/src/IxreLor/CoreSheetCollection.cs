@@ -45,7 +45,7 @@ namespace IxreLor
                     if (next < Module1.bqdq((su_CObArray*)m_array))
                     {
                         m_pos = next;
-                        m_next = (int)(next + 1);
+                        m_next = next + 1;
                         return true;
                     }
 

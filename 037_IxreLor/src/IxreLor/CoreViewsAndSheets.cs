@@ -98,7 +98,7 @@ namespace IxreLor
                         if (idx >= 0)
                         {
                             CObject** ppvItem = NativeMethods.suObList_getAt(m_list, position);
-                            arr.SetValue(Create((CObject*)*ppvItem), offset + idx);
+                            arr.SetValue(Create(*ppvItem), offset + idx);
                         }
                         idx++;
                         position = NativeMethods.suObList_getNext(m_list, position);

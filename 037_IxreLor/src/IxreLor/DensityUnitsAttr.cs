@@ -92,7 +92,7 @@ namespace IxreLor
 		{
 			// Density has no length-based UI value, so this always returns zero whatever the input
 			// string is.
-			double retVal = (double)0;
+			double retVal = 0;
 			
 			return( retVal );
 		}

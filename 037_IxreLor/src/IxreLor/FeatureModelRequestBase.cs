@@ -12,7 +12,7 @@ namespace IxreLor
         {
             set
             {
-                Feature.Feature = (moFeature_c*)value;
+                Feature.Feature = value;
                 GC.KeepAlive(this);
             }
             get
@@ -34,7 +34,7 @@ namespace IxreLor
         {
             set
             {
-                base[index].Feature = (moFeature_c*)value;
+                base[index].Feature = value;
                 GC.KeepAlive(this);
             }
             get

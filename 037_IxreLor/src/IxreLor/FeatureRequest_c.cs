@@ -212,7 +212,7 @@ namespace IxreLor
         {
             CoreFeature_c feature = m_coreFeatureList[0];
             GC.KeepAlive(this);
-            if ((object) feature != null)
+            if (feature != null)
             {
                 feature = m_coreFeatureList[0];
                 GC.KeepAlive(this);

@@ -88,7 +88,7 @@ public partial class MeshRequest_c : ModelRequest_c
             if (ptr != null)
             {
                 Module1.brln(ptr);
-                Module1.delete((void*)ptr, 816ul);
+                Module1.delete(ptr, 816ul);
                 m_tess = null;
             }
         }
@@ -172,7 +172,7 @@ public partial class MeshRequest_c : ModelRequest_c
                 if (ptr != null)
                 {
                     Module1.brln(ptr);
-                    Module1.delete((void*)ptr, 816ul);
+                    Module1.delete(ptr, 816ul);
                     m_tess = null;
                     m_indices = null;
                     m_points = null;

@@ -193,7 +193,7 @@ namespace IxreLor
       ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.TangentGeom_c constrainedGeom = this.m_surf as ConstrRefPlaneRequest_c.GeometryConstraintTriplet_c.TangentGeom_c;
       // No curve is passed, and the tangent direction flag becomes 1 or 0 for the core surface
       // plane.
-      ConstrRefPlaneRequest_c.SurfacePlane_c surfacePlane = new ConstrRefPlaneRequest_c.SurfacePlane_c(this.m_surf.GeomWrapper.Surface, this.m_plane.GeomWrapper.Plane, (CurveWrapper_w) null, constrainedGeom.Direction ? 1 : 0);
+      ConstrRefPlaneRequest_c.SurfacePlane_c surfacePlane = new ConstrRefPlaneRequest_c.SurfacePlane_c(this.m_surf.GeomWrapper.Surface, this.m_plane.GeomWrapper.Plane, null, constrainedGeom.Direction ? 1 : 0);
       surfacePlane.SurfRefIndex = this.m_surf.Index;
       surfacePlane.PlaneRefIndex = this.m_plane.Index;
       GC.KeepAlive(this);

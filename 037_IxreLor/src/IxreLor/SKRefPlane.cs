@@ -406,7 +406,7 @@ namespace IxreLor
             // Both wrappers are dereferenced with no null check, so callers must first confirm
             // input geometry is present.
             bool point = this.isPointOnSurface(this.m_surf.GeomWrapper, this.m_point.GeomWrapper);
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return point;
         }
 
@@ -492,7 +492,7 @@ namespace IxreLor
                 return false;
             if (!this.isSurfASphereSurface(this.m_surf.GeomWrapper))
             {
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return false;
             }
             unsafe
@@ -502,7 +502,7 @@ namespace IxreLor
                 // centre.
                 if (Module1.bqus(this.m_point.GeomWrapper.Point.Ref, surface) != 0)
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return true;
                 }
             }
@@ -515,7 +515,7 @@ namespace IxreLor
             // The cone case builds the same packet type as the cylinder case, again from the
             // triplet's three geometries.
             ConstrRefPlaneRequest_c.ConstraintCoincPtTanOneCylinderRefPlane_c tangentConeRefPlane = new ConstrRefPlaneRequest_c.ConstraintCoincPtTanOneCylinderRefPlane_c(this.Triplet.Geometry0, this.Triplet.Geometry1, this.Triplet.Geometry2);
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return tangentConeRefPlane;
         }
         public override ConstrRefPlaneRequest_c.ConstrRefPlaneDataPacket_c createRefPlaneDataPacket()
@@ -556,7 +556,7 @@ namespace IxreLor
                 surface_c.SurfRefIndex = this.m_surf.Index;
                 surface_c.PointRefIndex = this.m_point.Index;
             }
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return surface_c;
         }
     }

@@ -123,7 +123,7 @@ namespace IxreLor
       // Frees the native checksum object through the module allocator with an explicit size of 8
       // bytes, so it must have been allocated there with a matching size. Running this twice would
       // free the same pointer twice.
-      Module1.delete((void*)m_checkSum, 8ul);
+      Module1.delete(m_checkSum, 8ul);
     }
 
     #endregion Private methods

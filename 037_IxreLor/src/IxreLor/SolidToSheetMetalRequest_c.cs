@@ -813,7 +813,7 @@ namespace IxreLor
 			private void RemoveAllEdgeRips()
 			{
 				// The clear event carries no wrapper, because it stands for the whole list.
-				WrapperEventArgs_c rea = new ClearWrapperRemovedEventArgs_c("EdgeRipsArray", ((CoreWrapper_w)null));
+				WrapperEventArgs_c rea = new ClearWrapperRemovedEventArgs_c("EdgeRipsArray", null);
 				this.m_EdgeRipsArray.Clear();
 				this.ShowEdgeRips = true;
 				this.NotifyPropertyChanged(rea);
