@@ -1213,12 +1213,10 @@ internal partial class Module1
         // The dialog is released on both exits. The finally block releases it if ShowDialog
         // throws, and the call after the try block releases it on normal return. The completed
         // flag keeps the two paths from both running.
-        CrashSettingsDlg dialog = null;
-        CrashSettingsDlg createdDialog = new CrashSettingsDlg();
+        CrashSettingsDlg dialog = new CrashSettingsDlg();
         bool completed = false;
         try
         {
-            dialog = createdDialog;
             // ShowDialog blocks until the dialog closes. A modal form is not disposed when it
             // closes, so it needs an explicit Dispose.
             dialog.ShowDialog();
@@ -1228,11 +1226,11 @@ internal partial class Module1
         {
             if (!completed)
             {
-                ((IDisposable)dialog)?.Dispose();
+                dialog.Dispose();
             }
         }
 
-        ((IDisposable)dialog)?.Dispose();
+        dialog.Dispose();
     }
 
     internal unsafe static void ReleaseItems(NativeBlock24I* self)
