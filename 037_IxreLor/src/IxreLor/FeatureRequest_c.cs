@@ -104,24 +104,22 @@ namespace IxreLor
             MemoryStream fs = new MemoryStream();
             DataPacket_c result;
             XmlSerializer serializer;
-            DataPacket_c retval3;
             try
             {
-                XmlPacketReader fs2;
+                XmlPacketReader reader;
                 Type[] types = packet.SerializeTypes();
                 serializer = Serializer(packet.GetType(), types);
                 serializer.Serialize(fs, packet);
                 fs.Position = 0L;
-                fs2 = new XmlPacketReader(fs, CoreModel.Model);
+                reader = new XmlPacketReader(fs, CoreModel.Model);
                 // With no resolver, external entities and DTDs are not fetched while the packet is
                 // read back.
-                fs2.XmlResolver = null;
-                result = (serializer.Deserialize(fs2) as DataPacket_c);
+                reader.XmlResolver = null;
+                result = (serializer.Deserialize(reader) as DataPacket_c);
                 packet.NotifyPacketChanged(result);
                 // Only runs after deserialization succeeds, so a packet that fails to read back is
                 // never journalled.
                 JournalOut(fs.ToArray());
-                retval3 = result;
             }
             catch (Exception ex)
             {
@@ -132,7 +130,7 @@ namespace IxreLor
             {
                 fs.Close();
             }
-            return retval3;
+            return result;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
