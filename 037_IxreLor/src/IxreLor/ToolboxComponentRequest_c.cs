@@ -29,9 +29,9 @@ namespace IxreLor
 
     public class MainToolboxComponentPacket_c : MainDataPacket_c
     {
-      private bool m_b;
+      private bool m_isActive;
 
-      public MainToolboxComponentPacket_c() { m_b = false; }
+      public MainToolboxComponentPacket_c() { m_isActive = false; }
 
 			public override bool Validate(Request_c request){ return false; }
       public override bool Initialize(Request_c request, int index){ return false; }
@@ -42,11 +42,11 @@ namespace IxreLor
       {
           get
           {
-              return m_b;
+              return m_isActive;
           }
           set
           {
-              m_b = value;
+              m_isActive = value;
           }
       }
     }
