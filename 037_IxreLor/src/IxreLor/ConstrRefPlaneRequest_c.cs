@@ -1293,11 +1293,11 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                 // The native object is allocated first. If the constructor call throws, the
                 // finally block frees the allocation because constructed is still false.
                 moRefPlaneCoincidentGeom_c* geomCoinc = (moRefPlaneCoincidentGeom_c*)Module1.bqaw(56ul);
-                moRefWrapper_c* GeomWrapper_w;
+                moRefWrapper_c* geomRef;
                 if (GeomWrapper == null)
-                    GeomWrapper_w = null;
+                    geomRef = null;
                 else
-                    GeomWrapper_w = GeomWrapper.RefCopy();
+                    geomRef = GeomWrapper.RefCopy();
 
                 bool constructed = false;
                 try
@@ -1305,7 +1305,7 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                     moRefPlaneGeometry_c* retVal;
                     if (geomCoinc != null)
                     {
-                        retVal = (moRefPlaneGeometry_c*)Module1.bqrc(geomCoinc, GeomWrapper_w);
+                        retVal = (moRefPlaneGeometry_c*)Module1.bqrc(geomCoinc, geomRef);
                         constructed = true;
                     }
                     else
@@ -1322,13 +1322,13 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
 
             public override unsafe void UpdateData(moRefPlaneGeometry_c* data)
             {
-                moRefWrapper_c* GeomWrapper_w;
+                moRefWrapper_c* geomRef;
                 if (GeomWrapper == null)
-                    GeomWrapper_w = null;
+                    geomRef = null;
                 else
-                    GeomWrapper_w = GeomWrapper.RefCopy();
+                    geomRef = GeomWrapper.RefCopy();
 
-                Module1.bqqa(data, GeomWrapper_w);
+                Module1.bqqa(data, geomRef);
                 GC.KeepAlive(this);
                 return;
             }
@@ -1448,11 +1448,11 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
 
                 moRefPlaneDistanceGeom_c* distanceGeom = (moRefPlaneDistanceGeom_c*)Module1.bqaw(72ul);
 
-                moRefWrapper_c* GeomWrapper_w;
+                moRefWrapper_c* geomRef;
                 if (GeomWrapper == null)
-                    GeomWrapper_w = null;
+                    geomRef = null;
                 else
-                    GeomWrapper_w = GeomWrapper.RefCopy();
+                    geomRef = GeomWrapper.RefCopy();
 
                 bool constructed = false;
                 try
@@ -1466,7 +1466,7 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                         distance = Distance;
                         // The count is passed so that the native distance relation knows how many
                         // offset planes to make.
-                        retVal = (moRefPlaneGeometry_c*)Module1.bqrk(distanceGeom, GeomWrapper_w, distance, reverse != 0, count);
+                        retVal = (moRefPlaneGeometry_c*)Module1.bqrk(distanceGeom, geomRef, distance, reverse != 0, count);
                         constructed = true;
                     }
                     else
@@ -1635,11 +1635,11 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             public override unsafe moRefPlaneGeometry_c* CreateData()
             {
                 moRefPlaneAngleGeom_c* angleGeom = (moRefPlaneAngleGeom_c*)Module1.bqaw(72ul);
-                moRefWrapper_c* GeomWrapper_w;
+                moRefWrapper_c* geomRef;
                 if (GeomWrapper == null)
-                    GeomWrapper_w = null;
+                    geomRef = null;
                 else
-                    GeomWrapper_w = GeomWrapper.RefCopy();
+                    geomRef = GeomWrapper.RefCopy();
 
                 bool constructed = false;
                 try
@@ -1652,7 +1652,7 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                         angle = Angle;
                         // Count is not passed here. Multiple angle planes are made through
                         // updateDataForMultiplePlanes on the packet instead.
-                        retVal = (moRefPlaneGeometry_c*)Module1.bqpv(angleGeom, GeomWrapper_w, angle, reverse != 0);
+                        retVal = (moRefPlaneGeometry_c*)Module1.bqpv(angleGeom, geomRef, angle, reverse != 0);
                         constructed = true;
                     }
                     else
@@ -1707,11 +1707,11 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             public override unsafe moRefPlaneGeometry_c* CreateData()
             {
                 moRefPlaneParallelGeom_c* geomPara = (moRefPlaneParallelGeom_c*)Module1.bqaw(56ul);
-                moRefWrapper_c* GeomWrapper_w;
+                moRefWrapper_c* geomRef;
                 if (GeomWrapper == null)
-                    GeomWrapper_w = null;
+                    geomRef = null;
                 else
-                    GeomWrapper_w = GeomWrapper.RefCopy();
+                    geomRef = GeomWrapper.RefCopy();
 
                 bool constructed = false;
                 try
@@ -1719,7 +1719,7 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                     moRefPlaneGeometry_c* retVal;
                     if (geomPara != null)
                     {
-                        retVal = (moRefPlaneGeometry_c*)Module1.bqqo(geomPara, GeomWrapper_w);
+                        retVal = (moRefPlaneGeometry_c*)Module1.bqqo(geomPara, geomRef);
                         constructed = true;
                     }
                     else
@@ -1736,13 +1736,13 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
 
             public override unsafe void UpdateData(moRefPlaneGeometry_c* data)
             {
-                moRefWrapper_c* GeomWrapper_w;
+                moRefWrapper_c* geomRef;
                 if (GeomWrapper == null)
-                    GeomWrapper_w = null;
+                    geomRef = null;
                 else
-                    GeomWrapper_w = GeomWrapper.RefCopy();
+                    geomRef = GeomWrapper.RefCopy();
 
-                Module1.bqqa(data, GeomWrapper_w);
+                Module1.bqqa(data, geomRef);
                 GC.KeepAlive(this);
                 return;
             }
@@ -1793,11 +1793,11 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             {
 
                 moRefPlanePerpendicularGeom_c* Perpender = (moRefPlanePerpendicularGeom_c*)(Module1.bqaw(64ul));
-                moRefWrapper_c* GeomWrapper_w;
+                moRefWrapper_c* geomRef;
                 if (GeomWrapper == null)
-                    GeomWrapper_w = null;
+                    geomRef = null;
                 else
-                    GeomWrapper_w = GeomWrapper.RefCopy();
+                    geomRef = GeomWrapper.RefCopy();
 
                 bool constructed = false;
                 try
@@ -1806,7 +1806,7 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
 
                     if (Perpender != null)
                     {
-                        retVal = (moRefPlaneGeometry_c*)Module1.bqpu(Perpender, GeomWrapper_w);
+                        retVal = (moRefPlaneGeometry_c*)Module1.bqpu(Perpender, geomRef);
                         constructed = true;
                     }
 
@@ -1824,13 +1824,13 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
 
             public override unsafe void UpdateData(moRefPlaneGeometry_c* data)
             {
-                moRefWrapper_c* GeomWrapper_w;
+                moRefWrapper_c* geomRef;
                 if (GeomWrapper == null)
-                    GeomWrapper_w = null;
+                    geomRef = null;
                 else
-                    GeomWrapper_w = GeomWrapper.RefCopy();
+                    geomRef = GeomWrapper.RefCopy();
 
-                Module1.bqqa(data, GeomWrapper_w);
+                Module1.bqqa(data, geomRef);
                 GC.KeepAlive(this);
                 return;
             }
@@ -1911,11 +1911,11 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             public override unsafe moRefPlaneGeometry_c* CreateData()
             {
                 moRefPlaneTangentGeom_c* geomTangent = (moRefPlaneTangentGeom_c*)(Module1.bqaw(64ul));
-                moRefWrapper_c* GeomWrapper_w;
+                moRefWrapper_c* geomRef;
                 if (GeomWrapper == null)
-                    GeomWrapper_w = null;
+                    geomRef = null;
                 else
-                    GeomWrapper_w = GeomWrapper.RefCopy();
+                    geomRef = GeomWrapper.RefCopy();
 
                 bool constructed = false;
                 try
@@ -1924,7 +1924,7 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                     moRefPlaneGeometry_c* retVal;
                     if (geomTangent != null)
                     {
-                        retVal = (moRefPlaneGeometry_c*)Module1.bqqe(geomTangent, GeomWrapper_w, reverse);
+                        retVal = (moRefPlaneGeometry_c*)Module1.bqqe(geomTangent, geomRef, reverse);
                         constructed = true;
                     }
                     else
@@ -2003,11 +2003,11 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             public override unsafe moRefPlaneGeometry_c* CreateData()
             {
                 moRefPlaneProjectionGeom_c* geomProject = (moRefPlaneProjectionGeom_c*)(Module1.bqaw(64ul));
-                moRefWrapper_c* GeomWrapper_w;
+                moRefWrapper_c* geomRef;
                 if (GeomWrapper == null)
-                    GeomWrapper_w = null;
+                    geomRef = null;
                 else
-                    GeomWrapper_w = GeomWrapper.RefCopy();
+                    geomRef = GeomWrapper.RefCopy();
 
                 bool constructed = false;
                 try
@@ -2018,7 +2018,7 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                         byte reverse = (Reverse == true) ? (byte)1 : (byte)0;
                         bool sketchNormal = ProjectionType == ProjectionType_e.eSketchNormal;
 
-                        retVal = (moRefPlaneGeometry_c*)Module1.bqrb(geomProject, GeomWrapper_w, sketchNormal, reverse != 0);
+                        retVal = (moRefPlaneGeometry_c*)Module1.bqrb(geomProject, geomRef, sketchNormal, reverse != 0);
 
                         constructed = true;
                     }
@@ -2038,13 +2038,13 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             public override unsafe void UpdateData(moRefPlaneGeometry_c* data)
             {
 
-                moRefWrapper_c* GeomWrapper_w;
+                moRefWrapper_c* geomRef;
                 if (GeomWrapper == null)
-                    GeomWrapper_w = null;
+                    geomRef = null;
                 else
-                    GeomWrapper_w = GeomWrapper.RefCopy();
+                    geomRef = GeomWrapper.RefCopy();
 
-                Module1.bqqa(data, GeomWrapper_w);
+                Module1.bqqa(data, geomRef);
                 GC.KeepAlive(this);
                 return;
             }
@@ -2091,11 +2091,11 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             public override unsafe moRefPlaneGeometry_c* CreateData()
             {
                 moRefPlaneThruAxisGeom_c* thruAxisGeom = (moRefPlaneThruAxisGeom_c*)(Module1.bqaw(56ul));
-                moRefWrapper_c* GeomWrapper_w;
+                moRefWrapper_c* geomRef;
                 if (GeomWrapper == null)
-                    GeomWrapper_w = null;
+                    geomRef = null;
                 else
-                    GeomWrapper_w = GeomWrapper.RefCopy();
+                    geomRef = GeomWrapper.RefCopy();
 
                 bool constructed = false;
                 try
@@ -2103,7 +2103,7 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                     moRefPlaneGeometry_c* retVal;
                     if (thruAxisGeom != null)
                     {
-                        retVal = (moRefPlaneGeometry_c*)Module1.bqph(thruAxisGeom, GeomWrapper_w);
+                        retVal = (moRefPlaneGeometry_c*)Module1.bqph(thruAxisGeom, geomRef);
                         constructed = true;
                     }
                     else
@@ -2120,13 +2120,13 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
 
             public override unsafe void UpdateData(moRefPlaneGeometry_c* data)
             {
-                moRefWrapper_c* GeomWrapper_w;
+                moRefWrapper_c* geomRef;
                 if (GeomWrapper == null)
-                    GeomWrapper_w = null;
+                    geomRef = null;
                 else
-                    GeomWrapper_w = GeomWrapper.RefCopy();
+                    geomRef = GeomWrapper.RefCopy();
 
-                Module1.bqqa(data, GeomWrapper_w);
+                Module1.bqqa(data, geomRef);
                 GC.KeepAlive(this);
                 return;
             }
@@ -2198,11 +2198,11 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             public override unsafe moRefPlaneGeometry_c* CreateData()
             {
                 moRefPlaneMidPlaneGeom_c* geomMidPlane = (moRefPlaneMidPlaneGeom_c*)(Module1.bqaw(64ul));
-                moRefWrapper_c* GeomWrapper_w;
+                moRefWrapper_c* geomRef;
                 if (GeomWrapper == null)
-                    GeomWrapper_w = null;
+                    geomRef = null;
                 else
-                    GeomWrapper_w = GeomWrapper.RefCopy();
+                    geomRef = GeomWrapper.RefCopy();
 
                 bool constructed = false;
                 try
@@ -2211,7 +2211,7 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                     moRefPlaneGeometry_c* retVal;
                     if (geomMidPlane != null)
                     {
-                        retVal = (moRefPlaneGeometry_c*)Module1.bqpi(geomMidPlane, GeomWrapper_w, reverse);
+                        retVal = (moRefPlaneGeometry_c*)Module1.bqpi(geomMidPlane, geomRef, reverse);
                         constructed = true;
                     }
                     else
@@ -2304,11 +2304,11 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
             {
 
                 moRefPlaneParallelToScreenGeom_c* geomPTS = (moRefPlaneParallelToScreenGeom_c*)(Module1.bqaw(72ul));
-                moRefWrapper_c* GeomWrapper_w;
+                moRefWrapper_c* geomRef;
                 if (GeomWrapper == null)
-                    GeomWrapper_w = null;
+                    geomRef = null;
                 else
-                    GeomWrapper_w = GeomWrapper.RefCopy();
+                    geomRef = GeomWrapper.RefCopy();
 
                 bool constructed = false;
                 try
@@ -2321,7 +2321,7 @@ public partial class ConstrRefPlaneRequest_c : RefPlaneFeatureRequest
                         distance = PTSDistance;
                         // The plane count is fixed at 1, because parallel-to-screen does not
                         // support multiple planes.
-                        retVal = (moRefPlaneGeometry_c*)Module1.bqrr(geomPTS, GeomWrapper_w, distance, reverse != 0, 1);
+                        retVal = (moRefPlaneGeometry_c*)Module1.bqrr(geomPTS, geomRef, distance, reverse != 0, 1);
                         constructed = true;
                     }
                     else
