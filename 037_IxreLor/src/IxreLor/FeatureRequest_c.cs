@@ -38,9 +38,7 @@ namespace IxreLor
             m_coreFeature = new CoreFeature_c();
             m_profile = null;
             m_coreFeatureList = new List<CoreFeature_c>(8);
-            List<CoreFeature_c> retval = m_coreFeatureList;
-            CoreFeature_c temp2 = m_coreFeature;
-            retval.Insert(0, temp2);
+            m_coreFeatureList.Insert(0, m_coreFeature);
             GC.KeepAlive(this);
         }
 
@@ -106,24 +104,22 @@ namespace IxreLor
             MemoryStream fs = new MemoryStream();
             DataPacket_c result;
             XmlSerializer serializer;
-            DataPacket_c retval3;
             try
             {
-                XmlPacketReader fs2;
+                XmlPacketReader reader;
                 Type[] types = packet.SerializeTypes();
                 serializer = Serializer(packet.GetType(), types);
                 serializer.Serialize(fs, packet);
                 fs.Position = 0L;
-                fs2 = new XmlPacketReader(fs, CoreModel.Model);
+                reader = new XmlPacketReader(fs, CoreModel.Model);
                 // With no resolver, external entities and DTDs are not fetched while the packet is
                 // read back.
-                fs2.XmlResolver = null;
-                result = (serializer.Deserialize(fs2) as DataPacket_c);
+                reader.XmlResolver = null;
+                result = (serializer.Deserialize(reader) as DataPacket_c);
                 packet.NotifyPacketChanged(result);
                 // Only runs after deserialization succeeds, so a packet that fails to read back is
                 // never journalled.
                 JournalOut(fs.ToArray());
-                retval3 = result;
             }
             catch (Exception ex)
             {
@@ -134,17 +130,17 @@ namespace IxreLor
             {
                 fs.Close();
             }
-            return retval3;
+            return result;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public override unsafe bool ApplyPacket(DataPacket_c packet, int index)
         {
-            CoreFeature_c temp = m_coreFeatureList[index];
+            CoreFeature_c feature = m_coreFeatureList[index];
             GC.KeepAlive(this);
             // Creates the feature only when the slot has no native feature yet; if creation fails,
             // the apply step is skipped.
-            if (temp.Feature == null && !packet.CreateFeature(this, index))
+            if (feature.Feature == null && !packet.CreateFeature(this, index))
             {
                 packet.CoreStatus = packet.CoreStatus;
                 GC.KeepAlive(this);
@@ -174,18 +170,16 @@ namespace IxreLor
         {
             if (count > m_coreFeatureList.Count)
             {
-                int num = 1;
+                int index = 1;
                 if (1 < count)
                 {
                     do
                     {
-                        List<CoreFeature_c> retval = m_coreFeatureList;
-                        CoreFeature_c temp = new CoreFeature_c();
-                        retval.Insert(num, temp);
-                        num++;
+                        m_coreFeatureList.Insert(index, new CoreFeature_c());
+                        index++;
                     }
 
-                    while (num < count);
+                    while (index < count);
                 }
             }
             GC.KeepAlive(this);
@@ -198,9 +192,9 @@ namespace IxreLor
         /// </summary>
         public override unsafe CoreStatus_c RequiresWarning(DataPacket_c packet)
         {
-            CoreFeature_c temp = m_coreFeatureList[0];
+            CoreFeature_c feature = m_coreFeatureList[0];
             GC.KeepAlive(this);
-            if (temp.Feature != null)
+            if (feature.Feature != null)
             {
                 GC.KeepAlive(this);
                 return packet.DataRequiresPreApplyWarning(this);
@@ -214,13 +208,13 @@ namespace IxreLor
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool isEditFeatureMode()
         {
-            CoreFeature_c temp = m_coreFeatureList[0];
+            CoreFeature_c feature = m_coreFeatureList[0];
             GC.KeepAlive(this);
-            if ((object) temp != null)
+            if (feature != null)
             {
-                temp = m_coreFeatureList[0];
+                feature = m_coreFeatureList[0];
                 GC.KeepAlive(this);
-                if (temp.Feature != null)
+                if (feature.Feature != null)
                 {
                     return true;
                 }
@@ -240,16 +234,16 @@ namespace IxreLor
             {
                 m_serializers = new Dictionary<serializerCache, XmlSerializer>(new CompareSerializers());
             }
-            serializerCache temp = new serializerCache(packetType, types);
+            serializerCache key = new serializerCache(packetType, types);
             result = null;
-            if (m_serializers.TryGetValue(temp, out result))
+            if (m_serializers.TryGetValue(key, out result))
             {
                 return result;
             }
             else
             {
                 result = new XmlSerializer(packetType, types);
-                m_serializers[temp] = result;
+                m_serializers[key] = result;
                 return result;
             }
         }
@@ -272,17 +266,17 @@ namespace IxreLor
                 m_types = types;
                 m_packetType = packetType;
                 m_key = packetType.GetHashCode();
-                int num = 0;
+                int i = 0;
                 if (0 < types.Length)
                 {
                     do
                     {
-                        int temp = types[num].GetHashCode();
-                        m_key = m_key + temp;
-                        num++;
+                        int hash = types[i].GetHashCode();
+                        m_key = m_key + hash;
+                        i++;
                     }
 
-                    while (num < types.Length);
+                    while (i < types.Length);
                 }
                 GC.KeepAlive(this);
             }
