@@ -134,34 +134,34 @@ internal unsafe partial class Module1
     {
         FreeRootHandle((long*)b);
     }
-    internal static CmdCouplerRoot* AllocHandleAt(CmdCouplerRoot* b, CmdCouplerRoot* r)
+    internal static CmdCouplerRoot* AllocHandle(CmdCouplerRoot* b, CmdCouplerRoot* r)
     {
         CopyRootHandle((long*)b, (long*)r);
         return b;
     }
-    internal static void FreeHandleCi(NativeHandle* b)
+    internal static void FreeHandle(NativeHandle* b)
     {
         FreeRootHandle((long*)b);
     }
-    internal static NativeHandle* AllocHandleCi(NativeHandle* b, NativeHandle* r)
+    internal static NativeHandle* AllocHandle(NativeHandle* b, NativeHandle* r)
     {
         CopyRootHandle((long*)b, (long*)r);
         return b;
     }
-    internal static void FreeHandleCk(NativeSlot* b)
+    internal static void FreeHandle(NativeSlot* b)
     {
         FreeRootHandle((long*)b);
     }
-    internal static NativeSlot* AllocHandleCk(NativeSlot* b, NativeSlot* r)
+    internal static NativeSlot* AllocHandle(NativeSlot* b, NativeSlot* r)
     {
         CopyRootHandle((long*)b, (long*)r);
         return b;
     }
-    internal static void FreeHandleCj(NativeRecord* b)
+    internal static void FreeHandle(NativeRecord* b)
     {
         FreeRootHandle((long*)b);
     }
-    internal static NativeRecord* AllocHandleCj(NativeRecord* b, NativeRecord* r)
+    internal static NativeRecord* AllocHandle(NativeRecord* b, NativeRecord* r)
     {
         CopyRootHandle((long*)b, (long*)r);
         return b;
@@ -654,11 +654,11 @@ internal unsafe partial class Module1
         return b;
     }
 
-    internal static void FreeCu(MarshalBuffer* b)
+    internal static void FreeHandle(MarshalBuffer* b)
     {
         FreeRootHandle((long*)b);
     }
-    internal static MarshalBuffer* AllocCu(MarshalBuffer* b, MarshalBuffer* r)
+    internal static MarshalBuffer* AllocHandle(MarshalBuffer* b, MarshalBuffer* r)
     {
         CopyRootHandle((long*)b, (long*)r);
         return b;
@@ -722,11 +722,11 @@ internal unsafe partial class Module1
         return GetCouplingCmdStatus((CouplingCmdBase_c*)b);
     }
 
-    internal static void FreeCz(NativeHandle2* b)
+    internal static void FreeHandle(NativeHandle2* b)
     {
         FreeRootHandle((long*)b);
     }
-    internal static NativeHandle2* AllocCz(NativeHandle2* b, NativeHandle2* r)
+    internal static NativeHandle2* AllocHandle(NativeHandle2* b, NativeHandle2* r)
     {
         CopyRootHandle((long*)b, (long*)r);
         return b;
@@ -757,7 +757,7 @@ internal unsafe partial class Module1
         FreeRootHandle((long*)b);
     }
     /// <summary>
-    /// NativeHandle2 slots come from AllocCz. Here the rooted object is expected to be a Request_c,
+    /// NativeHandle2 slots come from AllocHandle. Here the rooted object is expected to be a Request_c,
     /// and the cast throws otherwise.
     /// </summary>
     internal static IxreLor.Request_c GetRequest(NativeHandle2* b)

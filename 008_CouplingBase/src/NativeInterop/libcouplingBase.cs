@@ -21,7 +21,7 @@ namespace NativeInterop
 		[System.Runtime.CompilerServices.SpecialName]
 		public static void ReleaseNative(NativeHandle* handle)
 		{
-			Module1.FreeHandleCi(handle);
+			Module1.FreeHandle(handle);
 		}
 	}
 }
