@@ -70,11 +70,11 @@ namespace CouplingBase
                 return false;
             }
 
-            EntityHitHandle_c ehh = new EntityHitCoupler_c(selType, hit);
+            EntityHitHandle_c entityHit = new EntityHitCoupler_c(selType, hit);
 
             // m_runningUiObj must be set through SelectionUserInterface before filtering, because
             // it is used without a null check.
-            retVal = m_runningUiObj.OnFilterSelection(ehh);
+            retVal = m_runningUiObj.OnFilterSelection(entityHit);
 
             GC.KeepAlive(this);
             return retVal;
@@ -185,11 +185,10 @@ namespace CouplingBase
                 return false;
             }
             bool result = false;
-            string temp = "FeatureWPF.DeleteFaceUi_c";
             // Only the DeleteFaceUi_c panel, matched by its full type name, can enable the popup,
             // and only when its selection toolbar is checked; renaming that class turns the popup
             // off.
-            if (m_runningUiObj.GetType().FullName == temp)
+            if (m_runningUiObj.GetType().FullName == "FeatureWPF.DeleteFaceUi_c")
             {
                 result = m_runningUiObj.IsShowSelectionToolbarChecked();
                 GC.KeepAlive(this);
