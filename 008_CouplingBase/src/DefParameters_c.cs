@@ -509,7 +509,7 @@ namespace CouplingBase
             {
                 // m_chain is used only while no selections interface is attached, including when
                 // initialize was given null.
-                return (m_chain) ? true : false;
+                return m_chain;
             }
         }
 

@@ -91,7 +91,7 @@ namespace CouplingBase
                     {
                         // Any theme color with no case here throws, so adding an enum value needs
                         // a new case.
-                        string enumString = ((SwThemeColor)color).ToString();
+                        string enumString = color.ToString();
                         throw new System.ApplicationException(String.Format("No lookup for color {0}", enumString));
                     }
             } // end switch
