@@ -27,7 +27,7 @@ namespace CouplingBase
 
 			if ( m_xamlWnd != null)
 				{
-				// We are done with editing so tell the dialogbox to close reference 214084
+				// We are done with editing so tell the dialogbox to close
 				m_xamlWnd.Close();
 				}
 
