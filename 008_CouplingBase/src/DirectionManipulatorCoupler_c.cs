@@ -51,14 +51,14 @@ namespace CouplingBase
                 GC.KeepAlive(this);
             }
         }
-        protected virtual void raise_ManipulatorChanged(ManipulatorEntry_c value0)
+        protected virtual void raise_ManipulatorChanged(ManipulatorEntry_c entry)
         {
             // A local copy is taken so that a handler removed between the null check and the call
             // cannot cause a null call.
             UserChangedManipulatorEventHandler manipulatorChanged = m_manipulatorChanged;
             if (manipulatorChanged != null)
             {
-                manipulatorChanged(value0);
+                manipulatorChanged(entry);
             }
         }
         #endregion

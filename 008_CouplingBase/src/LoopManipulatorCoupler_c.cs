@@ -120,13 +120,13 @@ namespace CouplingBase
         //fire event when manipulator is changed
         virtual public event UserChangedManipulatorEventHandler ManipulatorChanged;
         //fire event for rasing manipluator changed event.
-        protected virtual void raise_ManipulatorChanged(ManipulatorEntry_c value0)
+        protected virtual void raise_ManipulatorChanged(ManipulatorEntry_c entry)
         {
             // The handler is copied to a local so it cannot become null between the check and the
             // call.
-            UserChangedManipulatorEventHandler handler0 = ManipulatorChanged;
-            if (null != handler0)
-                handler0(value0);
+            UserChangedManipulatorEventHandler handler = ManipulatorChanged;
+            if (null != handler)
+                handler(entry);
         }//end ManipulatorChanged
 
         /// <summary>
