@@ -200,26 +200,25 @@ namespace CmdInterface
             // 0 or more, and that is what turns on the combined rip text below.
             double ripOverlapVal = -1.0, ripType = -1;
             int bendFaceValFlagType2 = 0;
-            object temp = m_wrapper;
             bool bIsFaceType = false;
             if(m_wrapper is SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeRipWrapper_w)
             {
                 SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeRipWrapper_w edgeRipTemp =
-                    (SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeRipWrapper_w)temp;
+                    (SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeRipWrapper_w)m_wrapper;
                 ripOverlapVal = edgeRipTemp.RipOverlapRatio;
                 ripType = edgeRipTemp.RipType;
             }
             else if(m_wrapper is SolidToSheetMetalRequest_c.BendRipMainPacket_c.ProfileRipWrapper_w)
             {
                 SolidToSheetMetalRequest_c.BendRipMainPacket_c.ProfileRipWrapper_w profileRipTemp =
-                    (SolidToSheetMetalRequest_c.BendRipMainPacket_c.ProfileRipWrapper_w)temp;
+                    (SolidToSheetMetalRequest_c.BendRipMainPacket_c.ProfileRipWrapper_w)m_wrapper;
                 ripOverlapVal = profileRipTemp.RipOverlapRatio;
                 ripType = profileRipTemp.RipType;
             }
             else if (m_wrapper is SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeFaceBendWrapper_w)
             {
                 SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeFaceBendWrapper_w edgeFaceTemp =
-                    (SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeFaceBendWrapper_w)temp;
+                    (SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeFaceBendWrapper_w)m_wrapper;
                 if (edgeFaceTemp.IsFaceType == true)
                 {
                     bIsFaceType = true;
@@ -303,13 +302,12 @@ namespace CmdInterface
             }
             else
             {
-                Value = m_unitsAttr.ConvertToUi(m_unitsConversion, (double)val, true, false);
+                Value = m_unitsAttr.ConvertToUi(m_unitsConversion, val, true, false);
             }
-            object temp = m_wrapper;
             if (m_wrapper is SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeFaceBendWrapper_w)
             {
                 SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeFaceBendWrapper_w edgeFaceTemp =
-                    (SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeFaceBendWrapper_w)temp;
+                    (SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeFaceBendWrapper_w)m_wrapper;
                 if (edgeFaceTemp.IsFaceType == true)
                 {
                     // Only face-type bend wrappers record which of the three states the user
