@@ -39,8 +39,7 @@ namespace CoreInterface
         {
             try
             {
-                var assembly = Assembly.Load(name);
-                return assembly;
+                return Assembly.Load(name);
             }
             catch
             {
