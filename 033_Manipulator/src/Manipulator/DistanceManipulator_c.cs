@@ -64,8 +64,7 @@ namespace Manipulator
                 // The base visibility changes before the coupler is told, so it has already
                 // changed even if the coupler call throws.
                 base.Visible = value;
-                bool visible = value == System.Windows.Visibility.Visible ? true : false;
-                Coupler.setVisibility(visible);
+                Coupler.setVisibility(value == System.Windows.Visibility.Visible);
             }
         }
 
@@ -78,20 +77,17 @@ namespace Manipulator
             if (getMethod.ReturnType == typeof(CorePoint_s))
             {
                 found = true;
-                object retVal = getMethod.Invoke(dataPacket, null);
-                m_point = (CorePoint_s)retVal;
+                m_point = (CorePoint_s)getMethod.Invoke(dataPacket, null);
             }
             else if (getMethod.ReturnType == typeof(CoreVector_s))
             {
                 found = true;
-                object retVal = getMethod.Invoke(dataPacket, null);
-                m_direction = (CoreVector_s)retVal;
+                m_direction = (CoreVector_s)getMethod.Invoke(dataPacket, null);
             }
             else if (getMethod.ReturnType == typeof(bool))
             {
                 found = true;
-                object retVal = (object)getMethod.Invoke(dataPacket, null);
-                m_flipflag = (bool)retVal;
+                m_flipflag = (bool)getMethod.Invoke(dataPacket, null);
             }
             Coupler.Done();
             Coupler.Run();
@@ -102,7 +98,6 @@ namespace Manipulator
              MethodInfo setMethod, object dataPacket)
         {
             ParameterInfo[] prms = setMethod.GetParameters();
-            Type paraType = prms[0].GetType();
             // Only the first parameter is checked, so setMethod must take at least one.
             if (prms[0].ParameterType.Equals(typeof(double)))
             {
