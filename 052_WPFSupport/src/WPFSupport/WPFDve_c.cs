@@ -26,7 +26,7 @@ public partial class WPFDve_c : IDisposable
 	/// This is a plain pointer cast with no offset, so the page is read through its uiDvePage_c
 	/// type.
 	/// </summary>
-	public unsafe uiDvePage_c* DvePagePtr => (uiDvePage_c*)(void*)m_page;
+	public unsafe uiDvePage_c* DvePagePtr => (uiDvePage_c*)m_page;
 
 	public unsafe WPFPage_c* WPFPage => m_page;
 
@@ -82,7 +82,7 @@ public partial class WPFDve_c : IDisposable
 		WPFSheet_c* ptr = m_sheet;
 		if (ptr != null)
 		{
-			Module1.HandleSheetTitleClicked((uiDveSheet_c*)(void*)ptr);
+			Module1.HandleSheetTitleClicked((uiDveSheet_c*)ptr);
 		}
 		GC.KeepAlive(this);
 	}
