@@ -476,13 +476,13 @@ namespace AnnotationCoupling
                         strValUsed = strValUsed.Remove(degreePos, 1);
                     }
 
-                    double round_ed = m_window.convertStringToDouble(strValUsed);
+                    double rounded = m_window.convertStringToDouble(strValUsed);
                     // AwayFromZero makes halves round outward. With precision 2, 2.345 becomes
                     // 2.35, while the default banker's rounding could give 2.34.
-                    round_ed = Math.Round(round_ed, roundPrec, MidpointRounding.AwayFromZero);
+                    rounded = Math.Round(rounded, roundPrec, MidpointRounding.AwayFromZero);
                     // Convert.ToString drops trailing zeros, for example 2.50 becomes "2.5", so
                     // the loops below pad back up to the required precision.
-                    strValUsed = Convert.ToString(round_ed);
+                    strValUsed = Convert.ToString(rounded);
 
                     // if there are no decimal characters, we'll need to add
                     // the decimal and the precision number of zeros (if != 0)
@@ -975,10 +975,9 @@ namespace AnnotationCoupling
             {
                 if (null != m_actualData)
                 {
-                    int alignIdx = value;
                     // The trailing 1 passed to each native setter is the same for every index
                     // property.
-                    Module1.ayh((uiBaseDimData_c*)m_actualData, alignIdx, 1);
+                    Module1.ayh((uiBaseDimData_c*)m_actualData, value, 1);
                     if (value > -1)
                     {
                         //notify ATL
@@ -1014,8 +1013,7 @@ namespace AnnotationCoupling
             {
                 if (null != m_actualData)
                 {
-                    int alignIdx = value;
-                    Module1.ayf((uiBaseDimData_c*)m_actualData, alignIdx, 1);
+                    Module1.ayf((uiBaseDimData_c*)m_actualData, value, 1);
                     if (value > -1)
                     {
                         //notify ATL
@@ -1052,8 +1050,7 @@ namespace AnnotationCoupling
             {
                 if (null != m_actualData)
                 {
-                    int tolIdx = value;
-                    Module1.ayj((uiBaseDimData_c*)m_actualData, tolIdx, 1);
+                    Module1.ayj((uiBaseDimData_c*)m_actualData, value, 1);
                     if (value > -1)
                     {
                         //notify ATL
@@ -1090,8 +1087,7 @@ namespace AnnotationCoupling
             {
                 if (null != m_actualData)
                 {
-                    int tolIdx = value;
-                    Module1.ayl((uiBaseDimData_c*)m_actualData, tolIdx, 1);
+                    Module1.ayl((uiBaseDimData_c*)m_actualData, value, 1);
                     if (value > -1)
                     {
                         //notify ATL
@@ -1128,8 +1124,7 @@ namespace AnnotationCoupling
             {
                 if (null != m_actualData)
                 {
-                    int dimPI = value;
-                    Module1.ayn((uiBaseDimData_c*)m_actualData, dimPI, 1); 
+                    Module1.ayn((uiBaseDimData_c*)m_actualData, value, 1); 
                     if (value > -1)
                     {
                         //notify ATL
@@ -1166,8 +1161,7 @@ namespace AnnotationCoupling
             {
                 if (null != m_actualData)
                 {
-                    int dimPI = value;
-                    Module1.ayp((uiBaseDimData_c*)m_actualData, dimPI, 1);
+                    Module1.ayp((uiBaseDimData_c*)m_actualData, value, 1);
                     if (value > -1)
                     {   
                         //notify ATL
@@ -1204,8 +1198,7 @@ namespace AnnotationCoupling
             {
                 if (null != m_actualData)
                 {
-                    int tolPI = value;
-                    Module1.ayr((uiBaseDimData_c*)m_actualData, tolPI, 1);
+                    Module1.ayr((uiBaseDimData_c*)m_actualData, value, 1);
                     if (value > -1)
                     {
                         //notify ATL
@@ -1242,8 +1235,7 @@ namespace AnnotationCoupling
             {
                 if (null != m_actualData)
                 {
-                    int tolPI = value;
-                    Module1.ayt((uiBaseDimData_c*)m_actualData, tolPI, 1);
+                    Module1.ayt((uiBaseDimData_c*)m_actualData, value, 1);
                     if (value > -1)
                     {
                         //notify ATL
@@ -1280,9 +1272,8 @@ namespace AnnotationCoupling
             {
                 if (null != m_actualData)
                 {
-                    int tolPI = value;
                     // Unlike the other index setters, ayv takes no trailing flag argument.
-                    Module1.ayv((uiBaseDimData_c*)m_actualData, tolPI);
+                    Module1.ayv((uiBaseDimData_c*)m_actualData, value);
                     if (value > -1)
                     {
                         //notify ATL
@@ -1321,10 +1312,9 @@ namespace AnnotationCoupling
             {
                 if (null != m_actualData)
                 {
-                    int fitIdx = value;
                     // The fit-tolerance setters always notify the native side, even for negative
                     // values.
-                    Module1.azu((uiBaseDimData_c*)m_actualData, fitIdx, 1);
+                    Module1.azu((uiBaseDimData_c*)m_actualData, value, 1);
                     //notify ATL
                     Module1.amt((uiBaseDataCoupler_c*)m_actualData);
 
@@ -1358,8 +1348,7 @@ namespace AnnotationCoupling
             {
                 if (null != m_actualData)
                 {
-                    int fitIdx = value;
-                    Module1.baa((uiBaseDimData_c*)m_actualData, fitIdx, 1);
+                    Module1.baa((uiBaseDimData_c*)m_actualData, value, 1);
                     //notify ATL
                     Module1.amt((uiBaseDataCoupler_c*)m_actualData);
 
@@ -1394,8 +1383,7 @@ namespace AnnotationCoupling
             {
                 if (null != m_actualData)
                 {
-                    int lcontactTolModIndex = value;
-                    Module1.bao((uiBaseDimData_c*)m_actualData, lcontactTolModIndex, 1);
+                    Module1.bao((uiBaseDimData_c*)m_actualData, value, 1);
 
                     if (value > -1)
                     {
@@ -1432,8 +1420,7 @@ namespace AnnotationCoupling
             {
                 if (null != m_actualData)
                 {
-                    int lcontactWhichTolMod = value;
-                    Module1.baq((uiBaseDimData_c*)m_actualData, lcontactWhichTolMod, 1);
+                    Module1.baq((uiBaseDimData_c*)m_actualData, value, 1);
 
                     if (value > -1)
                     {
