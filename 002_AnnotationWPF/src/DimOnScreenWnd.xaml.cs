@@ -1634,8 +1634,8 @@ namespace AnnotationWPF
             if (inspApplied == true)
             {
                 object inspStyle = FindResource("BorderStyle_Inspection");
-                bool sideA = DimTextChangedLeft.Length == 0 ? true : false;
-                bool sideB = DimTextChangedRight.Length == 0 ? true : false;
+                bool sideA = DimTextChangedLeft.Length == 0;
+                bool sideB = DimTextChangedRight.Length == 0;
                 if (sideA == true && sideB != false)
                 {
                     InspectionBorder_MainText.Style = (Style)inspStyle;
@@ -3505,7 +3505,7 @@ namespace AnnotationWPF
             }
 
                 int toleranceId = m_dimInterface.TolTypeIndex;
-            bool hiTolVal = (toleranceId == 0 || toleranceId == -1) ? true : false;
+            bool hiTolVal = toleranceId == 0 || toleranceId == -1;
             hiTolVal |= isNumber;
             TolerancePrecision.IsEnabled = !hiTolVal;
 
