@@ -375,10 +375,14 @@ namespace ToolboxConfiguration
                         nColumn++;
                      }
 
-                     if (GetCellValue(worksheet, 4, GetSheetColumn(dataTable, nPartNumberColumn)) == "Part Number" &&
-                         GetCellValue(worksheet, 4, GetSheetColumn(dataTable, nDescriptionColumn)) == "Description" &&
-                        GetCellValue(worksheet, 4, GetSheetColumn(dataTable, nCommentColumn)) == "Comment" &&
-                        GetCellValue(worksheet, 4, GetSheetColumn(dataTable, nConfigNameColumn)) == "Configuration Name")
+                     int nPartNumberSheetColumn = GetSheetColumn(dataTable, nPartNumberColumn);
+                     int nDescriptionSheetColumn = GetSheetColumn(dataTable, nDescriptionColumn);
+                     int nCommentSheetColumn = GetSheetColumn(dataTable, nCommentColumn);
+                     int nConfigNameSheetColumn = GetSheetColumn(dataTable, nConfigNameColumn);
+                     if (GetCellValue(worksheet, 4, nPartNumberSheetColumn) == "Part Number" &&
+                         GetCellValue(worksheet, 4, nDescriptionSheetColumn) == "Description" &&
+                        GetCellValue(worksheet, 4, nCommentSheetColumn) == "Comment" &&
+                        GetCellValue(worksheet, 4, nConfigNameSheetColumn) == "Configuration Name")
                      {
                         string sPartNumber = "";
                         string sDescription = "";
@@ -398,9 +402,9 @@ namespace ToolboxConfiguration
                            sConfigurationName = row[nConfigNameColumn].ToString();
                            if (GetValueInSpreadsheet(worksheet,
                                                      sConfigurationName,
-                                                     GetSheetColumn(dataTable, nConfigNameColumn),
+                                                     nConfigNameSheetColumn,
                                                      ref nRow,
-                                                     GetSheetColumn(dataTable, nPartNumberColumn),
+                                                     nPartNumberSheetColumn,
                                                      ref sPartNumber,
                                                      nMaxExcelRows))
                            {
@@ -409,9 +413,9 @@ namespace ToolboxConfiguration
 
                            if (GetValueInSpreadsheet(worksheet,
                                                      sConfigurationName,
-                                                     GetSheetColumn(dataTable, nConfigNameColumn),
+                                                     nConfigNameSheetColumn,
                                                      ref nRow,
-                                                     GetSheetColumn(dataTable, nDescriptionColumn),
+                                                     nDescriptionSheetColumn,
                                                      ref sDescription,
                                                      nMaxExcelRows))
                            {
@@ -420,9 +424,9 @@ namespace ToolboxConfiguration
 
                            if (GetValueInSpreadsheet(worksheet,
                                                      sConfigurationName,
-                                                     GetSheetColumn(dataTable, nConfigNameColumn),
+                                                     nConfigNameSheetColumn,
                                                      ref nRow,
-                                                     GetSheetColumn(dataTable, nCommentColumn),
+                                                     nCommentSheetColumn,
                                                      ref sComment,
                                                      nMaxExcelRows))
                            {
@@ -455,7 +459,7 @@ namespace ToolboxConfiguration
                                     // Values missing from the spreadsheet keep the existing value
                                     if (GetValueInSpreadsheet(worksheet,
                                              sConfigurationName,
-                                             GetSheetColumn(dataTable, nConfigNameColumn),
+                                             nConfigNameSheetColumn,
                                              ref nRow,
                                              GetSheetColumn(dataTable, cpProperty.ColumnNumber),
                                              ref sScratch,
