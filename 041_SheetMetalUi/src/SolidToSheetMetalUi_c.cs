@@ -1784,7 +1784,7 @@ namespace SheetMetalUi
                         foreach (var fileInfo in dirInfo.GetFiles("*.BTL"))
                         {
                             string strFull = fileInfo.Name;
-                            int dotIndex = strFull.IndexOf(".btl");
+                            int dotIndex = strFull.IndexOf(".btl", StringComparison.OrdinalIgnoreCase);
                             if (dotIndex > 0)
                             {
                                 string file = strFull.Substring(0, dotIndex);
@@ -1854,7 +1854,7 @@ namespace SheetMetalUi
                         foreach (var fileInfo in dirInfo.GetFiles("*.BTL"))
                         {
                             string strFull = fileInfo.Name;
-                            if (strFull.IndexOf(".btl") > 0 && !strFull.StartsWith("~"))
+                            if (strFull.IndexOf(".btl", StringComparison.OrdinalIgnoreCase) > 0 && !strFull.StartsWith("~"))
                             {
                                 folderList.Add(strFull);
                             }
