@@ -1018,9 +1018,9 @@ namespace SheetMetalUi {
                 }
                 else if (request.m_iBendAllowanceType == (int)IxreLor.HemRequest_c.HemBendAllowanceType_e.BendDeduction) {
                     BendAllowanceType.ComboBoxIndex = 4;
-                    // The bend deduction method writes request.m_BendAllowance into the bend
-                    // allowance binding.
-                    m_bendAllowance.DoubleValue = request.m_BendAllowance;
+                    // The request keeps the deduction in m_BendAllowance; it goes to the
+                    // deduction input.
+                    m_bendDeduction.DoubleValue = request.m_BendAllowance;
                 }
                 else if (request.m_iBendAllowanceType == (int)IxreLor.HemRequest_c.HemBendAllowanceType_e.BendTable) {
                     BendAllowanceType.ComboBoxIndex = 1;
@@ -1399,7 +1399,7 @@ namespace SheetMetalUi {
                 }
                 else if (request.m_iBendAllowanceType == (int)IxreLor.HemRequest_c.HemBendAllowanceType_e.BendDeduction) {
                     BendAllowanceType.ComboBoxIndex = 4;
-                    m_bendAllowance.DoubleValue = request.m_BendAllowance;
+                    m_bendDeduction.DoubleValue = request.m_BendAllowance;
                 }
                 else if (request.m_iBendAllowanceType == (int)IxreLor.HemRequest_c.HemBendAllowanceType_e.BendTable)  {
                     BendAllowanceType.ComboBoxIndex = 1;
