@@ -10,7 +10,7 @@ using FeatureWPF;
 public class ExtrudeCmdDefinition : CmdContext_c
 {
     #region Properties
-    public override Type FeatureType { get { return typeof(moDelFace_c); } }
+    public override Type FeatureType { get { return typeof(moExtrusion_c); } }
     public override Type OperationType { get { return typeof(ExtrudeOperation_c); } }
     public override Type UserInterfaceType { get { return typeof(ExtrudeUi_c); } }
     public override Type WindowType { get { return typeof(ExtrudeDVE_c); } }

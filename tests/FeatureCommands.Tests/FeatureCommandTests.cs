@@ -152,6 +152,12 @@ public unsafe class FeatureCommandTests : IDisposable
     }
 
     [Fact]
+    public void ExtrudeContextNamesTheExtrusionFeature()
+    {
+        Assert.Equal(typeof(moExtrusion_c), new ExtrusionCmdContext_c().FeatureType);
+    }
+
+    [Fact]
     public void SaveAs3DXMLFinishesThroughItsRequestOrCancelsTheCommand()
     {
         TestCoupler command = Start(new SaveAs3DXMLCmdContext_c());
