@@ -350,7 +350,9 @@ namespace IxreLor
                     {
                         if (packet is RevolveRequest_c.MainRevolvePacket_c)
                         {
-                            bool submittable = (packet as RevolveRequest_c.MainRevolvePacket_c.ToPointEndSpec_c).isToPointSubmittable(wrapper, request);
+                            RevolveRequest_c.MainRevolvePacket_c revolveRequestMainPacket = packet as RevolveRequest_c.MainRevolvePacket_c;
+                            ToPointEndSpec_c pt = (revolveRequestMainPacket.RevolveEndSpec1 as ToPointEndSpec_c) ?? (revolveRequestMainPacket.RevolveEndSpec2 as ToPointEndSpec_c);
+                            bool submittable = pt != null && pt.isToPointSubmittable(wrapper, request);
                             GC.KeepAlive(this);
                             return submittable;
                         }
