@@ -15,4 +15,17 @@ public unsafe class RevolveRequestTests
 
         Assert.True(new Revolve.ToPointEndSpec_c.PointSubmittable().IsSubmittable(null, packet, point));
     }
+
+    [Fact]
+    public void ToSurfaceAndOffsetEndsTakeAPlaneThroughTheMainPacket()
+    {
+        Revolve packet = new Revolve { RevolveEndSpec1 = new Revolve.ToSurfaceEndSpec_c() };
+        PlaneWrapper_w plane = new PlaneWrapper_w(KernelObjects.New<moPlaneRef_w>());
+        Revolve.ToSurfaceEndSpec_c.SurfaceSubmittable hint = new Revolve.ToSurfaceEndSpec_c.SurfaceSubmittable();
+
+        Assert.True(hint.IsSubmittable(null, packet, plane));
+        packet.RevolveEndSpec1 = new Revolve.BlindEndSpec_c();
+        packet.RevolveEndSpec2 = new Revolve.OffsetFromSurfaceEndSpec_c();
+        Assert.True(hint.IsSubmittable(null, packet, plane));
+    }
 }

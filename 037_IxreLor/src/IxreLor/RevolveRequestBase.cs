@@ -398,7 +398,7 @@ namespace IxreLor
                             if (revolveRequestMainPacket.RevolveEndSpec1 is OffsetFromSurfaceEndSpec_c ||
                                 revolveRequestMainPacket.RevolveEndSpec2 is OffsetFromSurfaceEndSpec_c )
                             {
-                                OffsetFromSurfaceEndSpec_c ofs = packet as OffsetFromSurfaceEndSpec_c;
+                                OffsetFromSurfaceEndSpec_c ofs = (revolveRequestMainPacket.RevolveEndSpec1 as OffsetFromSurfaceEndSpec_c) ?? (OffsetFromSurfaceEndSpec_c)revolveRequestMainPacket.RevolveEndSpec2;
                                 int surface_subIndex_offset;
                                 // The sub index is 0 when direction one holds the matching end
                                 // condition and 1 when only direction two does.
@@ -418,7 +418,7 @@ namespace IxreLor
                             else if ( revolveRequestMainPacket.RevolveEndSpec1 is ToSurfaceEndSpec_c ||
                                     revolveRequestMainPacket.RevolveEndSpec2 is ToSurfaceEndSpec_c )
                             {
-                                ToSurfaceEndSpec_c ss = packet as ToSurfaceEndSpec_c;
+                                ToSurfaceEndSpec_c ss = (revolveRequestMainPacket.RevolveEndSpec1 as ToSurfaceEndSpec_c) ?? (ToSurfaceEndSpec_c)revolveRequestMainPacket.RevolveEndSpec2;
                                 int surface_subIndex;
                                 if (revolveRequestMainPacket.RevolveEndSpec1 is ToSurfaceEndSpec_c)
                                 {
