@@ -79,6 +79,10 @@ namespace OperationBase
             }
 
 
+            // Suspension is revoked before the finish runs, and whether or not it runs, so a
+            // failed apply never leaves selections suspended.
+            RestoreSelectionsAfterApply();
+
             if (modified)
             {
                 m_clrCommand.Modified();
@@ -92,10 +96,6 @@ namespace OperationBase
                              
             }
 
-            // Suspension is revoked whether or not the finish ran, so a failed apply never leaves
-            // selections suspended.
-            RestoreSelectionsAfterApply();
-                     
             if (ok == true)
             {
                 // The model only learns of the feature once the finish has succeeded. The

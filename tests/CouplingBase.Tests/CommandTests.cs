@@ -113,6 +113,28 @@ public unsafe class CommandTests
         Assert.True(operation.FeatureRequest.Feature.Feature == null);
     }
 
+    public class StepRequest : TestRequest
+    {
+        public StepRequest(CoreComponent_c comp) : base(comp) { }
+        public System.Collections.Generic.List<string> Steps = new System.Collections.Generic.List<string>();
+        public override bool FinishCreation(DataPacket_c packet) { Steps.Add("finish"); return true; }
+    }
+
+    public class StepOperation : FeatureOperation_c<StepRequest>
+    {
+        public StepOperation(IFeatureCmdCoupler cmd, CoreComponent_c comp) : base(cmd, null, null, comp) { }
+        protected override void PreserveSelectionsBeforeApply() => FeatureRequest.Steps.Add("suspend");
+        protected override void RestoreSelectionsAfterApply() => FeatureRequest.Steps.Add("resume");
+    }
+
+    [Fact]
+    public void FinishRunsAfterSelectionSuspensionIsRevoked()
+    {
+        StepOperation operation = new StepOperation(Start(), new CoreComponent_c());
+        Assert.True(operation.finishOperation(new TestPacket { Depth = 7 }));
+        Assert.Equal(new[] { "suspend", "resume", "finish" }, operation.FeatureRequest.Steps);
+    }
+
     public class NoTypes : CmdContext_c { }
     public class RegistryContext : CmdContext_c { public override Type OperationType => typeof(EnvironmentOperation.RegistryOperation_c); }
     public class NoUiCtor : CmdContext_c { public override Type UserInterfaceType => typeof(string); }
