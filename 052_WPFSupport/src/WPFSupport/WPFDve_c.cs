@@ -56,12 +56,14 @@ public partial class WPFDve_c : IDisposable
 		{
 			// The size 18 must stay equal to DLGTEMPLATE's declared Size.
 			Module1.delete(dialogTemplate, 18uL);
+			m_dialogTemplate = null;
 		}
 		myTemplate* template = m_template;
 		if (template != null)
 		{
 			// The size 26 must stay equal to myTemplate's declared Size.
 			Module1.delete(template, 26uL);
+			m_template = null;
 		}
 		GC.KeepAlive(this);
 	}
