@@ -303,6 +303,7 @@ internal static unsafe partial class NativeMethods
     internal static IxreLor.CorePoint_s gcMassProp_w_getFirstMoments(gcMassProp_c* massProp) => new IxreLor.CorePoint_s();
     internal static double gcMassProp_w_getArea(moMassProp_c* a0) => default;
     internal static double gcMassProp_w_getContourArea(moMassProp_c* a0) => default;
+    internal static double gcMassProp_w_getVolume(moMassProp_c* a0) => default;
     internal static gcCurve_w* gcEdge_w_getCurve(gcEdge_w* edge, void* component) => null;
     internal static gcSurface_w* gcFace_w_getSurface(gcFace_w* a0) => null;
     internal static int gcAcisProceduralCurve_c__getTypeStaticAll() => default;

@@ -408,7 +408,7 @@ namespace IxreLor
 
         /// <summary>
         /// Only solid bodies give a non-zero result, and all other subtypes return 0.0. The value
-        /// is read through the contour-area getter.
+        /// is read through the volume getter.
         /// </summary>
         public unsafe double Volume
         {
@@ -419,7 +419,7 @@ namespace IxreLor
                 {
                     case gcBodyType.gcSolidType:
                         {
-                            dVolumeOut = NativeMethods.gcMassProp_w_getContourArea(MassProps);
+                            dVolumeOut = NativeMethods.gcMassProp_w_getVolume(MassProps);
                             break;
                         }
 
