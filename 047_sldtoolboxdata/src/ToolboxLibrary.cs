@@ -145,6 +145,7 @@ namespace sldtoolboxdata
             }
 
             IFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new ToolboxTypesBinder();
 
             try
             {
@@ -805,5 +806,44 @@ namespace sldtoolboxdata
             }
         }
         #endregion
+    }
+
+    /// <summary>
+    /// Admits only the types a saved index or custom property list holds: this library's own
+    /// types, the List and ObservableCollection they keep, primitives, strings and Guids. Any
+    /// other type named in the stream is refused.
+    /// </summary>
+    internal class ToolboxTypesBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            System.Reflection.Assembly own = typeof(ToolboxItemBase).Assembly;
+            // Our own assembly is taken whatever version wrote the file.
+            Type t = Type.GetType(typeName + ", " + assemblyName,
+                an => an.Name == own.GetName().Name ? own : System.Reflection.Assembly.Load(an), null);
+            if (t == null || !iAllowed(t))
+                throw new SerializationException("Unexpected type " + typeName + " in toolbox data.");
+            return t;
+        }
+
+        static bool iAllowed(Type t)
+        {
+            if (t.IsArray)
+                return iAllowed(t.GetElementType());
+            if (t.IsGenericType)
+            {
+                Type def = t.GetGenericTypeDefinition();
+                if (def != typeof(List<>) && def != typeof(System.Collections.ObjectModel.ObservableCollection<>)
+                    && def.DeclaringType != typeof(System.Collections.ObjectModel.ObservableCollection<>))
+                    return false;
+                foreach (Type arg in t.GetGenericArguments())
+                {
+                    if (!iAllowed(arg))
+                        return false;
+                }
+                return true;
+            }
+            return t.Assembly == typeof(ToolboxItemBase).Assembly || t.IsPrimitive || t == typeof(string) || t == typeof(Guid);
+        }
     }
 }

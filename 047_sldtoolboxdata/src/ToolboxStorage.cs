@@ -109,7 +109,7 @@ namespace sldtoolboxdata
             {
                 using (MemoryStream ms = new MemoryStream(data))
                 {
-                    cpDefs = (CustomPropertyDefinitions)new BinaryFormatter().Deserialize(ms);
+                    cpDefs = (CustomPropertyDefinitions)new BinaryFormatter { Binder = new ToolboxTypesBinder() }.Deserialize(ms);
                 }
             }
             catch (Exception e)
