@@ -195,12 +195,10 @@ namespace sldtoolboxdata
         /// </remarks>
         void ci_SelectionChanged(ColorItem SelectedItem)
         {
-            // Update the data
+            // Update the data first, so ColorChanged subscribers see the new colour.
+            iToolboxItem.Color = ConvertToColorInt(SelectedItem.ColorValue);
             if (_color_changed != null)
                 _color_changed();
-            // ColorChanged subscribers have already run at this point, so they still see the
-            // previous colour.
-            iToolboxItem.Color = ConvertToColorInt(SelectedItem.ColorValue);
             OnPropertyChanged("SelectedBrush");
         }
 
