@@ -261,14 +261,16 @@ namespace sldtoolboxdata
 
         /// <summary>
         /// Pastes an item under this node. With bCut, the same instance is moved out of its current
-        /// parent. Otherwise a clone made for this node with sFileSuffix is added. The item or the
-        /// clone is returned either way, whether or not ValidateNewChild accepted it.
+        /// parent, or put back there if ValidateNewChild rejects it. Otherwise a clone made for this
+        /// node with sFileSuffix is added. The item or the clone is returned either way, whether or
+        /// not ValidateNewChild accepted it.
         /// </summary>
         public ToolboxItemBase PasteItem(ToolboxItemBase itemToPaste, String sFileSuffix, bool bCut)
         {
             if (bCut)
             {
                 itemToPaste.SavePath();
+                int nIndex = itemToPaste.Parent.Children.IndexOf(itemToPaste);
                 itemToPaste.Parent.RemoveChild(itemToPaste);
                 // RemoveChild leaves Parent unchanged, so this still gives the folder the item was
                 // cut from.
@@ -285,6 +287,12 @@ namespace sldtoolboxdata
                     {
                         itemToPaste.Dirty = ToolboxDirtyFlags.FolderMoved;
                     }
+                }
+                else
+                {
+                    // Not accepted here, so the item goes back to its place in the old folder.
+                    oldParent.Children.Insert(nIndex, itemToPaste);
+                    oldParent.RefreshEnabled();
                 }
                 return itemToPaste;
             }

@@ -22,5 +22,23 @@ namespace sldtoolboxdata.Tests
                 Assert.False(lib.IsDirty);
             }
         }
+
+        [Fact]
+        public void ItemCutAndPastedOntoAPartStaysInItsFolder()
+        {
+            using (TestLibrary testLib = new TestLibrary())
+            {
+                ToolboxLibrary lib = testLib.Open();
+                ToolboxDirectory root = lib.ToolboxDirectory;
+                ToolboxFile user = root.Children.OfType<ToolboxFile>().Single(f => f.IsUserPart);
+                int nIndex = root.Children.IndexOf(user);
+                ToolboxFile bolt = (ToolboxFile)lib.LoadByPartNumberID("BOLT_PN");
+                // a part takes no children, so the paste is refused
+                Assert.Same(user, bolt.PasteItem(user, string.Empty, true));
+                Assert.Equal(nIndex, root.Children.IndexOf(user));
+                Assert.Same(root, user.Parent);
+                Assert.Empty(bolt.Children);
+            }
+        }
     }
 }
