@@ -69,6 +69,12 @@ namespace ToolboxConfiguration
         /// </summary>
         void _worker_thread_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            // A save that threw is reported as failed with the exception's message.
+            if (e.Error != null)
+            {
+                iSaveResults = sldtoolboxdata.ErrorEnums.eExceptionCaught;
+                iErrorString = e.Error.Message;
+            }
             this.Close();
         }
         /// <summary>
