@@ -43,10 +43,10 @@ namespace MSAccessToSQLiteConverter
                 fileName = arguments[i];
             
                 fileNameWithoutExtension = fileName;
-                // Each name must contain a dot and a folder separator, because otherwise LastIndexOf
-                // returns -1 and Remove throws. For C:\data\parts.mdb the output is
-                // C:\data\parts.sldedb, the report is C:\data\partsReport.txt and its directory is
-                // C:\data.
+                // Each name must contain a dot, because otherwise LastIndexOf returns -1 and Remove
+                // throws. For C:\data\parts.mdb the output is C:\data\parts.sldedb, the report is
+                // C:\data\partsReport.txt and its directory is C:\data. A name without a folder
+                // has its report in the current directory.
                 posLastDot = fileNameWithoutExtension.LastIndexOf('.');
                 fileNameWithoutExtension = fileNameWithoutExtension.Remove(posLastDot);
                 
@@ -56,7 +56,7 @@ namespace MSAccessToSQLiteConverter
                 fileNameWithoutExtension = fileNameWithoutExtension.Remove(posLastDot);
                 fileNameWithoutExtension = fileNameWithoutExtension + "Report.txt";
                 posLastBack = fileNameWithoutExtension.LastIndexOfAny(new char[] { '\\', '/' });
-                String directoryOfFileResultReport = fileNameWithoutExtension.Remove(posLastBack);
+                String directoryOfFileResultReport = posLastBack < 0 ? "." : fileNameWithoutExtension.Remove(posLastBack);
                                 
                 // Without the report's directory there is nowhere to record anything, so the file
                 // is skipped silently. The reporter has to exist before the checks below can

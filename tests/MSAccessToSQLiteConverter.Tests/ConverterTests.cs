@@ -112,11 +112,11 @@ public class ConverterTests : IDisposable
         Assert.Equal(new long[] { 1, 0 }, Query(file, "PRAGMA table_info(holes)").ConvertAll(c => (long)c[5]));
     }
 
-    static int Run(string exe, string arguments)
+    static int Run(string exe, string arguments, string workingDirectory = "")
     {
         bool mono = Type.GetType("Mono.Runtime") != null;
         var start = new ProcessStartInfo(mono ? Process.GetCurrentProcess().MainModule.FileName : exe,
-            (mono ? "\"" + exe + "\" " : "") + arguments) { UseShellExecute = false };
+            (mono ? "\"" + exe + "\" " : "") + arguments) { UseShellExecute = false, WorkingDirectory = workingDirectory };
         using (Process p = Process.Start(start))
         {
             Assert.True(p.WaitForExit(60000));
@@ -149,5 +149,13 @@ public class ConverterTests : IDisposable
         Assert.Contains("Input file: " + missing, File.ReadAllText(Path.Combine(dir, "missingReport.txt")));
         Assert.Contains("Output file: " + Path.Combine(dir, "have.sldedb") + " already exists.", File.ReadAllText(Path.Combine(dir, "haveReport.txt")));
         Assert.Equal("keep", File.ReadAllText(Path.Combine(dir, "have.sldedb")));
+    }
+
+    [Fact]
+    public void Batch_reports_a_bare_file_name_in_the_current_directory()
+    {
+        Assert.Equal(0, Run(typeof(CDBTableData).Assembly.Location, "missing.mdb", dir));
+
+        Assert.Contains("Input file: missing.mdb", File.ReadAllText(Path.Combine(dir, "missingReport.txt")));
     }
 }
