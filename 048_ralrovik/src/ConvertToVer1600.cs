@@ -986,6 +986,7 @@ namespace ralrovik
 
                         ToolboxUpdateAssignMetadata tboxUpdateCustomProp = new ToolboxUpdateAssignMetadata(sTargetFile);
                         tboxUpdateCustomProp.AddMetadataItem(sldtoolboxdata.ToolboxProperties.IsToolboxPart, "0");
+                        iTBoxUpdateFile.AddUpdate(tboxUpdateCustomProp);
                     }
                 }
 

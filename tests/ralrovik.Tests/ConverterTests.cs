@@ -148,6 +148,37 @@ namespace ralrovik.Tests
         }
 
         [Fact]
+        public void ConvertToVer1600MarksThePartReplacedByItsAlternateFileAsNoToolboxPart()
+        {
+            _tb.Part("iso/nuts/hex nut_iso.sldprt", "HNUT_ISO_PN");
+            _tb.Part("iso/nuts/hex nut alt_iso.sldprt", "HNUT_ISO_PN");
+            _tb.Sql("create table [version] (CurrentVersion text)",
+                "insert into [version] values ('16.0')",
+                "create table [standards] (Name text, CategoryID text, TypeID text, IsToolbox integer, Protected integer, TableNamePrefix text, DefaultUnits text, SmartFastenerComponentTables text)",
+                "insert into [standards] values ('ISO', 'ISO_Categories', 'ISO_Types', 1, 0, 'ISO_', 'Metric', '')",
+                "create table [ISO_Categories] (Name text, TypeID text)",
+                "insert into [ISO_Categories] values ('Nuts', 'ISO_NUTS')",
+                "create table [ISO_Types] (id text, Name text, CategoryID text)",
+                "insert into [ISO_Types] values ('HNUT', 'Hex Nuts', 'ISO_NUTS')",
+                "create table [ISO_NUTS] (id text, filename text, partnumberid text, AltFilename text, title text, StackComponent text, enabled integer, PartUnits text, configurationtable text, datatable text, DataTableSortField text)",
+                "insert into [ISO_NUTS] values ('HNUT', 'iso\\nuts\\hex nut_iso.sldprt', 'HNUT_ISO_PN', 'iso\\nuts\\hex nut alt_iso.sldprt', 'Hex Nut', 'False', 1, '', '?_HNUT_CFG', '?_HNUT_DATA', 'size')",
+                "create table [ISO_HNUT_CFG] (grid_item_number integer, grid_item_name text, grid_item_type text, controller integer, altdatasource text, valuelist text, relationfield text, orderby text, parameterid text)",
+                "insert into [ISO_HNUT_CFG] values (1, 'Size', 'STRING_COMBO', 1, '', '{[size]}', '', '', '1')",
+                "create table [ISO_HNUT_DATA] (enabled integer, size text)",
+                "insert into [ISO_HNUT_DATA] values (1, 'M6')");
+            ToolboxUpdateManager manager = _tb.Manager();
+            StepTests.Run(manager, new ConvertToVer1600(_tb.Folder, _tb.Database));
+
+            // the alternate file is moved in; the original part is queued to lose its Toolbox flag
+            ToolboxUpdateFile package = Generated(manager, "1601_Convert ISO.tbox");
+            Assert.EndsWith("hex nut alt_iso.sldprt", package.Updates.OfType<ToolboxUpdateMoveFile>().Single().Filename);
+            ToolboxUpdateAssignMetadata meta = package.Updates.OfType<ToolboxUpdateAssignMetadata>().Single();
+            Assert.EndsWith("hex nut_iso.sldprt", meta.Filename.Replace('\\', '/'));
+            Assert.Equal("IsToolboxPart", meta.MetadataItems.Single().Name);
+            Assert.Equal("0", meta.MetadataItems.Single().Value);
+        }
+
+        [Fact]
         public void ConvertToVer1602HandlesThePartAfterABadFileOnItsOwn()
         {
             _tb.Part("iso/bolts/screw_iso.sldprt", "SHSSCREW_AI_BS_PN");
