@@ -119,12 +119,6 @@ namespace ralrovik
                         }
                     }
                 }
-                else
-                {
-                    // When the field already exists the method returns false here, so only the
-                    // missing-column path ever writes values.
-                    return false;
-                }
 
                 DataRow[] dataRows = dataTable.Select(iFilter);
                 // Select returns an empty array, not null, when nothing matches, so this branch
@@ -156,8 +150,8 @@ namespace ralrovik
 
                     foreach (DataRow dataRow in dataRows)
                     {
-                        // The target is always the string column added above, so the conversion is
-                        // to string.
+                        // The value is converted to the column's type; a column added above is a
+                        // string column.
                         dataRow[iFieldToUpdate] = Convert.ChangeType(iNewValueString, typeField);
                     }
 

@@ -111,7 +111,7 @@ namespace ralrovik.Tests
             Assert.Equal(UpdateState.eCompleted, change.UpdateState);
             Assert.Equal(UpdateState.eCompleted, delete.UpdateState);
             Assert.Equal(UpdateState.eCompleted, column.UpdateState);
-            Assert.Equal(UpdateState.eEncounteredError, existing.UpdateState);
+            Assert.Equal(UpdateState.eCompleted, existing.UpdateState);
             Assert.Equal(UpdateState.eEncounteredError, noTable.UpdateState);
             Assert.Contains("Table Missing not found", noTable.Status);
             Assert.Equal(UpdateState.eCompleted, noTableQuiet.UpdateState);
@@ -122,7 +122,8 @@ namespace ralrovik.Tests
             DataSet ds = TestToolbox.Read(part);
             DataTable main = ds.Tables["MainData"];
             Assert.Equal(2, main.Rows.Count);
-            Assert.Equal("M6x1", main.Rows[0]["size"]);
+            // the existing field is set on the row the filter matched
+            Assert.Equal("M5", main.Rows[0]["size"]);
             Assert.Equal("coarse", main.Rows[0]["thread"]);
             Assert.Equal(DBNull.Value, main.Rows[1]["size"]);
             DataTable config = ds.Tables["config"];
