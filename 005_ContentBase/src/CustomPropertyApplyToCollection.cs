@@ -7,8 +7,8 @@ namespace ContentBase
 {
     /// <summary>
     /// Holds every apply-to row for every custom property, so each lookup filters by PropertyIndex
-    /// before matching a tree node. The list stays null until the first row is loaded or added, so
-    /// every member checks for null first.
+    /// before matching a tree node. The list stays null until the first row is loaded or added, or
+    /// ApplyToList is read, so every member checks for null first.
     /// </summary>
     public class CustomPropertyApplyToCollection
     {
@@ -672,7 +672,12 @@ namespace ContentBase
 
         public List<CustomPropertyApplyTo> ApplyToList
         {
-            get { return _apply_to_list; }
+            get
+            {
+                if (_apply_to_list == null)
+                    _apply_to_list = new List<CustomPropertyApplyTo>();
+                return _apply_to_list;
+            }
         }
 
         /// <summary>
