@@ -291,12 +291,13 @@ namespace ContentBase
                     }
                     // now save the generic fastener settings
                     SFGenericsRS rsg = new SFGenericsRS(_the_database);
+                    // Reading the list may trigger its lazy load, which needs AllStandards to be
+                    // assigned and reads the rows, so it is read before they are cleared.
+                    List<SFGenericSetting> generics = SmartFastenerGenericSettings;
                     // Standard has a unique index, so all rows are deleted before the whole list
                     // is inserted again, including the Unknown entry.
                     rsg.ClearAll();
-                    // Reading the list may trigger its lazy load, which needs AllStandards to be
-                    // assigned.
-                    foreach (SFGenericSetting gen in SmartFastenerGenericSettings)
+                    foreach (SFGenericSetting gen in generics)
                     {
                         rsg.AddNew();
                         rsg.Standard = gen.Standard;
