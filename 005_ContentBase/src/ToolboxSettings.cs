@@ -326,6 +326,8 @@ namespace ContentBase
 
                     reg.SetValue("SmartFastenerIntoTappedHoleLength", _into_tapped_hole_length);
 
+                    // The list is read before the values are deleted, as its lazy load reads them.
+                    List<SFGenericSetting> generics = SmartFastenerGenericSettings;
                     // All GenericFastener values are deleted first, so no value remains for a
                     // standard that has left the list.
                     Microsoft.Win32.RegistryKey rkey = reg.GetKey();
@@ -334,9 +336,9 @@ namespace ContentBase
                         if (sKey.StartsWith("GenericFastener"))
                             rkey.DeleteValue(sKey);
                     }
-                    if (SmartFastenerGenericSettings != null)
+                    if (generics != null)
                     {
-                        foreach (SFGenericSetting setting in SmartFastenerGenericSettings)
+                        foreach (SFGenericSetting setting in generics)
                         {
                             // The value name is GenericFastener_ plus the standard name. The
                             // Unknown entry becomes GenericFastener_Unknown, which

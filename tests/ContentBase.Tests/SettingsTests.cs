@@ -48,5 +48,26 @@ namespace ContentBase.Tests
                 }
             }
         }
+
+        [Fact]
+        public void APerUserSaveKeepsTheStoredGenericFastener()
+        {
+            const string stored = "AM_CATEGORIES~AM_TYPE_BS~AM_BS_SHS~SHCSCREW_AM_BS_PN";
+            using (BrowserDatabase browser = new BrowserDatabase())
+            using (new SavedRegistryValues(new TbReg(ToolboxSettings.REG_PATH).GetKey, Written))
+            {
+                TbReg reg = new TbReg(ToolboxSettings.REG_PATH);
+                reg.SetValue("GenericFastener_Unknown", stored);
+                ToolboxSettings settings = new ToolboxSettings(browser.Db) { AllStandards = new ListStandards() };
+                Assert.True(settings.LocalSFSettings);
+                settings.StackChange = true;
+                string error = "";
+                Assert.True(settings.Save(ref error), error);
+
+                string value = "";
+                Assert.True(reg.GetStringValue("GenericFastener_Unknown", ref value));
+                Assert.Equal(stored, value);
+            }
+        }
     }
 }
