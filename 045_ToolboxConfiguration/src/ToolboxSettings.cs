@@ -433,9 +433,10 @@ namespace ToolboxConfiguration
                     SFGenericsRS gr = new SFGenericsRS(App.Database);
                     // The stored rows are replaced wholesale: first cleared, then one row per
                     // in-memory entry. Reading the list may first build it with only the generic
-                    // "Unknown" entry.
+                    // "Unknown" entry, read from the rows, so it is read before they are cleared.
+                    List<SFGenericSetting> generics = this.SmartFastenerGenericSettings;
                     gr.ClearAll();
-                    foreach (SFGenericSetting genItem in this.SmartFastenerGenericSettings)
+                    foreach (SFGenericSetting genItem in generics)
                     {
                         gr.AddNew();
                         gr.Standard = genItem.Standard;
@@ -463,6 +464,8 @@ namespace ToolboxConfiguration
                     tbReg.SetValue("SmartFastenerBeyondNutLength", _beyond_nut_length);
                     tbReg.SetValue("SmartFastenerIntoTappedHoleLength", _into_tapped_hole_length);
 
+                    // The list is read first, as building it reads the values removed below.
+                    List<SFGenericSetting> generics = this.SmartFastenerGenericSettings;
                     //need to remove any existing
                     Microsoft.Win32.RegistryKey key = tbReg.GetKey();
                     // Every value whose name starts with "GenericFastener" is removed. That
@@ -475,12 +478,12 @@ namespace ToolboxConfiguration
                     }
 
                     //now save the generic settings
-                    if (this.SmartFastenerGenericSettings != null)
+                    if (generics != null)
                     {
                         // Keys take the form "GenericFastener_" + standard, for example
                         // "GenericFastener_DIN", the per-standard form
                         // GetSmartFastenerPartNumberID reads as a fallback.
-                        foreach (SFGenericSetting genItem in this.SmartFastenerGenericSettings)
+                        foreach (SFGenericSetting genItem in generics)
                             tbReg.SetValue("GenericFastener_" + genItem.Standard, genItem.DelimitedString);
                     }
                 }
