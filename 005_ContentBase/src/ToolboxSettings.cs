@@ -697,10 +697,13 @@ namespace ContentBase
         public bool WasherMatchExact
         {
             get { return _show_washer_sizes == SF_WasherMatchMode.WasherExactMatch; }
-            // The assigned value is ignored: assigning either true or false selects exact match.
-            // The three WasherMatch properties form one choice over _show_washer_sizes.
+            // Assigning true selects exact match; false, as a radio button sends when another
+            // option is checked, changes nothing. The three WasherMatch properties form one
+            // choice over _show_washer_sizes.
             set
             {
+                if (!value)
+                    return;
                 _show_washer_sizes = SF_WasherMatchMode.WasherExactMatch;
                 OnPropertyChanged("WasherMatchExact");
                 OnPropertyChanged("WasherMatchGreaterThanTolerance");
@@ -710,9 +713,11 @@ namespace ContentBase
         public bool WasherMatchGreaterThanTolerance
         {
             get { return _show_washer_sizes == SF_WasherMatchMode.WasherGreaterThanTol; }
-            // Ignores the assigned value, like WasherMatchExact.
+            // Only true selects this option, like WasherMatchExact.
             set
             {
+                if (!value)
+                    return;
                 _show_washer_sizes = SF_WasherMatchMode.WasherGreaterThanTol;
                 OnPropertyChanged("WasherMatchExact");
                 OnPropertyChanged("WasherMatchGreaterThanTolerance");
@@ -722,9 +727,11 @@ namespace ContentBase
         public bool WasherMatchUnrestricted
         {
             get { return _show_washer_sizes == SF_WasherMatchMode.WasherUnrestricted; }
-            // Ignores the assigned value, like WasherMatchExact.
+            // Only true selects this option, like WasherMatchExact.
             set
             {
+                if (!value)
+                    return;
                 _show_washer_sizes = SF_WasherMatchMode.WasherUnrestricted;
                 OnPropertyChanged("WasherMatchExact");
                 OnPropertyChanged("WasherMatchGreaterThanTolerance");

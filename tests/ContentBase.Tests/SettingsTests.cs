@@ -69,5 +69,19 @@ namespace ContentBase.Tests
                 Assert.Equal(stored, value);
             }
         }
+
+        [Fact]
+        public void UncheckingAWasherOptionKeepsTheOneTheUserChose()
+        {
+            using (BrowserDatabase browser = new BrowserDatabase())
+            {
+                ToolboxSettings settings = new ToolboxSettings(browser.Db) { AllStandards = new ListStandards() };
+                // a radio group sets the new option and clears the old one
+                settings.WasherMatchGreaterThanTolerance = true;
+                settings.WasherMatchExact = false;
+                settings.WasherMatchUnrestricted = false;
+                Assert.True(settings.WasherMatchGreaterThanTolerance);
+            }
+        }
     }
 }
