@@ -485,8 +485,10 @@ namespace sldtoolboxdata
             }
             set
             {
-                // Assigning selects this mode, and all three names are raised so every bound
-                // option refreshes.
+                // Assigning true selects this mode, and all three names are raised so every bound
+                // option refreshes. False, as an unchecked radio button sends, changes nothing.
+                if (!value)
+                    return;
                 _show_washer_sizes = SF_WasherMatchMode.WasherExactMatch;
                 OnPropertyChanged("WasherMatchExact");
                 OnPropertyChanged("WasherMatchGreaterThanTolerance");
@@ -501,6 +503,8 @@ namespace sldtoolboxdata
             }
             set
             {
+                if (!value)
+                    return;
                 _show_washer_sizes = SF_WasherMatchMode.WasherGreaterThanTol;
                 OnPropertyChanged("WasherMatchExact");
                 OnPropertyChanged("WasherMatchGreaterThanTolerance");
@@ -515,6 +519,8 @@ namespace sldtoolboxdata
             }
             set
             {
+                if (!value)
+                    return;
                 _show_washer_sizes = SF_WasherMatchMode.WasherUnrestricted;
                 OnPropertyChanged("WasherMatchExact");
                 OnPropertyChanged("WasherMatchGreaterThanTolerance");
