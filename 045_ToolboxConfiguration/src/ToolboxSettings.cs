@@ -967,12 +967,14 @@ namespace ToolboxConfiguration
         }
         public bool WasherMatchExact
         {
-            // Three properties share one field for radio-style binding. Assigning any of them
-            // selects its own mode whatever the value, and all three are notified because the
-            // other two change with it.
+            // Three properties share one field for radio-style binding. Assigning true to any of
+            // them selects its own mode, while false, as an unchecked radio button sends, changes
+            // nothing. All three are notified because the other two change with it.
             get { return _show_washer_sizes == SF_WasherMatchMode.WasherExactMatch; }
             set 
             { 
+                if (!value)
+                    return;
                 _show_washer_sizes = SF_WasherMatchMode.WasherExactMatch;
                 OnPropertyChanged("WasherMatchExact");
                 OnPropertyChanged("WasherMatchGreaterThanTolerance");
@@ -985,6 +987,8 @@ namespace ToolboxConfiguration
             get { return _show_washer_sizes == SF_WasherMatchMode.WasherGreaterThanTol; }
             set 
             { 
+                if (!value)
+                    return;
                 _show_washer_sizes = SF_WasherMatchMode.WasherGreaterThanTol;
                 OnPropertyChanged("WasherMatchExact");
                 OnPropertyChanged("WasherMatchGreaterThanTolerance");
@@ -997,6 +1001,8 @@ namespace ToolboxConfiguration
             get { return _show_washer_sizes == SF_WasherMatchMode.WasherUnrestricted; }
             set 
             { 
+                if (!value)
+                    return;
                 _show_washer_sizes = SF_WasherMatchMode.WasherUnrestricted;
                 OnPropertyChanged("WasherMatchExact");
                 OnPropertyChanged("WasherMatchGreaterThanTolerance");
