@@ -291,12 +291,13 @@ namespace ContentBase
                     }
                     // now save the generic fastener settings
                     SFGenericsRS rsg = new SFGenericsRS(_the_database);
+                    // Reading the list may trigger its lazy load, which needs AllStandards to be
+                    // assigned and reads the rows, so it is read before they are cleared.
+                    List<SFGenericSetting> generics = SmartFastenerGenericSettings;
                     // Standard has a unique index, so all rows are deleted before the whole list
                     // is inserted again, including the Unknown entry.
                     rsg.ClearAll();
-                    // Reading the list may trigger its lazy load, which needs AllStandards to be
-                    // assigned.
-                    foreach (SFGenericSetting gen in SmartFastenerGenericSettings)
+                    foreach (SFGenericSetting gen in generics)
                     {
                         rsg.AddNew();
                         rsg.Standard = gen.Standard;
@@ -325,6 +326,8 @@ namespace ContentBase
 
                     reg.SetValue("SmartFastenerIntoTappedHoleLength", _into_tapped_hole_length);
 
+                    // The list is read before the values are deleted, as its lazy load reads them.
+                    List<SFGenericSetting> generics = SmartFastenerGenericSettings;
                     // All GenericFastener values are deleted first, so no value remains for a
                     // standard that has left the list.
                     Microsoft.Win32.RegistryKey rkey = reg.GetKey();
@@ -333,9 +336,9 @@ namespace ContentBase
                         if (sKey.StartsWith("GenericFastener"))
                             rkey.DeleteValue(sKey);
                     }
-                    if (SmartFastenerGenericSettings != null)
+                    if (generics != null)
                     {
-                        foreach (SFGenericSetting setting in SmartFastenerGenericSettings)
+                        foreach (SFGenericSetting setting in generics)
                         {
                             // The value name is GenericFastener_ plus the standard name. The
                             // Unknown entry becomes GenericFastener_Unknown, which
@@ -694,10 +697,13 @@ namespace ContentBase
         public bool WasherMatchExact
         {
             get { return _show_washer_sizes == SF_WasherMatchMode.WasherExactMatch; }
-            // The assigned value is ignored: assigning either true or false selects exact match.
-            // The three WasherMatch properties form one choice over _show_washer_sizes.
+            // Assigning true selects exact match; false, as a radio button sends when another
+            // option is checked, changes nothing. The three WasherMatch properties form one
+            // choice over _show_washer_sizes.
             set
             {
+                if (!value)
+                    return;
                 _show_washer_sizes = SF_WasherMatchMode.WasherExactMatch;
                 OnPropertyChanged("WasherMatchExact");
                 OnPropertyChanged("WasherMatchGreaterThanTolerance");
@@ -707,9 +713,11 @@ namespace ContentBase
         public bool WasherMatchGreaterThanTolerance
         {
             get { return _show_washer_sizes == SF_WasherMatchMode.WasherGreaterThanTol; }
-            // Ignores the assigned value, like WasherMatchExact.
+            // Only true selects this option, like WasherMatchExact.
             set
             {
+                if (!value)
+                    return;
                 _show_washer_sizes = SF_WasherMatchMode.WasherGreaterThanTol;
                 OnPropertyChanged("WasherMatchExact");
                 OnPropertyChanged("WasherMatchGreaterThanTolerance");
@@ -719,9 +727,11 @@ namespace ContentBase
         public bool WasherMatchUnrestricted
         {
             get { return _show_washer_sizes == SF_WasherMatchMode.WasherUnrestricted; }
-            // Ignores the assigned value, like WasherMatchExact.
+            // Only true selects this option, like WasherMatchExact.
             set
             {
+                if (!value)
+                    return;
                 _show_washer_sizes = SF_WasherMatchMode.WasherUnrestricted;
                 OnPropertyChanged("WasherMatchExact");
                 OnPropertyChanged("WasherMatchGreaterThanTolerance");

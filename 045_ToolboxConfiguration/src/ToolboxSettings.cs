@@ -433,9 +433,10 @@ namespace ToolboxConfiguration
                     SFGenericsRS gr = new SFGenericsRS(App.Database);
                     // The stored rows are replaced wholesale: first cleared, then one row per
                     // in-memory entry. Reading the list may first build it with only the generic
-                    // "Unknown" entry.
+                    // "Unknown" entry, read from the rows, so it is read before they are cleared.
+                    List<SFGenericSetting> generics = this.SmartFastenerGenericSettings;
                     gr.ClearAll();
-                    foreach (SFGenericSetting genItem in this.SmartFastenerGenericSettings)
+                    foreach (SFGenericSetting genItem in generics)
                     {
                         gr.AddNew();
                         gr.Standard = genItem.Standard;
@@ -463,6 +464,8 @@ namespace ToolboxConfiguration
                     tbReg.SetValue("SmartFastenerBeyondNutLength", _beyond_nut_length);
                     tbReg.SetValue("SmartFastenerIntoTappedHoleLength", _into_tapped_hole_length);
 
+                    // The list is read first, as building it reads the values removed below.
+                    List<SFGenericSetting> generics = this.SmartFastenerGenericSettings;
                     //need to remove any existing
                     Microsoft.Win32.RegistryKey key = tbReg.GetKey();
                     // Every value whose name starts with "GenericFastener" is removed. That
@@ -475,12 +478,12 @@ namespace ToolboxConfiguration
                     }
 
                     //now save the generic settings
-                    if (this.SmartFastenerGenericSettings != null)
+                    if (generics != null)
                     {
                         // Keys take the form "GenericFastener_" + standard, for example
                         // "GenericFastener_DIN", the per-standard form
                         // GetSmartFastenerPartNumberID reads as a fallback.
-                        foreach (SFGenericSetting genItem in this.SmartFastenerGenericSettings)
+                        foreach (SFGenericSetting genItem in generics)
                             tbReg.SetValue("GenericFastener_" + genItem.Standard, genItem.DelimitedString);
                     }
                 }
@@ -964,12 +967,14 @@ namespace ToolboxConfiguration
         }
         public bool WasherMatchExact
         {
-            // Three properties share one field for radio-style binding. Assigning any of them
-            // selects its own mode whatever the value, and all three are notified because the
-            // other two change with it.
+            // Three properties share one field for radio-style binding. Assigning true to any of
+            // them selects its own mode, while false, as an unchecked radio button sends, changes
+            // nothing. All three are notified because the other two change with it.
             get { return _show_washer_sizes == SF_WasherMatchMode.WasherExactMatch; }
             set 
             { 
+                if (!value)
+                    return;
                 _show_washer_sizes = SF_WasherMatchMode.WasherExactMatch;
                 OnPropertyChanged("WasherMatchExact");
                 OnPropertyChanged("WasherMatchGreaterThanTolerance");
@@ -982,6 +987,8 @@ namespace ToolboxConfiguration
             get { return _show_washer_sizes == SF_WasherMatchMode.WasherGreaterThanTol; }
             set 
             { 
+                if (!value)
+                    return;
                 _show_washer_sizes = SF_WasherMatchMode.WasherGreaterThanTol;
                 OnPropertyChanged("WasherMatchExact");
                 OnPropertyChanged("WasherMatchGreaterThanTolerance");
@@ -994,6 +1001,8 @@ namespace ToolboxConfiguration
             get { return _show_washer_sizes == SF_WasherMatchMode.WasherUnrestricted; }
             set 
             { 
+                if (!value)
+                    return;
                 _show_washer_sizes = SF_WasherMatchMode.WasherUnrestricted;
                 OnPropertyChanged("WasherMatchExact");
                 OnPropertyChanged("WasherMatchGreaterThanTolerance");
