@@ -7,34 +7,56 @@ namespace sldtoolboxdata.Tests
 {
     public class SettingsTests
     {
-        [Fact]
-        public void ToolboxSettingsComeFromTheIniFileInTheDataLocation()
+        /// <summary>
+        /// Runs check on settings read from a data location whose toolboxsettings.ini holds ini.
+        /// </summary>
+        static void WithSettingsFrom(string ini, Action<ToolboxSettings> check)
         {
             string folder = Path.Combine(Path.GetTempPath(), "tbset" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "toolboxsettings.ini"),
-                "[ToolboxSettings]\nCopyFileType=1\nCopyFileDirectory=" + folder + "\nAllowPartNumberDuplicates=True\n" +
-                "[SmartFastenerSettings]\nSmartFastenerShowWasherSizes=2\nSmartFastenerBeyondNutLength=3.5\n");
+            File.WriteAllText(Path.Combine(folder, "toolboxsettings.ini"), ini.Replace("{folder}", folder));
             TbReg general = new TbReg("General");
             try
             {
                 using (new SavedRegistryValues(general.GetKey, "Toolbox Data Location"))
                 {
                     general.SetValue("Toolbox Data Location", folder);
-                    ToolboxSettings settings = new ToolboxSettings();
-                    Assert.True(settings.CreateParts);
-                    Assert.False(settings.CreateConfigs);
-                    Assert.True(settings.AllowDuplicatePartNumbers);
-                    Assert.True(settings.IsValid());
-                    Assert.True(settings.WasherMatchUnrestricted);
-                    Assert.Equal("3.5", settings.BeyondNutLength);
-                    Assert.Equal("1.5", settings.IntoTappedHoleLength);
+                    check(new ToolboxSettings());
                 }
             }
             finally
             {
                 Directory.Delete(folder, true);
             }
+        }
+
+        [Fact]
+        public void ToolboxSettingsComeFromTheIniFileInTheDataLocation()
+        {
+            WithSettingsFrom("[ToolboxSettings]\nCopyFileType=1\nCopyFileDirectory={folder}\nAllowPartNumberDuplicates=True\n" +
+                "[SmartFastenerSettings]\nSmartFastenerShowWasherSizes=2\nSmartFastenerBeyondNutLength=3.5\n", settings =>
+            {
+                Assert.True(settings.CreateParts);
+                Assert.False(settings.CreateConfigs);
+                Assert.True(settings.AllowDuplicatePartNumbers);
+                Assert.True(settings.IsValid());
+                Assert.True(settings.WasherMatchUnrestricted);
+                Assert.Equal("3.5", settings.BeyondNutLength);
+                Assert.Equal("1.5", settings.IntoTappedHoleLength);
+            });
+        }
+
+        [Fact]
+        public void UncheckingAWasherOptionKeepsTheOneTheUserChose()
+        {
+            WithSettingsFrom("[SmartFastenerSettings]\nSmartFastenerShowWasherSizes=0\n", settings =>
+            {
+                // a radio group sets the new option and clears the old one
+                settings.WasherMatchGreaterThanTolerance = true;
+                settings.WasherMatchExact = false;
+                settings.WasherMatchUnrestricted = false;
+                Assert.True(settings.WasherMatchGreaterThanTolerance);
+            });
         }
 
         [Fact]
