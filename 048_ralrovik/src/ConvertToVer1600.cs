@@ -1774,6 +1774,10 @@ namespace ralrovik
                         
                     }
 
+                    // As in the OLE DB path: the file's stored tables and custom-name flags are
+                    // carried before the properties table is added.
+                    iUpdateDataFromDataSetStorage(sTargetFilename, ref dataSet, ref pFastSpecs, updateMgr);
+
                     dataSet.Tables.Add(CreateFastenerSpecsTable(pFastSpecs));
 
                     tboxUpdate = new ToolboxUpdateReplaceDataset(dataSet, sTargetFilename);
