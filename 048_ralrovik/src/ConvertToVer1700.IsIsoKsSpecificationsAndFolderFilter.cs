@@ -505,8 +505,8 @@ namespace ralrovik
             // The standard checks run in a fixed order and the first match wins. Each check
             // compares case-insensitively. A match can come from the standard name, a USER part
             // number that contains the code, or the result of getNewDerivedStandard. A USER part
-            // number containing "ISO" also contains "IS", so it reaches the IS branch before the
-            // ISO branch.
+            // number containing "ISO" also contains "IS"; the IS check passes it on to the ISO
+            // branch.
             if (string.Compare(standard, "gb", true) == 0 || (tf.PartNumberID.StartsWith("USER") && tf.PartNumberID.Contains("GB")) || (string.Compare(getNewDerivedStandard(tf), "gb", true) == 0))
             {
                 specificationString = getGBStandardSpecificationString(tf);
@@ -515,7 +515,7 @@ namespace ralrovik
             {
                 specificationString = getASStandardSpecificationString(tf);
             }
-            else if (string.Compare(standard, "is", true) == 0 || (tf.PartNumberID.StartsWith("USER") && tf.PartNumberID.Contains("IS")) || (string.Compare(getNewDerivedStandard(tf), "is", true) == 0))
+            else if (string.Compare(standard, "is", true) == 0 || (tf.PartNumberID.StartsWith("USER") && tf.PartNumberID.Contains("IS") && !tf.PartNumberID.Contains("ISO")) || (string.Compare(getNewDerivedStandard(tf), "is", true) == 0))
             {
                 specificationString = this.getISStandardSpecificationString(tf);
             }
