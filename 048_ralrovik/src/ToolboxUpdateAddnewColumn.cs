@@ -161,6 +161,7 @@ namespace ralrovik
                     if (tf.Save() != ErrorEnums.eOk)
                     {
                         LogError("Failed to save file " + Filename);
+                        updateManager.CheckInFile(Filename);
                         return false;
                     }
                     // The check-in happens inside the using block, before MakeFileWritable is

@@ -45,6 +45,7 @@ namespace ralrovik
                     if (storage.WriteDataset(ref iDataSet) != ErrorEnums.eOk)
                     {
                         LogError("Failed to save the dataset of " + Filename + ", " + storage.ErrorMessage);
+                        updateManager.CheckInFile(Filename);
                         return false;
                     }
                 }

@@ -103,6 +103,7 @@ namespace ralrovik
                     if (errorCode != ErrorEnums.eOk)
                     {
                         LogError("Failed to save file " + Filename);
+                        updateManager.CheckInFile(Filename);
                         return false;
                     }
 

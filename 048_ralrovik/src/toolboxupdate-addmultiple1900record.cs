@@ -182,8 +182,10 @@ namespace ralrovik
                                     {
                                         if (iErrorIfNotFound)
                                         {
-                                            // An unknown column aborts without saving or logging,
-                                            // and the checked-out file is not checked back in.
+                                            // An unknown column aborts without saving; the file is
+                                            // checked back in.
+                                            LogError("Field " + fieldValue.iFieldName + " not found in table " + sTableName + " in file " + Filename);
+                                            updateManager.CheckInFile(Filename);
                                             return false;
                                         }
                                         else
@@ -257,6 +259,7 @@ namespace ralrovik
                         if (tf.Save() != ErrorEnums.eOk)
                         {
                             LogError("Failed to save file " + Filename);
+                            updateManager.CheckInFile(Filename);
                             return false;
                         }
                     }

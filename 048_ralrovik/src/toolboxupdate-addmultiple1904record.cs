@@ -163,6 +163,7 @@ namespace ralrovik
                         if (tf.Save() != ErrorEnums.eOk)
                         {
                             LogError("Failed to save file " + Filename);
+                            updateManager.CheckInFile(Filename);
                             return false;
                         }
                     }

@@ -131,8 +131,8 @@ namespace ralrovik
                         return false;
                     }
 
-                    // The check-out has already happened, so any early return from here on leaves
-                    // the file checked out.
+                    // The check-out has already happened, so the early returns below check the
+                    // file back in first; an exception caught by the outer handler does not.
                     using (MakeFileWritable mfw = new MakeFileWritable(Filename))
                     {
                         foreach (updateList1700 updateList in iToolBox1700UpdateList)
@@ -158,8 +158,10 @@ namespace ralrovik
                                     {
                                         if (iErrorIfNotFound)
                                         {
-                                            // An unknown column aborts without saving or logging,
-                                            // and the checked-out file is not checked back in.
+                                            // An unknown column aborts without saving; the file is
+                                            // checked back in.
+                                            LogError("Field " + fieldValue.iFieldName + " not found in table " + sTableName + " in file " + Filename);
+                                            updateManager.CheckInFile(Filename);
                                             return false;
                                         }
                                         else
@@ -235,6 +237,7 @@ namespace ralrovik
                         if (tf.Save() != ErrorEnums.eOk)
                         {
                             LogError("Failed to save file " + Filename);
+                            updateManager.CheckInFile(Filename);
                             return false;
                         }
                     }

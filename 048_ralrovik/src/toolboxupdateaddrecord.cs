@@ -169,14 +169,18 @@ namespace ralrovik
                         foreach (FieldValue fv in iFieldValues)
                         {
                             
-                            // A field missing from the table fails the whole update without a log
-                            // entry when iErrorIfNotFound is set. Otherwise that field is left
-                            // unset.
+                            // A field missing from the table fails the whole update when
+                            // iErrorIfNotFound is set, and the file is checked back in. Otherwise
+                            // that field is left unset.
                             Type t = iGetColumnType(dt, fv.iFieldName);
                             if (t == null)
                             {
                                 if (iErrorIfNotFound)
+                                {
+                                    LogError("Field " + fv.iFieldName + " not found in table " + iTableName + " in file " + Filename);
+                                    updateManager.CheckInFile(Filename);
                                     return false;
+                                }
                                 else
                                     continue;
                             }
@@ -277,6 +281,7 @@ namespace ralrovik
                         if (file.Save() != ErrorEnums.eOk)
                         {
                             LogError("Failed to save file " + Filename);
+                            updateManager.CheckInFile(Filename);
                             return false;
                         }
                         // A failed check-in is only a warning. The update still counts as done.

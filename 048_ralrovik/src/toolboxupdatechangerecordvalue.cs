@@ -166,6 +166,7 @@ namespace ralrovik
                         if (file.Save() != ErrorEnums.eOk)
                         {
                             LogError("Failed to save file " + Filename);
+                            updateManager.CheckInFile(Filename);
                             return false;
                         }
                         // A failed check-in is only a warning.
