@@ -469,9 +469,9 @@ namespace SheetMetalUi
                 this.m_overrideThickness.Visible = Visibility.Collapsed;
                 this.m_overrideRadius.Visible = Visibility.Collapsed;
                 m_igaugeTableSelected = false;
-                // This switches the allowance type back to K-factor only when the combo index is
-                // 5.
-                if (this.m_BendAllowanceType.ComboBoxIndex == 5)
+                // This switches the allowance type back to K-factor only when the gauge table entry
+                // (index 4) is selected.
+                if (this.m_BendAllowanceType.ComboBoxIndex == 4)
                 {
                     string format2009 = FindStringResource("SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMKFactor_c");
                     this.m_BendAllowanceType.OnItemSelected(format2009);
@@ -723,11 +723,11 @@ namespace SheetMetalUi
                 {
                     string format2009Text = FindStringResource("SolidToSheetMetalRequest_c.BendRipMainPacket_c.SSMBendGaugeTable_c");
                     int ikcount = this.m_BendAllowanceType.getItemCount();
-                    // Index 5 is moved to 0 before the gauge table entry is removed, so the combo
+                    // Index 4 is moved to 0 before the gauge table entry is removed, so the combo
                     // is not left pointing at a removed item.
                     if (this.UseGaugeOption.IsChecked == false && ikcount == 5)
                     {
-                        if (this.m_BendAllowanceType.ComboBoxIndex == 5)
+                        if (this.m_BendAllowanceType.ComboBoxIndex == 4)
                         {
                             this.m_BendAllowanceType.ComboBoxIndex = 0;
                         }
@@ -1344,7 +1344,7 @@ namespace SheetMetalUi
                 //selects the radius from the template SM Data
                 if (!m_bOverrideTemplateParameters.IsChecked)
                 {
-                    for (int i = 0; i <= m_gaugeRadiusValueList.getItemCount(); i++)
+                    for (int i = 0; i < m_gaugeRadiusValueList.getItemCount(); i++)
                     {
                         string bendRadiusString = m_gaugeRadiusValueList.GetItemString(i);
                         if (SSMFeatReq.m_GaugeRadiusString == bendRadiusString)
