@@ -129,7 +129,7 @@ public class ConverterTests : IDisposable
     {
         // The batch path reads Access through OLE DB, which Mono lacks, so a small program writes
         // and closes as that path does. Its name lets it see the converter's internal classes.
-        string bin = AppDomain.CurrentDomain.BaseDirectory, exe = Path.Combine(bin, "MSAccessToSQLiteConverter.Tests.exe");
+        string bin = Path.GetDirectoryName(typeof(CDBTableData).Assembly.Location), exe = Path.Combine(bin, "MSAccessToSQLiteConverter.Tests.exe");
         var options = new CompilerParameters(new[] { Path.Combine(bin, "MSAccessToSQLiteConverter.exe") }, exe) { GenerateExecutable = true };
         Assert.Empty(new CSharpCodeProvider().CompileAssemblyFromSource(options, "static class P { static void Main(string[] a) { " +
             "new MSAccessToSQLiteConverter.CSQLiteDBImpoter(a[0]).CloseSQLConn(); } }").Errors);
